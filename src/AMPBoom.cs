@@ -1,0 +1,6 @@
+/// <summary>
+/// Area attack with no extra behaviour.
+/// </summary>
+public class AMPBoom : AreaAttack
+{
+}

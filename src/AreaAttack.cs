@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Base area attack with no behaviour yet.
+/// </summary>
+public class AreaAttack : MSObject
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CurveMoveState : MSMoveState 
+{
+	public CurveMoveState(){}
+}

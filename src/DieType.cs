@@ -1,0 +1,9 @@
+/// <summary>
+/// There is no None member, so the default value 0 is Knife.
+/// </summary>
+public enum DieType
+{
+	Knife,
+	Gun,
+	Bomb
+}

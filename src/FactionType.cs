@@ -1,0 +1,9 @@
+/// <summary>
+/// Neutral is 0, the default.
+/// </summary>
+public enum FactionType
+{
+	Neutral,
+	A,
+	B
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Cover 0, Covered 1.
+/// </summary>
+public enum FloodAttackDrawingPassenger
+{
+	Cover,
+	Covered
+}

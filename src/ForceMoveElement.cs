@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ForceMoveElement : MonoBehaviour {
+
+	public float	force;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Does nothing on enable.
+/// </summary>
+public class GBoxColliderScaler : MonoBehaviour 
+{
+    void OnEnable()
+    {
+        
+    }
+}

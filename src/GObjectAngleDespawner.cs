@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to the base despawner.
+/// </summary>
+public class GObjectAngleDespawner : GObjectDespawner
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A reference wrapper so that several holders can share one bool.
+/// </summary>
+public class GSharedBool
+{
+    public bool Value = false;
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+/// <summary>
+/// Helper类 把常用方法放在这里
+/// </summary>
+public static class Helper{
+    /// <summary>
+    /// Equal values take the "not less" branch: (5,5,7) returns 0 and (5,5,5) returns 2.
+    /// </summary>
+    public static int CompareString(int str0, int str1, int str2)
+    {
+        int c0 = str0.CompareTo(str1);
+        int c1 = str0.CompareTo(str2);
+        int c2 = str1.CompareTo(str2);
+
+        if (c0 < 0)  //a<b
+        {
+            return c2 < 0 ? 2 : 1;   //a<b<c or a<c<b
+        }
+        //a>b
+        return c1 < 0 ? 0 : 2;  //b<a<c  or  b<c<a
+    }
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MSSkillMegaPunch : MSSkill {
+
+	public MSSkillMegaPunch(){}
+}

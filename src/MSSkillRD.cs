@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MSSkillRD : MSSkill
+{
+	public MSSkillRD(){}
+
+	void Start () {
+	}
+	void Update () {
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MSSkillRedDestruction2 : MSSkill {
+	public MSSkillRedDestruction2(){}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MSSpawnType : MSObject {
+	public System.Action Spawn;
+	protected bool _isSpawned = false;
+}

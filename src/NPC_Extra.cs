@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// NPC variant with no behaviour of its own.
+/// </summary>
+public class NPC_Extra : MSNPC {
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using Spine;
+
+/// <summary>
+/// NPC variant with no behaviour of its own.
+/// </summary>
+public class NPC_Prisoner : MSNPC
+{
+    
+}

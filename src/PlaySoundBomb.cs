@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Separate type so several sound players can sit on one object as separate components.
+/// </summary>
+public class PlaySoundBomb : SoundPlayer
+{
+}

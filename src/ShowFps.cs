@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members, so adding it does nothing.
+/// </summary>
+public class ShowFps : MonoBehaviour {
+}

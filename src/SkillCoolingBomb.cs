@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[RequireComponent(typeof(CurveMoveState))]
+public class SkillCoolingBomb : MSSkill{
+	public SkillCoolingBomb(){}
+}

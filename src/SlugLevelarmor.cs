@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Vehicle type with no behaviour beyond MSSlug.
+/// </summary>
+public class SlugLevelarmor : MSSlug
+{
+}

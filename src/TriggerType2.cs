@@ -1,0 +1,6 @@
+using UnityEngine;
+
+//Distance Check
+public class TriggerType2 : MSTriggerType
+{
+}

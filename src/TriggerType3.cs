@@ -1,0 +1,6 @@
+using UnityEngine;
+
+//Door Check
+public class TriggerType3 : MSTriggerType
+{
+}

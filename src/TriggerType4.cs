@@ -1,0 +1,6 @@
+using UnityEngine;
+
+//Box Check
+public class TriggerType4 : MSTriggerType
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty subclass; all behaviour comes from MSTriggerType.
+/// </summary>
+public class TriggerType6 : MSTriggerType
+{
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+using System.Collections;
+
+
+public class TriggerTypeBox : MonoBehaviour
+{
+    public GameObject Ob;
+    public float delayTime;
+    void OnTriggerEnter(Collider other)
+    {
+        // Enters are ignored until Start has found the SpawnType on Ob.
+        if (_spawnType == null) return;
+
+        if (_spawnType.Type == SpawnType.Spawn_Type.SpawnType4)
+        {
+            string myTag = other.GetComponent<Collider>().tag;
+
+            // For SpawnType4, only a Transportation collider whose MonsterObject ID equals the
+            // first EnemyIndex entry of Ob's TriggerType counts; Ob needs both components.
+            if (myTag == "Transportation" && other.GetComponent<MonsterObject>().ID == Ob.GetComponent<TriggerType>().EnemyIndex[0])
+            {
+                Invoke("DelayFunc", delayTime);
+            }
+        }
+        else
+        {
+            string myTag = other.GetComponent<Collider>().tag;
+
+            if (myTag == "Hero" || myTag == "Slug")
+            {
+                {
+                    Invoke("DelayFunc", delayTime);
+                    // The collider is turned off so a hero or slug fires this only once.
+                    GetComponent<Collider>().enabled = false;
+                }
+            }
+        }
+
+    }
+    public string exTag;
+
+    private SpawnType _spawnType;
+
+    IEnumerator Start()
+    {
+        // This polls every frame until Ob has a SpawnType, and never stops if it does not have
+        // one.
+        while (_spawnType == null)
+        {
+            _spawnType = Ob.GetComponent<SpawnType>();
+            yield return null;
+        }
+    }
+
+    void DelayFunc()
+    {
+        if (Ob.GetComponent<TriggerType>())
+        {
+            // The message name is the enum value's name, so Ob must have a method with that exact
+            // name.
+            Ob.SendMessage(Ob.GetComponent<TriggerType>().Type.ToString());
+        }
+
+        if (Ob.GetComponent<SpawnType>())
+        {
+            Ob.SendMessage(Ob.GetComponent<SpawnType>().Type.ToString());
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to UIEffect.
+/// </summary>
+public class UIEffectRewardBox : UIEffect {
+
+	
+
+}
