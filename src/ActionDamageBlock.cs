@@ -1,5 +1,4 @@
 using UnityEngine;
-using AppDefine;
 
 public class ActionDamageBlock : ActionComponent<IGBaseicState> ,IGInvincible
 {

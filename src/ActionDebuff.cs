@@ -94,7 +94,7 @@ public class ActionDebuff : ActionComponent<IGBaseicState>
         _frost.Debuff(maxFrostNum, damage, time);
     }
 
-    public void DebuffDamageBonus(IGBaseicState _sourceObject, float addDamagePercent, float maxAddDamagePercent, float time, string effectName,int percent)
+    public void DebuffDamageBonus(IGBaseicState _sourceObject, float addDamagePercent, float maxAddDamagePercent, float time, string effectName = "", int percent = 100)
     {
         _damageBonus.Debuff (_sourceObject,addDamagePercent,maxAddDamagePercent,time,effectName,percent);
     }

@@ -5,6 +5,8 @@ public enum BattleState
 {
 	Created,
 	Fighting,
+	// Not a state of its own: the last state of a battle still going on.
+	Recovering = Fighting,
 	KilledBoss,
 	BeKilled,
 	TimeUp,

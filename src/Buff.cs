@@ -532,7 +532,7 @@ public abstract class Buff {
 	/// <summary>
 	/// Does nothing unless the owner still has a buff with this ID registered.
 	/// </summary>
-	public void Release(bool needRemoveSelf, bool needRemoveActions = true) {
+	public void Release(bool needRemoveSelf = true, bool needRemoveActions = true) {
 		if (Owner == null) {
 			return;
 		}

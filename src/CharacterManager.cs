@@ -553,8 +553,9 @@ public class CharacterManager : MonoBehaviour
     /// <param name="_searcher"></param>
     /// <param name="_attackRadius"></param>
     /// <param name="isFindNpc">是否同时搜索友好npc，默认为true</param>
+    /// <param name="enableHit">Only targets that can be hit now (GameObjectData.EnableHit).</param>
     /// <returns></returns>
-    public MSGameObject SearchNearestPlayer(MSGameObject _searcher, float _attackRadius, bool isFindNpc = true)
+    public MSGameObject SearchNearestPlayer(MSGameObject _searcher, float _attackRadius, bool isFindNpc = true, bool enableHit = false)
     {
         #region 搜索玩家与slug扇区      
         // SkillObject layer objects are gathered along with players and slugs, so a skill object
@@ -585,6 +586,11 @@ public class CharacterManager : MonoBehaviour
             }
         }
         #endregion
+
+        if (enableHit)
+        {
+            nearestEnemies.RemoveAll(rhs => rhs.GameObjectData == null || !rhs.GameObjectData.EnableHit);
+        }
 
         return FindNearestMSGameObject(_searcher, _attackRadius,nearestEnemies);
 

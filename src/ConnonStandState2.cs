@@ -1,4 +1,3 @@
-using Generic.Collection;
 using UnityEngine;
 using Spine;
 

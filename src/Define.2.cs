@@ -11,6 +11,8 @@ public enum TargetType
     Monster = 0x8,
     Slug    = 0x10,
     NPC     = 0x20,
+    // Any unit with a model: hero, monster, slug or NPC.
+    Model   = Hero | Monster | Slug | NPC,
 }
 
 public enum TargetMode

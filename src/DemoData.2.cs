@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using MiraVan;
 
 [Serializable]
 public class DemoSlugData

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Holoville.HOTween;
-using Aubergine;
 
 /// <summary>
 /// Radial blur centred on the followed character. After InDelayTime the depth tweens to zoomDepth,

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Holoville.HOTween;
-using Aubergine;
 
 /// <summary>
 /// Camera zoom with slow motion. Depth and the global time scale tween in and then out, and their

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Holoville.HOTween;
-using Aubergine;
 
 /// <summary>
 /// Light rays centred on the character. Intensity, blur width, blur start and gamma are reset to

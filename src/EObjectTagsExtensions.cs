@@ -343,11 +343,11 @@ public static class EObjectTagsExtensions
     /// <summary>
     /// Matches exact, case-sensitive tag names; "Floor" is accepted only by IsGroundOrFloor.
     /// </summary>
-    public static bool IsGround(string tag)
+    public static bool IsGround(this string tag)
     {
         return "BreakableFloor" == tag || "Ground" == tag || "Lift" == tag;
     }
-    public static bool IsGroundOrFloor(string tag)
+    public static bool IsGroundOrFloor(this string tag)
     {
         return "BreakableFloor" == tag || "Ground" == tag || "Lift" == tag || "Floor" == tag;
     }

@@ -5,5 +5,6 @@ public enum FactionType
 {
 	Neutral,
 	A,
-	B
+	B,
+	Own
 }

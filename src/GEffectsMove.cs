@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using GEffect;
 
 /// <summary>
 /// Flies an effect toward the object tagged TargetTag, optionally after a tweened launch, and

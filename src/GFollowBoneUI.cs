@@ -1,5 +1,4 @@
 using UnityEngine;
-using GEffect;
 using Spine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Com.Game.Module;
 
 /// <summary>
 /// Follows a path of randomly offset waypoints ending at the target, with speed shaped by

@@ -1,5 +1,4 @@
 using System;
-using MSEnums;
 using UnityEngine;
 using Debug = UE.Debug;
 using Random = UnityEngine.Random;

@@ -65,6 +65,14 @@ public class GObjectAniDetail : MonoBehaviour
         ChangeAnimation(0, aniName, _loop);
     }
 
+    /// <summary>
+    /// The look-at component that aims this object at its search target, if it has one.
+    /// </summary>
+    public GObjectLookAtTarget Detail
+    {
+        get { return GetComponentInChildren<GObjectLookAtTarget>(); }
+    }
+
     public void ResetAnimation()
     {
         PlayAnimation("Stand" , true);

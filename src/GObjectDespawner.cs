@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Cybevio;
 
 /// <summary>
 /// Pool-backed lifetime component; the flag keeps one activation from being returned to the pool

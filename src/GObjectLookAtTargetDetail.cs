@@ -12,6 +12,19 @@ public class GObjectLookAtTargetDetail : GObjectLookAtTarget
 	public float DefaultRotationLeft = 180;
 	public float DefaultRotationRigth = 0;
 
+	/// <summary>
+	/// Angle aimed at with no target while facing right; facing left mirrors it to 180 - angle.
+	/// </summary>
+	public float DefaultAngle
+	{
+		get { return DefaultRotationRigth; }
+		set
+		{
+			DefaultRotationRigth = value;
+			DefaultRotationLeft = 180 - value;
+		}
+	}
+
 	public MSUnitObject Unit;
     public bool checkDirection = false;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UE ;
 
 /// <summary>
 /// Base filter: a target must exist, not ignore search and have HP above 0. With a searcher state,

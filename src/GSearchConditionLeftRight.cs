@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UE ;
 
 /// <summary>
 /// Rejects targets on the opposite side from CurrentDirection before any distance check. Any other

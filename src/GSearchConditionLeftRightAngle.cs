@@ -1,5 +1,4 @@
 using UnityEngine;
-using UE;
 
 /// <summary>
 /// Adds a cone check: the target's angle from horizontal on its side must be within TargetAngle.

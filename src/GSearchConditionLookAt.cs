@@ -1,4 +1,3 @@
-using UE ;
 using UnityEngine;
 
 /// <summary>

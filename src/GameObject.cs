@@ -18,6 +18,7 @@ public enum EDespawnType
 [Flags]
 public enum EObjectHitTags
 {
+	NULL = 0,
 	HeroBody = 1,
 	SlugBody = 2,
 	EnemyBody = 4,
@@ -34,6 +35,7 @@ public enum EObjectHitTags
 [Flags]
 public enum EObjectTags
 {
+	NULL = 0,
 	Hero = 1,
 	Slug = 2,
 	Enemy = 4,

@@ -4,7 +4,6 @@ using Holoville.HOTween.Plugins;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using SGUI;
 using UnityEngine;
 
 [AddComponentMenu("NGUI/Examples/HUD Text")]

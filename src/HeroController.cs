@@ -590,7 +590,7 @@ public class HeroController : MonoBehaviour, IUIInputController, IUpdateFrame
                 Stop();
             }
 
-			if (skill.CheckReloading() != MSReturnCode.Success)
+			if (skill.CheckReloading() != Err.Ok)
 			{
 				return;
 			}
@@ -2195,7 +2195,7 @@ public class HeroController : MonoBehaviour, IUIInputController, IUpdateFrame
 					return;
 				}
 
-                if (skill.CheckCD() != MSReturnCode.Success)
+                if (skill.CheckCD() != Err.Ok)
                 {
                     return;
                 }
@@ -2212,7 +2212,7 @@ public class HeroController : MonoBehaviour, IUIInputController, IUpdateFrame
                     skill.UpdateWeaponPosition();
 				}
 	
-                isCastOK = (skill.Trigger() == MSReturnCode.Success ? true : false);
+                isCastOK = (skill.Trigger() == Err.Ok ? true : false);
 			}
 
             
@@ -2259,7 +2259,7 @@ public class HeroController : MonoBehaviour, IUIInputController, IUpdateFrame
 
                         // Melee is chosen only when there is a target within range. Otherwise the
                         // main skill is used.
-                        if (Unit.Target != null && meleeSkill.CheckDistance(Unit, Unit.Target.transform.position, radius) == MSReturnCode.Success)
+                        if (Unit.Target != null && meleeSkill.CheckDistance(Unit, Unit.Target.transform.position, radius) == 0)
                         {
                             skill = meleeSkill;
                         }
@@ -2285,7 +2285,7 @@ public class HeroController : MonoBehaviour, IUIInputController, IUpdateFrame
                 }
 
                 // On cooldown, isCastOK keeps its old value, so UpdateAni is not stopped.
-                if (skill.CheckCD() != MSReturnCode.Success)
+                if (skill.CheckCD() != Err.Ok)
                 {
                     return;
                 }
@@ -2295,7 +2295,7 @@ public class HeroController : MonoBehaviour, IUIInputController, IUpdateFrame
                 DoAction(StateID.Skill);
 				Unit.SelectSkill(skill);
 
-				if (skill.Cast() != MSReturnCode.Success)
+				if (skill.Cast() != Err.Ok)
 				{
 					isCastOK = false;
 					return;

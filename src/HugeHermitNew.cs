@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using Holoville.HOTween;
-using MovementEffects;
 using Spine;
 
 

@@ -98,8 +98,8 @@ public class IgnoreSectorBlock : MSComponent
         GameObject farLeftWall = IgnoreGameObjectManger.Instance.GetFarLeftCameraBlockBySector();
         GameObject farRightWall = IgnoreGameObjectManger.Instance.GetFarRightCameraBlockBySector();
 
-        // Default passes through all three far walls.
-        if (m_ignoreCameraBlockType == IgnoreCameraBlockType.Default)
+        // AllIgnore passes through all three far walls.
+        if (m_ignoreCameraBlockType == IgnoreCameraBlockType.AllIgnore)
         {
             ignoreFarStartWallCollider = true;
             ignoreFarLeftWallCollider = true;

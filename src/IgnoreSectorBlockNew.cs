@@ -68,8 +68,8 @@ public class IgnoreSectorBlockNew : MonoBehaviour
         GameObject farStartBlock = IgnoreGameObjectManger.Instance.GetFarStartWall();
         GameObject farLeftMovePlane = IgnoreGameObjectManger.Instance.GetFarLeftCameraBlockBySector();
         GameObject farRightMovePlane = IgnoreGameObjectManger.Instance.GetFarRightCameraBlockBySector();
-        // With None, the owner passes through all three edge blocks.
-        if (m_ignoreCameraBlockType == IgnoreCameraBlockType.None)
+        // With AllIgnore, the owner passes through all three edge blocks.
+        if (m_ignoreCameraBlockType == IgnoreCameraBlockType.AllIgnore)
         {
             ignoreStartWall = true;
             ignoreLeftSectorBlock = true;

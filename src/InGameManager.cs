@@ -1,8 +1,6 @@
 using UnityEngine;
 using PathologicalGames;
 
-using Slash;
-using Slash.Unity.DataBind.UI;				//201404
 
 
 /// <summary>

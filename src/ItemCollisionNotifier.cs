@@ -21,6 +21,14 @@ public class ItemCollisionNotifier : MonoBehaviour
         }
     }
 
+    public string OnTriggerEnterFunctionName
+    {
+        set
+        {
+            m_onTriggerEnterFunctionName = value;
+        }
+    }
+
     private void OnTriggerEnter(Collider _hit)
     {
         if (m_target == null)

@@ -365,7 +365,7 @@ public class ItemController : MSControllerBase
     }
 
     /// <summary>
-    /// Only hero- or slug-tagged objects qualify; TriggerObject Empty accepts either.
+    /// Only hero- or slug-tagged objects qualify; TriggerObject All accepts either.
     /// </summary>
     private bool CheckConditions(GameObject _hit)
     {
@@ -382,7 +382,7 @@ public class ItemController : MSControllerBase
         {
             return true;
         }
-        else if (m_itemData.Info.TriggerObject == ValidObjectType.Empty)
+        else if (m_itemData.Info.TriggerObject == ValidObjectType.All)
         {
             return true;
         }

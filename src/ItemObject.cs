@@ -204,7 +204,7 @@ public class ItemObject : MSUnitObject
         if (ItemInfo.Res.TriggerObject == ValidObjectType.Slug && IsSlug(_hit))
             return true;
 
-        if (ItemInfo.Res.TriggerObject == ValidObjectType.Both)
+        if (ItemInfo.Res.TriggerObject == ValidObjectType.All)
             return true;
 
         return false;

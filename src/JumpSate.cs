@@ -62,7 +62,7 @@ public class JumpSate : MSState
             }
 
             // Range and Skill both write m_animType, so the later of the two in the array wins.
-            switch (weapon[i].Property.AttackType)
+            switch ((AttackType)weapon[i].Property.AttackType)
             {
                 case AttackType.Melee:
                     m_meleeWeaponName = weapon[i].Property.AnimType;

@@ -56,7 +56,7 @@ public class JumpSitState : MSState
                 return;
             }
 
-            switch (weapon[i].Property.AttackType)
+            switch ((AttackType)weapon[i].Property.AttackType)
             {
                 case AttackType.Melee:
                     m_meleeWeaponName = weapon[i].Property.AnimType;

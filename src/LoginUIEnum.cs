@@ -7,5 +7,6 @@ public enum LoginUIEnum
 	Intro,
 	Register,
 	SelectServer,
-	Max
+	Max,
+	Min = None
 }

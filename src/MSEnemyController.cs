@@ -422,7 +422,7 @@ public abstract class MSEnemyController : MSControllerBase
 		}
 		// 무기 딜레이 처리
 		else
-		if ( Owner.IsWeaponReloading(false) && m_isWeaponReloading )
+		if ( MSUtil.IsWeaponReloading(Owner, false) && m_isWeaponReloading )
 		{
 			// 리로딩 중에는 공격 하지 않으며 움직이지 않는다.
 			return;

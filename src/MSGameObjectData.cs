@@ -23,6 +23,7 @@ public class MSGameObjectData : MonoBehaviour, IGBaseicState, IGSearchObject, IG
     private string m_skinName = string.Empty;
     private bool m_immune;
     private bool m_ignoreMelee;
+    private bool m_isFrozen;
     private ActionTimeZero m_timeZero;
     private ActionMicrowave m_microwave;
     private ActionPassiveBuff m_actionPassiveBuff;
@@ -419,6 +420,27 @@ public class MSGameObjectData : MonoBehaviour, IGBaseicState, IGSearchObject, IG
     {
         get;
         set;
+    }
+
+    /// <summary>
+    /// Set by scripts, and true as well while a freeze action holds the object.
+    /// </summary>
+    public bool IsFrozen
+    {
+        get
+        {
+            if (m_isFrozen)
+            {
+                return true;
+            }
+
+            ActionFreeze freeze = GComponentUtil.GetComponentInMSComponentObject<ActionFreeze>(this.transform);
+            return freeze != null && freeze.IsFreeze;
+        }
+        set
+        {
+            m_isFrozen = value;
+        }
     }
 
     /// <summary>

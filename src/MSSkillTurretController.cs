@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Spine;
-using TusharPandey;
 
 /// <summary>
 /// 战场技能攻击动画控制器（如激光机枪）
@@ -222,7 +221,7 @@ public class MSSkillTurretController : MSSkillControllerBase
         {
             // This is the quaternion's y component, which is 1 for a 180-degree turn about Y (sin
             // of 90 degrees), so that counts as facing left.
-            MSDirection dirction = transform.rotation.y == 1f ? MSDirection.LEFT : MSDirection.RIGHT;
+            MSDirection dirction = transform.rotation.y == 1f ? MSDirection.Left : MSDirection.Right;
             m_weapon.Fire(dirction);
         }
         // Effects follow whichever animation is current, not only the shot.

@@ -15,8 +15,8 @@ public class MSSlug : MSPlayer
 		
 
 		// Only MSState modules are re-enabled; other MSObject modules stay off from Awake.
-		MSObject[] states = GetComponentsInChildren<MSState>();
-		foreach(MSObject state in states)
+		MSState[] states = GetComponentsInChildren<MSState>();
+		foreach(MSState state in states)
 			state.enabled = true;
 		
 		isInitialized = true;

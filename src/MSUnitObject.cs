@@ -5,7 +5,6 @@ using BehaviorDesigner.Runtime;
 using Spine;
 using Spine.Unity;
 using System;
-using Observers;
 
 public class MSUnitObject : MonoBehaviour
 {   
@@ -1834,7 +1833,7 @@ public class MSUnitObject : MonoBehaviour
     /// needPause is passed to the behaviour tree and also remembered in isPaused. Buff visuals are
     /// removed here and restored by CheckBuffStatus on the next StartAI.
     /// </summary>
-    public void StopAI(bool needPause)
+    public void StopAI(bool needPause = false)
     {
         if (AITree == null)
         {
@@ -2308,6 +2307,39 @@ public class MSUnitObject : MonoBehaviour
     public virtual bool IsManual()
     {
         return false;
+    }
+
+    /// <summary>
+    /// True when the unit's body (its centre and radius) reaches within radius of pos, measured
+    /// in the x/y plane.
+    /// </summary>
+    public bool IsHit(Vector3 pos, int radius)
+    {
+        Vector3 offset = Center.position - pos;
+        offset.z = 0;
+        float reach = radius + GetRadius();
+        return offset.sqrMagnitude <= reach * reach;
+    }
+
+    /// <summary>
+    /// IsHit, and the unit's centre lies between minAngle and maxAngle (degrees counterclockwise
+    /// from the right, 0 to 360) as seen from pos.
+    /// </summary>
+    public bool IsHitInSector(Vector3 pos, int radius, int minAngle, int maxAngle)
+    {
+        if (!IsHit(pos, radius))
+        {
+            return false;
+        }
+
+        Vector3 offset = Center.position - pos;
+        float angle = Mathf.Atan2(offset.y, offset.x) * Mathf.Rad2Deg;
+        if (angle < 0)
+        {
+            angle += 360;
+        }
+
+        return minAngle <= angle && angle <= maxAngle;
     }
 
     /// <summary>

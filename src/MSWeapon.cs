@@ -237,7 +237,7 @@ public class MSWeapon : MonoBehaviour, IGSetPositionInfo, IGTargetInfo, IGDircet
 		// When flags are set, stats are reloaded from the table that matches the owner type. Hero
 		// is checked before Slug, and everything else uses the enemy table. _property must already
 		// hold a WeaponIndex.
-		if (_autoInitProperty != EObjectTags.None)
+		if (_autoInitProperty != EObjectTags.NULL)
 		{
 			MSWeaponInfo weaponInfo = null;
 			if (_autoInitProperty.HasValue(EObjectTags.Hero))

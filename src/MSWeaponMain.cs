@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using QuabeTo.Generic_UnityFrameworkLib;
-using QuabeTo.Generic_UnityFrameworkLib.Extensions;
 
 /// <summary>
 /// 메인 화면에서 조준하는 무기

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using Slash.Unity.DataBind.UI;					//201404
 
 
 /// <summary>

@@ -206,7 +206,7 @@ public class MonsterObject : MSUnitObject {
         if(!string.IsNullOrEmpty(mask)) {
             // This requires a child named "Collider". Trigger enter calls SkillTrigger by name.
             // Tags are split on '|', so "Player|Slug" gives two tags.
-            CollisionNotifier cn = this.gameObject.transform.FindChild("Collider").gameObject.AddComponent<CollisionNotifier>();
+            ItemCollisionNotifier cn = this.gameObject.transform.FindChild("Collider").gameObject.AddComponent<ItemCollisionNotifier>();
             cn.Target = this.gameObject;
             cn.OnTriggerEnterFunctionName = "SkillTrigger";
             this.beatTags = mask.Split('|');

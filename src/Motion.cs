@@ -1,6 +1,5 @@
 using UnityEngine;
 using Vectrosity;
-using Xft;
 using System;
 
 public class Motion

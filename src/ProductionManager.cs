@@ -1,6 +1,4 @@
 using UnityEngine;
-using Slash;
-using Slash.Unity.DataBind.UI;		//201404
 
 
 public class ProductionManager : MonoBehaviour 

@@ -188,12 +188,12 @@ public class PvpInfoManager
             LuaInterface.LuaTable slugInfo = itr.Value as LuaInterface.LuaTable;
             int cardId = System.Convert.ToInt32(slugInfo["cardId"]);
 
-            GoodsInfo.GoodsType type = GoodsInfo.GoodsInfoManager.GetInstance.GetGoodsType(cardId);
+            int type = GoodsInfo.GoodsInfoManager.GetInstance.GetGoodsType(cardId);
 
             PvpTeamInfo pvpTeamInfo = new PvpTeamInfo();
             // A card that is neither a hero nor a slug takes no place in the list but still
             // advances cnt, leaving a gap in positions.
-            if (type == GoodsInfo.GoodsType.Hero)
+            if (type == GoodsInfo.GoodsInfoManager.GOODS_TYPE_HERO)
             {
                 pvpTeamInfo.IsHero = true;
                 BagHeroInfo heroInfo = new BagHeroInfo();
@@ -213,7 +213,7 @@ public class PvpInfoManager
                 pvpTeamInfo.Position = cnt;
                 listPVPEnemy.Add(pvpTeamInfo);
             }
-            else if (type == GoodsInfo.GoodsType.Slug)
+            else if (type == GoodsInfo.GoodsInfoManager.GOODS_TYPE_SLUG)
             {
                 BagSlugInfo slugTeamInfo = new BagSlugInfo();
 

@@ -446,7 +446,7 @@ public class ResAssistant : ResUnit
 		resAttrData.CriticalProb = 0f;
 		resAttrData.AddCriticalProb = 0f;
 		resAttrData.MoveSpeed = this.MoveSpeed;
-		resAttrData.JumpHeight = (float)this.JumpHeight;
+		resAttrData.JumpHeight = this.JumpHeight;
 		// The entry goes into monsterDatas keyed by ID, so an assistant and a monster sharing an
 		// ID share one entry, and whichever registers first is kept.
 		if (AttrDataTable.GetFromMonster(this.ID) == null)

@@ -419,9 +419,7 @@ public class ResMonster : ResUnit
 		resAttrData.CriticalProb = 0f;
 		resAttrData.AddCriticalProb = 0f;
 		resAttrData.MoveSpeed = this.MoveSpeed;
-		// JumpHeight is an int here and a float in the attribute table, so a value of 3 is stored
-		// as 3.0f.
-		resAttrData.JumpHeight = (float)this.JumpHeight;
+		resAttrData.JumpHeight = this.JumpHeight;
 		// Registers only when no entry exists for this ID, so a second call, or another record
 		// with the same ID, leaves the first entry in place. The check goes through GetFromMonster
 		// while the insert goes straight into monsterDatas; both must refer to the same keyed

@@ -2,17 +2,13 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public interface IGSearchTargetObjectObservable
-{
-    IGObservable<SearchTargetParam> SearchTargetProvider { get; }
-}
 
 //只有一个搜索目标支持多个监听对象
 public class SearchTarget : MonoBehaviour, IGSearchTargetObjectObservable
 {
     [SerializeField]
     [EnumFlags]
-    public EObjectTags SearchTag = EObjectTags.Null;
+    public EObjectTags SearchTag = EObjectTags.NULL;
 
     public bool IsCostCheck = false;
     //current谁输出来的结果
@@ -39,9 +35,9 @@ public class SearchTarget : MonoBehaviour, IGSearchTargetObjectObservable
 
         // Waits frame by frame until MSGameObjectData has a tag, then searches for the tag of its
         // opponents.
-        while (SearchTag == EObjectTags.Null)
+        while (SearchTag == EObjectTags.NULL)
         {
-            if (data.ObjectTag != EObjectTags.Null)
+            if (data.ObjectTag != EObjectTags.NULL)
             {
                 SearchTag = data.ObjectTag.GetTargetTag();
             }

@@ -60,7 +60,7 @@ public class SitState : MSState
                 return;
             }
 
-            switch (weapon[i].Property.AttackType)
+            switch ((AttackType)weapon[i].Property.AttackType)
             {
                 case AttackType.Melee:
                     m_meleeWeaponName = weapon[i].Property.AnimType;

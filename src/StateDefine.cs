@@ -7,6 +7,7 @@ public enum StateID
     /// Stand is 0, so HasFlag(Stand) is always true.
     /// </summary>
     Stand = 0,
+    None = 0,
     Ready = 1,
     Damaged = 2,
     Die = 4,

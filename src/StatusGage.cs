@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Quavevia.Utils;
 using Holoville.HOTween;
 using Holoville.HOTween.Core;
 

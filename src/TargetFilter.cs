@@ -12,7 +12,7 @@ public class TargetFilter
     /// smallest edge gap that is under the given distance. Returns null when no target was
     /// recorded.
     /// </summary>
-    public static MSUnitObject SelectNearest(MSUnitObject unit, float distance, bool needClear)
+    public static MSUnitObject SelectNearest(MSUnitObject unit, float distance, bool needClear = false)
     {
         if (needClear)
         {

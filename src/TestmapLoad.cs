@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using UnityEngine;
-using Ferr;
 
 public class TestmapLoad : MonoBehaviour
 {

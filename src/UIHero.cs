@@ -1,5 +1,4 @@
 using UnityEngine;
-using Magi;
 
 /// <summary>
 /// Hosts the hero's portrait and health bar, and listens for stage load and mission end.

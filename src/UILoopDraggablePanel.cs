@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-using GameFramework;
 
 [RequireComponent(typeof(UIPanel))]
 public class UILoopDraggablePanel : MonoBehaviour

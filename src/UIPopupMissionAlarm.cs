@@ -20,5 +20,6 @@ public class UIPopupMissionAlarm {
 		DailyFailed,			//日常关卡失败
 		Last,					//尾刀动画
 		CrusadeRebel,           //远征关卡时间到
+		None,					// no result yet
 	};
 }

@@ -14,4 +14,8 @@ public enum UnitType : int
 	Lift = 5,
 	FixedObject = 6,
 	Max = 7,
+
+	// The hero on foot, also the main unit the player controls.
+	Character = Hero,
+	MAIN = Hero,
 }

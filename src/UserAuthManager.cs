@@ -1,5 +1,4 @@
 using UnityEngine;
-using BsLib;
 
 // MonoBehaviour class 는 new 연산자를 사용하여 인스턴스 할 수 없다.
 public class UserAuthManager : MonoBehaviour

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Holoville.HOTween;
 using Holoville.HOTween.Plugins;
-using Generic.Collection;
 
 /// <summary>
 /// Boss with five patterns: twin missile volleys (A), a randomised area blast (B), aimed lasers

@@ -1,4 +1,3 @@
-using ActionCode;
 using BehaviorDesigner.Runtime.Tasks;
 using Spine;
 using UnityEngine;
@@ -46,7 +45,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
             Unit.SelectSkill(_skill);
 
-            if (_skill.Cast() != ReturnCode.Success)
+            if (_skill.Cast() != Err.Ok)
                 status = TaskStatus.Failure;
 
             // Aligning the skill origin with the fire point makes the skill leave from the aimed
@@ -69,7 +68,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             if (Unit.Target == null && CheckTarget.Value)
                 return;
 
-            status = _skill.Trigger(Vector3.zero) != ReturnCode.Success ? TaskStatus.Failure : status;
+            status = _skill.Trigger(Vector3.zero) != Err.Ok ? TaskStatus.Failure : status;
         }
 
         public override TaskStatus OnUpdate()

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using ActionCode;
 using BehaviorDesigner.Runtime.Tasks;
 using Spine;
 using UnityEngine;
@@ -50,7 +49,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
             Unit.SelectSkill(_skill);
 
-            if (_skill.Cast() != ReturnCode.Success)
+            if (_skill.Cast() != Err.Ok)
                 status = TaskStatus.Failure;
 
             sk = Unit.GetComponentInChildren<SkeletonAnimation>();
@@ -116,7 +115,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             if (_skill == null)
                 return;
 
-            status = _skill.Trigger(_assistantObj.SkillDirection.position) != ReturnCode.Success ? TaskStatus.Failure : status;
+            status = _skill.Trigger(_assistantObj.SkillDirection.position) != Err.Ok ? TaskStatus.Failure : status;
         }
 
         public override TaskStatus OnUpdate()

@@ -1,4 +1,3 @@
-using Battles;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
 

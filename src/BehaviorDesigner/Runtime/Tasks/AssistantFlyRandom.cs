@@ -1,5 +1,4 @@
 using System.Collections;
-using ActionCode;
 using BehaviorDesigner.Runtime.Tasks;
 using Holoville.HOTween;
 using UnityEngine;

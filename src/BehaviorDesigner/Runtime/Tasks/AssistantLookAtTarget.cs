@@ -1,4 +1,3 @@
-using ActionCode;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
 

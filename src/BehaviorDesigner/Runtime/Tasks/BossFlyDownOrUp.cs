@@ -1,6 +1,4 @@
-using ActionCode;
 using BehaviorDesigner.Runtime.Tasks;
-using Battles;
 using DG.Tweening;
 using Spine;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using ActionCode;
 using BehaviorDesigner.Runtime.Tasks;
 using DG.Tweening;
 using Spine;

@@ -226,7 +226,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
             // A failed trigger turns the task to Failure; success leaves the current status
             // untouched.
-            status = skill.Trigger() != ResultCode.SUCCESS ? TaskStatus.Failure : status;
+            status = skill.Trigger() != Err.Ok ? TaskStatus.Failure : status;
         }
 
         protected void SetStartAttackDirection()
@@ -312,7 +312,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             // 타겟 등록
             Unit.Motion.LookAtTarget();
 
-            if (skill.Cast() != ResultCode.SUCCESS)
+            if (skill.Cast() != Err.Ok)
             {
                 status = TaskStatus.Failure;
                 return;

@@ -193,7 +193,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             }
            
             // 发射子弹
-            this.status = skill.Trigger() != CastingResult.Success ? TaskStatus.Failure : this.status;
+            this.status = skill.Trigger() != Err.Ok ? TaskStatus.Failure : this.status;
         }
 
         protected void SetAnimTimeScale(float _timeScale)
@@ -228,7 +228,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                     if (meleeSkill != null)
                     {
                         MSUnitObject targetObj = TargetFilter.SelectNearest(Unit, 1000f, true);
-                        if (Unit.Target != null && meleeSkill.CheckDistance(Unit, Unit.Target.transform.position, radius) == CastingResult.Success)
+                        if (Unit.Target != null && meleeSkill.CheckDistance(Unit, Unit.Target.transform.position, radius) == 0)
                         {
                             skill = meleeSkill;
                         }
@@ -257,7 +257,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             abf = false;
             this.isForcedToPlay = isForcedToPlayAni.Value;
 
-            if (skill.Cast() != CastingResult.Success)
+            if (skill.Cast() != Err.Ok)
             {
                 status = TaskStatus.Failure;
             }

@@ -24,7 +24,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             if(item.Res.BuffID > 0)
             {
                 Err err = item.HitObject.AddBuff(item.Res.BuffID, 1, item.HitObject, false);
-                if (err == Err.None)
+                if (err == Err.Ok)
                 {
                     // If there is no buff, or it fails to apply, the task falls back to the timed
                     // wait of Stand.

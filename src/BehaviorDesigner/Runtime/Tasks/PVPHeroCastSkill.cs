@@ -184,7 +184,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 skill.UpdateWeaponPosition();
             }
             // A failed trigger leaves status unchanged, so a later Shot event can still succeed.
-            status = skill.Trigger(Vector3.zero) ? TaskStatus.Success : status;
+            status = skill.Trigger(Vector3.zero) == Err.Ok ? TaskStatus.Success : status;
         }
 
         protected void RemoveDirectionUpFromCurDirection()
@@ -265,7 +265,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             status = this.Play();
             // The animation starts before Cast, and a failed Cast overrides the status that Play
             // returned.
-            if (skill.Cast() != SkillError.Ok)
+            if (skill.Cast() != Err.Ok)
             {
                 status = TaskStatus.Failure;
                 return;

@@ -161,7 +161,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             // weapon bone angle.
             Unit.SkillDirection.localRotation = Quaternion.identity;
             _skill.UpdateWeaponPosition();
-            status = _skill.Trigger(Vector3.zero) ? TaskStatus.Success : status;
+            status = _skill.Trigger(Vector3.zero) == Err.Ok ? TaskStatus.Success : status;
         }
 
         protected void SetAnimTimeScale(float _timeScale)
@@ -216,7 +216,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             isForcedToPlay = isForcedToPlayAni.Value;
             status = this.Play();
 
-            if (_skill.Cast() != SkillError.Ok)
+            if (_skill.Cast() != Err.Ok)
             {
                 status = TaskStatus.Failure;
             }

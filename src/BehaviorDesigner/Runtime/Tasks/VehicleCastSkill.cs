@@ -206,7 +206,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             }
             Unit.SkillDirection.localRotation = Quaternion.identity;
             _skill.UpdateWeaponPosition();
-            status = _skill.Trigger(Vector3.zero) ? TaskStatus.Success : status;
+            status = _skill.Trigger(Vector3.zero) == Err.Ok ? TaskStatus.Success : status;
         }
 
         protected void SetAnimTimeScale(float _timeScale)
@@ -287,7 +287,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 }
             }
 
-            if (_skill.Cast() != SkillError.Ok)
+            if (_skill.Cast() != Err.Ok)
             {
                 status = TaskStatus.Failure;
                 return;

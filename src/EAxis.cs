@@ -1,0 +1,9 @@
+/// <summary>
+/// The axis an object turns about, as GLookAtTrget uses it.
+/// </summary>
+public enum EAxis
+{
+	X,
+	Y,
+	Z,
+}

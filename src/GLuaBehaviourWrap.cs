@@ -1,0 +1,59 @@
+using System;
+using LuaInterface;
+
+/// <summary>
+/// Binds GLuaBehaviour to Lua under the global name "GLuaBehaviour".
+/// </summary>
+public class GLuaBehaviourWrap
+{
+	static System.Type classType = typeof(GLuaBehaviour);
+
+	public static void Register(IntPtr L)
+	{
+		LuaMethod[] regs = new LuaMethod[]
+		{
+			new LuaMethod("New", _CreateGLuaBehaviour),
+			new LuaMethod("GetClassType", GetClassType),
+			new LuaMethod("__eq", Lua_Eq),
+		};
+
+		LuaField[] fields = new LuaField[]
+		{
+			new LuaField("Initialize", get_Initialize, null),
+		};
+
+		LuaScriptMgr.RegisterLib(L, "GLuaBehaviour", typeof(GLuaBehaviour), regs, fields, typeof(UnityEngine.MonoBehaviour));
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateGLuaBehaviour(IntPtr L)
+	{
+		LuaDLL.luaL_error(L, "GLuaBehaviour class does not have a constructor function");
+		return 0;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, classType);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_Initialize(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, GLuaBehaviour.Initialize);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Lua_Eq(IntPtr L)
+	{
+		LuaScriptMgr.CheckArgsCount(L, 2);
+		UnityEngine.Object arg0 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object arg1 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
+		bool o = arg0 == arg1;
+		LuaScriptMgr.Push(L, o);
+		return 1;
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Spine animation track indexes.
+/// </summary>
+public static class SpineState
+{
+	public const int Layer_Zero = 0;
+}

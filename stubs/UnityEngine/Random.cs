@@ -1,0 +1,56 @@
+// Stand-in for the Unity engine: Random, a seeded generator for gameplay randomness.
+using System;
+
+namespace UnityEngine
+{
+	public sealed class Random
+	{
+		static int s_Seed = 1;
+		static System.Random s_Rand = new System.Random(1);
+
+		public static int seed
+		{
+			get { return s_Seed; }
+			set { s_Seed = value; s_Rand = new System.Random(value); }
+		}
+
+		public static float value { get { return (float)s_Rand.NextDouble(); } }
+
+		// min inclusive, max exclusive (returns min when max <= min)
+		public static int Range(int min, int max) { return max <= min ? min : s_Rand.Next(min, max); }
+		// min and max inclusive
+		public static float Range(float min, float max) { return min + (float)s_Rand.NextDouble() * (max - min); }
+
+		public static Vector3 insideUnitSphere
+		{
+			get
+			{
+				Vector3 v;
+				do { v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); } while (v.sqrMagnitude > 1f);
+				return v;
+			}
+		}
+		public static Vector2 insideUnitCircle
+		{
+			get
+			{
+				Vector2 v;
+				do { v = new Vector2(Range(-1f, 1f), Range(-1f, 1f)); } while (v.sqrMagnitude > 1f);
+				return v;
+			}
+		}
+		public static Vector3 onUnitSphere
+		{
+			get
+			{
+				Vector3 v;
+				do { v = insideUnitSphere; } while (v.sqrMagnitude < 1E-06f);
+				return v.normalized;
+			}
+		}
+		public static Quaternion rotation
+		{
+			get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); }
+		}
+	}
+}
