@@ -177,7 +177,7 @@ public class Bullet_Bazooka : MonoBehaviour
             {
                 p.emit = false;
             }
-            SoundManager.Instance().Play(SOUND_ID.e_Explosion_03, transform.position);
+            SoundManager.Instance().Play(SOUND_ID.e_Explosion_03, transform.position, false);
             effectSkel.gameObject.SetActive(true);
             effectSkel.state.SetAnimation(0, "Explosion2", false);
             AlphaObject(0);

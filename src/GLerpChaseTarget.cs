@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Debug = UE.Debug;
 using Random = UnityEngine.Random;
 using Object = UnityEngine.Object;
 

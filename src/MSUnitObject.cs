@@ -18,6 +18,9 @@ public class MSUnitObject : MonoBehaviour
 
     [SerializeField]
     private bool                        hasParachute = false;
+    // Units that turn to face their target when an attack starts.
+    [SerializeField]
+    private bool                        isGFacing = false;
     protected MSUnitInfo                unitInfo;
 
     protected MSUnitObject              attack_target;
@@ -487,6 +490,11 @@ public class MSUnitObject : MonoBehaviour
         {
             return motion;
         }
+    }
+
+    public bool IsGFacing
+    {
+        get { return isGFacing; }
     }
 
     public UnitShow UnitShow

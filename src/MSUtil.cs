@@ -765,7 +765,7 @@ public static class MSUtil
     /// <summary>
     /// Searches the object's own children first, then the whole unit it belongs to.
     /// </summary>
-    public static T FindComponentInChildren_Parent<T>(GameObject _go) where T : Component
+    public static T FindComponentInChildren_Parent<T>(this GameObject _go) where T : Component
     {
         if (_go == null)
         {

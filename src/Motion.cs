@@ -872,6 +872,48 @@ public class Motion
 		return moveSpeed > 0;
 	}
 
+	// Set by attack tasks while the unit attacks.
+	public bool IsAttacking { get; set; }
+
+	private UnitBehaviorSensor unitBehaviorSensor;
+	public UnitBehaviorSensor UnitBehaviorSensor
+	{
+		get
+		{
+			if (unitBehaviorSensor == null)
+			{
+				unitBehaviorSensor = new UnitBehaviorSensor(Unit);
+			}
+
+			return unitBehaviorSensor;
+		}
+	}
+
+	/// <summary>
+	/// Pausing stops the unit where it stands; false when a lock holder refuses the command. A
+	/// later Move starts it again.
+	/// </summary>
+	public bool Pause(bool pause)
+	{
+		if (IsCanCommand(null) == false)
+		{
+			return false;
+		}
+
+		if (pause)
+		{
+			Stop();
+		}
+
+		return true;
+	}
+
+	// Applies the facing now instead of at the end of the next physics step.
+	public void LateUpdate()
+	{
+		UpdateDirection();
+	}
+
 	public bool IsJumping
 	{
 		get { return isJumping; }

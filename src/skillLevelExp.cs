@@ -1,6 +1,5 @@
 using UnityEngine;
 using Ionic.Zlib;
-using LuaFramework;
 
 /// <summary>
 /// Row of skill-level experience data; fields are filled by setters only.

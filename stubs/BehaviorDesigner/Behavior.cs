@@ -11,7 +11,9 @@ using UnityEngine;
 
 namespace BehaviorDesigner.Runtime
 {
-    // The variables and root task of one tree.
+    // The variables and root task of one tree. Serializable, so a copied Behavior (Instantiate) gets its
+    // own source naming the same tasks; the copy clones them when it loads.
+    [System.Serializable]
     public class BehaviorSource : IVariableSource
     {
         public string behaviorName = "Behavior";
@@ -142,15 +144,15 @@ namespace BehaviorDesigner.Runtime
         public bool selected;
         public bool showBehaviorDesignerGizmo = true;
 
-        private bool startWhenEnabled = true;
-        private bool pauseWhenDisabled;
-        private bool restartWhenComplete;
-        private bool resetValuesOnRestart;
-        private bool logTaskChanges;
-        private int group;
-        private ExternalBehavior externalBehavior;
-        private bool hasInheritedVariables;
-        private BehaviorSource behaviorSource;
+        [SerializeField] private bool startWhenEnabled = true;
+        [SerializeField] private bool pauseWhenDisabled;
+        [SerializeField] private bool restartWhenComplete;
+        [SerializeField] private bool resetValuesOnRestart;
+        [SerializeField] private bool logTaskChanges;
+        [SerializeField] private int group;
+        [SerializeField] private ExternalBehavior externalBehavior;
+        [SerializeField] private bool hasInheritedVariables;
+        [SerializeField] private BehaviorSource behaviorSource;
 
         private TaskStatus executionStatus = TaskStatus.Inactive;
         private bool loaded;
@@ -476,6 +478,11 @@ namespace BehaviorDesigner.Runtime
 
         private void Load(Task root)
         {
+            if (root.Owner != null && root.Owner != this)
+            {
+                root = CloneTree(root);
+            }
+
             allTasks.Clear();
             activeTasks.Clear();
             CollectTasks(root);
@@ -528,6 +535,59 @@ namespace BehaviorDesigner.Runtime
             }
         }
 
+        // The tasks of a tree another Behavior runs (this one was copied from it): each task and shared
+        // variable is copied, so this tree runs and keeps its values on its own.
+        private Task CloneTree(Task root)
+        {
+            Dictionary<SharedVariable, SharedVariable> copies = new Dictionary<SharedVariable, SharedVariable>();
+            System.Func<SharedVariable, SharedVariable> copyOf = v =>
+            {
+                SharedVariable copy;
+                if (!copies.TryGetValue(v, out copy))
+                {
+                    copy = v.Copy();
+                    copies[v] = copy;
+                }
+                return copy;
+            };
+            System.Func<Task, Task> cloneTask = null;
+            cloneTask = task =>
+            {
+                Task copy = task.Copy();
+                ForEachSharedField(copy, field =>
+                {
+                    SharedVariable value = (SharedVariable)field.GetValue(copy);
+                    if (value != null)
+                    {
+                        field.SetValue(copy, copyOf(value));
+                    }
+                });
+                copy.CopyChildren(cloneTask);
+                return copy;
+            };
+
+            BehaviorSource source = GetBehaviorSource();
+            source.SetAllVariables(source.GetAllVariables().ConvertAll(v => copyOf(v)));
+            source.RootTask = cloneTask(root);
+            return source.RootTask;
+        }
+
+        private static void ForEachSharedField(Task task, System.Action<FieldInfo> action)
+        {
+            for (System.Type type = task.GetType(); type != null && type != typeof(Task); type = type.BaseType)
+            {
+                FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+
+                for (int f = 0; f < fields.Length; f++)
+                {
+                    if (typeof(SharedVariable).IsAssignableFrom(fields[f].FieldType) && !fields[f].FieldType.IsAbstract)
+                    {
+                        action(fields[f]);
+                    }
+                }
+            }
+        }
+
         // Missing Shared* fields get an instance; named ones share the tree's variable of that name.
         private void BindVariables()
         {
@@ -535,42 +595,34 @@ namespace BehaviorDesigner.Runtime
 
             for (int i = 0; i < allTasks.Count; i++)
             {
-                for (System.Type type = allTasks[i].GetType(); type != null && type != typeof(Task); type = type.BaseType)
+                Task task = allTasks[i];
+
+                ForEachSharedField(task, field =>
                 {
-                    FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                    SharedVariable value = (SharedVariable)field.GetValue(task);
 
-                    for (int f = 0; f < fields.Length; f++)
+                    if (value == null)
                     {
-                        if (!typeof(SharedVariable).IsAssignableFrom(fields[f].FieldType) || fields[f].FieldType.IsAbstract)
-                        {
-                            continue;
-                        }
-
-                        SharedVariable value = (SharedVariable)fields[f].GetValue(allTasks[i]);
-
-                        if (value == null)
-                        {
-                            fields[f].SetValue(allTasks[i], System.Activator.CreateInstance(fields[f].FieldType));
-                            continue;
-                        }
-
-                        if (string.IsNullOrEmpty(value.Name))
-                        {
-                            continue;
-                        }
-
-                        SharedVariable shared = source.GetVariable(value.Name);
-
-                        if (shared == null)
-                        {
-                            source.SetVariable(value.Name, value);
-                        }
-                        else if (fields[f].FieldType.IsInstanceOfType(shared))
-                        {
-                            fields[f].SetValue(allTasks[i], shared);
-                        }
+                        field.SetValue(task, System.Activator.CreateInstance(field.FieldType));
+                        return;
                     }
-                }
+
+                    if (string.IsNullOrEmpty(value.Name))
+                    {
+                        return;
+                    }
+
+                    SharedVariable shared = source.GetVariable(value.Name);
+
+                    if (shared == null)
+                    {
+                        source.SetVariable(value.Name, value);
+                    }
+                    else if (field.FieldType.IsInstanceOfType(shared))
+                    {
+                        field.SetValue(task, shared);
+                    }
+                });
             }
         }
 

@@ -12,6 +12,11 @@ namespace BehaviorDesigner.Runtime
         public abstract object GetValue();
 
         public abstract void SetValue(object value);
+
+        internal SharedVariable Copy()
+        {
+            return (SharedVariable)MemberwiseClone();
+        }
     }
 
     public abstract class SharedVariable<T> : SharedVariable

@@ -81,6 +81,19 @@ namespace BehaviorDesigner.Runtime.Tasks
             get { return null; }
         }
 
+        // A copy for another tree: not yet started or bound; children are copied through clone.
+        internal Task Copy()
+        {
+            Task copy = (Task)MemberwiseClone();
+            copy.started = false;
+            copy.Owner = null;
+            return copy;
+        }
+
+        internal virtual void CopyChildren(System.Func<Task, Task> clone)
+        {
+        }
+
         internal void Bind(Behavior owner)
         {
             Owner = owner;
@@ -151,9 +164,9 @@ namespace BehaviorDesigner.Runtime.Tasks
             get { return children; }
         }
 
-        public void AddChild(Task child)
+        internal override void CopyChildren(System.Func<Task, Task> clone)
         {
-            children.Add(child);
+            children = children.ConvertAll(c => clone(c));
         }
     }
 
@@ -246,6 +259,11 @@ namespace BehaviorDesigner.Runtime.Tasks
 
                 return roots;
             }
+        }
+
+        internal override void CopyChildren(System.Func<Task, Task> clone)
+        {
+            roots = new List<Task>(Children).ConvertAll(c => clone(c));
         }
 
         public override void OnStart()

@@ -188,6 +188,27 @@ namespace LuaInterface
         }
 
         /// <summary>
+        /// The number of entries, keyed by anything (not only the array part).
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                IntPtr L = lua.L;
+                int n = 0;
+                push(L);
+                LuaDLL.lua_pushnil(L);
+                while (LuaDLL.lua_next(L, -2) != 0)
+                {
+                    n++;
+                    LuaDLL.lua_pop(L, 1);
+                }
+                LuaDLL.lua_pop(L, 1);
+                return n;
+            }
+        }
+
+        /// <summary>
         /// A snapshot of the entries in Lua's traversal order.
         /// </summary>
         public IDictionaryEnumerator GetEnumerator()

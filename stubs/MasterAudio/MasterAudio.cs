@@ -429,13 +429,14 @@ public class MasterAudio : MonoBehaviour
     private static PlaySoundResult PlaySoundInternal(string sType, float volumePercentage, float? pitch, float delaySoundTime,
         string variationName, Transform sourceTrans, bool follow, Vector3? position)
     {
+        // Nothing played gives null: callers test for it (SoundPlayer falls back to another group).
         PlaySoundResult result = new PlaySoundResult();
         MasterAudioGroup group = GrabGroup(sType, false);
 
         if (group == null)
         {
             LogWarning("Could not locate Sound Group " + sType);
-            return result;
+            return null;
         }
 
         SoundGroupVariation variation = group.PickVariation(variationName);
@@ -443,7 +444,7 @@ public class MasterAudio : MonoBehaviour
         if (variation == null)
         {
             LogWarning("Sound Group " + sType + " has no variation " + variationName);
-            return result;
+            return null;
         }
 
         if (position.HasValue)
@@ -542,7 +543,7 @@ public class MasterAudio : MonoBehaviour
 
     private static IEnumerator WaitUntilFinished(PlaySoundResult result)
     {
-        if (result.ActingVariation == null)
+        if (result == null)
         {
             yield break;
         }

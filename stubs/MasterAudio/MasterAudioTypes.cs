@@ -267,19 +267,9 @@ public class PlaylistController : MonoBehaviour
         }
     }
 
-    public MasterAudio.Playlist CurrentPlaylist
-    {
-        get { return currentPlaylist; }
-    }
-
     public string CurrentSongName
     {
         get { return currentSong == null ? null : currentSong.songName; }
-    }
-
-    public bool IsPaused
-    {
-        get { return isPaused; }
     }
 
     private void Awake()

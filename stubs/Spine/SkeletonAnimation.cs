@@ -56,10 +56,12 @@ public class SkeletonAnimation : MonoBehaviour
         set { animationName = value; }
     }
 
-    /// <summary>Builds this component's own skeleton and state (a copy never shares its original's).</summary>
+    /// <summary>
+    /// Builds the skeleton and state unless a script already did (keeping the handlers it added to
+    /// state); a copy never shares its original's, as they are not serialized.
+    /// </summary>
     public virtual void Awake()
     {
-        Clear();
         Initialize();
     }
 

@@ -225,4 +225,17 @@ namespace UnityEngine
             return s != null ? s.clip : null;
         }
     }
+
+    /// <summary>The Mecanim animator: keeps the state last played (by name hash) and when.</summary>
+    public class Animator : Behaviour
+    {
+        public int playingStateHash { get; private set; }
+        public float playStartTime { get; private set; }
+
+        public void Play(int stateNameHash)
+        {
+            playingStateHash = stateNameHash;
+            playStartTime = Time.time;
+        }
+    }
 }

@@ -65,6 +65,7 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public bool active { get { return m_GameObject.active; } set { m_GameObject.active = value; } }
 	}
 
 	public class Behaviour : Component

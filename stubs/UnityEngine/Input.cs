@@ -149,6 +149,7 @@ namespace UnityEngine
         public static string deviceUniqueIdentifier { get { return "stand-in-" + Environment.MachineName; } }
         public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
         public static bool supportsImageEffects { get { return true; } }
+        public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
     }
 
     public class TouchScreenKeyboard

@@ -1,6 +1,7 @@
 // Stand-in for UnityHTTP (the HTTP.Request/Response client for Unity): Send posts (or gets) the form to
 // the uri on a worker thread and hands the finished request to the callback on the engine's main loop
-// (through a hidden dispatcher object). A failed request has a null response and its exception set.
+// (through a hidden dispatcher object). A failed request has a null response and its exception set,
+// and is logged as a warning.
 // src/HTTP/RequestState.cs is the library's own RequestState, used here.
 using System;
 using System.Collections;
@@ -113,6 +114,7 @@ namespace HTTP
                 catch (Exception e)
                 {
                     exception = e;
+                    Debug.LogWarning("HTTP " + method + " " + uri + " failed: " + e.GetBaseException().Message);
                 }
 
                 state = RequestState.Done;

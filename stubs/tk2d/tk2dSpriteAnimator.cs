@@ -38,11 +38,6 @@ public class tk2dSpriteAnimationClip
     public float Duration { get { return fps > 0 ? frames.Length / fps : 0; } }
 
     public bool Empty { get { return name.Length == 0 || frames.Length == 0; } }
-
-    public tk2dSpriteAnimationFrame GetFrame(int frame)
-    {
-        return frames[frame];
-    }
 }
 
 public class tk2dSpriteAnimation : MonoBehaviour
@@ -83,7 +78,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
     private int currentFrame = -1;
     private int step;
     private bool playing;
-    private bool paused;
     private tk2dBaseSprite sprite;
 
     public tk2dSpriteAnimation Library { get { return library; } set { library = value; } }
@@ -93,10 +87,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
         get { return library != null && defaultClipId >= 0 && defaultClipId < library.clips.Length ? library.clips[defaultClipId] : null; }
     }
     public tk2dSpriteAnimationClip CurrentClip { get { return currentClip; } }
-    public int CurrentFrame { get { return currentFrame; } }
-    public float ClipTimeSeconds { get { return currentClip != null && currentClip.fps > 0 ? clipTime / currentClip.fps : 0; } }
-    public bool Playing { get { return playing && !paused; } }
-    public bool Paused { get { return paused; } }
+    public bool Playing { get { return playing; } }
 
     public tk2dBaseSprite Sprite
     {
@@ -110,11 +101,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
     public bool IsPlaying(string name)
     {
         return Playing && currentClip != null && currentClip.name == name;
-    }
-
-    public bool IsPlaying(tk2dSpriteAnimationClip clip)
-    {
-        return Playing && currentClip != null && currentClip == clip;
     }
 
     void Start()
@@ -146,7 +132,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
         clipTime = 0;
         step = 0;
         playing = true;
-        paused = false;
         ShowFrame(0);
     }
 
@@ -158,22 +143,11 @@ public class tk2dSpriteAnimator : MonoBehaviour
     public void Stop()
     {
         playing = false;
-        paused = false;
-    }
-
-    public void Pause()
-    {
-        paused = true;
-    }
-
-    public void Resume()
-    {
-        paused = false;
     }
 
     void LateUpdate()
     {
-        if (!playing || paused || currentClip == null) return;
+        if (!playing || currentClip == null) return;
         UpdateAnimation(Time.deltaTime);
     }
 

@@ -15,14 +15,6 @@ public class tk2dSpriteCollectionSize
     {
         return new tk2dSpriteCollectionSize();
     }
-
-    public static tk2dSpriteCollectionSize ForResolution(float orthoSize, float targetHeight)
-    {
-        tk2dSpriteCollectionSize size = new tk2dSpriteCollectionSize();
-        size.orthoSize = orthoSize;
-        size.targetHeight = targetHeight;
-        return size;
-    }
 }
 
 public class tk2dSpriteDefinition

@@ -33,12 +33,9 @@ public class tk2dCameraAnchor : MonoBehaviour
     [SerializeField]
     private tk2dBaseSprite.Anchor anchor = tk2dBaseSprite.Anchor.UpperLeft;
     [SerializeField]
-    private Vector2 offset = Vector2.zero;
-    [SerializeField]
     private Camera _anchorCamera;
 
     public tk2dBaseSprite.Anchor AnchorPoint { get { return anchor; } set { anchor = value; } }
-    public Vector2 AnchorOffsetPixels { get { return offset; } set { offset = value; } }
 
     public Camera AnchorCamera
     {
@@ -58,10 +55,8 @@ public class tk2dCameraAnchor : MonoBehaviour
         if (cam == null) return;
 
         int column = (int)anchor % 3, row = (int)anchor / 3;
-        Rect pixels = cam.pixelRect;
         Vector3 position = transform.position;
-        Vector3 viewport = new Vector3(column * 0.5f + offset.x / pixels.width, row * 0.5f + offset.y / pixels.height,
-                                       cam.WorldToViewportPoint(position).z);
+        Vector3 viewport = new Vector3(column * 0.5f, row * 0.5f, cam.WorldToViewportPoint(position).z);
         Vector3 world = cam.ViewportToWorldPoint(viewport);
         transform.position = new Vector3(world.x, world.y, position.z);
     }

@@ -1,0 +1,80 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class NguiTests
+    {
+        static GameObject AddChild(Transform parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.parent = parent;
+            return go;
+        }
+
+        // The quantity picker's Awake finds its buttons, label and input by path and binds them.
+        static UICounter NewCounter(out UIInput input, out UILabel num)
+        {
+            GameObject root = new GameObject("Counter");
+            input = AddChild(root.transform, "SPT_InputField").AddComponent<UIInput>();
+            input.characterLimit = 2;
+            num = AddChild(input.transform, "LB_Num").AddComponent<UILabel>();
+            foreach (string name in new[] { "Btn_Add_1", "Btn_Reduce_1", "Btn_Add_10", "Btn_Reduce_10", "Btn_Max" })
+                AddChild(root.transform, name).AddComponent<UIButton>();
+            return root.AddComponent<UICounter>();
+        }
+
+        static void Click(UICounter counter, string button)
+        {
+            UICamera.Notify(counter.transform.Find(button).gameObject, "OnClick", null);
+        }
+
+        [Fact]
+        public void CounterButtonsChangeTheValueLabelAndInput()
+        {
+            EngineLoop.Reset();
+            UIInput input;
+            UILabel num;
+            UICounter counter = NewCounter(out input, out num);
+            int changes = 0;
+            counter.onValueChange = () => changes++;
+            counter.SetValue(5, 20);
+            Assert.Equal("5", num.text);
+
+            Click(counter, "Btn_Add_1");
+            Assert.Equal(6, counter.Value);
+            Assert.Equal("6", num.text);
+            Assert.Equal("6", input.value);
+            Assert.True(changes >= 1);
+
+            Click(counter, "Btn_Add_10");
+            Assert.Equal(16, counter.Value);
+            // Less than ten below the maximum, +10 goes to the maximum.
+            Click(counter, "Btn_Add_10");
+            Assert.Equal(20, counter.Value);
+            Click(counter, "Btn_Reduce_10");
+            Click(counter, "Btn_Reduce_1");
+            Assert.Equal(9, counter.Value);
+            Assert.Equal("9", num.text);
+        }
+
+        [Fact]
+        public void TypedValuesAreClampedToTheRange()
+        {
+            EngineLoop.Reset();
+            UIInput input;
+            UILabel num;
+            UICounter counter = NewCounter(out input, out num);
+            counter.SetValue(3, 20);
+
+            input.value = "12";
+            Assert.Equal(12, counter.Value);
+            input.value = "50";
+            Assert.Equal(20, counter.Value);
+            Assert.Equal("20", input.value);
+            input.value = "0";
+            Assert.Equal(1, counter.Value);
+            Assert.Equal("1", input.value);
+        }
+    }
+}
