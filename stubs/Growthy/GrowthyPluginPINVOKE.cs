@@ -1,4 +1,4 @@
-// Stand-in for the Growthy SDK's native plug-in (LINE's analytics device SDK, reached through SWIG
+// Stand-in for the Growthy SDK's native plug-in (an analytics device SDK, reached through SWIG
 // P/Invoke): the native calls keep the SDK's state here (initialised, started, offline, login user) and
 // queue tracked events until a flush, which writes them to the log. Nothing is sent anywhere.
 using System;

@@ -1,0 +1,55 @@
+// Stand-in for the Unity player: builds the start's scenes and prefabs (StartScene), loads scene 0
+// and runs the engine stand-in's frame loop; the game's log and each step of the start are printed.
+// Settings, as start arguments (--name=value) or environment variables:
+//   --account=NAME       SDK_ACCOUNT    test account the SDK stand-in signs in (default "tester")
+//   --platform-host=URL  PLATFORM_HOST  platform server for Urls.platformHost and Logic_Server;
+//                                       default: the stand-in started here on 127.0.0.1;
+//                                       "off": nothing answers there (the game's error path)
+//   --hotfix-host=URL    HOTFIX_HOST    Urls.hotfixHost (default: the platform host)
+using System;
+using UnityEngine;
+
+public static partial class Program
+{
+    static string[] arguments = new string[0];
+
+    public static string Setting(string name, string variable, string fallback)
+    {
+        foreach (string a in arguments)
+        {
+            if (a.StartsWith("--" + name + "=")) return a.Substring(name.Length + 3);
+        }
+        return Environment.GetEnvironmentVariable(variable) ?? fallback;
+    }
+
+    public static int Main(string[] args)
+    {
+        arguments = args;
+        PlatformSdk.Install(Setting("account", "SDK_ACCOUNT", "tester"));
+        string platform = Setting("platform-host", "PLATFORM_HOST", null);
+        PlatformServer server = null;
+        if (platform == null)
+        {
+            server = PlatformServer.Start();
+            platform = server.Url;
+        }
+        else if (platform == "off")
+        {
+            platform = "http://127.0.0.1:" + PlatformServer.FreePort() + "/";
+        }
+        StartScene.PointUrls(platform, Setting("hotfix-host", "HOTFIX_HOST", platform));
+        Console.WriteLine("host: platform server " + Urls.Logic_Server + (server == null ? "" : " (stand-in)") + ", hotfix host " + Urls.hotfixHost);
+
+        StartScene.Build();
+        EngineLoop.LoadScene(0);
+        bool listed = StartScene.Run(12f, Console.WriteLine);
+        Console.WriteLine(listed ? "host: the start reached the server list" : "host: no server list");
+        AfterServerList(listed);
+
+        if (server != null) server.Dispose();
+        return listed ? 0 : 1;
+    }
+
+    /// <summary>What the host does after the start's server list (written beside this file).</summary>
+    static partial void AfterServerList(bool listed);
+}

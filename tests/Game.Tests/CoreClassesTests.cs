@@ -1,0 +1,77 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class CoreClassesTests
+    {
+        // Reads its managers through the protected getters every GLuaBehaviour (GView, ...) uses.
+        class LuaBehaviourProbe : GLuaBehaviour
+        {
+            public LuaScriptMgr Lua { get { return LuaManager; } }
+            public GTimerManager Timer { get { return TimerManger; } }
+        }
+
+        [Fact]
+        public void GameManagerAwakeRegistersManagersThatLuaBehavioursGetBack()
+        {
+            EngineLoop.Reset();
+            GGameManager game = new GameObject("GameManager").AddComponent<GGameManager>();
+            LuaBehaviourProbe view = new GameObject("View").AddComponent<LuaBehaviourProbe>();
+            EngineLoop.Step();
+
+            Assert.NotNull(view.Lua);
+            Assert.NotNull(view.Lua.lua);
+            // The component managers live on the game manager's own object.
+            Assert.NotNull(view.Timer);
+            Assert.Same(game.GetComponent<GTimerManager>(), view.Timer);
+            Assert.NotNull(game.GetComponent<GNetworkManager>());
+            EngineLoop.Reset();
+        }
+
+        static Transform MakeTarget(Vector3 pos, int hp)
+        {
+            GameObject root = new GameObject("Enemy");
+            root.AddComponent<MSGameObjectData>().HP = hp;
+            GameObject body = new GameObject("Body");
+            body.transform.SetParent(root.transform);
+            root.transform.position = pos;
+            return body.transform;
+        }
+
+        static MSSkill MakeSkill(Transform target, float speed)
+        {
+            MSSkill skill = new GameObject("Skill").AddComponent<MSSkill>();
+            MSSkillInfo info = new MSSkillInfo();
+            info.Speed = speed;
+            skill.Property = info;
+            skill.TargetTrans = target;
+            return skill;
+        }
+
+        static GameObject Launch(Transform target)
+        {
+            GameObject missile = new GameObject("Missile");
+            missile.AddComponent<GMoveToTarget>();
+            missile.SendMessage("OnSetInfo", MakeSkill(target, 300));
+            return missile;
+        }
+
+        [Fact]
+        public void MissileTurnsBackOnlyForATargetThatCanBeHit()
+        {
+            // GMoveToTarget finds the target's state through GComponentUtil and steers by MSUtil.GetAngle.
+            EngineLoop.Reset();
+            Transform live = MakeTarget(new Vector3(-400, 0, 0), 10);
+            GameObject missile = Launch(live);
+            Vector3 aim = live.position + new Vector3(0, 50, 0);
+            Assert.True(EngineLoop.RunUntil(() => Vector3.Distance(missile.transform.position, aim) < 20, 600));
+
+            // A dead target (HP 0) behind the missile is not chased: it flies on ahead.
+            EngineLoop.Reset();
+            missile = Launch(MakeTarget(new Vector3(-400, 0, 0), 0));
+            EngineLoop.Run(60);
+            Assert.True(missile.transform.position.x > 100);
+        }
+    }
+}

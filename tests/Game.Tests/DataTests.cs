@@ -1,0 +1,129 @@
+using BehaviorDesigner.Runtime;
+using BehaviorDesigner.Runtime.Tasks;
+using Csv.Serialization;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class DataTests
+    {
+        [Fact]
+        public void SkillTableLoadsItsCsvAndRejectsAMalformedRow()
+        {
+            EngineLoop.Reset();
+            SkillTable.Clear();
+            // Loaded on first use from Assets/Resources/Table/Text/SkillData.
+            ResSkill shot = SkillTable.Get(101);
+            Assert.Equal(2, SkillTable.Count());
+            Assert.Equal("Shot", shot.Name);
+            Assert.Equal(TargetMode.CurrTarget, shot.TargetMode);
+            Assert.Equal(500, shot.CDTime);
+            Assert.Equal(new[] { 120, 40 }, shot.rangeArgs);
+            Assert.True(shot.IsAction);
+            Assert.Equal(0.5f, shot.AniRatio);
+            Assert.False(SkillTable.Get(102).IsAction);
+            Assert.Null(SkillTable.Get(999));
+
+            SkillTable.Clear();
+            Assert.Throws<InvalidCsvFormatException>(() => SkillTable.Load("ID,Name\r\n201,Ok\r\n20x,Bad\r\n"));
+            Assert.Throws<InvalidCsvFormatException>(() => SkillTable.Load("ID,Name\r\n202,Ok,Extra\r\n"));
+            SkillTable.Clear();
+        }
+
+        [Fact]
+        public void BulletTriggerActsOnFloorButNotOnOtherTags()
+        {
+            // GObjectTrigger tests the contact's tag with the IsGroundOrFloor extension.
+            EngineLoop.Reset();
+            GameObject floor = new GameObject("Floor");
+            floor.tag = "Floor";
+            floor.AddComponent<BoxCollider>().size = new Vector3(1000, 10, 10);
+            GameObject enemy = new GameObject("Enemy");
+            enemy.tag = "Enemy";
+            enemy.AddComponent<BoxCollider>().size = new Vector3(10, 10, 10);
+            enemy.transform.position = new Vector3(300, 300, 0);
+
+            GameObject bullet = new GameObject("Bullet");
+            bullet.transform.position = new Vector3(300, 300, 0);
+            bullet.AddComponent<BoxCollider>().isTrigger = true;
+            Transform hit = null;
+            bullet.AddComponent<TriggerMessenger>().TriggerAction = t => hit = t;
+            bullet.AddComponent<GObjectTrigger>();
+            EngineLoop.Run(2);
+            Assert.Null(hit);
+
+            bullet.transform.position = Vector3.zero;
+            EngineLoop.Run(2);
+            Assert.Same(floor.transform, hit);
+        }
+
+        // A unit as the game wires it: its AI tree on a child, a HeroController, a main model.
+        private class Caster : MSUnitObject
+        {
+            public void Setup(MSUnitInfo info, GameObject ai)
+            {
+                Init(info);
+                Controller = GetComponent<HeroController>();
+                Controller.Unit = this;
+                behaviorAI = ai;
+                InitAI();
+                StartAI();
+            }
+        }
+
+        private class CasterInfo : MSUnitInfo
+        {
+            public override double GetBaseMaxHp() { return 100; }
+        }
+
+        [Fact]
+        public void CastSkillTaskCastsAndTriggersATableSkillThenItCoolsDown()
+        {
+            EngineLoop.Reset();
+            SkillTable.Clear();
+            GameObject cam = new GameObject("Camera");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>().orthographic = true;
+            cam.transform.position = new Vector3(0, 0, -10);
+            EngineLoop.Run(2); // the cooldown counts from a non-zero time
+
+            GameObject go = new GameObject("Hero");
+            new GameObject("Center").transform.parent = go.transform;
+            new GameObject("SkillDirection").transform.parent = go.transform;
+            GameObject model = new GameObject("Model");
+            model.tag = "MainModel";
+            model.transform.parent = go.transform;
+            model.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            go.AddComponent<HeroController>();
+            GameObject ai = new GameObject("AI");
+            BehaviorTree tree = ai.AddComponent<BehaviorTree>();
+            CastSkill cast = new CastSkill();
+            cast.skillID = 102; // Bomb: no cast animation, so it is triggered at once
+            tree.SetRootTasks(cast);
+
+            CasterInfo info = new CasterInfo();
+            info.Init(null, UnitType.Hero, AttrUnit.Instance.kAttrs, new ResAttrData());
+            Skill bomb = info.SetSkill(102);
+            Caster unit = go.AddComponent<Caster>();
+            unit.Setup(info, ai);
+            tree.RestartWhenComplete = false;
+
+            EngineLoop.Run(3);
+            // Cast gave Err.Ok (else the task fails) and the trigger at frame end started the cooldown.
+            Assert.Equal(TaskStatus.Success, tree.ExecutionStatus);
+            Assert.Empty(EngineLoop.LoggedErrors);
+            Assert.Equal(Err.InSkillCD, bomb.CheckCD());
+            EngineLoop.RunSeconds(2.1f);
+            Assert.Equal(Err.Ok, bomb.CheckCD());
+
+            // Off screen the cast is refused (Err.OutScreen) and the task fails.
+            go.transform.position = new Vector3(10000, 0, 0);
+            tree.EnableBehavior();
+            EngineLoop.Run(2);
+            Assert.Equal(TaskStatus.Failure, tree.ExecutionStatus);
+            Assert.Equal(Err.Ok, bomb.CheckCD());
+            SkillTable.Clear();
+        }
+    }
+}

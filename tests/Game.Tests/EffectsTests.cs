@@ -1,0 +1,145 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class EffectsTests
+    {
+        static Transform MakeTarget(Vector3 pos)
+        {
+            GameObject root = new GameObject("Enemy");
+            root.AddComponent<MSGameObjectData>().HP = 10;
+            root.transform.position = pos;
+            return root.transform;
+        }
+
+        static MSSkill MakeSkill(Transform target)
+        {
+            MSSkill skill = new GameObject("Skill").AddComponent<MSSkill>();
+            MSSkillInfo info = new MSSkillInfo();
+            info.Speed = 400;
+            skill.Property = info;
+            skill.TargetTrans = target;
+            return skill;
+        }
+
+        [Fact]
+        public void GuidedMissileRisesByTweenThenReachesItsTarget()
+        {
+            EngineLoop.Reset();
+            Transform target = MakeTarget(new Vector3(500, 100, 0));
+            GameObject missile = new GameObject("Missile");
+            GGuidedMissileMove move = missile.AddComponent<GGuidedMissileMove>();
+            move.Distance = 100;
+            move.Direction = Vector3.up;
+            move.ShootOutTime = 0.5f;
+            move.OnSetInfo(MakeSkill(target));
+
+            // The launch tween moves only along Direction; the chase starts when it calls back.
+            EngineLoop.RunSeconds(0.25f);
+            Assert.Equal(0f, missile.transform.position.x, 3);
+            Assert.InRange(missile.transform.position.y, 1f, 99f);
+            Assert.True(EngineLoop.RunUntil(() => Vector3.Distance(missile.transform.position, target.position) < 25, 300));
+        }
+
+        static void Set(object o, string field, object value)
+        {
+            typeof(SkillButton).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
+        }
+
+        [Fact]
+        public void SkillButtonCoolsDownOverTheSkillsCoolTime()
+        {
+            EngineLoop.Reset();
+            GameObject owner = new GameObject("Hero");
+            owner.AddComponent<MSGameObject>();
+            owner.AddComponent<MSGameObjectData>();
+            MSSkill skill = new GameObject("Skill").AddComponent<MSSkill>();
+            skill.transform.SetParent(owner.transform);
+            MSSkillInfo info = new MSSkillInfo();
+            info.CoolTime = 4;
+            info.AttackType = -1;
+            skill.Property = info;
+            EngineLoop.Run(3);
+
+            GameObject go = new GameObject("SkillButton");
+            go.SetActive(false);
+            // Serialized references, as the button's prefab holds them.
+            SkillButton button = go.AddComponent<SkillButton>();
+            UILabel label = new GameObject("CoolTime").AddComponent<UILabel>();
+            GameObject end = new GameObject("End");
+            GameObject reserve = new GameObject("Reserve");
+            end.SetActive(false);
+            reserve.SetActive(false);
+            Set(button, "_progressSprite", new GameObject("Progress").AddComponent<UISprite>());
+            Set(button, "_globalProgressSprite", new GameObject("Global").AddComponent<UISprite>());
+            Set(button, "_coolTimeLabel", label);
+            Set(button, "_endCooltimeEffect", end);
+            Set(button, "_reserveFire", reserve);
+            button._skill = skill;
+            go.SetActive(true);
+            int message = 0;
+            GCallback<int> onMessage = m => message = m;
+            GMessenger<int>.AddListener("InGameSystemMessage", onMessage);
+
+            button.Click();
+            EngineLoop.RunSeconds(1.2f);
+            Assert.True(label.enabled);
+            Assert.Equal("3", label.text);
+            Assert.InRange(skill.CoolTimeProgress, 2f, 3f);
+            // A press while cooling is refused with system message 90401.
+            button.Click();
+            Assert.Equal(90401, message);
+            EngineLoop.RunSeconds(4f);
+            GMessenger<int>.RemoveListener("InGameSystemMessage", onMessage);
+            Assert.Equal(0f, skill.CoolTimeProgress);
+            Assert.False(label.enabled);
+            Assert.True(end.activeSelf);
+        }
+
+        [Fact]
+        public void WeaponAimsByTheDirectionItsObserverReceived()
+        {
+            EngineLoop.Reset();
+            GameObject hero = new GameObject("Hero");
+            MSGameObject unit = hero.AddComponent<MSGameObject>();
+            GameObject weapon = new GameObject("Weapon");
+            weapon.transform.SetParent(hero.transform);
+            GObjectLookAtTargetDetail look = weapon.AddComponent<GObjectLookAtTargetDetail>();
+            look.Axis = EAxis.Z;
+            look.DefaultAngle = 30;
+            weapon.SendMessage("InitComponent");
+
+            unit.CurDirection = MSDirection.Left;
+            look.TargetTrans = null;
+            Assert.Equal(150f, weapon.transform.localRotation.eulerAngles.z, 2);
+            unit.CurDirection = MSDirection.Right;
+            look.TargetTrans = null;
+            Assert.Equal(30f, weapon.transform.localRotation.eulerAngles.z, 2);
+
+            GameObject target = new GameObject("Target");
+            target.transform.position = new Vector3(100, 100, 0);
+            look.TargetTrans = target.transform;
+            Assert.Equal(45f, weapon.transform.localRotation.eulerAngles.z, 2);
+        }
+
+        [Fact]
+        public void ChargeNumberCountsUpToItsValue()
+        {
+            EngineLoop.Reset();
+            GameObject go = new GameObject("Gold");
+            UILabel label = go.AddComponent<UILabel>();
+            ChargeNumber number = go.AddComponent<ChargeNumber>();
+            number.Init(10);
+            Assert.Equal("10", label.text);
+
+            number.Value = 110;
+            EngineLoop.RunSeconds(0.75f);
+            int shown = int.Parse(label.text);
+            Assert.InRange(shown, 50, 70);
+            EngineLoop.RunSeconds(1f);
+            Assert.Equal("110", label.text);
+        }
+    }
+}

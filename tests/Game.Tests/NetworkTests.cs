@@ -1,0 +1,91 @@
+using System;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[Collection("EngineLoop")]
+public class NetworkTests : IDisposable
+{
+    // Lua's Network module: each callback keeps what GNetworkManager handed it
+    const string NetworkLua = @"
+Network = {}
+got = {}
+function Network.OnConnect(msg) got.connect = 'connected' end
+function Network.OnException(msg) got.exception = msg end
+function Network.OnDisconnect(msg) got.disconnect = msg end
+function Network.RecvCallback(buffer, msg) got.recv = buffer end
+";
+
+    readonly LuaScriptMgr lua = new LuaScriptMgr();
+    readonly GNetworkManager net;
+
+    public NetworkTests()
+    {
+        EngineLoop.Reset();
+        GFacade.Instance.AddManager("LuaScriptMgr", lua);
+        lua.DoString(NetworkLua);
+        net = new GameObject("NetworkManager").AddComponent<GNetworkManager>();
+        EngineLoop.Step();
+    }
+
+    public void Dispose()
+    {
+        net.Close();
+        EngineLoop.Reset();
+        lua.Destroy();
+    }
+
+    object Got(string key)
+    {
+        return lua.DoString("return got." + key)[0];
+    }
+
+    // Connect and disconnect are heard on the socket's thread: the test waits for the socket, not Lua
+    static void Wait(Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++)
+        {
+            EngineLoop.Step();
+            Thread.Sleep(10);
+        }
+        Thread.Sleep(100);
+    }
+
+    [Fact]
+    public void FrameGoesToTheServerAndItsAnswerToLua()
+    {
+        GameServer server = GameServer.Start(0);
+        net.Connect("127.0.0.1", server.Port);
+        Wait(() => net.IsConnected);
+        Assert.Equal("connected", Got("connect"));
+
+        net.SendPacket(new LuaStringBuffer(Encoding.UTF8.GetBytes("ping")));
+        for (int i = 0; i < 200 && Got("recv") == null; i++)
+        {
+            EngineLoop.Step();
+            Thread.Sleep(10);
+        }
+        Assert.Equal(1, server.Received);
+        Assert.Equal("ping", Got("recv"));
+
+        server.Dispose();
+        Wait(() => !net.IsConnected);
+        Assert.Equal("bytesRead < 1", Got("disconnect"));
+    }
+
+    [Fact]
+    public void RefusedConnectionGoesToOnException()
+    {
+        GameServer server = GameServer.Start(0);
+        int port = server.Port;
+        server.Dispose();
+
+        net.Connect("127.0.0.1", port);
+        Thread.Sleep(500);
+
+        Assert.False(net.IsConnected);
+        Assert.Null(Got("connect"));
+        Assert.Contains("refused", (string)Got("exception"));
+    }
+}

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Issue 11: the start on the frame loop, from scene 0 to the parsed server list, through the
+    // host's scenes and prefabs (StartScene) with the SDK and platform server stand-ins.
+    public class StartTests
+    {
+        static List<string> RunStart(string platformHost, float seconds, out bool listed)
+        {
+            EngineLoop.Reset();
+            AssetUpdate.streamingSetting = null;
+            UserInfoManager.Instance.ClearData();
+            UserInfoManager.Instance.UID = string.Empty;
+            PlatformSdk.Install("tester");
+            StartScene.PointUrls(platformHost, platformHost);
+            StartScene.Build();
+            EngineLoop.LoadScene(0);
+            List<string> lines = new List<string>();
+            listed = StartScene.Run(seconds, lines.Add);
+            return lines;
+        }
+
+        [Fact]
+        public void StartReachesTheServerListOfThePlatformServer()
+        {
+            bool listed;
+            List<string> lines;
+            using (PlatformServer server = PlatformServer.Start())
+            {
+                lines = RunStart(server.Url, 12f, out listed);
+            }
+
+            Assert.True(listed, string.Join("\n", lines));
+            Assert.Equal(StartScene.Milestones.Length, lines.Count);
+            Assert.Equal(1, AssetUpdate.streamingSetting.Major);
+            Assert.True(AssetUpdate.streamingSetting.HasAsset("UIRoot"));
+
+            // the SDK stand-in's account, signed in at the platform server stand-in
+            UserInfoManager user = UserInfoManager.Instance;
+            Assert.Equal("tester", user.UID);
+            Assert.True(user.AccountId > 0);
+            Assert.False(string.IsNullOrEmpty(user.LoginKey));
+            Assert.Equal(new[] { 1, 2 }, user.ServerList.ConvertAll(s => s.serverId));
+            Assert.Equal("Local 1", user.ServerList[0].serverName);
+            Assert.Equal(9001, user.ServerList[0].serverPort);
+            Assert.Single(user.CreateUserList);
+
+            // the last server is selected and shown in the login window
+            Assert.Equal(2, user.SelectServerInfo.serverId);
+            Transform login = GameObject.Find("UIRoot").transform.Find("LoginUI/UIIntro/LoginWindow/LoginServer");
+            Assert.Equal("Local 2", login.Find("LB_Server").GetComponent<UILabel>().text);
+            Assert.True(login.Find("LB_State2").gameObject.activeSelf);
+            Assert.False(login.Find("LB_State1").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void WithoutThePlatformServerTheStartStopsWithoutAList()
+        {
+            bool listed;
+            List<string> lines = RunStart("http://127.0.0.1:" + PlatformServer.FreePort() + "/", 8f, out listed);
+
+            Assert.False(listed);
+            // signed in through the SDK, but nothing answered the post
+            Assert.Equal(StartScene.Milestones.Length - 1, lines.Count);
+            Assert.Empty(UserInfoManager.Instance.ServerList);
+            Transform intro = GameObject.Find("UIRoot").transform.Find("LoginUI/UIIntro");
+            Assert.True(intro.gameObject.activeSelf);
+            Assert.False(intro.Find("LoginWindow").gameObject.activeSelf);
+            Assert.DoesNotContain(EngineLoop.LoggedErrors, e => e.Contains("Exception"));
+        }
+    }
+}
