@@ -25,7 +25,6 @@ function Network.RecvCallback(buffer, msg) Debugger.Log('Lua Network.RecvCallbac
     {
         string enter = Setting("enter", "ENTER_SERVER", null);
         if (!listed || enter == null) return;
-        if (Setting("hotfix-host", "HOTFIX_HOST", null) == null) Urls.hotfixHost = HotfixHost.Url;
         UserInfoManager user = UserInfoManager.Instance;
         LoginData.ServerInfo server = user.ServerList.Find(s => s.serverId.ToString() == enter || s.serverName == enter);
         if (server == null)
@@ -65,7 +64,9 @@ function Network.RecvCallback(buffer, msg) Debugger.Log('Lua Network.RecvCallbac
         {
             LuaScriptMgr.Instance.DoString(NetworkLua);
             net.Connect(server.serverIP, server.serverPort);
+            // Lua hears OnConnect on the socket's thread before GNetworkManager keeps the stream
             Run(5f, () => net.IsConnected);
+            Run(0.2f, () => false);
             net.SendPacket(new LuaStringBuffer(Encoding.UTF8.GetBytes("hello from " + user.UID)));
             Run(5f, () => game.Received > 0);
             Run(0.5f, () => false);

@@ -5,7 +5,7 @@
 //   --platform-host=URL  PLATFORM_HOST  platform server for Urls.platformHost and Logic_Server;
 //                                       default: the stand-in started here on 127.0.0.1;
 //                                       "off": nothing answers there (the game's error path)
-//   --hotfix-host=URL    HOTFIX_HOST    Urls.hotfixHost (default: the platform host)
+//   --hotfix-host=URL    HOTFIX_HOST    Urls.hotfixHost (default: the HotfixHost stand-in)
 using System;
 using UnityEngine;
 
@@ -37,7 +37,7 @@ public static partial class Program
         {
             platform = "http://127.0.0.1:" + PlatformServer.FreePort() + "/";
         }
-        StartScene.PointUrls(platform, Setting("hotfix-host", "HOTFIX_HOST", platform));
+        StartScene.PointUrls(platform, Setting("hotfix-host", "HOTFIX_HOST", HotfixHost.Url));
         Console.WriteLine("host: platform server " + Urls.Logic_Server + (server == null ? "" : " (stand-in)") + ", hotfix host " + Urls.hotfixHost);
 
         StartScene.Build();

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public static class Helper{
     /// <summary>
-    /// Equal values take the "not less" branch: (5,5,7) returns 0 and (5,5,5) returns 2.
+    /// Equal values take the "not less" branch: (5,5,7) returns 2 and (5,5,5) returns 0.
     /// </summary>
     public static int CompareString(int str0, int str1, int str2)
     {
@@ -18,7 +18,7 @@ public static class Helper{
             return c2 < 0 ? 2 : 1;   //a<b<c or a<c<b
         }
         //a>b
-        return c1 < 0 ? 0 : 2;  //b<a<c  or  b<c<a
+        return c1 < 0 ? 2 : 0;  //b<a<c  or  b<c<a
     }
 
 }

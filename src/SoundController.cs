@@ -35,7 +35,7 @@ public class SoundController : MonoBehaviour
         return null;
     }
 
-    public void Get(string ObName, string AniName, int AniNumber = 0)
+    public void Get(string ObName, string AniName = null, int AniNumber = 0)
     {
         CallLuaFunc("SoundController.Get", new object[] { ObName, AniName, AniNumber });
     }

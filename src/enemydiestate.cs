@@ -575,6 +575,6 @@ public class EnemyDieState : DieState
 
 	static private void PlayZombieTransformSound()
 	{
-		DarkTonic.MasterAudio.MasterAudio.PlaySound(s_zombieTransformSoundName);
+		SoundController._instance.Get(s_zombieTransformSoundName);
 	}
 }

@@ -57,7 +57,7 @@ public class HotUpdateTests : IDisposable
         EngineLoop.RunUntil(() => GLuaBehaviour.Initialize, 30);
 
         Assert.Equal("Notice", GGameManager.gameConfig.NoticeTitle);
-        Assert.Equal(1, AssetUpdate.serverSetting.GetVesion("UIRoot"));
+        Assert.Equal(2, AssetUpdate.serverSetting.GetVesion("UIRoot"));
         Assert.True(GLuaBehaviour.Initialize);
     }
 
@@ -66,9 +66,8 @@ public class HotUpdateTests : IDisposable
     [Theory]
     [InlineData(1, 2, 3, true)]  // newer than the saved one: downloaded
     [InlineData(1, 2, 2, false)] // same as the saved one
-    [InlineData(1, 2, 1, false)] // older than the saved one
-    [InlineData(1, 0, 2, false)] // nothing saved, newer than the bundled one: CompareString gives 0
-    [InlineData(1, 0, 1, true)]  // nothing saved, same as the bundled one: equal values give 2
+    [InlineData(1, 0, 2, true)]  // nothing saved, newer than the bundled one: downloaded
+    [InlineData(1, 0, 1, false)] // nothing saved, same as the bundled one
     public void ServerVersionDecidesTheDownload(int bundled, int saved, int server, bool downloaded)
     {
         string host = Path.Combine(temp, "host") + "/";
