@@ -64,7 +64,7 @@ function Network.RecvCallback(buffer, msg) Debugger.Log('Lua Network.RecvCallbac
         {
             LuaScriptMgr.Instance.DoString(NetworkLua);
             net.Connect(server.serverIP, server.serverPort);
-            // Lua hears OnConnect on the socket's thread before GNetworkManager keeps the stream
+            // Lua hears OnConnect on the socket's thread
             Run(5f, () => net.IsConnected);
             Run(0.2f, () => false);
             net.SendPacket(new LuaStringBuffer(Encoding.UTF8.GetBytes("hello from " + user.UID)));

@@ -44,6 +44,16 @@ public static partial class Program
         EngineLoop.LoadScene(0);
         bool listed = StartScene.Run(12f, Console.WriteLine);
         Console.WriteLine(listed ? "host: the start reached the server list" : "host: no server list");
+        if (listed)
+        {
+            // the player opens the server picker, reads it and closes it
+            Transform login = GameObject.Find("UIRoot").transform.Find("LoginUI");
+            UICamera.Notify(login.Find("UIIntro/LoginWindow/LoginServer/LB_Choose").gameObject, "OnClick", null);
+            for (int i = 0; i < 10; i++) EngineLoop.Step();
+            Console.WriteLine("host: server picker shows " + StartScene.PickerText());
+            UICamera.Notify(login.Find("UISelectServer/Window/Btn_Close").gameObject, "OnClick", null);
+            Console.WriteLine("host: server picker closed: " + !login.Find("UISelectServer").gameObject.activeSelf);
+        }
         AfterServerList(listed);
 
         if (server != null) server.Dispose();

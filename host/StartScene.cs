@@ -4,6 +4,7 @@
 // the start's milestones, which the host prints and the tests check.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public static class StartScene
@@ -100,7 +101,36 @@ public static class StartScene
         Child(register, "ButtonOK", typeof(UIButton));
         Child(register, "ButtonOK/Label", typeof(UILabel));
 
-        Child(root, "LoginUI/UISelectServer");
+        // the server picker: its three loop lists and close button
+        GameObject select = Child(root, "LoginUI/UISelectServer");
+        LoopList(select, "PNL_ServerTab_ScrollView_D51", "TGL_ServerList", "LB_Normal", "LB_Selected", "SPT_Normal", "SPT_Selected", "SPT_Tag");
+        LoopList(select, "PNL_LatestServer_ScrollView_D52", "CELLTEMP_LatestServer");
+        LoopList(select, "PNL_Server_ScrollView_D55", "CELLTEMP_Server", "LB_ServerName", "LB_ServerState01", "LB_ServerState02", "LB_ServerState03", "SPT_Tag");
+        Child(select, "Window/Btn_Close", typeof(UIButton));
+    }
+
+    /// <summary>
+    /// A vertical UILoopDraggablePanel with its grid and its cell template, whose LB_ children are
+    /// labels and other children plain objects. UISelectServer fills the list when it is enabled,
+    /// before the panel under it wakes: so the grid is bound in the prefab, as in the editor, and
+    /// drag stays off while the cells fit (no clip bounds to keep before the panel wakes).
+    /// </summary>
+    static void LoopList(GameObject parent, string name, string cell, params string[] cellChildren)
+    {
+        GameObject panel = Child(parent, name, typeof(UIPanel));
+        UILoopGrid grid = Child(panel, "Grid", typeof(UILoopGrid)).GetComponent<UILoopGrid>();
+        grid.cellNum = 6;
+        grid.maxPerLine = 1;
+        grid.cellHeight = 50f;
+        UILoopDraggablePanel list = panel.AddComponent<UILoopDraggablePanel>();
+        list.scale = Vector3.up;
+        list.disableDragIfFits = true;
+        typeof(UILoopDraggablePanel).GetField("mGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, grid);
+        foreach (string c in cellChildren)
+        {
+            Child(panel, cell + "/" + c, c.StartsWith("LB_") ? new[] { typeof(UILabel) } : new Type[0]);
+        }
+        Child(panel, cell);
     }
 
     /// <summary>
@@ -166,5 +196,28 @@ public static class StartScene
         }
         return string.Join(", ", servers) + "; account " + user.AccountId + ", selected "
             + (user.SelectServerInfo == null ? "none" : user.SelectServerInfo.serverName);
+    }
+
+    /// <summary>What the open server picker shows: the labels of its filled tab and server cells.</summary>
+    public static string PickerText()
+    {
+        Transform select = GameObject.Find("UIRoot").transform.Find("LoginUI/UISelectServer");
+        List<string> tabs = new List<string>();
+        foreach (UIServerTabItem tab in select.GetComponentsInChildren<UIServerTabItem>())
+        {
+            tabs.Add(tab.transform.Find(tab.transform.Find("LB_Selected").gameObject.activeSelf ? "LB_Selected" : "LB_Normal").GetComponent<UILabel>().text
+                + (tab.transform.Find("SPT_Selected").gameObject.activeSelf ? " (selected)" : ""));
+        }
+        List<string> servers = new List<string>();
+        foreach (UIServerItem server in select.GetComponentsInChildren<UIServerItem>())
+        {
+            string state = "maintained";
+            for (int i = 1; i <= 3; i++)
+            {
+                if (server.transform.Find("LB_ServerState0" + i).gameObject.activeSelf) state = "state " + i;
+            }
+            servers.Add(server.transform.Find("LB_ServerName").GetComponent<UILabel>().text + " (" + state + ")");
+        }
+        return "tabs " + string.Join(", ", tabs) + "; servers " + string.Join(", ", servers);
     }
 }

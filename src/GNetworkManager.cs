@@ -70,11 +70,10 @@ public class GNetworkManager : MonoBehaviour
         
         if (tc == client && client.Connected)
         {
-            // Lua hears OnConnect before the stream is stored and the first read starts.
-            ConnCallback(null);
-
             outStream = client.GetStream();
             client.GetStream().BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), null);
+
+            ConnCallback(null);
         }
     }
 

@@ -151,6 +151,7 @@ public class GPhotoShop : GUnitySingleton<GPhotoShop>
 				// idle.
 				m_curCustommer = m_custommerList[0];
 				m_custommerList.RemoveAt(0);			
+				m_ImageLoadEnum = getImageFromInternet(m_curCustommer).GetEnumerator();
 			}
 		}
 		

@@ -59,11 +59,12 @@ public class GPositionSetter : MonoBehaviour
 	}
 
     /// <summary>
-    /// owner is not used; this overload only forwards to the non-generic SetPosition.
+    /// Places go, then hands it owner through its OnSetInfo messages.
     /// </summary>
     public static void SetPosition<TOwner>(GameObject go, TOwner owner, UnityEngine.Vector3 position, UnityEngine.Quaternion rotation)
     {
         SetPosition(go, position, rotation);
+        go.SendMessage("OnSetInfo", owner, SendMessageOptions.DontRequireReceiver);
 
     }
 

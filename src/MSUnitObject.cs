@@ -1067,9 +1067,7 @@ public class MSUnitObject : MonoBehaviour
             }
             else
             {
-                // This calls Reset on the variable left over from the conflict loop, which is the
-                // last buff it examined (the one at index 0), not necessarily oldBuff.
-                buff.Reset();
+                oldBuff.Reset();
                 return Err.BuffReset;
             }
         }

@@ -25,6 +25,14 @@ namespace Game.Tests
             Assert.False(SkillTable.Get(102).IsAction);
             Assert.Null(SkillTable.Get(999));
 
+            // An empty cell still runs a string setter: no passive buffs, so SetSkill keeps it active.
+            SkillTable.Clear();
+            SkillTable.Load("ID,Name,MaxLevel,PassiveBuffID\r\n203,Plain,1,\r\n");
+            Assert.Empty(SkillTable.Get(203).passiveBuffIDs);
+            CasterInfo info = new CasterInfo();
+            info.Init(null, UnitType.Hero, AttrUnit.Instance.kAttrs, new ResAttrData());
+            Assert.Same(info.SetSkill(203), info.Skills[203]);
+
             SkillTable.Clear();
             Assert.Throws<InvalidCsvFormatException>(() => SkillTable.Load("ID,Name\r\n201,Ok\r\n20x,Bad\r\n"));
             Assert.Throws<InvalidCsvFormatException>(() => SkillTable.Load("ID,Name\r\n202,Ok,Extra\r\n"));
@@ -56,6 +64,37 @@ namespace Game.Tests
             bullet.transform.position = Vector3.zero;
             EngineLoop.Run(2);
             Assert.Same(floor.transform, hit);
+        }
+
+        private class BuffHolder : MSUnitObject
+        {
+            public void Setup(MSUnitInfo info) { Init(info); }
+        }
+
+        [Fact]
+        public void ReaddingABuffRestartsThatBuffsDuration()
+        {
+            EngineLoop.Reset();
+            BuffTable.Clear();
+            BuffTable.Load("ID,Name,DurationString,IntervalString,HaloRangeString,BuffActions\r\n1,A,1000,,,\r\n2,B,1000,,,\r\n");
+            CasterInfo info = new CasterInfo();
+            info.Init(null, UnitType.Hero, AttrUnit.Instance.kAttrs, new ResAttrData());
+            BuffHolder unit = new GameObject("Unit").AddComponent<BuffHolder>();
+            unit.Setup(info);
+            EngineLoop.Run(2);
+            Assert.Equal(Err.Ok, unit.AddBuff(1, 1, null));
+            Assert.Equal(Err.Ok, unit.AddBuff(2, 1, null));
+            EngineLoop.RunSeconds(0.6f);
+            Assert.Equal(Err.BuffReset, unit.AddBuff(2, 1, null));
+            EngineLoop.RunSeconds(0.6f);
+            // The unit's buff timer: A runs out, the re-added B has time left.
+            for (int i = unit.BuffList.Count - 1; i >= 0; --i)
+            {
+                unit.BuffList[i].OnTimer();
+            }
+            Assert.Single(unit.BuffList);
+            Assert.Equal(2, unit.BuffList[0].ID);
+            BuffTable.Clear();
         }
 
         // A unit as the game wires it: its AI tree on a child, a HeroController, a main model.

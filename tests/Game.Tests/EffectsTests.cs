@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -34,13 +36,44 @@ namespace Game.Tests
             move.Distance = 100;
             move.Direction = Vector3.up;
             move.ShootOutTime = 0.5f;
-            move.OnSetInfo(MakeSkill(target));
+            // The skill hands itself to the missile as it places it.
+            GPositionSetter.SetPosition(missile, MakeSkill(target), Vector3.zero, Quaternion.identity);
 
             // The launch tween moves only along Direction; the chase starts when it calls back.
             EngineLoop.RunSeconds(0.25f);
             Assert.Equal(0f, missile.transform.position.x, 3);
             Assert.InRange(missile.transform.position.y, 1f, 99f);
             Assert.True(EngineLoop.RunUntil(() => Vector3.Distance(missile.transform.position, target.position) < 25, 300));
+        }
+
+        [Fact]
+        public void PhotoShopDownloadsAFaceOnceThenServesItFromItsDiskCache()
+        {
+            EngineLoop.Reset();
+            string dir = Path.Combine(Path.GetTempPath(), "photoshop-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Application.persistentDataPath = Path.Combine(dir, "persistent");
+            string file = Path.Combine(dir, "face.png");
+            // A PNG header of a 64 x 32 image.
+            File.WriteAllBytes(file, new byte[] { 0x89, 0x50, 0x4E, 0x47, 13, 10, 26, 10, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 64, 0, 0, 0, 32 });
+            string link = "file://" + file;
+
+            GameObject face = new GameObject("Face");
+            GDownloadTexture download = face.AddComponent<GDownloadTexture>();
+            GDownloadTexture.SetFaceTexture(face, link);
+            EngineLoop.Run(3);
+            Assert.Equal(64, download.Tex.width);
+            Assert.Same(download.Tex, face.GetComponent<UITexture>().mainTexture);
+
+            // A new session finds the link in the cache after the original is gone.
+            File.Delete(file);
+            EngineLoop.Reset();
+            face = new GameObject("Face");
+            download = face.AddComponent<GDownloadTexture>();
+            GDownloadTexture.SetFaceTexture(face, link);
+            EngineLoop.Run(3);
+            Assert.Equal(32, download.Tex.height);
+            Directory.Delete(dir, true);
         }
 
         static void Set(object o, string field, object value)

@@ -4,11 +4,13 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-[Collection("EngineLoop")]
-public class NetworkTests : IDisposable
+namespace Game.Tests
 {
-    // Lua's Network module: each callback keeps what GNetworkManager handed it
-    const string NetworkLua = @"
+    [Collection("EngineLoop")]
+    public class NetworkTests : IDisposable
+    {
+        // Lua's Network module: each callback keeps what GNetworkManager handed it
+        const string NetworkLua = @"
 Network = {}
 got = {}
 function Network.OnConnect(msg) got.connect = 'connected' end
@@ -17,75 +19,97 @@ function Network.OnDisconnect(msg) got.disconnect = msg end
 function Network.RecvCallback(buffer, msg) got.recv = buffer end
 ";
 
-    readonly LuaScriptMgr lua = new LuaScriptMgr();
-    readonly GNetworkManager net;
+        readonly LuaScriptMgr lua = new LuaScriptMgr();
+        readonly GNetworkManager net;
 
-    public NetworkTests()
-    {
-        EngineLoop.Reset();
-        GFacade.Instance.AddManager("LuaScriptMgr", lua);
-        lua.DoString(NetworkLua);
-        net = new GameObject("NetworkManager").AddComponent<GNetworkManager>();
-        EngineLoop.Step();
-    }
-
-    public void Dispose()
-    {
-        net.Close();
-        EngineLoop.Reset();
-        lua.Destroy();
-    }
-
-    object Got(string key)
-    {
-        return lua.DoString("return got." + key)[0];
-    }
-
-    // Connect and disconnect are heard on the socket's thread: the test waits for the socket, not Lua
-    static void Wait(Func<bool> done)
-    {
-        for (int i = 0; i < 200 && !done(); i++)
+        public NetworkTests()
         {
+            EngineLoop.Reset();
+            GFacade.Instance.AddManager("LuaScriptMgr", lua);
+            lua.DoString(NetworkLua);
+            net = new GameObject("NetworkManager").AddComponent<GNetworkManager>();
             EngineLoop.Step();
-            Thread.Sleep(10);
         }
-        Thread.Sleep(100);
-    }
 
-    [Fact]
-    public void FrameGoesToTheServerAndItsAnswerToLua()
-    {
-        GameServer server = GameServer.Start(0);
-        net.Connect("127.0.0.1", server.Port);
-        Wait(() => net.IsConnected);
-        Assert.Equal("connected", Got("connect"));
-
-        net.SendPacket(new LuaStringBuffer(Encoding.UTF8.GetBytes("ping")));
-        for (int i = 0; i < 200 && Got("recv") == null; i++)
+        public void Dispose()
         {
-            EngineLoop.Step();
-            Thread.Sleep(10);
+            net.Close();
+            EngineLoop.Reset();
+            lua.Destroy();
         }
-        Assert.Equal(1, server.Received);
-        Assert.Equal("ping", Got("recv"));
 
-        server.Dispose();
-        Wait(() => !net.IsConnected);
-        Assert.Equal("bytesRead < 1", Got("disconnect"));
-    }
+        object Got(string key)
+        {
+            return lua.DoString("return got." + key)[0];
+        }
 
-    [Fact]
-    public void RefusedConnectionGoesToOnException()
-    {
-        GameServer server = GameServer.Start(0);
-        int port = server.Port;
-        server.Dispose();
+        // Connect and disconnect are heard on the socket's thread: the test waits for the socket, not Lua
+        static void Wait(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                EngineLoop.Step();
+                Thread.Sleep(10);
+            }
+            Thread.Sleep(100);
+        }
 
-        net.Connect("127.0.0.1", port);
-        Thread.Sleep(500);
+        [Fact]
+        public void FrameGoesToTheServerAndItsAnswerToLua()
+        {
+            GameServer server = GameServer.Start(0);
+            net.Connect("127.0.0.1", server.Port);
+            Wait(() => net.IsConnected);
+            Assert.Equal("connected", Got("connect"));
 
-        Assert.False(net.IsConnected);
-        Assert.Null(Got("connect"));
-        Assert.Contains("refused", (string)Got("exception"));
+            net.SendPacket(new LuaStringBuffer(Encoding.UTF8.GetBytes("ping")));
+            for (int i = 0; i < 200 && Got("recv") == null; i++)
+            {
+                EngineLoop.Step();
+                Thread.Sleep(10);
+            }
+            Assert.Equal(1, server.Received);
+            Assert.Equal("ping", Got("recv"));
+
+            server.Dispose();
+            Wait(() => !net.IsConnected);
+            Assert.Equal("bytesRead < 1", Got("disconnect"));
+        }
+
+        // Lua's OnConnect may send at once (a login): the stream is kept before Lua hears of the connection
+        [Fact]
+        public void LuaSendsFromOnConnect()
+        {
+            lua.DoString(@"function Network.OnConnect(msg) GNetworkManager.Instance:SendPacket('login') end
+function Network.SendCallback(buffer, msg) got.sendError = msg end");
+            GameServer server = GameServer.Start(0);
+            net.Connect("127.0.0.1", server.Port);
+            Wait(() => net.IsConnected);
+            for (int i = 0; i < 100 && Got("recv") == null; i++)
+            {
+                EngineLoop.Step();
+                Thread.Sleep(10);
+            }
+            server.Dispose();
+            Wait(() => !net.IsConnected);
+
+            Assert.Null(Got("sendError"));
+            Assert.Equal("login", Got("recv"));
+        }
+
+        [Fact]
+        public void RefusedConnectionGoesToOnException()
+        {
+            GameServer server = GameServer.Start(0);
+            int port = server.Port;
+            server.Dispose();
+
+            net.Connect("127.0.0.1", port);
+            Thread.Sleep(500);
+
+            Assert.False(net.IsConnected);
+            Assert.Null(Got("connect"));
+            Assert.Contains("refused", (string)Got("exception"));
+        }
     }
 }

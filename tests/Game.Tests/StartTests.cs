@@ -54,6 +54,16 @@ namespace Game.Tests
             Assert.Equal("Local 2", login.Find("LB_Server").GetComponent<UILabel>().text);
             Assert.True(login.Find("LB_State2").gameObject.activeSelf);
             Assert.False(login.Find("LB_State1").gameObject.activeSelf);
+
+            // the choose button opens the server picker: one tab for both servers, selected, and
+            // their cells; its close button hides it
+            UICamera.Notify(login.Find("LB_Choose").gameObject, "OnClick", null);
+            for (int i = 0; i < 10; i++) EngineLoop.Step();
+            Assert.Equal("tabs 微信1-2区 (selected); servers Local 1 (state 1), Local 2 (state 2)", StartScene.PickerText());
+            Assert.DoesNotContain(EngineLoop.LoggedErrors, e => e.Contains("Exception"));
+            Transform select = login.root.Find("LoginUI/UISelectServer");
+            UICamera.Notify(select.Find("Window/Btn_Close").gameObject, "OnClick", null);
+            Assert.False(select.gameObject.activeSelf);
         }
 
         [Fact]

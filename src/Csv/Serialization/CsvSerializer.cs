@@ -146,7 +146,9 @@ namespace Csv.Serialization
                 for (int c = 0; c < cells.Count; c++)
                 {
                     PropertyInfo p = columns[c];
-                    if (p == null || cells[c].Length == 0) continue;
+                    // An empty cell still sets a string property to "" (the row setters parse it
+                    // into empty lists); other types keep their default.
+                    if (p == null || (cells[c].Length == 0 && p.PropertyType != typeof(string))) continue;
                     try
                     {
                         p.SetValue(item, ConvertCell(cells[c], p.PropertyType), null);
