@@ -71,7 +71,7 @@ public static class StartScene
         {
             UISprite sprite = Child(root, "Logo/Logo" + i, typeof(UISprite)).GetComponent<UISprite>();
             sprite.alpha = 0f;
-            logo._logos[i] = new LogoController.ShwoLogo { Logo = sprite.gameObject, InDuration = 0.5f, OutDelay = 0.5f, CrossDelay = 0.2f };
+            logo._logos[i] = new LogoController.ShwoLogo { Logo = sprite.gameObject, InDuration = 0.5f, OutDuration = 0.5f, OutDelay = 0.5f, CrossDelay = 0.2f };
         }
 
         // LoginUIManager adds to each child the script named like it

@@ -151,10 +151,9 @@ public class ItemObject : MSUnitObject
 
     public int WarningEndTime()
     {
-        // A warning time cannot be both at most 0 and at least a positive ValidTime, so this
-        // branch returns 0 only when both are at most zero. Otherwise, for example, ValidTime 10
-        // and WarningTime 3 give 7.
-        if (m_warningTime <= 0 && m_warningTime >= m_validTime)
+        // Without a warning in range, WarningTime is the whole valid time and nothing comes
+        // before it. Otherwise, for example, ValidTime 10 and WarningTime 3 give 7.
+        if (m_warningTime <= 0 || m_warningTime >= m_validTime)
             return 0;
 
         return m_validTime - m_warningTime;

@@ -100,7 +100,7 @@ public class LogoController : MonoBehaviour
             return;
         }
 
-        _currenTweenAlpha = TweenAlpha.Begin(logo.Logo, logo.InDuration, toAlpha);
+        _currenTweenAlpha = TweenAlpha.Begin(logo.Logo, isIn ? logo.InDuration : logo.OutDuration, toAlpha);
         if (callback != null)
         {
             _currenEventDelegate = new EventDelegate(callback);

@@ -59,6 +59,8 @@ public class UISliderMultiple : UISlider
 					SetView(mFGFirst, 1);
 					mFGFirst.gameObject.SetActive(!(_curSliderIndex == 0));
 				}
+				// The sprite now on top shows the current layer's share.
+				SetView(mFG, NewValue);
 			}
 
 			if (OnSliderIndexValueChange != null)

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -75,6 +76,40 @@ namespace Game.Tests
             input.value = "0";
             Assert.Equal(1, counter.Value);
             Assert.Equal("1", input.value);
+        }
+            [Fact]
+        public void MultipleSliderShowsTheShareOfTheLayerItDrainsInto()
+        {
+            EngineLoop.Reset();
+            GameObject go = new GameObject("HPBar");
+            go.SetActive(false);
+            UISliderMultiple bar = go.AddComponent<UISliderMultiple>();
+            typeof(UIProgressBar).GetField("mBG", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(bar, AddChild(go.transform, "BG").AddComponent<UISprite>());
+            bar.mFGFirst = AddChild(go.transform, "FG1").AddComponent<UISprite>();
+            bar.mFGScecond = AddChild(go.transform, "FG2").AddComponent<UISprite>();
+            bar.AnimBG = AddChild(go.transform, "Anim").AddComponent<UISprite>();
+            UILabel num = bar.MultipleNumLb = AddChild(go.transform, "Num").AddComponent<UILabel>();
+            bar.MultipleNum = 3;
+            go.SetActive(true);
+            EngineLoop.Run(2);
+            Assert.Equal("x3", num.text);
+
+            // 0.6 of three layers is 80% of the second; the drop drains away, then the other sprite is on top.
+            Util.SetMulSliderValue(go, 0.6f, false);
+            EngineLoop.RunSeconds(1f);
+            Assert.Equal("x2", num.text);
+            Assert.Same(bar.mFGScecond, bar.foregroundWidget);
+            Assert.Equal(0.8f, bar.foregroundWidget.drawRegion.z, 3);
+            Assert.True(bar.mFGFirst.gameObject.activeSelf);
+            Assert.False(bar.AnimBG.gameObject.activeSelf);
+
+            Util.SetMulSliderValue(go, 0.2f, false);
+            EngineLoop.RunSeconds(1f);
+            Assert.Equal("x1", num.text);
+            Assert.Same(bar.mFGFirst, bar.foregroundWidget);
+            Assert.Equal(0.6f, bar.foregroundWidget.drawRegion.z, 3);
+            Assert.False(bar.mFGScecond.gameObject.activeSelf);
         }
     }
 }

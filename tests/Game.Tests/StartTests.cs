@@ -67,6 +67,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LastLogoFadesOutOverItsOutDuration()
+        {
+            EngineLoop.Reset();
+            GameObject go = new GameObject("Logo");
+            go.SetActive(false);
+            UISprite sprite = new GameObject("Logo0").AddComponent<UISprite>();
+            sprite.alpha = 0f;
+            go.AddComponent<LogoController>()._logos = new[] { new LogoController.ShwoLogo { Logo = sprite.gameObject, InDuration = 0.2f, OutDuration = 1f } };
+            go.SetActive(true);
+
+            EngineLoop.RunSeconds(0.7f);
+            Assert.InRange(sprite.alpha, 0.3f, 0.7f);
+            EngineLoop.RunSeconds(0.8f);
+            Assert.Equal(0f, sprite.alpha);
+        }
+
+        [Fact]
         public void WithoutThePlatformServerTheStartStopsWithoutAList()
         {
             bool listed;

@@ -1,0 +1,91 @@
+using BehaviorDesigner.Runtime;
+using BehaviorDesigner.Runtime.Tasks;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class UnitTests
+    {
+        // A hero-side unit as the game wires it: body collider, character controller, a main
+        // model, a HeroController and its AI tree on a child.
+        private class Walker : MSUnitObject
+        {
+            public void Setup(MSUnitInfo info, GameObject ai)
+            {
+                Init(info);
+                Controller = GetComponent<HeroController>();
+                Controller.Unit = this;
+                behaviorAI = ai;
+                InitAI();
+                StartAI();
+            }
+        }
+
+        private class WalkerInfo : MSUnitInfo
+        {
+            public override double GetBaseMaxHp() { return 100; }
+            public override double GetBaseMoveSpeed() { return 150; }
+            public override Skill GetMainSkill() { return GetSkill(curMainSkillID); }
+        }
+
+        private static Walker MakeWalker(params Task[] tasks)
+        {
+            GameObject floor = new GameObject("Floor");
+            floor.AddComponent<BoxCollider>().size = new Vector3(5000, 20, 100);
+            floor.transform.position = new Vector3(0, -10, 0);
+
+            GameObject go = new GameObject("Hero");
+            new GameObject("Center").transform.parent = go.transform;
+            new GameObject("SkillDirection").transform.parent = go.transform;
+            GameObject body = new GameObject("Collider");
+            body.transform.parent = go.transform;
+            body.AddComponent<BoxCollider>().isTrigger = true;
+            GameObject model = new GameObject("Model");
+            model.tag = "MainModel";
+            model.transform.parent = go.transform;
+            model.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            CharacterController cc = go.AddComponent<CharacterController>();
+            cc.radius = 10;
+            cc.height = 40;
+            cc.center = new Vector3(0, 20, 0);
+            go.transform.position = new Vector3(0, 1, 0);
+            go.AddComponent<HeroController>();
+            GameObject ai = new GameObject("AI");
+            BehaviorTree tree = ai.AddComponent<BehaviorTree>();
+            tree.SetRootTasks(tasks);
+
+            WalkerInfo info = new WalkerInfo();
+            info.Init(null, UnitType.Hero, AttrUnit.Instance.kAttrs, new ResAttrData());
+            info.ChangeMainSkill(101);
+            Walker unit = go.AddComponent<Walker>();
+            unit.Setup(info, ai);
+            tree.RestartWhenComplete = false;
+            return unit;
+        }
+
+        [Fact]
+        public void MoveToTaskWalksTheGivenDistanceAndStops()
+        {
+            EngineLoop.Reset();
+            SkillTable.Clear();
+            MoveTo move = new MoveTo();
+            move.isMoveToTarget = false;
+            move.distance = 100f;
+            Walker unit = MakeWalker(move);
+            unit.CurDirection = MSDirection.Right;
+            EngineLoop.Run(2);
+            Assert.True(MSUtil.CheckState(unit.StateID, StateID.Move));
+
+            BehaviorTree tree = unit.AITree;
+            Assert.True(EngineLoop.RunUntil(() => tree.ExecutionStatus == TaskStatus.Success, 300));
+            float x = unit.transform.position.x;
+            Assert.InRange(x, 100f, 110f);
+            Assert.False(MSUtil.CheckState(unit.StateID, StateID.Move));
+            EngineLoop.Run(30);
+            Assert.Equal(x, unit.transform.position.x);
+            Assert.Empty(EngineLoop.LoggedErrors);
+            SkillTable.Clear();
+        }
+    }
+}
