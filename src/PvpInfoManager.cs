@@ -249,10 +249,8 @@ public class PvpInfoManager
 
 					HeroSlugSkillData.SkillData skillData;
 					skillData = new HeroSlugSkillData.SkillData();
-					// The skill id and level are read from the card table, not from skillInfo, so
-					// every entry in the list gets the same values.
-					skillData.skillId = System.Convert.ToInt32(slugInfo["skillConfigId"]);
-					skillData.level = System.Convert.ToInt32(slugInfo["skillLevel"]);
+					skillData.skillId = System.Convert.ToInt32(skillInfo["skillConfigId"]);
+					skillData.level = System.Convert.ToInt32(skillInfo["skillLevel"]);
                     if (pvpTeamInfo.IsHero)
                     {
 						pvpTeamInfo.HeroInfo.skillDataList.Add(skillData);

@@ -62,6 +62,7 @@ local infos = setmetatable({}, {__mode = 'k'})
 local paths = setmetatable({}, {__mode = 'k'})
 local classes = {}
 local clsmt = {}
+local pending = {}
 local function base_of(info)
   local b = info.base
   if not b then return nil end
@@ -120,6 +121,8 @@ local function lazy(t, k, name)
   return v
 end
 clsmt.__index = function(t, k)
+  local n = pending[t]
+  if n ~= nil then pending[t] = nil bind(n) return t[k] end
   local v, g = find(t, k)
   if g ~= nil then return g(t, k) end
   if v ~= nil then return v end
@@ -155,6 +158,9 @@ end
 setmetatable(_G, {__index = function(t, k)
   if type(k) == 'string' then return lazy(t, k, k) end
 end})
+-- The string library already stands under the global name of the string wrap: its first miss binds it.
+pending[string] = 'string'
+setmetatable(string, clsmt)
 local function getpath(path)
   local v = _G
   for part in gmatch(path, '[^%.]+') do
@@ -289,7 +295,7 @@ return ERR, wrap, register, generic, setmetatable({}, {__mode = 'v'}), getpath, 
 
     static string TypeName(IntPtr L, int idx)
     {
-        return LuaDLL.lua_type(L, idx).ToString().Substring(6).ToLower();
+        return LuaDLL.lua_type(L, idx).ToString().Substring(5).ToLower();
     }
 
     // ---- objects as userdata ----
@@ -512,6 +518,7 @@ return ERR, wrap, register, generic, setmetatable({}, {__mode = 'v'}), getpath, 
 
     /// <summary>
     /// An enum's wrap: each entry but IntToEnum is read as a value (tk2dBaseSprite.Anchor.LowerLeft).
+    /// Other members (ToString, Equals, ...) come from the wrap of System.Enum.
     /// </summary>
     public static void RegisterLib(IntPtr L, string libName, Type t, LuaMethod[] regs)
     {
@@ -519,7 +526,7 @@ return ERR, wrap, register, generic, setmetatable({}, {__mode = 'v'}), getpath, 
         {
             // The values are listed as functions; they read as values, IntToEnum stays a call.
             Register(L, libName, t, Entries(regs, m => m.name == "IntToEnum"), Entries(regs, m => m.name != "IntToEnum"),
-                Entries((LuaField[])null, true), null);
+                Entries((LuaField[])null, true), t.BaseType);
         }
         else
         {
@@ -776,7 +783,8 @@ return ERR, wrap, register, generic, setmetatable({}, {__mode = 'v'}), getpath, 
         if (lt == LuaTypes.LUA_TNUMBER && u.IsEnum) return Enum.ToObject(u, (long)LuaDLL.lua_tonumber(L, idx));
         if (lt == LuaTypes.LUA_TNUMBER && (u.IsPrimitive || u == typeof(decimal)) && u != typeof(bool))
         {
-            return Convert.ChangeType(LuaDLL.lua_tonumber(L, idx), u);
+            double d = LuaDLL.lua_tonumber(L, idx);
+            return u == typeof(char) ? (object)(char)d : Convert.ChangeType(d, u);
         }
         if (lt == LuaTypes.LUA_TTABLE)
         {
@@ -802,7 +810,8 @@ return ERR, wrap, register, generic, setmetatable({}, {__mode = 'v'}), getpath, 
 
     public static object GetNetObjectSelf(IntPtr L, int idx, string type)
     {
-        object o = GetLuaObject(L, idx);
+        // A C# string goes to Lua as a Lua string, so that is the self of the string wrap's methods.
+        object o = LuaDLL.lua_type(L, idx) == LuaTypes.LUA_TSTRING ? LuaDLL.lua_tostring(L, idx) : GetLuaObject(L, idx);
         if (o == null)
         {
             LuaDLL.luaL_error(L, string.Format("expected a {0} object as self, got {1} (call methods with ':')", type, TypeName(L, idx)));

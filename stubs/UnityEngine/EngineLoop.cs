@@ -382,8 +382,9 @@ namespace UnityEngine
 			MethodInfo[] r;
 			if (byName.TryGetValue(name, out r)) return r;
 			List<MethodInfo> list = new List<MethodInfo>();
+			// static methods of the script take messages too, as in the engine (SDKManager.onPayResult)
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1) list.Add(m);
 			r = list.ToArray();
 			byName[name] = r;

@@ -73,5 +73,34 @@ namespace Game.Tests
             EngineLoop.Run(60);
             Assert.True(missile.transform.position.x > 100);
         }
+
+        [Fact]
+        public void TimeOverBroadcastClearsTheMissionThroughItsTimerCondition()
+        {
+            // GMessenger carries "OnTimeOver" to the mission's timer condition, whose manager
+            // announces "MissionClear" to C# listeners and to Lua's ViewEvent.
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            lua.DoString("ViewEvent = {} function ViewEvent.Brocast(ev) got = ev end");
+            GameObject mission = new GameObject("Mission");
+            mission.AddComponent<MissionClearTimer>();
+            mission.AddComponent<MissionClearConditionManager>();
+            // Start broadcasts "OnTimeAttackMode", which nobody hears: ignored in the default mode.
+            EngineLoop.Step();
+            int clears = 0;
+            GCallback onClear = () => clears++;
+            GMessenger.AddListener("MissionClear", onClear);
+            GMessenger.Broadcast("OnTimeOver");
+            Assert.Equal(1, clears);
+            Assert.Equal("MissionClear", lua.DoString("return got")[0]);
+
+            // Disabled, the timer stops listening: its last listener gone, the key is dropped and
+            // a broadcast that requires a listener throws.
+            mission.SetActive(false);
+            Assert.Throws<GMessengerInternal.BroadcastException>(() => GMessenger.Broadcast("OnTimeOver", GMessengerMode.REQUIRE_LISTENER));
+            GMessenger.RemoveListener("MissionClear", onClear);
+            lua.Destroy();
+            EngineLoop.Reset();
+        }
     }
 }

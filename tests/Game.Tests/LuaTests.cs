@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +48,59 @@ namespace Game.Tests
                 Assert.Equal(false, r[2]);
                 Assert.Contains("MSWeaponInfo.New", (string)r[3]);
                 Assert.Equal(true, r[4]);
+            }
+            finally
+            {
+                mgr.Destroy();
+            }
+        }
+            [Fact]
+        public void EveryNameOfLuaBindersSwitchBindsOnFirstUseOfItsGlobal()
+        {
+            EngineLoop.Reset();
+            // The case labels are the "XWrap" strings Bind's body loads (ldstr, 0x72 + a 0x70 string token).
+            MethodInfo bind = typeof(LuaBinder).GetMethod("Bind");
+            byte[] il = bind.GetMethodBody().GetILAsByteArray();
+            var names = new List<string>();
+            for (int i = 0; i + 4 < il.Length; i++)
+            {
+                if (il[i] != 0x72 || il[i + 4] != 0x70) continue;
+                string s = bind.Module.ResolveString(BitConverter.ToInt32(il, i + 1));
+                if (s.Length > 4 && s.EndsWith("Wrap")) names.Add(s.Substring(0, s.Length - 4));
+            }
+            Assert.Contains("Spine_Animation", names);
+            var mgr = new LuaScriptMgr();
+            var failed = new List<string>();
+            try
+            {
+                foreach (string name in names)
+                {
+                    // Spine_Animation is the global Spine.Animation; a bound class holds GetClassType, an enum IntToEnum.
+                    object[] r = mgr.DoString("local ok, v = pcall(function() return " + name.Replace('_', '.') + " end) " +
+                        "if not ok then return v end if type(v) ~= 'table' or (v.GetClassType or v.IntToEnum) == nil then return 'not bound' end");
+                    if (r != null && r.Length > 0 && r[0] != null) failed.Add(name + ": " + r[0]);
+                }
+            }
+            finally
+            {
+                mgr.Destroy();
+            }
+            Assert.Empty(failed);
+        }
+
+        [Fact]
+        public void StringWrapActsOnLuaStringsAndEnumValuesReachEnumWrap()
+        {
+            EngineLoop.Reset();
+            var mgr = new LuaScriptMgr();
+            try
+            {
+                object[] r = mgr.DoString(@"
+                    local ok, e = pcall(GameObject.Find, {})
+                    return string.IsNullOrEmpty(''), ('abc'):EndsWith('c'), #('a,b'):Split({44}),
+                        KeyCode.Space:ToString(), e");
+                Assert.Equal(new object[] { true, true, 2.0, "Space" }, r[..4]);
+                Assert.Contains("got table", (string)r[4]);
             }
             finally
             {
