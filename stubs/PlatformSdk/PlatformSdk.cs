@@ -1,5 +1,5 @@
 // Stand-in for the phone's platform SDK (the Java activity SDKManager reaches through
-// AndroidJavaClass/AndroidJavaObject): installed as that class's Java side, it keeps the Unity
+// AndroidJavaClass/AndroidJavaObject): installed as the phone's Java side, it keeps the Unity
 // object named by SetUnityHandler and answers it the way the SDK does, by a message to that object.
 // PlatformLogin signs in the test account Account at once (onLoginResult with LoginResult 4 and a
 // fresh token); PlatformPay answers onPayResult with an unpaid result; GetCurrChannelId and
@@ -11,8 +11,6 @@ using UnityEngine;
 
 public static class PlatformSdk
 {
-    public const string ActivityClass = "com.longtugame.metalslug.metalslugActivity";
-
     public static string Account = "tester";
     // "0" keeps the game's own channel (LoginUIManager only takes a positive one)
     public static string ChannelId = "0";
@@ -23,7 +21,7 @@ public static class PlatformSdk
     public static void Install(string account)
     {
         Account = account;
-        AndroidJavaObject.JavaSide[ActivityClass] = Answer;
+        AndroidJavaObject.JavaSide["*"] = Answer;
     }
 
     private static object Answer(string method, object[] args)

@@ -2,8 +2,8 @@
 // here: every call is recorded (class name, method and arguments, in AndroidJavaObject.Recorded) and
 // answers the type's default; a call that returns a Java object gives a new AndroidJavaObject
 // standing for it, so calls on the result are recorded too. A stand-in for a Java class's side can
-// be set in JavaSide: it gets the calls on that class and on the objects its calls hand back, and
-// its non-null answers are returned.
+// be set in JavaSide (under "*" for every class without one of its own): it gets the calls on that
+// class and on the objects its calls hand back, and its non-null answers are returned.
 using System;
 using System.Collections.Generic;
 
@@ -34,7 +34,7 @@ namespace UnityEngine
         public AndroidJavaObject(string className, params object[] args)
         {
             m_ClassName = className;
-            JavaSide.TryGetValue(className, out m_Side);
+            if (!JavaSide.TryGetValue(className, out m_Side)) JavaSide.TryGetValue("*", out m_Side);
             if (!(this is AndroidJavaClass)) Record("<init>", args);
         }
 
