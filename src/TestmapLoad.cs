@@ -711,10 +711,8 @@ public class TestmapLoad : MonoBehaviour
                             // here.
                             int tempenemyNum = temp.index + numCorrection;
                             LoadDummyObject = MSObjectGenerator.Instance.GenerateMSEnemy(tempenemyNum, true, true);
-                            // This checks LoadDicDummy, a field left over from LoadStage, and not
-                            // the enemy just generated. The fallback to the unshifted id therefore
-                            // depends on it.
-                            if (LoadDicDummy == null)
+                            // An enemy missing from the chapter falls back to the unshifted id.
+                            if (LoadDummyObject == null)
                             {
                                 LoadDummyObject = MSObjectGenerator.Instance.GenerateMSEnemy(temp.index, true, true);
                             }
@@ -797,7 +795,7 @@ public class TestmapLoad : MonoBehaviour
                             // rule in EnemyLoadXml. For example, chapter 12 adds 4000.
                             int tempNpcIndex = temp.index + (numCorrection / 1000);
                             LoadDummyObject = MSObjectGenerator.Instance.GenerateMSNPC(tempNpcIndex, true);
-                            if (LoadDicDummy == null)
+                            if (LoadDummyObject == null)
                             {
                                 LoadDummyObject = MSObjectGenerator.Instance.GenerateMSNPC(temp.index, true);
                             }

@@ -158,6 +158,53 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void HitTriggerPlaysTheGodrayDirectingToItsEnd()
+        {
+            EngineLoop.Reset();
+            GameObject cam = new GameObject("Camera");
+            cam.SetActive(false);
+            cam.AddComponent<Camera>().orthographic = true;
+            FromCameraPositionUtil util = cam.AddComponent<FromCameraPositionUtil>();
+            PP_Godrays rays = cam.AddComponent<PP_Godrays>();
+            rays.ImageCameraObject = new GameObject("ImageCamera");
+            rays.enabled = false;
+            cam.SetActive(true);
+            // The directing waits disabled, with its serialized references, on the manager's object.
+            GameObject directings = new GameObject("Directings");
+            directings.SetActive(false);
+            DirectingGodray godray = directings.AddComponent<DirectingGodray>();
+            typeof(DirectingGodray).GetField("_camUtil", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(godray, util);
+            typeof(DirectingGodray).GetField("_godrays", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(godray, rays);
+            godray.enabled = false;
+            directings.SetActive(true);
+
+            // The skill hands the directing to its bullet; the bullet's hit starts it.
+            GameObject bullet = new GameObject("Bullet");
+            bullet.SetActive(false);
+            bullet.transform.position = new Vector3(2, 0, 0);
+            TriggerGodrays trigger = bullet.AddComponent<TriggerGodrays>();
+            trigger.Directing = godray;
+            bullet.SetActive(true);
+            Assert.True(godray.IsReady);
+            trigger.DoAction(MakeTarget(Vector3.zero));
+            Assert.True(godray.IsOn);
+
+            // 1 s delay, 1 s rise to InIntensity 6, 1 s fall to OutIntensity 0, then Off.
+            EngineLoop.RunSeconds(1.5f);
+            Assert.True(rays.enabled);
+            Assert.InRange(rays.intensity, 2f, 4f);
+            Assert.True(rays.centerX > 0.5f);
+            EngineLoop.RunSeconds(1f);
+            Assert.InRange(rays.intensity, 2f, 4f);
+            Assert.Equal(3f, rays.gamma, 3);
+            EngineLoop.RunSeconds(1f);
+            Assert.False(godray.IsOn);
+            Assert.False(rays.enabled);
+            Assert.False(rays.ImageCameraObject.activeSelf);
+            Assert.Empty(EngineLoop.LoggedErrors);
+        }
+
+        [Fact]
         public void ChargeNumberCountsUpToItsValue()
         {
             EngineLoop.Reset();

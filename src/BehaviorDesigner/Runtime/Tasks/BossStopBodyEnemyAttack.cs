@@ -17,9 +17,9 @@ namespace BehaviorDesigner.Runtime.Tasks
             boss = Unit as BossObject;
 
             if (AttackType.Value)
-                boss.StartAI();
+                boss.StartBodyEnemyAttack();
             else
-                boss.StopAI();
+                boss.StopBodyEnemyAttack();
         }
 
     }

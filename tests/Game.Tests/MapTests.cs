@@ -1,0 +1,175 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Camera and map jobs: the camera follows the hero inside the open sectors, and clearing a
+    // sector opens the next one.
+    public class MapTests
+    {
+        static GameObject Anchor(GameObject parent, string name, float x, float y)
+        {
+            var go = new GameObject(name);
+            go.transform.parent = parent.transform;
+            go.transform.position = new Vector3(x, y, 0f);
+            return go;
+        }
+
+        static Sector MakeSector(int number, float left, float right)
+        {
+            var go = new GameObject("Sector" + number);
+            go.tag = "Sector";
+            Sector s = go.AddComponent<Sector>();
+            s.sector = number;
+            s.CamL = Anchor(go, "CamL", left, 0f);
+            s.CamR = Anchor(go, "CamR", right, 0f);
+            s.CamD = Anchor(go, "CamD", left, 0f);
+            s.CamU = Anchor(go, "CamU", left, 200f);
+            s.playerL = Anchor(go, "playerL", left, 0f);
+            s.PlayerM = Anchor(go, "PlayerM", (left + right) / 2f, 0f);
+            s.playerR = Anchor(go, "playerR", right, 0f);
+            s.TriggerL = Anchor(go, "TriggerL", left + 50f, 0f);
+            s.TriggerR = Anchor(go, "TriggerR", right - 50f, 0f);
+            s.PlayerM.SetActive(false);
+            return s;
+        }
+
+        [Fact]
+        public void CameraFollowsHeroInsideOpenSectorsAndClearingOpensTheNext()
+        {
+            EngineLoop.Reset();
+            Battle.Instance.Clear();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            try
+            {
+                lua.DoString("ViewEvent = { Brocast = function() end }");
+                new GameObject("Ignore").AddComponent<IgnoreGameObjectManger>();
+                Sector second = MakeSector(2, 1000f, 2000f);
+                Sector first = MakeSector(1, 0f, 1000f);
+                GameObject hero = new GameObject("Hero");
+                hero.transform.position = new Vector3(100f, 50f, 0f);
+                Battle.Instance.MainHero = hero.AddComponent<HeroObject>();
+
+                GameObject rig = new GameObject("CameraRig");
+                rig.SetActive(false);
+                CameraController cam = rig.AddComponent<CameraController>();
+                cam.MainCam = new GameObject("MainCamera");
+                cam.MainCam.AddComponent<Camera>();
+                cam.smoothTime = 0.1f;
+                cam.sectorNumber = 1; // set on the scene's camera
+                rig.SetActive(true);
+
+                // Stage loaded: sectors sorted, sector 1 bounds the camera, the others hide.
+                GMessenger.Broadcast("OnStageLoadedExceptHeroSlugs");
+                EngineLoop.Run(3);
+                Assert.False(second.gameObject.activeSelf);
+                cam.StartController();
+                EngineLoop.RunSeconds(2f);
+                Assert.Equal(100f, rig.transform.position.x, 0);
+                hero.transform.position = new Vector3(5000f, 50f, 0f);
+                EngineLoop.RunSeconds(2f);
+                Assert.Equal(1000f, rig.transform.position.x, 0);
+                Assert.Equal(-1500f, rig.transform.position.z, 0);
+
+                // Sector 1 cleared: its trigger opens sector 2, which widens the right bound.
+                var trigger = first.gameObject.AddComponent<TriggerType>();
+                trigger.sector = 1;
+                trigger.EnemyIndex = new int[0];
+                trigger.Type = TriggerType.Trigger_Type.trigger_type_01;
+                trigger.TriggerBox = Anchor(first.gameObject, "TriggerBox", 0f, 0f);
+                trigger.Prepare();
+                Battle.Instance.Start();
+                EngineLoop.RunSeconds(2f);
+                Assert.Equal(2, cam.sectorNumber);
+                Assert.Equal(2, Battle.Instance.SectorID);
+                Assert.True(second.gameObject.activeSelf);
+                Assert.True(first.PlayerM.activeSelf);
+                Assert.Equal(2000f, rig.transform.position.x, 0);
+
+                // Entering sector 2 closes its left door: the left bound moves to its trigger.
+                second.SendMessage("CloseDoorLeft");
+                Assert.False(first.gameObject.activeSelf);
+                hero.transform.position = new Vector3(0f, 50f, 0f);
+                EngineLoop.RunSeconds(2f);
+                Assert.Equal(1050f, rig.transform.position.x, 0);
+                Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
+            }
+            finally
+            {
+                Battle.Instance.Pause();
+                Battle.Instance.Clear();
+                lua.Destroy();
+            }
+        }
+
+        static void RegisterXml<T>(string path, T data)
+        {
+            var text = new StringWriter();
+            new XmlSerializer(typeof(T)).Serialize(text, data);
+            Resources.RegisterAsset(path, new TextAsset(text.ToString()));
+        }
+
+        static EnemyStageInfo.Set EnemySet(string tag, int index, string name)
+        {
+            return new EnemyStageInfo.Set { TagName = tag, index = index, sector = 1, ObName = name, PosX = 300f };
+        }
+
+        [Fact]
+        public void StageLoadBuildsTerrainAndSectorsAndShiftsEnemyIdsByChapter()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            try
+            {
+                // Chapter 7 reuses map 2's layout; its enemy ids take the chapter's offset of 2000000,
+                // and an enemy missing from the chapter falls back to the layout's own id.
+                lua.DoString(@"InstanceManager = { GetStageIndex = function() return '7-3' end }
+MSObjectGenerator = { calls = {} }
+function MSObjectGenerator.GenerateMSEnemy(id)
+    table.insert(MSObjectGenerator.calls, id)
+    return GameObject.Find('E' .. id)
+end");
+                new GameObject("E3000123").AddComponent<MSGameObject>();
+                new GameObject("E1000456").AddComponent<MSGameObject>();
+                Resources.RegisterPrefab("Dummy/Sector", MakeSector(0, 0f, 1000f).gameObject);
+                Resources.NewPrefab("CollectionStage/Background/Rock", typeof(Ferr2DT_TerrainMaterial));
+                var ground = new TestmapLoad.StageInfo.Set
+                {
+                    GameObjectName = "Ground1", TagName = "Ground", LayerName = "Floor", SpriteComponetName = "Ferr2D_Path",
+                    FerTerrainData = "Rock", FillType = "Closed", ColliderWidth = 10f, ScaleX = 1f, ScaleY = 1f, ScaleZ = 1f,
+                    PathVerticesX = new float[] { 0f, 400f }, PathVerticesY = new float[] { 0f, 100f },
+                };
+                var level = new TestmapLoad.StageInfo.Stage { Level = "2-3", SetList = new List<TestmapLoad.StageInfo.Set> { ground } };
+                RegisterXml("StageXmlData/StageInfo/2-3", new TestmapLoad.StageInfo { StageList = new List<TestmapLoad.StageInfo.Stage> { level } });
+                var enemies = new EnemyStageInfo.Stage
+                {
+                    Level = "2-3", MissionClearTypeList = new List<EnemyStageInfo.MissionClearType>(),
+                    ForceMoveList = new List<EnemyStageInfo.ForceMove>(),
+                    SetList = new List<EnemyStageInfo.Set> { EnemySet("Sector", 0, "S1"), EnemySet("Enemy", 1000123, ""), EnemySet("Enemy", 1000456, "") },
+                };
+                RegisterXml("StageXmlData/EnemyStageInfo/2-3", new EnemyStageInfo { StageList = new List<EnemyStageInfo.Stage> { enemies } });
+
+                TestmapLoad loader = new GameObject("Loader").AddComponent<TestmapLoad>();
+                loader.TestLoad("7-3");
+
+                GameObject terrain = GameObject.Find("Ground1");
+                Assert.Equal(new Vector3(400f, 100f, 10f), terrain.GetComponent<BoxCollider>().size);
+                Assert.Equal(LayerMask.NameToLayer("Floor"), terrain.layer);
+                Assert.Equal("3000123 3000456 1000456", (string)lua.DoString("return table.concat(MSObjectGenerator.calls, ' ')")[0]);
+                Assert.Equal(2, loader.Enemys.Count);
+                Assert.Equal("E3000123", loader.Enemys[0].name);
+                Assert.Equal("E1000456", loader.Enemys[1].name);
+                Assert.Same(GameObject.Find("S1").transform, loader.Enemys[0].transform.parent);
+                Assert.Equal(3000123, loader.Enemys[0].GetComponent<MSGameObject>().ID);
+                Assert.True(loader.Enemys[1].activeSelf);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+    }
+}
