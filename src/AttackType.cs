@@ -7,24 +7,25 @@ using UnityEngine;
 public enum AttackType
 {
 	None,
-	Melee,
+	// A weapon row's AttackType (numbered as EWeaponAttackTypes) is read through Melee too.
+	Melee = (int)EWeaponAttackTypes.Knife,
 	Shot,
 	Omni,
 
-	// Weapon attack types (MSWeaponInfo.AttackType), numbered as MSAttackType: Gun and Range are
-	// the rapid gun, Button and NoState the charge weapon fired by its own button, Skill the
-	// spread gun and BossMelee the penetrating spread gun.
-	Gun = 2,
-	Range = 2,
-	Grenade = 3,
-	Button = 4,
-	NoState = 4,
-	Skill = 5,
-	BossMelee = 6,
-	AT_MELEE = 1,
-	AT_LASER = 7,
+	// Weapon attack types (MSWeaponInfo.AttackType), numbered as EWeaponAttackTypes like
+	// MSAttackType: Gun and Range are the rapid gun, Button and NoState the weapon that fires
+	// without an attack animation, Skill and BossMelee the gun aimed at its target.
+	Gun = (int)EWeaponAttackTypes.Gun,
+	Range = Gun,
+	Grenade = (int)EWeaponAttackTypes.Grenade,
+	Button = (int)EWeaponAttackTypes.CamelGun,
+	NoState = Button,
+	Skill = (int)EWeaponAttackTypes.GunAtTarget,
+	BossMelee = Skill,
+	AT_MELEE = Melee,
+	AT_LASER = (int)EWeaponAttackTypes.PlayerAtTarget,
 
-	// Slug weapons: 2 is the knife, 8 the gun that fires straight ahead (SlugAttackType.Missile).
-	Slug_Melee_Knife = 2,
-	Slug_Range_Shot8 = 8,
+	// Slug weapons: the knife, and the gun that fires straight ahead (SlugAttackType.Missile).
+	Slug_Melee_Knife = Melee,
+	Slug_Range_Shot8 = (int)EWeaponAttackTypes.CamelGun,
 }

@@ -93,6 +93,9 @@ public class HPBarSetter : MSComponent
 
 	private void Broadcast_InitializeAfterDataLoad()
     {
+		RegisterDelegateOnSetHP();
+		RegisterDelegateOnSetLevel();
+		UpdateHP();
 	}
 
     protected override void OnDisable()

@@ -1,14 +1,14 @@
 /// <summary>
-/// Attack type of a hero weapon (MSWeaponInfo.AttackType); the same numbers as the weapon members
-/// of AttackType.
+/// Attack type of a hero weapon (MSWeaponInfo.AttackType): the weapon table's numbers, as
+/// EWeaponAttackTypes and MSHeroController.CacheWeapons read them (2 melee, 6 grenade).
 /// </summary>
 public enum MSAttackType
 {
 	None = 0,
-	Melee = 1,
-	Rapid = 2,
-	Grenade = 3,
-	Charge = 4,
-	Spread = 5,
-	PenetrateSpread = 6,
+	Melee = (int)EWeaponAttackTypes.Knife,
+	Rapid = (int)EWeaponAttackTypes.Gun,
+	Grenade = (int)EWeaponAttackTypes.Grenade,
+	Charge = (int)EWeaponAttackTypes.CamelGun,
+	Spread = (int)EWeaponAttackTypes.Bomb,
+	PenetrateSpread = (int)EWeaponAttackTypes.GunAtTarget,
 }

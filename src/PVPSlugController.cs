@@ -45,6 +45,7 @@ public class PVPSlugController : SlugController
         GMessenger.AddListener("PvpPauseAttack", pauseAttack);
         GMessenger.AddListener("PvpResumeAttack", resumeAttack);
         GMessenger.AddListener("OnFinishLift", resumeAttack);
+        GMessenger.AddListener("OnFinishLift", changeJump);
         
         collider = MSUtil.FindComponentInChildren_Parent<CapsuleCollider>(gameObject);
 	}
@@ -55,6 +56,7 @@ public class PVPSlugController : SlugController
 		GMessenger.RemoveListener("PVPReady", PVPReady);
         GMessenger.RemoveListener("PvpPauseAttack", pauseAttack);
         GMessenger.RemoveListener("PvpResumeAttack", resumeAttack);
+        GMessenger.RemoveListener("OnFinishLift", resumeAttack);
         GMessenger.RemoveListener("OnFinishLift", changeJump);
 		CancelInvoke ();
 	}

@@ -1,0 +1,64 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class HudTests
+    {
+        static GameObject AddChild(Transform parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.parent = parent;
+            return go;
+        }
+
+        // The overhead HUD prefab HPBarSetter loads: Enemy/OverHead with the bar and level, Enemy/Center.
+        static void RegisterHudPrefab()
+        {
+            GameObject hud = new GameObject("HUD");
+            GameObject enemy = AddChild(hud.transform, "Enemy");
+            enemy.SetActive(false);
+            AddChild(enemy.transform, "Center");
+            Transform overHead = AddChild(enemy.transform, "OverHead").transform;
+            GameObject bar = AddChild(overHead, "Progress Bar");
+            bar.AddComponent<UISlider>();
+            AddChild(bar.transform, "Foreground").AddComponent<UISprite>();
+            Transform level = AddChild(overHead, "Level").transform;
+            AddChild(level, "class").AddComponent<UISprite>();
+            AddChild(level, "level").AddComponent<UILabel>();
+            Resources.RegisterPrefab("UI/Misc/HUD", hud);
+        }
+
+        [Fact]
+        public void EnemyHpBarFollowsItsHpAndLevel()
+        {
+            EngineLoop.Reset();
+            RegisterHudPrefab();
+            GameObject root = new GameObject("Enemy");
+            root.SetActive(false);
+            root.tag = "Enemy";
+            MSEnemyInfo info = new MSEnemyInfo();
+            info.MaxLife = 1000;
+            info.Life = 1000;
+            MSEnemyData data = root.AddComponent<MSEnemyData>();
+            typeof(MSEnemyData).GetField("m_msEnemyInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(data, info);
+            MSGameObject unit = root.AddComponent<MSGameObject>();
+            GameObject comps = AddChild(root.transform, "Components");
+            typeof(MSGameObject).GetField("m_componentsObject", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(unit, comps);
+            comps.AddComponent<HPBarSetter>();
+            root.SetActive(true);
+            EngineLoop.Run(2);
+
+            UISlider bar = root.GetComponentInChildren<UISlider>();
+            Assert.Equal(1f, bar.value, 3);
+            Assert.Equal("hud_slug_hp_progress_bar", bar.transform.Find("Foreground").GetComponent<UISprite>().spriteName);
+
+            // Damage writes the enemy's HP; the bar shows the share left, the label the level.
+            data.HP = 250;
+            Assert.Equal(0.25f, bar.value, 3);
+            data.Level = 12;
+            Assert.Equal("Lv.12", root.GetComponentInChildren<UILabel>().text);
+        }
+    }
+}

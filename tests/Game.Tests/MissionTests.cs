@@ -1,0 +1,48 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Mission and PvP jobs.
+    public class MissionTests
+    {
+        class CountingSkill : MSSkill
+        {
+            public int Fires;
+            public override void Fire() { Fires++; }
+        }
+
+        [Fact]
+        public void PvpSlugMeleeSkillFiresAgainOnlyAfterALiftFinishes()
+        {
+            // After "PVPReady" a PvP slug tries its skills every half second; a melee (jump) skill
+            // fires once, then waits for "OnFinishLift". Disabled, the slug hears no lift.
+            EngineLoop.Reset();
+            GameObject go = new GameObject("PvpSlug");
+            go.AddComponent<MSSlugObject>();
+            go.AddComponent<SlugUpperStateController>();
+            PVPSlugController slug = go.AddComponent<PVPSlugController>();
+            CountingSkill melee = new GameObject("Melee").AddComponent<CountingSkill>();
+            MSSkillInfo info = new MSSkillInfo();
+            info.AttackType = 1;
+            info.CoolTime = 0.2f;
+            info.Melee = 1;
+            melee.Property = info;
+            slug.AddSkill(melee);
+            EngineLoop.Step();
+
+            GMessenger.Broadcast("PVPReady");
+            for (int i = 0; i < 120; i++) EngineLoop.Step();
+            Assert.Equal(1, melee.Fires);
+            GMessenger.Broadcast("OnFinishLift");
+            for (int i = 0; i < 60; i++) EngineLoop.Step();
+            Assert.Equal(2, melee.Fires);
+
+            go.SetActive(false);
+            slug.m_bWait = true;
+            GMessenger.Broadcast("OnFinishLift");
+            Assert.True(slug.m_bWait);
+            EngineLoop.Reset();
+        }
+    }
+}

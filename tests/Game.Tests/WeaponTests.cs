@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Spine;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // A hero's weapons told apart by the weapon table's AttackType column, through its stand and
+    // attack states on the frame loop.
+    public class WeaponTests
+    {
+        static void AddWeapon(GameObject hero, EWeaponAttackTypes type, string animType, string bullet)
+        {
+            GameObject go = new GameObject(bullet);
+            go.transform.SetParent(hero.transform, false);
+            MSWeaponInfo info = new MSWeaponInfo();
+            info.AttackType = (int)type;
+            info.AnimType = animType;
+            info.BulletName = bullet;
+            info.FireRate = 0.5f;
+            go.AddComponent<MSWeapon>().Property = info;
+        }
+
+        [Fact]
+        public void HeroFiresItsGunAndThrowsItsGrenadeWithTheRightWeapons()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            try
+            {
+                lua.DoString(@"fired = {} MSObjectGenerator = {}
+function MSObjectGenerator.GenerateBullet(name) fired[#fired + 1] = name return nil end");
+
+                // The skeleton: the blends HeroAttackState sets up, the stand and the two shots,
+                // each shot firing Event_Shot at 0.1 s.
+                SkeletonDataAsset asset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+                SkeletonData data = asset.GetSkeletonData(true);
+                var names = new List<string> { "Stand_Front_Rifle", "StandShot_Front_Rifle", "StandShot_Front_Grenade" };
+                foreach (string prefix in new[] { "Stand", "StandShot", "Move", "MoveShot", "Jump", "JumpShot", "Sit", "SitShot" })
+                    foreach (string dir in new[] { "_Front_", "_Top_", "_Down_" })
+                        foreach (string type in new[] { "MachineGun", "S", "C", "R", "F", "L", "P" })
+                            names.Add(prefix + dir + type);
+                foreach (string name in names)
+                {
+                    EventTimeline shot = new EventTimeline(1);
+                    shot.SetFrame(0, 0.1f, new Spine.Event(new EventData("Event_Shot")));
+                    data.AddAnimation(new Spine.Animation(name, new List<Timeline> { shot }, 0.4f));
+                }
+
+                GameObject hero = new GameObject("Hero");
+                hero.tag = "Hero";
+                new GameObject("Center").transform.parent = hero.transform;
+                GameObject comps = new GameObject("Components");
+                comps.transform.parent = hero.transform;
+                GameObject model = new GameObject("Model");
+                model.tag = "MainModel";
+                model.transform.parent = hero.transform;
+                SkeletonAnimation skel = model.AddComponent<SkeletonAnimation>();
+                skel.skeletonDataAsset = asset;
+                skel.Initialize();
+                AddWeapon(hero, EWeaponAttackTypes.Knife, "Knife", "KnifeHit");
+                AddWeapon(hero, EWeaponAttackTypes.Gun, "Rifle", "RifleBullet");
+                AddWeapon(hero, EWeaponAttackTypes.Grenade, "Grenade", "GrenadeBomb");
+                hero.AddComponent<StateController>();
+                hero.AddComponent<HeroStandState>();
+                hero.AddComponent<HeroAttackState>();
+                MSGameObject unit = hero.AddComponent<MSGameObject>();
+                typeof(MSGameObject).GetField("m_componentsObject", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(unit, comps);
+                unit.InitializeAfterLoadData();
+
+                // Standing, the hero holds its gun.
+                EngineLoop.Run(2);
+                Assert.Equal("Stand_Front_Rifle", skel.animationName);
+
+                // The grenade button throws the grenade weapon, and only it.
+                unit.DoAction(StateType.GrenadeAttack);
+                EngineLoop.RunSeconds(0.3f);
+                Assert.Equal("StandShot_Front_Grenade", skel.animationName);
+                Assert.Equal("GrenadeBomb", (string)lua.DoString("return table.concat(fired, ',')")[0]);
+
+                // The fire button shoots the gun.
+                unit.DoAction(StateType.Attack);
+                EngineLoop.RunSeconds(0.3f);
+                Assert.Equal("StandShot_Front_Rifle", skel.animationName);
+                Assert.Equal("GrenadeBomb,RifleBullet", (string)lua.DoString("return table.concat(fired, ',')")[0]);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+    }
+}
