@@ -58,7 +58,7 @@ public class FallDownTrap : GObjectTrap, IAttackable
         // When no ground was found the distance stays 0, so there is no fall, the tween stays
         // null, and DeActiveTrap never runs from it.
         if (m_trapToFloorDistance != 0)
-            m_fallDownTweener = transform.DOMoveY(-m_trapToFloorDistance, FALLDOWN_TIME).SetEase(Ease.InExpo).OnComplete(DeActiveTrap);
+            m_fallDownTweener = transform.DOMoveY(transform.position.y - m_trapToFloorDistance, FALLDOWN_TIME).SetEase(Ease.InExpo).OnComplete(DeActiveTrap);
     }
 
 

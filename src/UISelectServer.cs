@@ -188,6 +188,7 @@ public class UISelectServer : MonoBehaviour
 	{
         // Reset so the next tab update selects the first tab again.
         firstTabItem = null;
+        selectTabItem = null;
 
         Util.ClearListDatas(leftList.gameObject);
         

@@ -42,5 +42,75 @@ namespace Game.Tests
             }
             AttrDataTable.Clear();
         }
+
+        private class BulletInfo : IGObjectHitTriggerInfo
+        {
+            public IGBaseicState SourceObject { get; set; }
+            public EWeaponAttackTypes AttackType { get { return EWeaponAttackTypes.Gun; } }
+            public string WeaponDieSkeleton { get { return string.Empty; } }
+            public string WeaponDieAni { get { return string.Empty; } }
+            public string WeaponDieEffect { get { return string.Empty; } }
+            public int Damage { get { return 100; } }
+            public int MinDamagePercent { get { return 100; } }
+            public int MaxDamagePercent { get { return 100; } }
+            public float CriticalDamagePercent { get { return 0; } }
+            public int DebuffPercent { get { return 0; } }
+            public int KeepAttackDamage { get { return 0; } }
+            public EObjectTags TargetTags { get { return EObjectTags.Enemy; } }
+            public int CurrentFloor { get { return 0; } }
+            public int DebuffStatus { get { return 0; } }
+            public int MSObjectType { get { return 0; } }
+            public int AttackerLevel { get { return 1; } }
+            public float FireRate { get { return 1; } }
+            public int WeaponDamageCorrect { get { return 100; } }
+            public int SkillPower { get { return 0; } }
+            public int ReducePercent { get { return 0; } }
+            public int Critical { get { return 0; } }
+            public EObjectTags SourceTargetTags { get { return EObjectTags.Hero; } }
+        }
+
+        [Fact]
+        public void FallDownTrapFallsOntoTheGroundBelowWhenShotDown()
+        {
+            EngineLoop.Reset();
+            MSTrapData row = new MSTrapData();
+            row.TrapIndex = 7;
+            row.HP = 150;
+            GameDataManager.GetInstance.TrapDataList = new System.Collections.Generic.List<MSTrapData> { row };
+            // Ground top at y -490, trap center 200 above it (below the world origin).
+            GameObject ground = new GameObject("Ground");
+            ground.tag = "Ground";
+            ground.layer = LayerMask.NameToLayer("DetectRayGround");
+            ground.AddComponent<BoxCollider>().size = new Vector3(2000, 20, 10);
+            ground.transform.position = new Vector3(0, -500, 0);
+            GameObject go = new GameObject("Trap");
+            go.transform.position = new Vector3(0, -290, 0);
+            go.AddComponent<BoxCollider>().size = new Vector3(40, 40, 10);
+            go.AddComponent<MSGameObject>().ID = 7;
+            new GameObject("Body").AddComponent<SkeletonAnimation>().transform.parent = go.transform;
+            FallDownTrap trap = go.AddComponent<FallDownTrap>();
+            EngineLoop.Run(2);
+
+            // Two 100-damage shots: the second brings HP below 0 and starts the fall.
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject bullet = new GameObject("Bullet");
+                bullet.tag = "PlayerBullet";
+                bullet.AddComponent<BoxCollider>().isTrigger = true;
+                bullet.AddComponent<GOneTargetHitter>();
+                GPositionSetter.SetPosition(bullet, new BulletInfo(), new Vector3(500, -290, 0), Quaternion.identity);
+                EngineLoop.Run(1);
+                bullet.transform.position = go.transform.position;
+                EngineLoop.Run(1);
+                Object.Destroy(bullet);
+                EngineLoop.Run(1);
+            }
+            Assert.Equal(-50, trap.TrapData.HP);
+            Assert.Equal(150, row.HP);
+            EngineLoop.Run(30);
+            Assert.True(go.transform.position.y < -290 && go.transform.position.y > -520, go.transform.position.y.ToString());
+            Assert.Equal("dead", go.GetComponentInChildren<SkeletonAnimation>().animationName);
+            GameDataManager.GetInstance.TrapDataList.Clear();
+        }
     }
 }

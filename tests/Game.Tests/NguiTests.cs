@@ -111,5 +111,30 @@ namespace Game.Tests
             Assert.Equal(0.6f, bar.foregroundWidget.drawRegion.z, 3);
             Assert.False(bar.mFGScecond.gameObject.activeSelf);
         }
+
+        [Fact]
+        public void ServerPickerSelectsItsFirstTabEachTimeItOpens()
+        {
+            EngineLoop.Reset();
+            StartScene.Build();
+            UserInfoManager.Instance.ClearData();
+            for (int id = 1; id <= 2; id++)
+                UserInfoManager.Instance.AddServerItem(new LoginData.ServerInfo { serverId = id, serverName = "S" + id });
+            GameObject root = (GameObject)Resources.Load(StartScene.UIRootPath);
+            GameObject picker = Object.Instantiate(root.transform.Find("LoginUI/UISelectServer").gameObject);
+            picker.SetActive(false);
+            picker.AddComponent<UISelectServer>();
+            // Closed and opened again, the picker refills its tabs and selects the first again.
+            for (int open = 0; open < 2; open++)
+            {
+                picker.SetActive(true);
+                EngineLoop.Run(10);
+                UIServerTabItem tab = picker.GetComponentInChildren<UIServerTabItem>();
+                Assert.True(tab.transform.Find("SPT_Selected").gameObject.activeSelf);
+                Assert.Equal(2, picker.GetComponentsInChildren<UIServerItem>().Length);
+                picker.SetActive(false);
+            }
+            UserInfoManager.Instance.ClearData();
+        }
     }
 }

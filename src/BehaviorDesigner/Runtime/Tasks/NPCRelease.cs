@@ -47,8 +47,9 @@ namespace BehaviorDesigner.Runtime.Tasks
             // curNum is never reset in OnStart, so if the task starts again the count carries over
             // and a single loop ends it.
             curNum++;
+            // Forced, since the clip that just completed is still current and would not replay.
             if (curNum < maxNum)
-                this.Play(aniName, false, false);
+                this.Play(aniName, false, true);
             else
                 playEnd = true;
         }
