@@ -47,7 +47,7 @@ public abstract class ActionTimeScaleChange : ActionComponent<IGBaseicState>
     }
 
 	/// <summary>
-	/// The shared original color always takes SlowColor, even when restoring white.
+	/// The shared original color follows the skeleton, so restoring white restores it too.
 	/// </summary>
 	private void SetColor( Color changeColor )
 	{
@@ -56,10 +56,10 @@ public abstract class ActionTimeScaleChange : ActionComponent<IGBaseicState>
 		_skeletonAnimation.skeleton.b = changeColor.b;
 		_skeletonAnimation.skeleton.a = changeColor.a;
 
-		_shareInfo.OrignalColor.r = SlowColor.r;
-		_shareInfo.OrignalColor.g = SlowColor.g;
-		_shareInfo.OrignalColor.b = SlowColor.b;
-		_shareInfo.OrignalColor.a = SlowColor.a;
+		_shareInfo.OrignalColor.r = changeColor.r;
+		_shareInfo.OrignalColor.g = changeColor.g;
+		_shareInfo.OrignalColor.b = changeColor.b;
+		_shareInfo.OrignalColor.a = changeColor.a;
 	}
 
     protected abstract Debuffer Debuff

@@ -226,7 +226,7 @@ public class BulletTranceMissileCurve : NewBullet
 				pathPosition += vector3 * offset;
 			}else{
 				vector3.y = -vector3.y;
-				pathPosition += vector3 * -offset;
+				pathPosition += vector3 * offset;
 			}
 			pathPosition.z =_cachedTrans.position.z;
 			moveTurnTarget2.Add(pathPosition);

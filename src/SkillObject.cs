@@ -53,7 +53,6 @@ public class SkillObject : SkillInterface ,IGBaseicState, IGBehaviourArchive
             m_Behaviours.Add( behaviour );
         }
         _hp = info.ObjectHP;
-        // _maxHP is stored, but MaxHP below returns the skill damage.
         _maxHP = _hp;
         _currentSector = info.State.CurSectorID;
         CurrentFloor = info.CurrentFloor;
@@ -142,7 +141,7 @@ public class SkillObject : SkillInterface ,IGBaseicState, IGBehaviourArchive
 			}
 		}
 	}
-	public int MaxHP		{  get { return _skill.Damage ; } set{} }
+	public int MaxHP		{  get { return _maxHP ; } set{} }
 
 	public int Damage		{  get { return _skill.Damage ; } set{} }
 	public int Level		{  get { return 1 ; } set{} }

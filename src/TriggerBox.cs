@@ -103,12 +103,12 @@ public class TriggerBox : MonoBehaviour
                 if (slug.Length <= 0)
                 {
                     EnterCol[1] = false;
-                    EnterObjects[1] = null;
                     if (TriggerSendOb != null && EnterObjects[1] != null)
                     {
                         TriggerSendOb[0].TriggerSendOb.
                             SendMessage(TriggerSendOb[0].triggerExit);
                     }
+                    EnterObjects[1] = null;
                 }
 
                 // A slug with a different name than the one recorded clears the slot, but only
@@ -116,12 +116,12 @@ public class TriggerBox : MonoBehaviour
                 if (EnterObjects[1] != null && slug[0].name != EnterObjects[1].name)
                 {
                     EnterCol[1] = false;
-                    EnterObjects[1] = null;
                     if (TriggerSendOb != null && EnterObjects[1] != null)
                     {
                         TriggerSendOb[0].TriggerSendOb.
                             SendMessage(TriggerSendOb[0].triggerExit);
                     }
+                    EnterObjects[1] = null;
                 }
             }
         }

@@ -150,9 +150,6 @@ public class TriggerType : MonoBehaviour
                 if (emyobj.IsDead)
                 {
                     _isAllDie = true;
-                    // _isReturn is set on the first dead enemy, even though the loop can still
-                    // return early on a living one.
-                    _isReturn = true;
                 }
                 else
                 {
@@ -163,6 +160,7 @@ public class TriggerType : MonoBehaviour
 
             if (_isAllDie)
             {
+                _isReturn = true;
                 trigger_type_03();
             }
             #endregion
@@ -247,15 +245,15 @@ public class TriggerType : MonoBehaviour
             }
             else
             {
-                // The scene is rescanned at most every 0.3 s. Found enemies go into Enemys, but
-                // the loops above read Enemy, which is cleared here.
+                // The scene is rescanned at most every 0.3 s into Enemy and Objects, which the
+                // loops above read.
                 if (Time.time - currentTime > 0.3f)
                 {
                     currentTime = Time.time;
                     Enemy.Clear();
                     Objects.Clear();
                     GameObject[] Emys = GameObject.FindGameObjectsWithTag("Enemy");
-                    Enemys.AddRange(Emys);
+                    Enemy.AddRange(Emys);
                     GameObject[] Objs = GameObject.FindGameObjectsWithTag("Object");
                     Objects.AddRange(Objs);
 
@@ -269,7 +267,7 @@ public class TriggerType : MonoBehaviour
                             Transform tr = RootOb.transform.GetChild(i);
                             if (tr.tag == "Enemy")
                             {
-                                Enemys.Add(tr.gameObject);
+                                Enemy.Add(tr.gameObject);
                             }
                             else if (tr.tag == "Object")
                             {

@@ -151,11 +151,9 @@ public class UnitShow
     {
         if (m_shareInfo != null && model != null && model.skeleton != null)
         {
-            // Channels are restored crosswise: G gets the stored red, B the stored green and R the
-            // stored blue.
-            model.skeleton.G = m_shareInfo.OrignalColor.r;
-            model.skeleton.B = m_shareInfo.OrignalColor.g;
-            model.skeleton.R = m_shareInfo.OrignalColor.b;
+            model.skeleton.G = m_shareInfo.OrignalColor.g;
+            model.skeleton.B = m_shareInfo.OrignalColor.b;
+            model.skeleton.R = m_shareInfo.OrignalColor.r;
         }
     }
 

@@ -106,6 +106,12 @@ namespace LuaInterface
                 throw new LuaScriptException(msg);
             }
             int top = LuaDLL.lua_gettop(L);
+            // no results gives null, as the game's callers expect ("or null when there is none")
+            if (top - oldTop - 1 == 0)
+            {
+                LuaDLL.lua_settop(L, oldTop);
+                return null;
+            }
             object[] results = new object[top - oldTop - 1];
             for (int i = 0; i < results.Length; i++)
             {

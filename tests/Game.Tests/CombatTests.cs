@@ -33,6 +33,17 @@ namespace Game.Tests
             public EObjectTags SourceTargetTags { get { return EObjectTags.Hero; } }
         }
 
+        private class Target : MSUnitObject
+        {
+            public void Setup() { Init(new TargetInfo()); IsRunning = true; }
+        }
+
+        private class TargetInfo : MSUnitInfo
+        {
+            public TargetInfo() { Init(new ResUnit(), UnitType.Monster, AttrUnit.Instance.kAttrs, new ResAttrData()); }
+            public override double GetBaseMaxHp() { return 100; }
+        }
+
         private class EnemyData : MSGameObjectData
         {
             public override int Defence { get { return 1000; } set { } }
@@ -60,17 +71,23 @@ namespace Game.Tests
             return data;
         }
 
+        // The game's GameConstants table: level constant = level * 50 + 500.
+        static LuaScriptMgr NewLua()
+        {
+            LuaScriptMgr lua = new LuaScriptMgr();
+            lua.DoString(@"GameConstants = {}
+local c = { hurt_formula1 = 50, hurt_formula2 = 500, cri_formula1 = 50, cri_formula2 = 500 }
+function GameConstants.GetInfoByName(name) return { value = c[name] } end");
+            return lua;
+        }
+
         [Fact]
         public void BulletTakesTheComputedDamageOffTheEnemy()
         {
             EngineLoop.Reset();
-            LuaScriptMgr lua = new LuaScriptMgr();
+            LuaScriptMgr lua = NewLua();
             try
             {
-                // The game's GameConstants table: level constant = level * 50 + 500.
-                lua.DoString(@"GameConstants = {}
-local c = { hurt_formula1 = 50, hurt_formula2 = 500, cri_formula1 = 50, cri_formula2 = 500 }
-function GameConstants.GetInfoByName(name) return { value = c[name] } end");
                 EnemyData enemy = MakeEnemy(new Vector3(300, 0, 0));
 
                 GameObject bullet = new GameObject("Bullet");
@@ -86,6 +103,62 @@ function GameConstants.GetInfoByName(name) return { value = c[name] } end");
                 EngineLoop.Run(3);
                 Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
                 Assert.Equal(700, enemy.HP);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+
+        [Fact]
+        public void EndingASlowPutsTheSharedColourBackToWhite()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = NewLua();
+            try
+            {
+                EnemyData enemy = MakeEnemy(Vector3.zero);
+                MSObjectShareInof share = enemy.gameObject.AddComponent<MSObjectShareInof>();
+                SkeletonAnimation skel = new GameObject("Model").AddComponent<SkeletonAnimation>();
+                skel.transform.SetParent(enemy.transform, false);
+                skel.skeleton = new Spine.Skeleton(ScriptableObject.CreateInstance<SkeletonDataAsset>().GetSkeletonData(true));
+                GameObject comps = enemy.GetComponent<MSGameObject>().ComponentsObject;
+                ActionSlow slow = comps.AddComponent<ActionSlow>();
+                slow.Slow(5f, 100);
+                Assert.Equal(slow.SlowColor, share.OrignalColor);
+                // A pooled unit is disabled mid-slow: the hit flash must not bring the slow tint back.
+                comps.SetActive(false);
+                Assert.Equal(1f, skel.skeleton.b);
+                Assert.Equal(Color.white, share.OrignalColor);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+
+        [Fact]
+        public void HitFlashEndsOnTheStoredColour()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = NewLua();
+            lua.DoString("SoundController = { Get = function() return 0 end }");
+            try
+            {
+                new GameObject("Sound").AddComponent<SoundController>();
+                GameObject go = new GameObject("Monster");
+                go.AddComponent<MSObjectShareInof>().OrignalColor = new Color(1f, 0.5f, 0.2f);
+                GameObject model = new GameObject("Model");
+                model.tag = "MainModel";
+                model.transform.parent = go.transform;
+                SkeletonAnimation skel = model.AddComponent<SkeletonAnimation>();
+                skel.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+                Target unit = go.AddComponent<Target>();
+                unit.Setup();
+                unit.UnitShow.Start(0.1f, 0f, 0f);
+                Assert.Equal(0.4f, skel.skeleton.g);
+                EngineLoop.RunSeconds(0.3f);
+                Assert.Equal(new float[] { 1f, 0.5f, 0.2f }, new[] { skel.skeleton.r, skel.skeleton.g, skel.skeleton.b });
             }
             finally
             {

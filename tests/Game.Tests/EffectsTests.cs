@@ -221,5 +221,132 @@ namespace Game.Tests
             EngineLoop.RunSeconds(1f);
             Assert.Equal("110", label.text);
         }
+
+        [Fact]
+        public void SkillObjectReportsItsObjectHPAsMaxHP()
+        {
+            EngineLoop.Reset();
+            GameObject owner = new GameObject("Hero");
+            owner.AddComponent<MSGameObject>();
+            owner.AddComponent<MSGameObjectData>();
+            MSSkill skill = new GameObject("Skill").AddComponent<MSSkill>();
+            skill.transform.SetParent(owner.transform);
+            MSSkillInfo info = new MSSkillInfo();
+            info.HP = 40;
+            info.KeepAttackTime = 5;
+            skill.Property = info;
+            EngineLoop.Run(3);
+
+            GameObject turret = new GameObject("Turret");
+            turret.SetActive(false);
+            MSGameObject unit = turret.AddComponent<MSGameObject>();
+            typeof(MSGameObject).GetField("m_componentsObject", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(unit, turret);
+            SkillObject obj = turret.AddComponent<SkillObject>();
+            turret.SetActive(true);
+            turret.SendMessage("OnSetInfo", skill);
+            obj.HP -= 10;
+            Assert.Equal(30, obj.HP);
+            Assert.Equal(40, obj.MaxHP);
+        }
+
+        private class GuardData : MSGameObjectData
+        {
+            bool _ignore = true;
+            public override bool IgnoreSearch { get { return _ignore; } set { _ignore = value; } }
+        }
+
+        [Fact]
+        public void PrisonerTriggerCountsDeadEnemiesItFindsAndAllDeadOpensSearch()
+        {
+            EngineLoop.Reset();
+            Battle.Instance.Clear();
+            try
+            {
+                Battle.Instance.MainHero = new GameObject("Hero").AddComponent<HeroObject>();
+                Battle.Instance.Start();
+                // Prisoner 5 is held by an enemy that has died; the rescan finds it by its tag.
+                GameObject held = new GameObject("Holder");
+                held.tag = "Enemy";
+                held.AddComponent<MSGameObjectData>().HP = 0;
+                held.AddComponent<MSGameObject>().ID = 5;
+                TriggerType rescue = new GameObject("Rescue").AddComponent<TriggerType>();
+                rescue.Type = TriggerType.Trigger_Type.trigger_type_06;
+                rescue.TriggerBox = new GameObject("Box");
+                rescue.DumZom.AddRange(new[] { 5, 6 });
+                rescue.Prepare();
+                EngineLoop.RunSeconds(1f);
+                Assert.Equal(new[] { 6 }, rescue.DumZom.ToArray());
+
+                // Type 3 waits for every listed enemy, even when they die on different frames.
+                MSGameObject[] guards = new MSGameObject[2];
+                TriggerType open = new GameObject("Open").AddComponent<TriggerType>();
+                open.Type = TriggerType.Trigger_Type.trigger_type_03;
+                open.TriggerBox = new GameObject("Box3");
+                for (int i = 0; i < 2; i++)
+                {
+                    GameObject g = new GameObject("Guard");
+                    g.AddComponent<GuardData>().HP = i;
+                    guards[i] = g.AddComponent<MSGameObject>();
+                    open.Enemy.Add(g);
+                }
+                open.Prepare();
+                EngineLoop.RunSeconds(0.2f);
+                Assert.True(guards[1].GameObjectData.IgnoreSearch);
+                guards[1].GameObjectData.HP = 0;
+                EngineLoop.RunSeconds(0.2f);
+                Assert.False(guards[0].GameObjectData.IgnoreSearch);
+            }
+            finally
+            {
+                Battle.Instance.Pause();
+                Battle.Instance.Clear();
+            }
+        }
+
+        private class ExitReceiver : MonoBehaviour
+        {
+            public int Exits;
+            void SlugLeft() { Exits++; }
+        }
+
+        [Fact]
+        public void TriggerBoxSendsTheExitWhenItsSlugIsGone()
+        {
+            EngineLoop.Reset();
+            GameObject go = new GameObject("Box");
+            go.SetActive(false);
+            TriggerBox box = go.AddComponent<TriggerBox>();
+            box.tagNames = new[] { Tags.Hero, Tags.Slug };
+            TriggerObject send = new TriggerObject();
+            send.TriggerSendOb = new GameObject("Door");
+            ExitReceiver door = send.TriggerSendOb.AddComponent<ExitReceiver>();
+            send.triggerExit = "SlugLeft";
+            box.TriggerSendOb = new[] { send };
+            go.SetActive(true);
+            // A slug was recorded inside and has since gone without an exit.
+            box.EnterCol[1] = true;
+            box.EnterObjects[1] = new GameObject("Slug").transform;
+            EngineLoop.RunSeconds(3.5f);
+            Assert.False(box.EnterCol[1]);
+            Assert.Equal(1, door.Exits);
+        }
+
+        [Fact]
+        public void TraceMissileWeavesAboveThenBelowItsHeading()
+        {
+            EngineLoop.Reset();
+            BulletTranceMissileCurve missile = new GameObject("Missile").AddComponent<BulletTranceMissileCurve>();
+            BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(NewBullet).GetField("_cachedTrans", f).SetValue(missile, missile.transform);
+            var points = (System.Collections.Generic.List<Vector3>)typeof(BulletTranceMissileCurve).GetField("moveTurnTarget2", f).GetValue(missile);
+            // One or two weave points at random toward a target ahead on the heading.
+            do
+            {
+                typeof(BulletTranceMissileCurve).GetField("m_targetPosition", f).SetValue(missile, new Vector3(900, 0, 0));
+                typeof(BulletTranceMissileCurve).GetMethod("SetMissileMovePath", f).Invoke(missile, null);
+            } while (points.Count < 2);
+            Assert.InRange(points[0].y, 50f, 100f);
+            Assert.InRange(points[1].y, -100f, -50f);
+        }
     }
 }
