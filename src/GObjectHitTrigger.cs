@@ -83,6 +83,7 @@ public class GObjectHitTrigger : MonoBehaviour
 	protected bool _isDespawn = true;
 
 	protected List<GTriggerAction> _defaultTriggerActions = new List<GTriggerAction>();
+	private bool _actionsLookedUp;
 
 	/// <summary>
 	/// The small threshold makes a delay of 0 or anything at or below 1e-6 count as no delay.
@@ -135,10 +136,13 @@ public class GObjectHitTrigger : MonoBehaviour
 	{
 		if (_despawner == null)
 			_despawner = GetComponent<GObjectDespawner>();
-		// Actions added through AddTriggerAction before the first enable stop the GetComponents
-		// lookup, so sibling actions would be left out.
-		if( _defaultTriggerActions.Count == 0 )
-			GetComponents(_defaultTriggerActions);
+		// Merged with actions that AddTriggerAction registered from their Awake before this.
+		if( !_actionsLookedUp )
+		{
+			_actionsLookedUp = true;
+			foreach (GTriggerAction action in GetComponents<GTriggerAction>())
+				AddTriggerAction(action);
+		}
 	}
 
 	/// <summary>

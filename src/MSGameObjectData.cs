@@ -387,7 +387,7 @@ public class MSGameObjectData : MonoBehaviour, IGBaseicState, IGSearchObject, IG
         {
             // Heals by a percent of MaxHP: 30 with MaxHP 500 adds 150. The fraction is truncated
             // when added to HP, but the untruncated float is what gets shown.
-            float updatevalue = value * 0.01f * MaxHP;
+            float updatevalue = value * (float)MaxHP / 100f;
             HP += (int)updatevalue;
             //播放数字动画
             this.PlayDamageFont(updatevalue);

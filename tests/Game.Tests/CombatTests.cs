@@ -111,6 +111,48 @@ function GameConstants.GetInfoByName(name) return { value = c[name] } end");
         }
 
         [Fact]
+        public void HitRunsEveryTriggerActionOnTheBullet()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = NewLua();
+            try
+            {
+                MakeEnemy(new Vector3(300, 0, 0));
+                // A prefab wakes its components in order on activation; knockback registers itself first.
+                GameObject bullet = new GameObject("Bullet");
+                bullet.SetActive(false);
+                bullet.AddComponent<BoxCollider>().isTrigger = true;
+                bullet.AddComponent<GObjectDespawner>();
+                TriggerKnockback knockback = bullet.AddComponent<TriggerKnockback>();
+                bullet.AddComponent<GOneTargetHitter>();
+                TriggerFire fire = bullet.AddComponent<TriggerFire>();
+                GPositionSetter.SetPosition(bullet, new HitInfo { Damage = 400 }, Vector3.zero, Quaternion.identity);
+                EngineLoop.Run(2);
+                bullet.transform.position = new Vector3(300, 0, 0);
+                EngineLoop.Run(3);
+                Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
+                Assert.True(knockback.IsExecuted && fire.IsExecuted);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+
+        [Fact]
+        public void HealBuffAddsTheExactPercentOfMaxHp()
+        {
+            EngineLoop.Reset();
+            EnemyData unit = MakeEnemy(Vector3.zero);
+            unit.MaxHP = 500;
+            unit.HP = 100;
+            unit.GetComponent<MSGameObject>().ComponentsObject.AddComponent<ActionBuff>();
+            // What SkillHeal sends: a 30% heal of 500 is 150.
+            GMessenger<int, string, IGBuff>.Broadcast("HPUp", 30, null, unit);
+            Assert.Equal(250, unit.HP);
+        }
+
+        [Fact]
         public void EndingASlowPutsTheSharedColourBackToWhite()
         {
             EngineLoop.Reset();
