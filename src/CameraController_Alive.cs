@@ -122,8 +122,8 @@ public class CameraController_Alive : CameraController
     }
 
     /// <summary>
-    /// Shows only the sector at _index and moves the left bound to the slot before it, when the
-    /// hero has reached that sector's left trigger.
+    /// Shows only the sector at _index and moves the left bound to it, when the hero has reached
+    /// that sector's left trigger.
     /// </summary>
     public override void SectorChange(int _index)
     {
@@ -147,9 +147,7 @@ public class CameraController_Alive : CameraController
                 {
                     if (_player.transform.position.x >= _sectorObjects[_index].TriggerL.transform.position.x - 100)
                     {
-                        // _index 0 would make the left bound -1; Update then finds no valid sector
-                        // and stops moving the camera.
-                        selectSectorLeft = _index - 1;
+                        selectSectorLeft = _index;
                     }
                 }
             }

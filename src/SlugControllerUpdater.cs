@@ -17,6 +17,7 @@ public class SlugControllerUpdater : MonoBehaviour
 
 	protected virtual void Broadcast_InitializeAfterDataLoad()
 	{
+		m_slugController = GetComponent<SlugController>();
 	}
 
 	#endregion

@@ -105,6 +105,36 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void SurvivalCameraFollowsHeroInTheFirstPhase()
+        {
+            EngineLoop.Reset();
+            Sector first = MakeSector(1, 0f, 1000f);
+            Sector second = MakeSector(2, 1000f, 2000f);
+            GameObject hero = new GameObject("Hero");
+            hero.tag = "Hero";
+            hero.transform.position = new Vector3(300f, 50f, 0f);
+
+            GameObject rig = new GameObject("CameraRig");
+            rig.SetActive(false);
+            CameraController_Alive cam = rig.AddComponent<CameraController_Alive>();
+            cam.MainCam = new GameObject("MainCamera");
+            cam.MainCam.AddComponent<Camera>();
+            cam.smoothTime = 0.1f;
+            cam._sectorObjects = new Sector[] { first, second };
+            rig.SetActive(true);
+            GMessenger.Broadcast("OnStageLoaded");
+            EngineLoop.Run(1);
+
+            // Phase 0 starts with the hero inside its map: the camera keeps following him.
+            cam.SectorChange(0);
+            EngineLoop.RunSeconds(2f);
+            Assert.Equal(1, cam.sectorNumber);
+            Assert.False(second.gameObject.activeSelf);
+            Assert.Equal(300f, rig.transform.position.x, 0);
+            Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
+        }
+
         static void RegisterXml<T>(string path, T data)
         {
             var text = new StringWriter();

@@ -76,5 +76,30 @@ namespace Game.Tests
             LiftObjectTable.datas.Clear();
             AttrDataTable.Clear();
         }
+            [Fact]
+        public void SlugSkillFirePausesTheSlugForTheSkillsStopTime()
+        {
+            // Once its data is loaded, the updater beside a slug's controller pauses the slug for a
+            // fired skill's AttStopTime.
+            EngineLoop.Reset();
+            GameObject go = new GameObject("Slug");
+            go.AddComponent<MSSlugObject>();
+            go.AddComponent<SlugUpperStateController>();
+            go.AddComponent<Locomotion>();
+            SlugController slug = go.AddComponent<SlugController>();
+            go.AddComponent<SlugControllerUpdater>();
+            EngineLoop.Step();
+            go.BroadcastMessage("Broadcast_InitializeAfterDataLoad", SendMessageOptions.DontRequireReceiver);
+
+            MSSkill skill = new GameObject("Skill").AddComponent<MSSkill>();
+            MSSkillInfo info = new MSSkillInfo();
+            info.AttStopTime = 0.5f;
+            skill.Property = info;
+            go.BroadcastMessage("OnFireSkill", skill, SendMessageOptions.DontRequireReceiver);
+            EngineLoop.Step();
+            Assert.True(slug.StopForSkill);
+            Assert.True(EngineLoop.RunUntil(() => !slug.StopForSkill, 120));
+            EngineLoop.Reset();
+        }
     }
 }
