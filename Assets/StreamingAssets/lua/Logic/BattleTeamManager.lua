@@ -1,0 +1,1 @@
+-- BattleTeamManager: the game's BattleTeamManager module (to be written).

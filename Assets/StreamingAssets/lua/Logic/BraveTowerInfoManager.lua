@@ -1,0 +1,1 @@
+-- BraveTowerInfoManager: the game's BraveTowerInfoManager module (to be written).

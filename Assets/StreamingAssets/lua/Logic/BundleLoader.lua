@@ -1,0 +1,1 @@
+-- BundleLoader: the game's BundleLoader module (to be written).

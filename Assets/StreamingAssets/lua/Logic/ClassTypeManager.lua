@@ -1,0 +1,1 @@
+-- ClassTypeManager: the game's ClassTypeManager module (to be written).

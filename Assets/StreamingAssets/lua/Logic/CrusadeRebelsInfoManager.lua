@@ -1,0 +1,1 @@
+-- CrusadeRebelsInfoManager: the game's CrusadeRebelsInfoManager module (to be written).

@@ -1,0 +1,1 @@
+-- GGameManager: the game's GGameManager module (to be written).

@@ -1,0 +1,1 @@
+-- GameConstants: the game's GameConstants module (to be written).

@@ -1,0 +1,1 @@
+-- GameDataManager: the game's GameDataManager module (to be written).

@@ -1,0 +1,1 @@
+-- GoodsInfoManager: the game's GoodsInfoManager module (to be written).

@@ -1,0 +1,1 @@
+-- HeroSlugSkillDataManager: the game's HeroSlugSkillDataManager module (to be written).

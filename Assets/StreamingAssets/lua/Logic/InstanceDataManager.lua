@@ -1,0 +1,1 @@
+-- InstanceDataManager: the game's InstanceDataManager module (to be written).

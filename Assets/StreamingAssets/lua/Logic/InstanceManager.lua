@@ -1,0 +1,1 @@
+-- InstanceManager: the game's InstanceManager module (to be written).

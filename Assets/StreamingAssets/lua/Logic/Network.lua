@@ -1,0 +1,1 @@
+-- Network: the game's Network module (to be written).

@@ -1,0 +1,1 @@
+-- PVPInfoManager: the game's PVPInfoManager module (to be written).

@@ -1,0 +1,1 @@
+-- SoundController: the game's SoundController module (to be written).

@@ -1,0 +1,1 @@
+-- StageLoadManager: the game's StageLoadManager module (to be written).

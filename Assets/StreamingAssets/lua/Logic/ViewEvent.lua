@@ -1,0 +1,1 @@
+-- ViewEvent: the game's ViewEvent module (to be written).

@@ -1,0 +1,1 @@
+-- BattleUIManager: the game's BattleUIManager screen (to be written).

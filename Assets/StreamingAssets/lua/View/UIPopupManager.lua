@@ -1,0 +1,1 @@
+-- UIPopupManager: the game's UIPopupManager screen (to be written).

@@ -1,0 +1,1 @@
+-- UIPopupPVPBattle: the game's UIPopupPVPBattle screen (to be written).
