@@ -5,22 +5,13 @@
 // (HotfixHost, the checkout's Assets/HotfixHost, unless --hotfix-host names another; a missing
 // folder gives the game's "network" tip), loads the Lua bundle and runs Lua's Main. The host then
 // starts the game-server stand-in on the server's port, and GNetworkManager connects, sends a frame,
-// hears the answer and the server going away, each told to the Lua Network module below.
+// hears the answer and the server going away, each told to the Lua bundle's Network module.
 using System;
 using System.Text;
 using UnityEngine;
 
 public static partial class Program
 {
-    // the game's Network module is not part of the checkout: these log what GNetworkManager hands on
-    const string NetworkLua = @"
-Network = {}
-function Network.OnConnect(msg) Debugger.Log('Lua Network.OnConnect') end
-function Network.OnException(msg) Debugger.Log('Lua Network.OnException: ' .. msg) end
-function Network.OnDisconnect(msg) Debugger.Log('Lua Network.OnDisconnect: ' .. msg) end
-function Network.RecvCallback(buffer, msg) Debugger.Log('Lua Network.RecvCallback: ' .. buffer) end
-";
-
     static partial void AfterServerList(bool listed)
     {
         string enter = Setting("enter", "ENTER_SERVER", null);
@@ -62,7 +53,6 @@ function Network.RecvCallback(buffer, msg) Debugger.Log('Lua Network.RecvCallbac
         GNetworkManager net = GNetworkManager.Instance;
         using (GameServer game = GameServer.Start(server.serverPort))
         {
-            LuaScriptMgr.Instance.DoString(NetworkLua);
             net.Connect(server.serverIP, server.serverPort);
             // Lua hears OnConnect on the socket's thread
             Run(5f, () => net.IsConnected);

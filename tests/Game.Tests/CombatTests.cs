@@ -184,7 +184,7 @@ function GameConstants.GetInfoByName(name) return { value = c[name] } end");
         {
             EngineLoop.Reset();
             LuaScriptMgr lua = NewLua();
-            lua.DoString("SoundController = { Get = function() return 0 end }");
+            lua.Start();
             try
             {
                 new GameObject("Sound").AddComponent<SoundController>();

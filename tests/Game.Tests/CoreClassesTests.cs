@@ -81,7 +81,8 @@ namespace Game.Tests
             // announces "MissionClear" to C# listeners and to Lua's ViewEvent.
             EngineLoop.Reset();
             LuaScriptMgr lua = new LuaScriptMgr();
-            lua.DoString("ViewEvent = {} function ViewEvent.Brocast(ev) got = ev end");
+            lua.Start();
+            lua.DoString("ViewEvent.AddListener('MissionClear', function() heard = (heard or 0) + 1 end)");
             GameObject mission = new GameObject("Mission");
             mission.AddComponent<MissionClearTimer>();
             mission.AddComponent<MissionClearConditionManager>();
@@ -92,7 +93,7 @@ namespace Game.Tests
             GMessenger.AddListener("MissionClear", onClear);
             GMessenger.Broadcast("OnTimeOver");
             Assert.Equal(1, clears);
-            Assert.Equal("MissionClear", lua.DoString("return got")[0]);
+            Assert.Equal(1.0, lua.DoString("return heard")[0]);
 
             // Disabled, the timer stops listening: its last listener gone, the key is dropped and
             // a broadcast that requires a listener throws.

@@ -60,5 +60,44 @@ namespace Game.Tests
             data.Level = 12;
             Assert.Equal("Lv.12", root.GetComponentInChildren<UILabel>().text);
         }
+
+        [Fact]
+        public void BossWarningAndArenaFightShowOnTheBattleScreensPopups()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            try
+            {
+                lua.Start();
+                GameObject screen = new GameObject("InGameUI");
+                screen.tag = "InGameUI";
+                GameObject warning = AddChild(screen.transform, "UIPopupBossAppear");
+                warning.SetActive(false);
+                GameObject pvp = AddChild(screen.transform, "UIPopupPVPBattle");
+                pvp.SetActive(false);
+                UILabel count = AddChild(pvp.transform, "CoolDown").AddComponent<UILabel>();
+                UISlider hp = AddChild(AddChild(pvp.transform, "Fighters").transform, "HP_7").AddComponent<UISlider>();
+
+                // As MSBossBaseNew calls it: the warning shows while the boss walks in, then hides.
+                lua.CallLuaFunction("BattleUIManager.showBossAppearUI", true);
+                Assert.True(warning.activeSelf);
+                lua.CallLuaFunction("BattleUIManager.showBossAppearUI", false);
+                Assert.False(warning.activeSelf);
+                Assert.Null(lua.DoString("return UIPopupManager.shown[88]")[0]);
+
+                // As PVPFloorManager and ActionDamage call it: the arena screen, its count-down and a fighter's HP.
+                lua.CallLuaFunction("BattleUIManager.ShowBattlePVPUI");
+                lua.CallLuaFunction("UIPopupPVPBattle.UpdateCoolDown", 2);
+                lua.CallLuaFunction("UIPopupPVPBattle.UpdateHP", 7, 0.25f, "Hero");
+                Assert.True(pvp.activeSelf);
+                Assert.Equal("2", count.text);
+                Assert.Equal(0.25f, hp.value, 3);
+                Assert.Equal(new object[] { true, 2.0, "Hero" }, lua.DoString("return UIPopupManager.shown[196], UIPopupPVPBattle.coolDown, UIPopupPVPBattle.fighters[7].tag"));
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
     }
 }

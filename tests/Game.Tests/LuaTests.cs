@@ -107,5 +107,29 @@ namespace Game.Tests
                 mgr.Destroy();
             }
         }
+
+        [Fact]
+        public void ViewEventHandsTheCSharpEventsValueToItsLuaListenersUntilRemoved()
+        {
+            EngineLoop.Reset();
+            var mgr = new LuaScriptMgr();
+            try
+            {
+                mgr.Start();
+                mgr.DoString(@"heard = {}
+                    function onAmmo(n) table.insert(heard, n) end
+                    ViewEvent.AddListener('WeaponBulletNumChange', onAmmo)
+                    ViewEvent.AddListener('WeaponBulletNumChange', function(n) heard.other = (heard.other or 0) + 1 end)");
+                // The battle's vehicle changes: the ammo shown goes back to 0.
+                Battle.Instance.CurSlug = null;
+                mgr.DoString("ViewEvent.RemoveListener('WeaponBulletNumChange', onAmmo)");
+                Battle.Instance.CurSlug = null;
+                Assert.Equal(new object[] { 1.0, 0.0, 2.0 }, mgr.DoString("return #heard, heard[1], heard.other"));
+            }
+            finally
+            {
+                mgr.Destroy();
+            }
+        }
     }
 }

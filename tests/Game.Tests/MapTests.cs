@@ -45,7 +45,7 @@ namespace Game.Tests
             LuaScriptMgr lua = new LuaScriptMgr();
             try
             {
-                lua.DoString("ViewEvent = { Brocast = function() end }");
+                lua.Start();
                 new GameObject("Ignore").AddComponent<IgnoreGameObjectManger>();
                 Sector second = MakeSector(2, 1000f, 2000f);
                 Sector first = MakeSector(1, 0f, 1000f);

@@ -9,14 +9,13 @@ namespace Game.Tests
     [Collection("EngineLoop")]
     public class NetworkTests : IDisposable
     {
-        // Lua's Network module: each callback keeps what GNetworkManager handed it
-        const string NetworkLua = @"
-Network = {}
+        // A Lua view listening to the bundle's Network module: each listener keeps what GNetworkManager handed it
+        const string ListenLua = @"
 got = {}
-function Network.OnConnect(msg) got.connect = 'connected' end
-function Network.OnException(msg) got.exception = msg end
-function Network.OnDisconnect(msg) got.disconnect = msg end
-function Network.RecvCallback(buffer, msg) got.recv = buffer end
+ViewEvent.AddListener('Network.OnConnect', function(msg) got.connect = 'connected' end)
+ViewEvent.AddListener('Network.OnException', function(msg) got.exception = msg end)
+ViewEvent.AddListener('Network.OnDisconnect', function(msg) got.disconnect = msg end)
+ViewEvent.AddListener('Network.RecvCallback', function(buffer, msg) got.recv = buffer end)
 ";
 
         readonly LuaScriptMgr lua = new LuaScriptMgr();
@@ -26,7 +25,8 @@ function Network.RecvCallback(buffer, msg) got.recv = buffer end
         {
             EngineLoop.Reset();
             GFacade.Instance.AddManager("LuaScriptMgr", lua);
-            lua.DoString(NetworkLua);
+            lua.Start();
+            lua.DoString(ListenLua);
             net = new GameObject("NetworkManager").AddComponent<GNetworkManager>();
             EngineLoop.Step();
         }
@@ -80,8 +80,8 @@ function Network.RecvCallback(buffer, msg) got.recv = buffer end
         [Fact]
         public void LuaSendsFromOnConnect()
         {
-            lua.DoString(@"function Network.OnConnect(msg) GNetworkManager.Instance:SendPacket('login') end
-function Network.SendCallback(buffer, msg) got.sendError = msg end");
+            lua.DoString(@"ViewEvent.AddListener('Network.OnConnect', function(msg) GNetworkManager.Instance:SendPacket('login') end)
+ViewEvent.AddListener('Network.SendCallback', function(buffer, msg) got.sendError = msg end)");
             GameServer server = GameServer.Start(0);
             net.Connect("127.0.0.1", server.Port);
             Wait(() => net.IsConnected);

@@ -1,1 +1,62 @@
--- UIPopupPVPBattle: the game's UIPopupPVPBattle screen (to be written).
+-- UIPopupPVPBattle: the arena fight's screen. It keeps what the fight hands it: the count-down
+-- before the fight, the last tip (a string-table id) and each fighter's side and share of HP.
+-- Where the battle screen (the object tagged InGameUI) holds the popup "UIPopupPVPBattle", they
+-- show on its children: the labels "CoolDown" and "Tips", and a bar "HP_" .. the fighter's id.
+-- coolDown and tip: the last handed
+UIPopupPVPBattle = {}
+
+-- fighter id -> { red = on the rival's side, hp = share of max HP, tag = the tag ActionDamage hands }
+UIPopupPVPBattle.fighters = {}
+
+-- The popup's child of that name, or nil.
+local function child(name)
+	local screen = GameObject.FindGameObjectWithTag("InGameUI")
+	local popup = screen and Util.FindChildDeep(screen.transform, "UIPopupPVPBattle")
+	local found = popup and Util.FindChildDeep(popup, name)
+	return found and found.gameObject
+end
+
+local function showHP(id)
+	local fighter = UIPopupPVPBattle.fighters[id]
+	local bar = child("HP_" .. id)
+	if bar ~= nil then
+		Util.SetProgressValue(bar, fighter.hp)
+	end
+	Debugger.Log("UIPopupPVPBattle: fighter " .. id .. " HP " .. fighter.hp)
+end
+
+function UIPopupPVPBattle.UpdateCoolDown(coolDown)
+	UIPopupPVPBattle.coolDown = coolDown
+	local label = child("CoolDown")
+	if label ~= nil then
+		Util.SetLabelText(label, tostring(coolDown))
+	end
+	Debugger.Log("UIPopupPVPBattle: count-down " .. coolDown)
+end
+
+-- Tip 0 is one already shown: nothing to show.
+function UIPopupPVPBattle.ShowTips(tipId)
+	if tipId == 0 then
+		return
+	end
+	UIPopupPVPBattle.tip = tipId
+	local label = child("Tips")
+	if label ~= nil then
+		Util.SetLabelText(label, GameDataManager.GetStringDBInfo(tipId))
+	end
+	Debugger.Log("UIPopupPVPBattle: tip " .. tipId)
+end
+
+-- A fighter entering the floor, on the player's side or the rival's (red).
+function UIPopupPVPBattle.UpdateIconHP(unit, red)
+	UIPopupPVPBattle.fighters[unit.ID] = { red = red, hp = unit:GetHp() / unit:GetMaxHp() }
+	showHP(unit.ID)
+end
+
+function UIPopupPVPBattle.UpdateHP(id, hp, tag)
+	local fighter = UIPopupPVPBattle.fighters[id] or {}
+	fighter.hp = hp
+	fighter.tag = tag
+	UIPopupPVPBattle.fighters[id] = fighter
+	showHP(id)
+end
