@@ -113,6 +113,10 @@ public class CameraFade : MonoBehaviour
                 else
                 {
                     SetScreenOverlayColor(Instance.curScreenOverlayColor + Instance.deltaColor * Time.deltaTime);
+                    if (Instance.curScreenOverlayColor == Instance.targetScreenOverlayColor && Instance.onFinished != null)
+                    {
+                        Instance.onFinished();
+                    }
                 }
             }
         }

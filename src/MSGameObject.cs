@@ -162,6 +162,7 @@ public class MSGameObject : MonoBehaviour, IGBehaviourArchive, IGRootGameObject,
 
         InitSpineRenderQueue();
 
+        gameObject.BroadcastMessage(c_initializeAfterDataLoad, SendMessageOptions.DontRequireReceiver);
     }
 
     private void InitController()

@@ -257,7 +257,7 @@ public class MSWeapon : MonoBehaviour, IGSetPositionInfo, IGTargetInfo, IGDircet
 
 			if (weaponInfo != null)
 			{
-				_property = weaponInfo;
+				Property = weaponInfo;
 			}
 		}
 

@@ -116,8 +116,7 @@ public class SpawnManager : GUnitySingleton<SpawnManager>
 	} // end function Spawn
 
     /// <summary>
-    /// Despite the name, this returns true when the object is currently spawned, and false when no
-    /// pool exists.
+    /// Returns false when no pool exists.
     /// </summary>
     public static bool IsDespawn(EPoolTypes type, Transform trans)
     {
@@ -133,7 +132,7 @@ public class SpawnManager : GUnitySingleton<SpawnManager>
 
         if (pool != null)
         {
-			return pool.IsSpawned(trans);
+			return !pool.IsSpawned(trans);
         }
 
         return false;

@@ -179,7 +179,7 @@ public class UIJoystick : UIDragDropItem
             //计算弧度值
             float angle = Mathf.Atan2(distion.y, distion.x) * Mathf.Rad2Deg;
             //弧度转换为角度值
-            float jiaodu = angle >= 0 ? angle : (360 + angle);
+            float jiaodu = angle >= 0 ? angle : (360 + angle) % 360;
             if (jiaodu >= 202.5f && jiaodu < 247.5f)
             {
                 MessageObject.SendMessage(OnMoveLeftDownMessage, new JoyStickParam(GetEightAixesAngle(jiaodu), LeftDelta, false, false, false, false, IsEightAixes));
@@ -346,7 +346,7 @@ public class UIJoystick : UIDragDropItem
                 //计算弧度值
                 float angle = Mathf.Atan2(distion.y, distion.x) * Mathf.Rad2Deg;
                 //弧度转换为角度值
-                float jiaodu = angle >= 0 ? angle : (360 + angle);
+                float jiaodu = angle >= 0 ? angle : (360 + angle) % 360;
 
                 // In eight-axis mode the knob shows a fixed 30-unit offset along the snapped
                 // direction, whatever the drag length.

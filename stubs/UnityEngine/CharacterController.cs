@@ -5,7 +5,7 @@
 // up, Above when pushed down, else Sides), isGrounded is Below, velocity is the movement done over
 // Time.deltaTime, and OnControllerColliderHit is sent to the controller's object once per collider
 // touched. Colliders set ignored by Physics.IgnoreCollision, triggers and colliders of the
-// controller's own object or its parents/children are passed through. Also ControllerColliderHit and
+// controller's own object or its children are passed through. Also ControllerColliderHit and
 // CollisionFlags.
 using System;
 using System.Collections.Generic;

@@ -266,12 +266,12 @@ namespace UnityEngine
             return s_ignored.TryGetValue(collider1, out set) && set.Contains(collider2);
         }
 
-        // Two colliders interact unless they are ignored, the same object, or one object holds the other.
+        // The body a touches b unless they are ignored, or b is on a's own object or one of its children.
         internal static bool CanInteract(Collider a, Collider b)
         {
             if (ReferenceEquals(a, b) || GetIgnoreCollision(a, b)) return false;
             Transform ta = a.transform, tb = b.transform;
-            return !(ta == tb || tb.IsChildOf(ta) || ta.IsChildOf(tb));
+            return !(ta == tb || tb.IsChildOf(ta));
         }
 
         // ---- contacts and messages ----
@@ -300,7 +300,7 @@ namespace UnityEngine
                     Collider a = live[i], b = live[j];
                     Pair pair = new Pair(a, b);
                     if (!moving[i] && !moving[j] && !s_contacts.ContainsKey(pair)) continue;
-                    if (!bounds[i].Intersects(bounds[j]) || !CanInteract(a, b) || !Overlap(a, b, ContactOffset)) continue;
+                    if (!bounds[i].Intersects(bounds[j]) || !CanInteract(a, b) || !CanInteract(b, a) || !Overlap(a, b, ContactOffset)) continue;
                     now[pair] = a.isTrigger || b.isTrigger;
                 }
 

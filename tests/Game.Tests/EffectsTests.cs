@@ -348,5 +348,16 @@ namespace Game.Tests
             Assert.InRange(points[0].y, 50f, 100f);
             Assert.InRange(points[1].y, -100f, -50f);
         }
+
+        [Fact]
+        public void RemovedEffectGoesBackToItsPool()
+        {
+            EngineLoop.Reset();
+            Resources.NewPrefab("Effect/BuffGlow");
+            Transform effect = MSObjectGenerator.Instance.CreateGameObjectNew("MSEffect", "Effect/", "BuffGlow");
+            MSUnitObject unit = new GameObject("Unit").AddComponent<MSUnitObject>();
+            unit.RemoveEffect(effect.gameObject);
+            Assert.False(PathologicalGames.PoolManager.Pools["MSEffect"].IsSpawned(effect));
+        }
     }
 }

@@ -73,5 +73,15 @@ namespace Game.Tests
             Assert.Equal(1f, child.color.a);
             Assert.Equal(1f, sprite.color.a);
         }
+
+        [Fact]
+        public void CameraFadeInCallsBackOnceWhenClear()
+        {
+            EngineLoop.Reset();
+            int done = 0;
+            CameraFade.StartAlphaFadeIn(Color.black, 0.5f, 0f, () => done++);
+            EngineLoop.RunSeconds(1f);
+            Assert.Equal(1, done);
+        }
     }
 }

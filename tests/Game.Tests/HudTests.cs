@@ -99,5 +99,35 @@ namespace Game.Tests
                 lua.Destroy();
             }
         }
+
+        // The input connector the joystick sends its moves to, by message name.
+        private class StickInput : MonoBehaviour
+        {
+            public string move;
+            public JoyStickParam param;
+            void Right(JoyStickParam p) { move = "Right"; param = p; }
+            void Left(JoyStickParam p) { move = "Left"; param = p; }
+        }
+
+        [Fact]
+        public void JoystickPushedStraightRightMovesRight()
+        {
+            EngineLoop.Reset();
+            StickInput input = AddChild(new GameObject("UIBattle").transform, "UIInputConnector").AddComponent<StickInput>();
+            UIJoystick stick = new GameObject("Joystick").AddComponent<UIJoystick>();
+            stick.OnRightMessage = "Right";
+            stick.OnLeftMessage = "Left";
+            EngineLoop.Run(1);
+
+            // A drag to the right with a float error below the centre line: the angle is a tiny
+            // negative one.
+            stick.SendMessage("OnDragStart");
+            stick.SendMessage("OnDrag", new Vector2(60f, -1e-5f));
+            Assert.Equal(30f, stick.transform.localPosition.x, 3);
+            Assert.Equal(0, stick.actionMode());
+            Assert.Equal("Right", input.move);
+            Assert.Equal(0f, input.param.AngleZ);
+            Assert.Equal(0.6f, input.param.Delta, 3);
+        }
     }
 }

@@ -109,11 +109,11 @@ namespace Game.Tests
             EngineLoop.Reset();
             Resources.NewPrefab("Effect/PoolSpark");
             Transform t = MSObjectGenerator.Instance.CreateGameObjectNew("MSEffect", "Effect/", "PoolSpark");
-            Assert.True(SpawnManager.IsDespawn(EPoolTypes.MSEffect, t));
+            Assert.False(SpawnManager.IsDespawn(EPoolTypes.MSEffect, t));
 
             SpawnManager.Despawn(EPoolTypes.MSEffect, t);
             Assert.False(t.gameObject.activeSelf);
-            Assert.False(SpawnManager.IsDespawn(EPoolTypes.MSEffect, t));
+            Assert.True(SpawnManager.IsDespawn(EPoolTypes.MSEffect, t));
             Assert.Same(t, MSObjectGenerator.Instance.CreateGameObjectNew("MSEffect", "Effect/", "PoolSpark"));
 
             // The timed despawn waits on the SpawnManager singleton's coroutine.

@@ -1,3 +1,4 @@
+using System.Reflection;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
@@ -85,6 +86,50 @@ namespace Game.Tests
             EngineLoop.Run(30);
             Assert.Equal(x, unit.transform.position.x);
             Assert.Empty(EngineLoop.LoggedErrors);
+            SkillTable.Clear();
+        }
+
+        [Fact]
+        public void GameObjectDataLoadLetsItsUnitJumpThroughTheFloorAbove()
+        {
+            // IgnoreCollision under an MSGameObject hears the data load and then lets the unit pass
+            // floors above its centre.
+            EngineLoop.Reset();
+            new GameObject("Ignore").AddComponent<IgnoreGameObjectManger>();
+            GameObject floor = new GameObject("Floor");
+            floor.tag = "Floor";
+            floor.AddComponent<BoxCollider>().size = new Vector3(500, 20, 100);
+            floor.transform.position = new Vector3(0, 100, 0);
+            GameObject go = new GameObject("Unit");
+            CharacterController cc = go.AddComponent<CharacterController>();
+            cc.radius = 10;
+            cc.height = 40;
+            cc.center = new Vector3(0, 20, 0);
+            MSGameObject unit = go.AddComponent<MSGameObject>();
+            GameObject comps = new GameObject("Components");
+            comps.transform.parent = go.transform;
+            comps.AddComponent<IgnoreCollision>();
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(MSGameObject).GetField("m_componentsObject", flags).SetValue(unit, comps);
+            typeof(MSGameObject).GetField("m_center", flags).SetValue(unit, comps.transform);
+            unit.InitializeAfterLoadData();
+            EngineLoop.Run(1);
+
+            cc.Move(new Vector3(0, 200, 0));
+            Assert.Equal(200f, go.transform.position.y, 3);
+        }
+
+        [Fact]
+        public void HeroParentedToTheGroundItLandsOnStaysOnIt()
+        {
+            EngineLoop.Reset();
+            SkillTable.Clear();
+            Walker unit = MakeWalker();
+            GameObject floor = GameObject.Find("Floor");
+            floor.tag = "Ground";
+            EngineLoop.Run(20);
+            Assert.Same(floor.transform, unit.transform.parent);
+            Assert.InRange(unit.transform.position.y, 0f, 1f);
             SkillTable.Clear();
         }
     }

@@ -90,5 +90,35 @@ function MSObjectGenerator.GenerateBullet(name) fired[#fired + 1] = name return 
                 lua.Destroy();
             }
         }
+
+        [Fact]
+        public void EnemyGunEnabledTakesFireRateAndRadiusFromItsTableRow()
+        {
+            EngineLoop.Reset();
+            MSWeaponInfo row = new MSWeaponInfo();
+            row.WeaponIndex = 7;
+            row.FireRate = 1.5f;
+            row.AttackRadius = 400f;
+            GameDataManager.GetInstance.enemyWeaponInfos = new List<MSWeaponInfo> { row };
+            try
+            {
+                GameObject go = new GameObject("Gun");
+                go.SetActive(false);
+                MSWeapon gun = go.AddComponent<MSWeapon>();
+                MSWeaponInfo index = new MSWeaponInfo();
+                index.WeaponIndex = 7;
+                gun.Property = index;
+                typeof(MSWeapon).GetField("_autoInitProperty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gun, EObjectTags.Enemy);
+                go.SetActive(true);
+
+                Assert.Same(row, gun.Property);
+                Assert.Equal(1.5f, gun.FireRate);
+                Assert.Equal(400f, gun.AttackRadius);
+            }
+            finally
+            {
+                GameDataManager.GetInstance.enemyWeaponInfos = new List<MSWeaponInfo>();
+            }
+        }
     }
 }
