@@ -38,7 +38,7 @@ public class GameConstantsTable
 	{
 		get
 		{
-			TextAsset textAsset = Resources.Load<TextAsset>("Table/Text/LiftData");
+			TextAsset textAsset = Resources.Load<TextAsset>("Table/Text/GameConstantsData");
 			if (textAsset != null) { return textAsset.text; }
 			return null;
 		}

@@ -41,10 +41,13 @@ public class InstanceManager {
         }
     }
     /// <summary>
-    /// Returns an empty string when the call gives no result, and null if the first result is not a
-    /// string.
+    /// In demo mode the stage GameDemo selected; otherwise the script's answer: an empty string
+    /// when the call gives no result, and null if the first result is not a string.
     /// </summary>
     public string GetStageIndex() {
+        if(DemoData.useDemoData && InstanceDataManager.GetInstance.SelectInstanceInfo != null) {
+            return InstanceDataManager.GetInstance.SelectInstanceInfo.stageIndex;
+        }
         object[] rets = LuaScriptMgr.Instance.CallLuaFunction("InstanceManager.GetStageIndex");
         if(rets != null && rets.Length > 0) {
             return rets[0] as string;

@@ -13,7 +13,7 @@ public class RandomNameTable
 	{
 		get
 		{
-			TextAsset textAsset = Resources.Load<TextAsset>("Table/Text/LiftData");
+			TextAsset textAsset = Resources.Load<TextAsset>("Table/Text/RandomNameData");
 			if (textAsset != null) { return textAsset.text; }
 			return null;
 		}

@@ -13,7 +13,7 @@ public class RandomSurnameTable
 	{
 		get
 		{
-			TextAsset textAsset = Resources.Load<TextAsset>("Table/Text/LiftData");
+			TextAsset textAsset = Resources.Load<TextAsset>("Table/Text/RandomSurnameData");
 			if (textAsset != null) { return textAsset.text; }
 			return null;
 		}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
 using UnityEngine;
 using Xunit;
@@ -111,6 +112,49 @@ namespace Game.Tests
             Assert.True(go.transform.position.y < -290 && go.transform.position.y > -520, go.transform.position.y.ToString());
             Assert.Equal("dead", go.GetComponentInChildren<SkeletonAnimation>().animationName);
             GameDataManager.GetInstance.TrapDataList.Clear();
+        }
+
+        [Fact]
+        public void GameDemoGivesTheBattleItsHeroCardAndStage()
+        {
+            // GameDemo's values reach the battle: the hero's card through the bundle's
+            // BattleTeamManager, the stage it selected through InstanceManager.
+            EngineLoop.Reset();
+            // The hero and skill tables as already read, without this hero's row.
+            GameDataManager.GetInstance.msHeroInfoList = new List<MSHeroInfo> { new MSHeroInfo() };
+            GameDataManager.GetInstance.skillInfos = new List<MSSkillInfo> { new MSSkillInfo() };
+            LuaScriptMgr lua = new LuaScriptMgr();
+            lua.Start();
+            GFacade.Instance.AddManager("LuaScriptMgr", lua);
+            try
+            {
+                GameObject go = new GameObject("Demo");
+                go.SetActive(false);
+                GameDemo demo = go.AddComponent<GameDemo>();
+                demo.StageIndex = "1-1";
+                demo.HeroConfigId = 101001;
+                demo.HeroHp = 1500;
+                demo.HeroDamage = 120;
+                demo.demoSlugData = new DemoSlugData[0];
+                demo.demoSkillData = new MSSkillInfo[0];
+                go.SetActive(true);
+
+                MSHeroData hero = new GameObject("Hero").AddComponent<MSHeroData>();
+                Assert.Equal(1500f, hero.HeroInfo.hp);
+                Assert.Equal(1500, hero.MaxHP);
+                Assert.Equal(120f, hero.HeroInfo.damage);
+                Assert.Equal(101001, hero.HeroInfo.configId);
+                Assert.Equal("1-1", InstanceManager.GetInstance.GetStageIndex());
+            }
+            finally
+            {
+                BattleTeamManager.GetInstance.FightTeam.Clear();
+                InstanceDataManager.GetInstance.SelectInstanceInfo = null;
+                DemoData.useDemoData = false;
+                GameDataManager.GetInstance.msHeroInfoList = new List<MSHeroInfo>();
+                GameDataManager.GetInstance.skillInfos = new List<MSSkillInfo>();
+                lua.Destroy();
+            }
         }
     }
 }

@@ -71,13 +71,11 @@ namespace Game.Tests
             return data;
         }
 
-        // The game's GameConstants table: level constant = level * 50 + 500.
+        // The bundle's GameConstants reads the constants table: level constant = level * 50 + 500.
         static LuaScriptMgr NewLua()
         {
             LuaScriptMgr lua = new LuaScriptMgr();
-            lua.DoString(@"GameConstants = {}
-local c = { hurt_formula1 = 50, hurt_formula2 = 500, cri_formula1 = 50, cri_formula2 = 500 }
-function GameConstants.GetInfoByName(name) return { value = c[name] } end");
+            lua.Start();
             return lua;
         }
 

@@ -164,5 +164,33 @@ namespace Game.Tests
             Assert.Equal(Err.Ok, bomb.CheckCD());
             SkillTable.Clear();
         }
+
+        [Fact]
+        public void ConstantAndNameTablesEachReadTheirOwnFile()
+        {
+            // GameConstantsTable reads the constants file that the bundle's GameConstants hands
+            // GameStatus; the name tables read theirs.
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            lua.Start();
+            try
+            {
+                Assert.Equal("hurt_formula1", GameConstantsTable.Get(1).EnName);
+                Assert.Equal(GameConstantsTable.GetInfoByName("hurt_formula1").Value, GameStatus.instance.AttackParm1.ToString());
+                Assert.Equal(GameConstantsTable.GetInfoByName("hurt_formula2").Value, GameStatus.instance.AttackParm2.ToString());
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+            Resources.RegisterAsset("Table/Text/RandomNameData", new TextAsset("Id,EnName,Value,Desc\r\n1,name,Alex,\r\n"));
+            Resources.RegisterAsset("Table/Text/RandomSurnameData", new TextAsset("Id,EnName,Value,Desc\r\n1,surname,Kim,\r\n"));
+            RandomNameTable.datas.Clear();
+            RandomSurnameTable.datas.Clear();
+            RandomNameTable.Load(RandomNameTable.CSVText);
+            RandomSurnameTable.Load(RandomSurnameTable.CSVText);
+            Assert.Equal("Alex", RandomNameTable.datas[1].Value);
+            Assert.Equal("Kim", RandomSurnameTable.datas[1].Value);
+        }
     }
 }

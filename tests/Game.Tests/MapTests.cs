@@ -156,7 +156,9 @@ namespace Game.Tests
             {
                 // Chapter 7 reuses map 2's layout; its enemy ids take the chapter's offset of 2000000,
                 // and an enemy missing from the chapter falls back to the layout's own id.
-                lua.DoString(@"InstanceManager = { GetStageIndex = function() return '7-3' end }
+                // The player picked stage 7-3.
+                lua.Start();
+                lua.DoString(@"InstanceDataManager.selectInstanceInfo = { stageIndex = '7-3' }
 MSObjectGenerator = { calls = {} }
 function MSObjectGenerator.GenerateMSEnemy(id)
     table.insert(MSObjectGenerator.calls, id)

@@ -44,5 +44,30 @@ namespace Game.Tests
             Assert.True(slug.m_bWait);
             EngineLoop.Reset();
         }
+
+        [Fact]
+        public void HeardMissionStartShowsTheStartThenStartsTheMission()
+        {
+            // MissionManager hands "MissionStart" to the bundle's InstanceDataManager, which ends
+            // the mission start with Util.MissionStart.
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            lua.Start();
+            int started = 0;
+            GCallback onStarted = () => started++;
+            GMessenger.AddListener("OnMissionStartAnimCompleted", onStarted);
+            try
+            {
+                new GameObject("Mission").AddComponent<MissionManager>();
+                GMessenger.Broadcast("MissionStart");
+                Assert.Equal(1, started);
+            }
+            finally
+            {
+                GMessenger.RemoveListener("OnMissionStartAnimCompleted", onStarted);
+                EngineLoop.Reset();
+                lua.Destroy();
+            }
+        }
     }
 }
