@@ -313,9 +313,7 @@ public class PVPFloorManager : MonoBehaviour
                         slugBoj.transform.position = new Vector3(m_BlueTeamPositionList[info.Position].transform.position.x, m_BlueTeamPositionList[info.Position].transform.position.y, m_BlueTeamPositionList[info.Position].transform.position.z - 10);
                     }
 
-                    // A position cannot equal 0, 2 and 4 at once, so this test is always false and
-                    // every unit gets PVPFloor 2.
-                    if (info.Position == 0 && info.Position == 2 && info.Position == 4)
+                    if (info.Position == 0 || info.Position == 2 || info.Position == 4)
                     {
                         obj.PVPFloor = 1;
                     }

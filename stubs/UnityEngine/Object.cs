@@ -108,7 +108,8 @@ namespace UnityEngine
 		}
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
-		// live objects of the scene: active GameObjects and their components (no prefabs)
+		// live objects of the scene: active GameObjects and their components (no prefabs), in an
+		// array of the asked type, as the engine gives (so "as MSGameObject[]" holds)
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
@@ -121,7 +122,9 @@ namespace UnityEngine
 			}
 			foreach (Object o in EngineLoop.s_OtherObjects)
 				if (!o.m_Destroyed && type.IsInstanceOfType(o)) found.Add(o);
-			return found.ToArray();
+			Object[] r = (Object[])Array.CreateInstance(type, found.Count);
+			found.CopyTo(r);
+			return r;
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
