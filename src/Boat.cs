@@ -123,7 +123,7 @@ public class Boat : MSBossBase
 			// The sector ID comes from the Lua stage manager so the spawn counts as part of the
 			// current sector.
 			enemiesContainer.GetComponent<MSGameObject> ().CurSectorID 
-							= (int)LuaScriptMgr.Instance.CallLuaFunction ("StageLoadManager.GetSectorCount") [0];
+							= System.Convert.ToInt32(LuaScriptMgr.Instance.CallLuaFunction ("StageLoadManager.GetSectorCount") [0]);
 			enemiesContainer.transform.parent = this.gameObject.transform.parent;
 			enemiesContainer.name = enemiesContainer.name.Replace ("(Clone)", string.Empty);
 			SpawnEnemy.Add (enemiesContainer);

@@ -36,7 +36,7 @@ public class ConnonMineAttackState : AttackState
         mine.transform.position = firePos;
         // The mine is tagged with the sector count taken from Lua so that it belongs to the
         // current sector.
-        mine.GetComponent<MSGameObject>().CurSectorID = (int)LuaScriptMgr.Instance.CallLuaFunction("StageLoadManager.GetSectorCount")[0];
+        mine.GetComponent<MSGameObject>().CurSectorID = System.Convert.ToInt32(LuaScriptMgr.Instance.CallLuaFunction("StageLoadManager.GetSectorCount")[0]);
         mine.transform.parent = this.transform.parent;
         // The "(Clone)" suffix is stripped so that code matching on object names sees the prefab
         // name.

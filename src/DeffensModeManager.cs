@@ -39,7 +39,7 @@ public class DeffensModeManager : MonoBehaviour
         {
             // The starting enemy count comes from the Lua stage loader and is read only when a
             // label has been assigned.
-            LastEnemy = (int)LuaScriptMgr.Instance.CallLuaFunction("StageLoadManager.GetEnemyCount")[0];
+            LastEnemy = System.Convert.ToInt32(LuaScriptMgr.Instance.CallLuaFunction("StageLoadManager.GetEnemyCount")[0]);
             LastEnemyLabel.text = LastEnemy.ToString();
         }
     }

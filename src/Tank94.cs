@@ -121,7 +121,7 @@ public class Tank94 : MSBossBase
             GameObject enemy = MSObjectGenerator.Instance.GenerateMSEnemy(enemyIndex, true, true);
             enemy.transform.position = new Vector3(0, 0, 0);
             enemy.GetComponent<MSGameObject>().CurSectorID =
-                (int)LuaScriptMgr.Instance.CallLuaFunction("StageLoadManager.GetSectorCount")[0];
+                System.Convert.ToInt32(LuaScriptMgr.Instance.CallLuaFunction("StageLoadManager.GetSectorCount")[0]);
             enemy.transform.parent = transform.parent;
             enemy.name = enemy.name.Replace("(Clone)", string.Empty);
             m_Enemies.Add(enemy);

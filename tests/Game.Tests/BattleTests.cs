@@ -153,6 +153,7 @@ namespace Game.Tests
                 DemoData.useDemoData = false;
                 GameDataManager.GetInstance.msHeroInfoList = new List<MSHeroInfo>();
                 GameDataManager.GetInstance.skillInfos = new List<MSSkillInfo>();
+                GFacade.Instance.AddManager("LuaScriptMgr", null);
                 lua.Destroy();
             }
         }

@@ -192,5 +192,51 @@ namespace Game.Tests
             Assert.Equal("Alex", RandomNameTable.datas[1].Value);
             Assert.Equal("Kim", RandomSurnameTable.datas[1].Value);
         }
+
+        [Fact]
+        public void BagCardsSkillLevelsAndTextsComeFromTheBundlesDataModules()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            GFacade.Instance.AddManager("LuaScriptMgr", lua);
+            try
+            {
+                lua.Start();
+                // A slug card in the bag, as the game server sends it.
+                lua.DoString(@"GoodsInfoManager.bag[3] = { gId = 3, configId = 102001, level = 4, exp = 10, breakLevel = 1,
+                    castingHp = 2, castingDamage = 0, castingDefence = 0, castingCrit = 0,
+                    cardAttr = { hp = 500, damage = 40.5, defence = 10, crit = 5, power = 900, critRate = 0.1, damageAddition = 0, damageDerate = 0 },
+                    skills = { { id = 301, level = 3, exp = 7 } } }");
+                BagSlugInfo slug = GoodsInfo.GoodsInfoManager.GetInstance.GetSlugInfo(3);
+                Assert.Equal(new object[] { 102001, 4, 2, 500f, 40.5f, 301, 3 },
+                    new object[] { slug.configId, slug.level, slug.talentPointHp, slug.hp, slug.damage, slug.skillDataList[0].skillId, slug.skillDataList[0].level });
+                Assert.Null(GoodsInfo.GoodsInfoManager.GetInstance.GetSlugInfo(4));
+
+                // A skill object of that card takes the card's skill level: 100 + 10 * (3 - 1).
+                GameObject skillGo = new GameObject("Skill");
+                skillGo.SetActive(false);
+                MSSkill skill = skillGo.AddComponent<MSSkill>();
+                skill.Property = new MSSkillInfo { SkillIndex = 301, PowerPercent = 100, PowerAdd = 10 };
+                skillGo.SetActive(true);
+                EngineLoop.Run(12);
+                Assert.Equal(120, skill.SkillPower);
+
+                // The wave screen's label text comes from the string table.
+                GameObject waveGo = new GameObject("WaveMode");
+                waveGo.SetActive(false);
+                WaveModeManager2 wave = waveGo.AddComponent<WaveModeManager2>();
+                wave.spawnWarning = new GameObject("SpawnWarning").AddComponent<UISpawnWarning>();
+                wave.labelEnemyCountDesc = new GameObject("EnemyCountDesc").AddComponent<UILabel>();
+                waveGo.SetActive(true);
+                EngineLoop.Run(1);
+                Assert.Equal("Enemies left", wave.labelEnemyCountDesc.text);
+                Assert.Empty(EngineLoop.LoggedErrors);
+            }
+            finally
+            {
+                GFacade.Instance.AddManager("LuaScriptMgr", null);
+                lua.Destroy();
+            }
+        }
     }
 }

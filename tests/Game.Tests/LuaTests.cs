@@ -131,5 +131,59 @@ namespace Game.Tests
                 mgr.Destroy();
             }
         }
+
+        [Fact]
+        public void LuaGameObjectMakesAnInstanceOfItsLuaClassAndCallsItsMethodsByName()
+        {
+            EngineLoop.Reset();
+            var mgr = new LuaScriptMgr();
+            GFacade.Instance.AddManager("LuaScriptMgr", mgr);
+            try
+            {
+                mgr.Start();
+                mgr.DoString(@"GamePlay = {}
+                    function GamePlay:Start() self.started = self.gameObject.name end
+                    function GamePlay:OnEnemyDamaged(id, hp, tag) self.damaged = tag .. ' ' .. id .. ' ' .. hp end");
+                GameObject go = new GameObject("LuaGamePlay");
+                go.SetActive(false);
+                LuaGameObject luaObject = go.AddComponent<LuaGameObject>();
+                luaObject.LuaObjectName = "GamePlay";
+                go.SetActive(true);
+                EngineLoop.Run(1);
+                Assert.Equal("LuaGamePlay", luaObject.LuaObject["started"]);
+                // As ActionDamage tells the crusade's game play of a hit.
+                Util.CallMethod("ClassTypeManager", "Invoke", new object[] { luaObject.LuaObject, "OnEnemyDamaged", 7, 120f, "Enemy" });
+                Assert.Equal("Enemy 7 120", luaObject.LuaObject["damaged"]);
+                Assert.Empty(EngineLoop.LoggedErrors);
+            }
+            finally
+            {
+                GFacade.Instance.AddManager("LuaScriptMgr", null);
+                mgr.Destroy();
+            }
+        }
+
+        [Fact]
+        public void AssistantsThatASkinsBuffCallsUpAreCollectedForLoading()
+        {
+            EngineLoop.Reset();
+            var mgr = new LuaScriptMgr();
+            try
+            {
+                mgr.Start();
+                BuffTable.Clear();
+                AssistantTable.Clear();
+                BuffTable.Load("ID,Name,DurationString,IntervalString,HaloRangeString,BuffActions\r\n5,Call,1000,,,CallAssistant 7 100 5000\r\n");
+                AssistantTable.Load("ID,Name\r\n7,Dog\r\n");
+                Util.LoadAssistantByBuffId(5);
+                Assert.Same(AssistantTable.Get(7), mgr.DoString("return BundleLoader.assistants[7]")[0]);
+            }
+            finally
+            {
+                BuffTable.Clear();
+                AssistantTable.Clear();
+                mgr.Destroy();
+            }
+        }
     }
 }

@@ -135,6 +135,59 @@ namespace Game.Tests
             Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
         }
 
+        static MonsterObject PlacedEnemy(Sector sector, int id)
+        {
+            var go = new GameObject("Enemy" + id);
+            go.SetActive(false); // held back by a spawner
+            go.transform.parent = sector.transform;
+            MonsterObject enemy = go.AddComponent<MonsterObject>();
+            enemy.ID = id;
+            return enemy;
+        }
+
+        [Fact]
+        public void StageModuleAnswersFromTheShownSectorsAndTheirEnemies()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            try
+            {
+                lua.Start();
+                // Sectors 1 and 2 are opened, 3 is still hidden by the camera.
+                Sector first = MakeSector(1, 0f, 1000f);
+                Sector second = MakeSector(2, 1000f, 2000f);
+                MakeSector(3, 2000f, 3000f).gameObject.SetActive(false);
+                PlacedEnemy(first, 1001);
+                PlacedEnemy(second, 1002);
+                MonsterObject summoned = PlacedEnemy(second, 1003);
+
+                // The defence screen starts its counter at the enemies placed.
+                DeffensModeManager defence = new GameObject("Defence").AddComponent<DeffensModeManager>();
+                defence.Background = new DeffensModeManager.MoveBackgorund[0];
+                defence.LastEnemyLabel = new GameObject("LastEnemy").AddComponent<UILabel>();
+                EngineLoop.Run(1);
+                Assert.Equal("3", defence.LastEnemyLabel.text);
+
+                // A boss's summoner takes the furthest sector reached and claims its enemies there.
+                GameObject bossGo = new GameObject("Boss");
+                bossGo.SetActive(false);
+                MSBossBase boss = bossGo.AddComponent<MSBossBase>();
+                GameObject summonerGo = new GameObject("SpawnType");
+                summonerGo.SetActive(false);
+                SpawnType summoner = summonerGo.AddComponent<SpawnType>();
+                summoner.SpawnEnemyIndex = new[] { 1003 };
+                boss._1stSpawnChild = new[] { summoner };
+                boss.SummonSetting();
+                Assert.Equal(2, summoner.sector);
+                Assert.Equal(new[] { summoned.gameObject }, summoner.SpawnEnemy);
+                Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+
         static void RegisterXml<T>(string path, T data)
         {
             var text = new StringWriter();

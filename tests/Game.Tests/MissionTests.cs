@@ -69,5 +69,37 @@ namespace Game.Tests
                 lua.Destroy();
             }
         }
+
+        [Fact]
+        public void ArenaResultAndTowerBossGoThroughTheModeModules()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            GFacade.Instance.AddManager("LuaScriptMgr", lua);
+            try
+            {
+                lua.Start();
+                // An arena lost on time: its result reaches the arena module after the end animation.
+                new GameObject("PVPFloor").AddComponent<PVPFloorManager>();
+                GMessenger.Broadcast("PvpFailed");
+                EngineLoop.RunSeconds(3.5f);
+                Assert.Equal(0.0, lua.DoString("return PVPInfoManager.challengeResult")[0]);
+
+                // In the brave tower the boss comes from the tower run in progress.
+                InstanceManager.GetInstance.GameState = GameStateType.GameBraveTower;
+                lua.DoString("BraveTowerInfoManager.towerInfo = { bossId = 90001, bossFloor = 2, floor = 0 }");
+                GameDataManager.GetInstance.msBossInfoList.Add(new MSBossInfo { Index = 90001, SkeletonData = "Tank" });
+                SkeletonDataAsset skeleton = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+                Resources.RegisterAsset("Boss/Tank", skeleton);
+                Assert.Same(skeleton, UIBossMode.BossSkeletonDataAsset());
+            }
+            finally
+            {
+                InstanceManager.GetInstance.GameState = GameStateType.None;
+                GameDataManager.GetInstance.msBossInfoList.Clear();
+                GFacade.Instance.AddManager("LuaScriptMgr", null);
+                lua.Destroy();
+            }
+        }
     }
 }

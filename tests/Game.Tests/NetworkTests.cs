@@ -35,6 +35,7 @@ ViewEvent.AddListener('Network.RecvCallback', function(buffer, msg) got.recv = b
         {
             net.Close();
             EngineLoop.Reset();
+            GFacade.Instance.AddManager("LuaScriptMgr", null);
             lua.Destroy();
         }
 
