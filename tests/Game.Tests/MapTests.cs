@@ -209,16 +209,13 @@ namespace Game.Tests
             {
                 // Chapter 7 reuses map 2's layout; its enemy ids take the chapter's offset of 2000000,
                 // and an enemy missing from the chapter falls back to the layout's own id.
-                // The player picked stage 7-3.
+                // The player picked stage 7-3, whose enemy rows hold 3000123 and 1000456 only.
                 lua.Start();
-                lua.DoString(@"InstanceDataManager.selectInstanceInfo = { stageIndex = '7-3' }
-MSObjectGenerator = { calls = {} }
-function MSObjectGenerator.GenerateMSEnemy(id)
-    table.insert(MSObjectGenerator.calls, id)
-    return GameObject.Find('E' .. id)
-end");
-                new GameObject("E3000123").AddComponent<MSGameObject>();
-                new GameObject("E1000456").AddComponent<MSGameObject>();
+                lua.DoString("InstanceDataManager.selectInstanceInfo = { stageIndex = '7-3' }");
+                BattlePrefabs.Build();
+                MonsterTable.Clear();
+                Resources.RegisterAsset("Table/Text/MSEnemyData/7-3", new TextAsset("ID,Name,HP,StartDirection,BasePrefabName,SkeletonAnimationPath,ColliderCenter\n"
+                    + "3000123,RebelA,300,Left,Rebel,Rebel,0/40/0\n1000456,RebelB,300,Left,Rebel,Rebel,0/40/0\n"));
                 Resources.RegisterPrefab("Dummy/Sector", MakeSector(0, 0f, 1000f).gameObject);
                 Resources.NewPrefab("CollectionStage/Background/Rock", typeof(Ferr2DT_TerrainMaterial));
                 var ground = new TestmapLoad.StageInfo.Set
@@ -243,10 +240,10 @@ end");
                 GameObject terrain = GameObject.Find("Ground1");
                 Assert.Equal(new Vector3(400f, 100f, 10f), terrain.GetComponent<BoxCollider>().size);
                 Assert.Equal(LayerMask.NameToLayer("Floor"), terrain.layer);
-                Assert.Equal("3000123 3000456 1000456", (string)lua.DoString("return table.concat(MSObjectGenerator.calls, ' ')")[0]);
                 Assert.Equal(2, loader.Enemys.Count);
-                Assert.Equal("E3000123", loader.Enemys[0].name);
-                Assert.Equal("E1000456", loader.Enemys[1].name);
+                Assert.Equal("RebelA", loader.Enemys[0].name);
+                Assert.Equal("RebelB", loader.Enemys[1].name);
+                Assert.Equal(1000456, loader.Enemys[1].GetComponent<MSEnemyData>().Info.Id);
                 Assert.Same(GameObject.Find("S1").transform, loader.Enemys[0].transform.parent);
                 Assert.Equal(3000123, loader.Enemys[0].GetComponent<MSGameObject>().ID);
                 Assert.True(loader.Enemys[1].activeSelf);
@@ -254,6 +251,7 @@ end");
             finally
             {
                 lua.Destroy();
+                MonsterTable.Clear();
             }
         }
     }

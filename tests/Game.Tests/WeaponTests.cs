@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using PathologicalGames;
 using Spine;
 using UnityEngine;
 using Xunit;
@@ -22,6 +23,16 @@ namespace Game.Tests
             go.AddComponent<MSWeapon>().Property = info;
         }
 
+        // The bullets spawned so far, by the prefab each came from.
+        static string Fired()
+        {
+            SpawnPool pool = PoolManager.GetPool("MSBullet");
+            List<string> names = new List<string>();
+            for (int i = 0; pool != null && i < pool.Count; i++)
+                names.Add(pool.GetPrefab(pool[i]).name);
+            return string.Join(",", names);
+        }
+
         [Fact]
         public void HeroFiresItsGunAndThrowsItsGrenadeWithTheRightWeapons()
         {
@@ -29,8 +40,10 @@ namespace Game.Tests
             LuaScriptMgr lua = new LuaScriptMgr();
             try
             {
-                lua.DoString(@"fired = {} MSObjectGenerator = {}
-function MSObjectGenerator.GenerateBullet(name) fired[#fired + 1] = name return nil end");
+                // The bundle's factory spawns each weapon's bullet, by its name, from the bullet pool.
+                lua.Start();
+                foreach (string bullet in new[] { "KnifeHit", "RifleBullet", "GrenadeBomb" })
+                    Resources.NewPrefab("Bullet/" + bullet);
 
                 // The skeleton: the blends HeroAttackState sets up, the stand and the two shots,
                 // each shot firing Event_Shot at 0.1 s.
@@ -77,13 +90,13 @@ function MSObjectGenerator.GenerateBullet(name) fired[#fired + 1] = name return 
                 unit.DoAction(StateType.GrenadeAttack);
                 EngineLoop.RunSeconds(0.3f);
                 Assert.Equal("StandShot_Front_Grenade", skel.animationName);
-                Assert.Equal("GrenadeBomb", (string)lua.DoString("return table.concat(fired, ',')")[0]);
+                Assert.Equal("GrenadeBomb", Fired());
 
                 // The fire button shoots the gun.
                 unit.DoAction(StateType.Attack);
                 EngineLoop.RunSeconds(0.3f);
                 Assert.Equal("StandShot_Front_Rifle", skel.animationName);
-                Assert.Equal("GrenadeBomb,RifleBullet", (string)lua.DoString("return table.concat(fired, ',')")[0]);
+                Assert.Equal("GrenadeBomb,RifleBullet", Fired());
             }
             finally
             {

@@ -1,0 +1,158 @@
+// The host's part of the Unity player standing in for the engine's prefab assets of a battle: the
+// units, weapons, bullets and effect that the game's object factory (the Lua bundle's
+// Logic/GGameManager) spawns by the names of the tables under Assets/Resources/Table/Text, with the
+// skeletons and AI trees their scripts load by name. Each prefab is a blank placeholder holding
+// only the objects and components the game's scripts on it look up; art stays blank.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using BehaviorDesigner.Runtime;
+using UnityEngine;
+
+public static class BattlePrefabs
+{
+    /// <summary>Registers the battle's prefabs, skeletons and AI trees (again on each call).</summary>
+    public static void Build()
+    {
+        // the battle's units: two kinds of rebel, the hero, the slug, the prisoner and an item
+        Unit("BasePrefabs/Enemy/Rebel", "Enemy", typeof(MonsterObject));
+        Unit("BasePrefabs/Enemy/RebelBazooka", "Enemy", typeof(MonsterObject));
+        Skeleton("Enemy/Rebel", "Stand_1", "Move_1", "Shot_Front_0");
+        Skeleton("Enemy/RebelBazooka", "Stand_1", "Move_1", "Shot_Front_0");
+        GameObject hero = Unit("BasePrefabs/Hero/Marco", "Hero", typeof(HeroObject));
+        Model(hero, "UpperModel", "UpperModel");
+        Skeleton("Hero/Marco", "Stand_Front_", "Move_Front_");
+        Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle");
+        Unit("BasePrefabs/Slug/SV001", "Slug", typeof(SlugObject));
+        Skeleton("Slugs/SV001", "Stand_Front_", "Move_Front_");
+        Unit("BasePrefabs/NPC/Prisoner", "NPC", typeof(NPCObject));
+        Skeleton("NPC/Prisoner", "Stand", "Rescued");
+        Unit("BasePrefabs/Item/Item", "Item", typeof(ItemObject));
+        Skeleton("Item/Item_H", "Stand");
+        GameObject lift = Resources.NewPrefab("BasePrefabs/Lift/Lift", typeof(LiftObject));
+        lift.tag = "Lift";
+        Child(lift, "Center");
+        Model(lift, "Model", "MainModel");
+        foreach (string collider in new[] { "SteppingStoneCollider", "LeftBlockFallCollider", "RightBlockFallCollider" })
+        {
+            Child(lift, collider, typeof(BoxCollider));
+        }
+        Skeleton("Object/Lift", "Stand_Front_", "Move_Front_");
+        foreach (string ai in new[] { "AIRebel", "AIHero", "AIHeroPVP", "AISlug", "AISlugPVP", "AIPrisoner", "AIItem", "AILift" })
+        {
+            Resources.NewPrefab("AI/Prefabs/" + ai, typeof(BehaviorTree));
+        }
+
+        // the MSGameObject characters of the older scripts, filled from the same rows
+        Character("BasePrefabs/Enemy/MSEnemy", "Enemy", "EnemyBody", typeof(MSEnemyData), "m_msEnemyInfo", new MSEnemyInfo());
+        Character("BasePrefabs/Hero/MSHero", "Hero", "HeroBody", typeof(MSHeroData), "m_msHeroInfo", new MSHeroInfo());
+        Character("BasePrefabs/Slug/MSSlug", "Slug", "SlugBody", typeof(MSSlugData), "m_msSlugInfo", new MSSlugInfo());
+        Character("BasePrefabs/NPC/MSNPC", "NPC", "NPCBody", typeof(MSNPCData), "m_msNPCInfo", new MSNPCInfo());
+        Character("BasePrefabs/Lift/MSLift", "Lift", "Lift", typeof(MSLiftData), "m_msLiftInfo", new MSLiftInfo());
+
+        // a unit's look on the screens: the hero's or a slug's skeleton
+        GameObject look = Resources.NewPrefab("BasePrefabs/UI/MSUIObject", typeof(MSUIObject));
+        look.GetComponent<MSUIObject>().skeletonAnim = Child(look, "Model", typeof(SkeletonAnimation)).GetComponent<SkeletonAnimation>();
+
+        // the parachute (object 50101) that carries drops and enemies down
+        GameObject parachute = Resources.NewPrefab("BasePrefabs/Object/Parachute", typeof(CharacterController), typeof(Locomotion), typeof(MSGameObject), typeof(ParachuteController));
+        parachute.tag = "Object";
+        ComponentsObject(parachute);
+        Model(parachute, "Model", "MainModel").GetComponent<SkeletonAnimation>().skeletonDataAsset = Skeleton("Object/Parachute", "Parachute1", "Parachute2");
+
+        // weapons by their owner's kind: each loads its row from that kind's weapon table when its
+        // owner switches it on; they are saved inactive, as the "MSWeapon" pool hands them out
+        Weapon("BasePrefabs/Weapon/MSHeroWeapon", EObjectTags.Hero);
+        Weapon("BasePrefabs/Weapon/MSEnemyWeapon", EObjectTags.Enemy);
+        Weapon("BasePrefabs/Weapon/MSSlugWeapon", EObjectTags.Slug);
+
+        // the weapons' bullets fly straight and hit one target; the skills' bullet gets its motion
+        // from the skill
+        foreach (string bullet in new[] { "HeroBullet", "EnemyBullet", "KnifeHit" })
+        {
+            GameObject go = Resources.NewPrefab("Bullet/" + bullet, typeof(BoxCollider), typeof(Bullet), typeof(GObjectDespawner), typeof(GMoveStraight), typeof(GOneTargetHitter));
+            go.GetComponent<BoxCollider>().isTrigger = true;
+            go.GetComponent<BoxCollider>().size = new Vector3(10f, 10f, 200f);
+            go.GetComponent<GObjectDespawner>().PollType = EPoolTypes.MSBullet;
+        }
+        Resources.NewPrefab("Bullet/RebelBullet", typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+
+        // the enemies' death effect
+        Resources.NewPrefab("Effect/FX_Die", typeof(GObjectDespawner)).GetComponent<GObjectDespawner>().PollType = EPoolTypes.MSEffect;
+    }
+
+    static GameObject Child(GameObject parent, string name, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        foreach (Type c in components) go.AddComponent(c);
+        return go;
+    }
+
+    static GameObject Model(GameObject parent, string name, string tag)
+    {
+        GameObject model = Child(parent, name, typeof(SkeletonAnimation));
+        model.tag = tag;
+        return model;
+    }
+
+    /// <summary>
+    /// A unit of the battle (MSUnitObject): its script, the controller the script drives and the
+    /// character controller it moves with; the Center and SkillDirection anchors, the main model
+    /// and the body collider it sizes from its row.
+    /// </summary>
+    static GameObject Unit(string path, string tag, Type unit)
+    {
+        GameObject go = Resources.NewPrefab(path, typeof(CharacterController), unit, typeof(HeroController));
+        go.tag = tag;
+        Child(go, "Center");
+        Child(go, "SkillDirection");
+        Model(go, "Model", "MainModel");
+        Child(go, "Collider", typeof(BoxCollider)).tag = tag;
+        return go;
+    }
+
+    /// <summary>
+    /// A character of the older scripts (MSGameObject): its data component holding an empty info,
+    /// as the engine serialises it, its components object with the damage action that hits go to,
+    /// its model and its body collider tagged for the bullets that hit it.
+    /// </summary>
+    static GameObject Character(string path, string tag, string bodyTag, Type data, string infoField, object info)
+    {
+        GameObject go = Resources.NewPrefab(path, typeof(CharacterController), typeof(Locomotion), typeof(MSGameObject), data);
+        go.tag = tag;
+        data.GetField(infoField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(go.GetComponent(data), info);
+        ComponentsObject(go).AddComponent<ActionDamage>();
+        Model(go, "Model", "MainModel");
+        Child(go, "Body", typeof(CapsuleCollider)).tag = bodyTag;
+        return go;
+    }
+
+    static GameObject ComponentsObject(GameObject go)
+    {
+        GameObject components = Child(go, "Components");
+        typeof(MSGameObject).GetField("m_componentsObject", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(go.GetComponent<MSGameObject>(), components);
+        return components;
+    }
+
+    static void Weapon(string path, EObjectTags owner)
+    {
+        MSWeapon weapon = Resources.NewPrefab(path, typeof(MSWeapon)).GetComponent<MSWeapon>();
+        typeof(MSWeapon).GetField("_autoInitProperty", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(weapon, owner);
+        weapon.Property = new MSWeaponInfo();
+        weapon.gameObject.SetActive(false);
+    }
+
+    /// <summary>A skeleton registered under its path, with the animations its scripts play (1 s each).</summary>
+    static SkeletonDataAsset Skeleton(string path, params string[] animations)
+    {
+        SkeletonDataAsset asset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        Spine.SkeletonData data = asset.GetSkeletonData(true);
+        foreach (string name in animations)
+        {
+            data.AddAnimation(new Spine.Animation(name, new List<Spine.Timeline>(), 1f));
+        }
+        Resources.RegisterAsset(path, asset);
+        return asset;
+    }
+}
