@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using BehaviorDesigner.Runtime;
+using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
 
 public static class BattlePrefabs
@@ -15,19 +16,25 @@ public static class BattlePrefabs
     public static void Build()
     {
         // the battle's units: two kinds of rebel, the hero, the slug, the prisoner and an item
-        Unit("BasePrefabs/Enemy/Rebel", "Enemy", typeof(MonsterObject));
-        Unit("BasePrefabs/Enemy/RebelBazooka", "Enemy", typeof(MonsterObject));
-        Skeleton("Enemy/Rebel", "Stand_1", "Move_1", "Shot_Front_0");
-        Skeleton("Enemy/RebelBazooka", "Stand_1", "Move_1", "Shot_Front_0");
-        GameObject hero = Unit("BasePrefabs/Hero/Marco", "Hero", typeof(HeroObject));
+        Unit("BasePrefabs/Enemy/Rebel", "Enemy", typeof(MonsterObject), "Enemy", "EnemyBody", "DetectRayTarget");
+        Unit("BasePrefabs/Enemy/RebelBazooka", "Enemy", typeof(MonsterObject), "Enemy", "EnemyBody", "DetectRayTarget");
+        Skeleton("Enemy/Rebel", "Stand_1", "Move_1", "Shot_Front_0", "Die");
+        Skeleton("Enemy/RebelBazooka", "Stand_1", "Move_1", "Shot_Front_0", "Die");
+        GameObject hero = Unit("BasePrefabs/Hero/Marco", "Hero", typeof(HeroObject), "Player", "Hero", "Default");
         Model(hero, "UpperModel", "UpperModel");
         Skeleton("Hero/Marco", "Stand_Front_", "Move_Front_");
-        Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle");
-        Unit("BasePrefabs/Slug/SV001", "Slug", typeof(SlugObject));
-        Skeleton("Slugs/SV001", "Stand_Front_", "Move_Front_");
-        Unit("BasePrefabs/NPC/Prisoner", "NPC", typeof(NPCObject));
+        Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle", "Move_Front_Rifle", "Jump_Front_Rifle", "Shot_Front_Rifle", "Rolling");
+        Unit("BasePrefabs/Slug/SV001", "Slug", typeof(SlugObject), "Slug", "Slug", "Default");
+        // the slug's gun, on its skeleton's "Weapon" bone, turns its bullets
+        Skeleton("Slugs/SV001", "Stand_Front_", "Move_Front_").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon", null));
+        GameObject gun = Resources.NewPrefab("BasePrefabs/Weapon/SV001_Gun");
+        Child(gun, "Gun", typeof(SkeletonAnimation)).GetComponent<SkeletonAnimation>().skeletonDataAsset = Skeleton("Slugs/SV001_Gun", "Stand");
+        Unit("BasePrefabs/NPC/Prisoner", "NPC", typeof(NPCObject), "Enemy", "NPC", "DetectRayTarget");
         Skeleton("NPC/Prisoner", "Stand", "Rescued");
-        Unit("BasePrefabs/Item/Item", "Item", typeof(ItemObject));
+        GameObject item = Unit("BasePrefabs/Item/Item", "Item", typeof(ItemObject), "Enemy", "Item", "DetectRayTouch");
+        ItemCollisionNotifier touch = item.transform.Find("Collider").gameObject.AddComponent<ItemCollisionNotifier>();
+        touch.Target = item;
+        touch.OnTriggerEnterFunctionName = "SendMessage_OnTriggerColliderEnter";
         Skeleton("Item/Item_H", "Stand");
         GameObject lift = Resources.NewPrefab("BasePrefabs/Lift/Lift", typeof(LiftObject));
         lift.tag = "Lift";
@@ -42,6 +49,10 @@ public static class BattlePrefabs
         {
             Resources.NewPrefab("AI/Prefabs/" + ai, typeof(BehaviorTree));
         }
+        // the trees of the game's tasks the battle runs: a rebel stands until it dies; the hero
+        // boards or leaves a slug when its battle screen tells it to
+        AITree("AIRebel", new Selector(new Stand(), new Die()));
+        AITree("AIHero", new Sequence(new HasReceivedEvent { eventName = "Boarding" }, new HeroBoarding()));
 
         // the MSGameObject characters of the older scripts, filled from the same rows
         Character("BasePrefabs/Enemy/MSEnemy", "Enemy", "EnemyBody", typeof(MSEnemyData), "m_msEnemyInfo", new MSEnemyInfo());
@@ -75,7 +86,9 @@ public static class BattlePrefabs
             go.GetComponent<BoxCollider>().size = new Vector3(10f, 10f, 200f);
             go.GetComponent<GObjectDespawner>().PollType = EPoolTypes.MSBullet;
         }
-        Resources.NewPrefab("Bullet/RebelBullet", typeof(BoxCollider)).GetComponent<BoxCollider>().isTrigger = true;
+        BoxCollider shot = Resources.NewPrefab("Bullet/RebelBullet", typeof(BoxCollider)).GetComponent<BoxCollider>();
+        shot.isTrigger = true;
+        shot.size = new Vector3(20f, 10f, 200f);
 
         // the enemies' death effect
         Resources.NewPrefab("Effect/FX_Die", typeof(GObjectDespawner)).GetComponent<GObjectDespawner>().PollType = EPoolTypes.MSEffect;
@@ -97,18 +110,23 @@ public static class BattlePrefabs
     }
 
     /// <summary>
-    /// A unit of the battle (MSUnitObject): its script, the controller the script drives and the
-    /// character controller it moves with; the Center and SkillDirection anchors, the main model
-    /// and the body collider it sizes from its row.
+    /// A unit of the battle (MSUnitObject) on its layer: its script, the controller the script
+    /// drives and the character controller it moves with; the Center and SkillDirection anchors,
+    /// the main model and the body collider (a trigger, tagged and layered for what hits or
+    /// touches it) it sizes from its row.
     /// </summary>
-    static GameObject Unit(string path, string tag, Type unit)
+    static GameObject Unit(string path, string tag, Type unit, string layer, string bodyTag, string bodyLayer)
     {
         GameObject go = Resources.NewPrefab(path, typeof(CharacterController), unit, typeof(HeroController));
         go.tag = tag;
+        go.layer = LayerMask.NameToLayer(layer);
         Child(go, "Center");
         Child(go, "SkillDirection");
         Model(go, "Model", "MainModel");
-        Child(go, "Collider", typeof(BoxCollider)).tag = tag;
+        GameObject body = Child(go, "Collider", typeof(BoxCollider));
+        body.tag = bodyTag;
+        body.layer = LayerMask.NameToLayer(bodyLayer);
+        body.GetComponent<BoxCollider>().isTrigger = true;
         return go;
     }
 
@@ -128,6 +146,11 @@ public static class BattlePrefabs
         return go;
     }
 
+    static void AITree(string name, Task root)
+    {
+        ((GameObject)Resources.Load("AI/Prefabs/" + name)).GetComponent<BehaviorTree>().SetRootTask(root);
+    }
+
     static GameObject ComponentsObject(GameObject go)
     {
         GameObject components = Child(go, "Components");
@@ -143,14 +166,24 @@ public static class BattlePrefabs
         weapon.gameObject.SetActive(false);
     }
 
-    /// <summary>A skeleton registered under its path, with the animations its scripts play (1 s each).</summary>
+    /// <summary>
+    /// A skeleton registered under its path, with the animations its scripts play (1 s each; a shot
+    /// takes 0.3 s and fires its bullet, Event_Shot, at 0.1 s).
+    /// </summary>
     static SkeletonDataAsset Skeleton(string path, params string[] animations)
     {
         SkeletonDataAsset asset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
         Spine.SkeletonData data = asset.GetSkeletonData(true);
         foreach (string name in animations)
         {
-            data.AddAnimation(new Spine.Animation(name, new List<Spine.Timeline>(), 1f));
+            List<Spine.Timeline> timelines = new List<Spine.Timeline>();
+            if (name.Contains("Shot"))
+            {
+                Spine.EventTimeline shot = new Spine.EventTimeline(1);
+                shot.SetFrame(0, 0.1f, new Spine.Event(new Spine.EventData("Event_Shot")));
+                timelines.Add(shot);
+            }
+            data.AddAnimation(new Spine.Animation(name, timelines, name.Contains("Shot") ? 0.3f : 1f));
         }
         Resources.RegisterAsset(path, asset);
         return asset;

@@ -6,6 +6,7 @@
 // folder gives the game's "network" tip), loads the Lua bundle and runs Lua's Main. The host then
 // starts the game-server stand-in on the server's port, and GNetworkManager connects, sends a frame,
 // hears the answer and the server going away, each told to the Lua bundle's Network module.
+// With --battle and no --enter, the first server of the list is entered.
 using System;
 using System.Text;
 using UnityEngine;
@@ -15,8 +16,10 @@ public static partial class Program
     static partial void AfterServerList(bool listed)
     {
         string enter = Setting("enter", "ENTER_SERVER", null);
-        if (!listed || enter == null) return;
         UserInfoManager user = UserInfoManager.Instance;
+        // a battle is fought on the first server when none is named
+        if (enter == null && BattleStage() != null && user.ServerList.Count > 0) enter = user.ServerList[0].serverId.ToString();
+        if (!listed || enter == null) return;
         LoginData.ServerInfo server = user.ServerList.Find(s => s.serverId.ToString() == enter || s.serverName == enter);
         if (server == null)
         {
@@ -64,7 +67,11 @@ public static partial class Program
         }
         Run(5f, () => !net.IsConnected);
         Run(0.2f, () => false);
+        EnterBattle();
     }
+
+    /// <summary>What the host does once in the game (written beside this file).</summary>
+    static partial void EnterBattle();
 
     /// <summary>Steps frames, paced at about real time, until the condition holds or the seconds are up.</summary>
     static void Run(float seconds, Func<bool> done)

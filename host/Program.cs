@@ -6,12 +6,14 @@
 //                                       default: the stand-in started here on 127.0.0.1;
 //                                       "off": nothing answers there (the game's error path)
 //   --hotfix-host=URL    HOTFIX_HOST    Urls.hotfixHost (default: the HotfixHost stand-in)
+// (--enter and --battle: EnterGame.cs and EnterBattle.cs)
 using System;
 using UnityEngine;
 
 public static partial class Program
 {
     static string[] arguments = new string[0];
+    static int exitCode = 0;
 
     public static string Setting(string name, string variable, string fallback)
     {
@@ -57,7 +59,7 @@ public static partial class Program
         AfterServerList(listed);
 
         if (server != null) server.Dispose();
-        return listed ? 0 : 1;
+        return listed ? exitCode : 1;
     }
 
     /// <summary>What the host does after the start's server list (written beside this file).</summary>

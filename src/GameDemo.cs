@@ -137,7 +137,15 @@ public class GameDemo : MonoBehaviour
 
     void Start()
     {
-
+        // The demo's stage and slugs are known here and to the C# readers of the demo data only:
+        // no wrap lets the bundle's Lua read them. So the demo loads the stage's map and makes its
+        // slugs ready itself, before the stage loader's Lua (GamePlay) sets the battle going.
+        FindObjectOfType<TestmapLoad>().TestLoad(StageIndex);
+        for (int i = 0; i < demoSlugData.Length; i++)
+        {
+            GameObject slug = MSObjectGenerator.Instance.GenerateMSSlugNew(demoSlugData[i].SlugConfigId);
+            Battle.Instance.ReadySlugs.Add(slug.GetComponent<SlugObject>());
+        }
     }
 
     // Update is called once per frame

@@ -921,15 +921,15 @@ public class TestmapLoad : MonoBehaviour
                     // and are truncated to int.
                     st.MaxAuto = (int)temp.CamLPosX;
                     st.parachute = (int)temp.CamLPosY;
-                    st.Prepare();
+                    // Prepare looks through its sector's children, so it runs once the spawner
+                    // sits in its sector.
                     Transform tran = GetSectorTransform(temp.sector);
-                    if (tran == null)
+                    if (tran != null)
                     {
-                        continue;
+                        LoadDummyObject.transform.parent = tran;
+                        LoadDummyObject.name = LoadDummyObject.name.Replace("(Clone)", string.Empty);
                     }
-
-                    LoadDummyObject.transform.parent = tran;
-                    LoadDummyObject.name = LoadDummyObject.name.Replace("(Clone)", string.Empty);
+                    st.Prepare();
                 }
             }
 

@@ -1,6 +1,7 @@
 // Stand-in for the BehaviorDesigner runtime (Opsive's behaviour tree plug-in): the task base classes.
 // A Task is ticked by its Behavior through OnStart/OnUpdate/OnEnd and answers with a TaskStatus;
-// a ParentTask runs its children, Sequence runs them in order until one fails.
+// a ParentTask runs its children, Sequence runs them in order until one fails, Selector until one
+// succeeds.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -220,6 +221,54 @@ namespace BehaviorDesigner.Runtime.Tasks
             }
 
             return TaskStatus.Success;
+        }
+    }
+
+    // Runs its children one after another until one succeeds: succeeds with the first child that
+    // succeeds, fails when all did. Children that fail go on to the next within the same tick.
+    public class Selector : ParentTask
+    {
+        private int currentChild;
+
+        public Selector(params Task[] tasks)
+        {
+            children.AddRange(tasks);
+        }
+
+        public override void OnStart()
+        {
+            currentChild = 0;
+        }
+
+        public override TaskStatus OnUpdate()
+        {
+            while (currentChild < children.Count)
+            {
+                TaskStatus status = children[currentChild].Execute();
+
+                if (status == TaskStatus.Running)
+                {
+                    return status;
+                }
+
+                if (status == TaskStatus.Success)
+                {
+                    currentChild = children.Count;
+                    return status;
+                }
+
+                currentChild++;
+            }
+
+            return TaskStatus.Failure;
+        }
+
+        public override void OnEnd()
+        {
+            if (currentChild < children.Count)
+            {
+                children[currentChild].Abort();
+            }
         }
     }
 

@@ -4,8 +4,9 @@
 // every solid collider it overlaps. The push direction gives the collision flags (Below when pushed
 // up, Above when pushed down, else Sides), isGrounded is Below, velocity is the movement done over
 // Time.deltaTime, and OnControllerColliderHit is sent to the controller's object once per collider
-// touched. Colliders set ignored by Physics.IgnoreCollision, triggers and colliders of the
-// controller's own object or its children are passed through. Also ControllerColliderHit and
+// touched. Colliders set ignored by Physics.IgnoreCollision or on a layer the layer collision
+// matrix sets apart, triggers and colliders of the controller's own object or its children are
+// passed through. Also ControllerColliderHit and
 // CollisionFlags.
 using System;
 using System.Collections.Generic;

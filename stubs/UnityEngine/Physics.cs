@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: Physics without a solver. Ray casts test the live colliders'
-// shapes; IgnoreCollision pairs are skipped by character controllers and contact messages.
+// shapes; IgnoreCollision pairs and the layers IgnoreLayerCollision sets apart (the project's layer
+// collision matrix) are skipped by character controllers and contact messages.
 // Simulate (called by the frame loop after each FixedUpdate pass) finds the pairs of live
 // colliders that touch and sends OnTriggerEnter/Stay/Exit (when either is a trigger) or
 // OnCollisionEnter/Stay/Exit to both objects. There are no Rigidbodies, so the engine's rule that a
@@ -65,6 +66,9 @@ namespace UnityEngine
 
         static readonly List<Collider> s_colliders = new List<Collider>();
         static readonly Dictionary<Collider, HashSet<Collider>> s_ignored = new Dictionary<Collider, HashSet<Collider>>(ReferenceEqualityComparer.Instance);
+        // The layer collision matrix of the project's physics settings: pairs of layers that pass
+        // through each other.
+        static readonly bool[,] s_ignoredLayers = new bool[32, 32];
         // Touching pairs of the last Simulate, keyed by the pair, with whether it is a trigger pair.
         static Dictionary<Pair, bool> s_contacts = new Dictionary<Pair, bool>();
         // World bounds of each collider at the last Simulate, to tell which have moved.
@@ -260,6 +264,12 @@ namespace UnityEngine
             if (ignore) set.Add(b); else set.Remove(b);
         }
 
+        public static void IgnoreLayerCollision(int layer1, int layer2)
+        {
+            s_ignoredLayers[layer1, layer2] = true;
+            s_ignoredLayers[layer2, layer1] = true;
+        }
+
         internal static bool GetIgnoreCollision(Collider collider1, Collider collider2)
         {
             HashSet<Collider> set;
@@ -269,7 +279,7 @@ namespace UnityEngine
         // The body a touches b unless they are ignored, or b is on a's own object or one of its children.
         internal static bool CanInteract(Collider a, Collider b)
         {
-            if (ReferenceEquals(a, b) || GetIgnoreCollision(a, b)) return false;
+            if (ReferenceEquals(a, b) || GetIgnoreCollision(a, b) || s_ignoredLayers[a.gameObject.layer, b.gameObject.layer]) return false;
             Transform ta = a.transform, tb = b.transform;
             return !(ta == tb || tb.IsChildOf(ta));
         }

@@ -143,6 +143,7 @@ namespace Game.Tests
 
             CasterInfo info = new CasterInfo();
             info.Init(null, UnitType.Hero, AttrUnit.Instance.kAttrs, new ResAttrData());
+            info.FactionType = FactionType.A; // a side, whose enemies the bomb looks for
             Skill bomb = info.SetSkill(102);
             Caster unit = go.AddComponent<Caster>();
             unit.Setup(info, ai);

@@ -59,6 +59,7 @@ namespace Game.Tests
 
                 MonsterObject monster = go.GetComponent<MonsterObject>();
                 Assert.Equal("RebelBazooka", monster.Res.BasePrefabName);
+                Assert.Equal(10101002, monster.ID);
                 Assert.Equal(500, monster.GetMaxHp());
                 Assert.Equal(500, monster.GetHp());
                 Assert.Equal(40f, monster.GetAttackPower());

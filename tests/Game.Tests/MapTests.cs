@@ -217,6 +217,12 @@ namespace Game.Tests
                 Resources.RegisterAsset("Table/Text/MSEnemyData/7-3", new TextAsset("ID,Name,HP,StartDirection,BasePrefabName,SkeletonAnimationPath,ColliderCenter\n"
                     + "3000123,RebelA,300,Left,Rebel,Rebel,0/40/0\n1000456,RebelB,300,Left,Rebel,Rebel,0/40/0\n"));
                 Resources.RegisterPrefab("Dummy/Sector", MakeSector(0, 0f, 1000f).gameObject);
+                GameObject spawner = Resources.NewPrefab("Dummy/SpawnType", typeof(SpawnType));
+                spawner.GetComponent<SpawnType>().TriggerBox = Anchor(spawner, "TriggerBox", 0f, 0f);
+                // a monster of the battle already placed in sector 1, among which the spawner picks
+                GameObject placed = new GameObject("Placed");
+                placed.tag = "Enemy";
+                placed.AddComponent<MonsterObject>();
                 Resources.NewPrefab("CollectionStage/Background/Rock", typeof(Ferr2DT_TerrainMaterial));
                 var ground = new TestmapLoad.StageInfo.Set
                 {
@@ -230,7 +236,8 @@ namespace Game.Tests
                 {
                     Level = "2-3", MissionClearTypeList = new List<EnemyStageInfo.MissionClearType>(),
                     ForceMoveList = new List<EnemyStageInfo.ForceMove>(),
-                    SetList = new List<EnemyStageInfo.Set> { EnemySet("Sector", 0, "S1"), EnemySet("Enemy", 1000123, ""), EnemySet("Enemy", 1000456, "") },
+                    SetList = new List<EnemyStageInfo.Set> { EnemySet("Sector", 0, "S1"), EnemySet("Enemy", 1000123, ""), EnemySet("Enemy", 1000456, ""),
+                        new EnemyStageInfo.Set { TagName = "Spanwer", sector = 1, ObName = "SpawnType1", SpawnList = new[] { 1000789 }, EnemyList = new[] { 1000123 } } },
                 };
                 RegisterXml("StageXmlData/EnemyStageInfo/2-3", new EnemyStageInfo { StageList = new List<EnemyStageInfo.Stage> { enemies } });
 
@@ -247,6 +254,8 @@ namespace Game.Tests
                 Assert.Same(GameObject.Find("S1").transform, loader.Enemys[0].transform.parent);
                 Assert.Equal(3000123, loader.Enemys[0].GetComponent<MSGameObject>().ID);
                 Assert.True(loader.Enemys[1].activeSelf);
+                // The spawner is prepared in its sector, among the monsters it may hold back.
+                Assert.Same(GameObject.Find("S1").transform, GameObject.Find("SpawnType1").transform.parent);
             }
             finally
             {

@@ -19,6 +19,7 @@ require "Logic/BundleLoader"
 require "View/UIPopupManager"
 require "View/UIPopupPVPBattle"
 require "View/BattleUIManager"
+require "Logic/GamePlay"
 require "Logic/GGameManager"
 
 function Main()

@@ -236,8 +236,9 @@ end
 ---------------------------------------------------------------------------------------------------
 -- The battle's units
 
--- A monster of the stage's MonsterTable row id, in the battle (faction B) and in its current
--- sector until the caller places it; enableComponent false leaves its skeletons off.
+-- A monster of the stage's MonsterTable row id, numbered by it as the stage's spawners and waves
+-- know it, in the battle (faction B) and in its current sector until the caller places it;
+-- enableComponent false leaves its skeletons off.
 function MSObjectGenerator.GenerateMSEnemyNew(id, isStageMode, enableComponent)
 	local res = MonsterTable.Get(id)
 	if res == nil then
@@ -249,7 +250,7 @@ function MSObjectGenerator.GenerateMSEnemyNew(id, isStageMode, enableComponent)
 	end
 	local monster = go:GetComponent("MonsterObject")
 	local info = MonsterInfo.New()
-	info:Init(res, -1)
+	info:Init(res, id)
 	monster:Init(info)
 	monster.SectorID = Battle.Instance.SectorID
 	Battle.Instance:AddUnit(monster)

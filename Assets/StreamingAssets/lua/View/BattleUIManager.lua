@@ -1,4 +1,5 @@
--- BattleUIManager: the game's battle screen, its popups shown through UIPopupManager.
+-- BattleUIManager: the game's battle screen, bound to the battle, and its popups shown through
+-- UIPopupManager.
 BattleUIManager = {}
 
 -- PopupStyle numbers of the battle screen's popups
@@ -17,4 +18,58 @@ end
 -- An arena fight's screen (UIPopupPVPBattle).
 function BattleUIManager.ShowBattlePVPUI()
 	UIPopupManager.ShowPopup(PVPBattle)
+end
+
+-- The battle screen (the object tagged InGameUI) bound to the battle, as the game binds it: the
+-- jump, fire and skill buttons to the input connector's handlers while they are held, the slug
+-- button boarding and leaving the team's slug (its GameObject), and the hero's HP bar following
+-- its HP.
+function BattleUIManager.ShowBattleUI(hero, slugGo)
+	local screen = GameObject.FindGameObjectWithTag("InGameUI").transform
+	local function child(name)
+		return Util.FindChildDeep(screen, name).gameObject
+	end
+	local connector = child("UIInputConnector")
+	local function hold(name, press, release)
+		Util.AddPressWithData(child(name), function(_, pressed)
+			if pressed then
+				press(connector)
+			else
+				release(connector)
+			end
+		end, nil)
+	end
+	hold("BtnJump", Util.InBattleOnJumpBtnPress, Util.InBattleOnJumpBtnRelease)
+	hold("BtnFire", Util.InBattleOnShootBtnPress, Util.InBattleOnShootBtnRelease)
+	hold("BtnSkill", Util.InBattleOnSubShootBtnPress, Util.InBattleOnSubShootBtnRelease)
+
+	-- The slug button: the hero climbs into the team's slug, which then takes the stick and the
+	-- buttons and the camera; pressed again, the hero gets off and takes them back. The boarding
+	-- itself (Util.BoardSlugGetOn / GetOff) ends in the hero's AI, which is told to board.
+	Util.AddClick(child("BtnSlug"), function()
+		local slug = slugGo:GetComponent(MSUnitObject.GetClassType())
+		if Battle.Instance.CurSlug == nil then
+			Util.BoardSlugGetOn(hero.gameObject, function()
+				hero.gameObject:SetActive(false)
+				Battle.Instance.CurSlug = slug
+				Util.SetUIInputConnectorTargetController(connector, slug.Controller)
+				Util.SetCameraControllerTargetTrans(slug.transform)
+			end)
+		else
+			hero.transform.position = slug.transform.position
+			hero.gameObject:SetActive(true)
+			hero:StartAI()
+			Util.BoardSlugGetOff(slug, function()
+				Battle.Instance.CurSlug = nil
+				Util.SetUIInputConnectorTargetController(connector, hero.Controller)
+				Util.SetCameraControllerTargetTrans(hero.transform)
+			end, hero)
+		end
+		hero.AITree:SendEvent("Boarding")
+	end)
+
+	local hp = child("HeroHP")
+	Util.RegisterDelegateMSUnitObjectSetHP(hero, function(_, progress)
+		Util.SetProgressValue(hp, progress)
+	end, nil)
 end

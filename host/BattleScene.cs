@@ -1,0 +1,554 @@
+// The host's part of the Unity player for a battle: the demo battle scene that GameDemo is made
+// for (scene 2), built in code as StartScene builds the start, and what the stage loader
+// (TestmapLoad) loads by name besides the units: the dummies a stage is built from and the
+// mission-clear objects. The units, weapons, bullets and effects are the factory's prefabs
+// (BattlePrefabs). Also the player's part, played only on the battle screen (a finger on the
+// stick, the buttons pressed as a touch would), and the battle's steps, which the host prints and
+// the tests check.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public static class BattleScene
+{
+    public const int Level = 2;
+    public const string Name = "GameDemo";
+
+    // The demo team of the scene's GameDemo: the hero's card and one slug with its skill
+    public const int HeroConfigId = 101;
+    public const int SlugConfigId = 1001;
+
+    // The battle screen stands far off the stage, where only its UI camera sees it.
+    static readonly Vector3 UIOrigin = new Vector3(100000f, 0f, 0f);
+
+    /// <summary>Whether the stage data holds the stage (its map in StageXmlData/StageInfo).</summary>
+    public static bool HasStage(string stage)
+    {
+        return Resources.Load("StageXmlData/StageInfo/" + stage) != null;
+    }
+
+    /// <summary>
+    /// Registers scene 2 for the stage, the prefabs the stage loads by name and the project's
+    /// layer collisions.
+    /// </summary>
+    public static void Build(string stage)
+    {
+        // the project's layer collision matrix: the battle's units pass through each other
+        string[] units = { "Player", "Slug", "Enemy" };
+        foreach (string a in units)
+        {
+            foreach (string b in units) Physics.IgnoreLayerCollision(LayerMask.NameToLayer(a), LayerMask.NameToLayer(b));
+        }
+        BattlePrefabs.Build();
+        BuildDummies();
+        EngineLoop.RegisterScene(Level, Name, () => BuildScene(stage));
+    }
+
+    static GameObject Child(GameObject parent, string path, params Type[] components)
+    {
+        GameObject go = parent;
+        foreach (string name in path.Split('/'))
+        {
+            Transform t = go.transform.Find(name);
+            if (t == null)
+            {
+                t = new GameObject(name).transform;
+                t.SetParent(go.transform, false);
+            }
+            go = t.gameObject;
+        }
+        foreach (Type c in components) go.AddComponent(c);
+        return go;
+    }
+
+    static void SetField(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+    }
+
+    /// <summary>
+    /// What TestmapLoad builds a stage from: the ground and floor boxes, a sector with its camera
+    /// bounds, doors and entry triggers, and the spawner and trigger objects with their boxes.
+    /// </summary>
+    static void BuildDummies()
+    {
+        Resources.NewPrefab("Dummy/Ground", typeof(BoxCollider));
+        Resources.NewPrefab("Dummy/Floor", typeof(BoxCollider));
+
+        GameObject sectorGo = Resources.NewPrefab("Dummy/Sector", typeof(Sector));
+        Sector sector = sectorGo.GetComponent<Sector>();
+        sector.CamL = Child(sectorGo, "CamL");
+        sector.CamR = Child(sectorGo, "CamR");
+        sector.CamU = Child(sectorGo, "CamU");
+        sector.CamD = Child(sectorGo, "CamD");
+        // the doors: the left one shuts behind the hero coming in, the right one opens once the
+        // sector is cleared (the middle one then shows the way on)
+        sector.playerL = Door(sectorGo, "playerL");
+        sector.PlayerM = Child(sectorGo, "PlayerM");
+        sector.playerR = Door(sectorGo, "playerR");
+        sector.playerL.SetActive(false);
+        sector.PlayerM.SetActive(false);
+        // entering from the left closes the door behind the hero
+        sector.TriggerL = Child(sectorGo, "TriggerL", typeof(BoxCollider), typeof(TriggerSendMessage));
+        sector.TriggerL.GetComponent<BoxCollider>().isTrigger = true;
+        sector.TriggerL.GetComponent<BoxCollider>().size = new Vector3(20f, 400f, 200f);
+        sector.TriggerL.GetComponent<TriggerSendMessage>().Ob = sectorGo;
+        sector.TriggerR = Child(sectorGo, "TriggerR");
+
+        // a spawner's box lets its wave out when the hero or a slug walks in
+        GameObject spawner = Resources.NewPrefab("Dummy/SpawnType", typeof(SpawnType));
+        GameObject box = Child(spawner, "TriggerBox", typeof(BoxCollider), typeof(TriggerTypeBox));
+        box.GetComponent<BoxCollider>().isTrigger = true;
+        box.GetComponent<BoxCollider>().size = new Vector3(20f, 400f, 200f);
+        box.GetComponent<TriggerTypeBox>().Ob = spawner;
+        spawner.GetComponent<SpawnType>().TriggerBox = box;
+        GameObject trigger = Resources.NewPrefab("Dummy/TriggerType", typeof(TriggerType));
+        trigger.GetComponent<TriggerType>().TriggerBox = Child(trigger, "TriggerBox");
+
+        // the mission that is cleared once its targets are dead
+        GameObject kill = Resources.NewPrefab("MissionClear/KillTarget", typeof(MissionClearConditionManager), typeof(MissionClearDeadOrAliveChecker));
+        SetField(kill.GetComponent<MissionClearDeadOrAliveChecker>(), "m_succeedOnDead", true);
+    }
+
+    static GameObject Door(GameObject sector, string name)
+    {
+        GameObject door = Child(sector, name, typeof(BoxCollider));
+        door.layer = LayerMask.NameToLayer("SectorBlock");
+        door.GetComponent<BoxCollider>().size = new Vector3(20f, 2000f, 200f);
+        return door;
+    }
+
+    /// <summary>The battle scene: what the demo battle's scene file holds.</summary>
+    static void BuildScene(string stage)
+    {
+        // GameDemo's inspector values: the stage, the hero's card, one slug and one skill
+        GameObject demoGo = new GameObject("GameDemo");
+        demoGo.SetActive(false);
+        GameDemo demo = demoGo.AddComponent<GameDemo>();
+        demo.StageIndex = stage;
+        demo.HeroConfigId = HeroConfigId;
+        demo.HeroHp = 1000;
+        demo.HeroDamage = 100;
+        demo.HeroDefence = 10;
+        demo.HeroCrit = 0;
+        demo.HeroCritRate = 0;
+        demo.demoSlugData = new DemoSlugData[] { new DemoSlugData { SlugConfigId = SlugConfigId, SlugHp = 2000, SlugDamage = 150, SlugDefence = 20 } };
+        demo.demoSkillData = new MSSkillInfo[] { new MSSkillInfo { SkillIndex = 2, Name = "DemoGrenade", AttackType = 3, MaxLevel = 1, MinDamage = 120, MaxDamage = 120, CoolTime = 2f } };
+        demoGo.SetActive(true);
+
+        // the camera rig: the controller on the rig, the main camera with its shake under it
+        GameObject rig = new GameObject("CameraRig");
+        rig.SetActive(false);
+        GameObject mainCam = Child(rig, "MainCamera", typeof(Camera), typeof(CameraShake));
+        mainCam.tag = "MainCamera";
+        CameraController cam = rig.AddComponent<CameraController>();
+        cam.MainCam = mainCam;
+        cam.smoothTime = 0.1f;
+        cam.sectorNumber = 1;
+        rig.SetActive(true);
+
+        // the pools the factory spawns into and SpawnManager despawns into
+        foreach (string pool in new[] { "MSGameObject", "MSWeapon", "MSSkill", "MSBullet", "MSEffect" })
+        {
+            GameObject go = new GameObject(pool);
+            go.SetActive(false);
+            go.AddComponent<PathologicalGames.SpawnPool>().poolName = pool;
+            go.SetActive(true);
+        }
+
+        GameObject sound = new GameObject("SoundManager");
+        sound.AddComponent<SoundManager>();
+        sound.AddComponent<SoundController>();
+        new GameObject("IgnoreGameObjectManager").AddComponent<IgnoreGameObjectManger>();
+        new GameObject("MissionManager").AddComponent<MissionManager>();
+        new GameObject("TestmapLoad").AddComponent<TestmapLoad>();
+        BuildBattleScreen();
+
+        // the stage loader's Lua object
+        GameObject lua = new GameObject("LuaGamePlay");
+        lua.SetActive(false);
+        lua.AddComponent<LuaGameObject>().LuaObjectName = "GamePlay";
+        lua.SetActive(true);
+    }
+
+    /// <summary>
+    /// The battle screen under its UI camera: the stick sending its moves to the input connector,
+    /// the jump, fire, slug and skill buttons and the hero's HP bar, each widget with the
+    /// collider a touch hits.
+    /// </summary>
+    static void BuildBattleScreen()
+    {
+        GameObject root = new GameObject("UIRoot");
+        root.tag = "InGameUI";
+        root.layer = LayerMask.NameToLayer("UI");
+        root.transform.position = UIOrigin;
+        root.AddComponent<UIRoot>();
+        root.AddComponent<UIPanel>();
+
+        GameObject camGo = Child(root, "Camera", typeof(Camera));
+        camGo.tag = "UICamera";
+        // as NGUI sets up its camera: orthographic over the root's scaled units
+        Camera uiCamera = camGo.GetComponent<Camera>();
+        uiCamera.orthographic = true;
+        uiCamera.orthographicSize = 1f;
+        uiCamera.nearClipPlane = -10f;
+        uiCamera.farClipPlane = 10f;
+        uiCamera.cullingMask = 1 << LayerMask.NameToLayer("UI");
+        uiCamera.depth = 1f;
+        camGo.AddComponent<UICamera>();
+
+        GameObject battle = Child(root, "UIBattle");
+        GameObject connectorGo = Child(battle, "UIInputConnector");
+        connectorGo.SetActive(false);
+        UIInputConnector connector = connectorGo.AddComponent<UIInputConnector>();
+        SetField(connector, "m_uiCamera", uiCamera);
+        connector.m_sticks = new GameObject[0];
+        connectorGo.SetActive(true);
+
+        GameObject stickGo = Widget(battle, "JoystickBase/Joystick", -480f, -220f, 120f);
+        UIJoystick stick = stickGo.AddComponent<UIJoystick>();
+        stick.OnLeftMessage = "OnMoveLeft";
+        stick.OnRightMessage = "OnMoveRight";
+        stick.OnActionMessage = "OnActionChange";
+        stick.OnStopMessage = "OnMoveStop";
+        stick.OnMoveLeftUpMessage = "OnMoveLeftUp";
+        stick.OnMoveRightUpMessage = "OnMoveRightUp";
+        stick.OnMoveLeftDownMessage = "OnMoveLeftDown";
+        stick.OnMoveRightDownMessage = "OnMoveRightDown";
+        stick.OnMoveUpMessage = "OnMoveUp";
+        stick.OnMoveDownMessage = "OnMoveDown";
+
+        Widget(battle, "BtnFire", 480f, -220f, 100f).AddComponent<UIButton>();
+        Widget(battle, "BtnJump", 560f, -100f, 100f).AddComponent<UIButton>();
+        Widget(battle, "BtnSkill", 360f, -100f, 100f).AddComponent<UIButton>();
+        Widget(battle, "BtnSlug", -560f, 260f, 100f).AddComponent<UIButton>();
+        Child(battle, "HeroHP", typeof(UISlider)).GetComponent<UISlider>().value = 1f;
+    }
+
+    static GameObject Widget(GameObject parent, string path, float x, float y, float size)
+    {
+        GameObject go = Child(parent, path, typeof(UISprite), typeof(BoxCollider));
+        go.layer = LayerMask.NameToLayer("UI");
+        go.transform.localPosition = new Vector3(x, y, 0f);
+        go.GetComponent<BoxCollider>().size = new Vector3(size, size, 10f);
+        return go;
+    }
+
+    // ---- the player's part: fingers on the battle screen ----
+
+    public const string Cleared = "mission clear";
+    public const string Failed = "mission failed";
+
+    static readonly Dictionary<int, Touch> fingers = new Dictionary<int, Touch>();
+
+    static Vector2 ScreenPoint(string widget)
+    {
+        Transform t = Util.FindChildDeep(GameObject.FindGameObjectWithTag("InGameUI").transform, widget);
+        Vector3 p = GameObject.FindGameObjectWithTag("UICamera").GetComponent<Camera>().WorldToScreenPoint(t.position);
+        return new Vector2(p.x, p.y);
+    }
+
+    /// <summary>A finger touches the widget.</summary>
+    static void Down(int finger, string widget)
+    {
+        fingers[finger] = new Touch { fingerId = finger, position = ScreenPoint(widget), phase = TouchPhase.Began };
+    }
+
+    /// <summary>A finger on the screen slides by delta pixels.</summary>
+    static void Slide(int finger, Vector2 delta)
+    {
+        Touch t = fingers[finger];
+        t.position += delta;
+        t.deltaPosition = delta;
+        t.phase = TouchPhase.Moved;
+        fingers[finger] = t;
+    }
+
+    static void Up(int finger)
+    {
+        Touch t = fingers[finger];
+        t.phase = TouchPhase.Ended;
+        fingers[finger] = t;
+    }
+
+    /// <summary>One frame with the fingers as they are; a finger lifted leaves the screen after it.</summary>
+    static void Frame()
+    {
+        Input.SetTouches(new List<Touch>(fingers.Values).ToArray());
+        EngineLoop.Step();
+        foreach (int id in new List<int>(fingers.Keys))
+        {
+            Touch t = fingers[id];
+            if (t.phase == TouchPhase.Ended) fingers.Remove(id);
+            else
+            {
+                t.phase = TouchPhase.Stationary;
+                t.deltaPosition = Vector2.zero;
+                fingers[id] = t;
+            }
+        }
+        Input.SetTouches();
+    }
+
+    static void Tap(int finger, string widget)
+    {
+        Down(finger, widget);
+        Frame();
+        Up(finger);
+        Frame();
+    }
+
+    // ---- the battle's steps ----
+
+    /// <summary>
+    /// Watches the battle and reports each step: the hero's position and HP (each second and when
+    /// hit), each enemy's HP and death, the prisoner freed, each drop and its pick-up, the
+    /// mission's clear or failure and the battle's end.
+    /// </summary>
+    class Watch
+    {
+        readonly Action<string> report;
+        readonly Dictionary<MSUnitObject, int> hp = new Dictionary<MSUnitObject, int>();
+        readonly HashSet<MSUnitObject> dead = new HashSet<MSUnitObject>();
+        readonly HashSet<NPCObject> prisoners = new HashSet<NPCObject>();
+        readonly HashSet<NPCObject> freed = new HashSet<NPCObject>();
+        readonly HashSet<ItemObject> seenDrops = new HashSet<ItemObject>();
+        readonly Dictionary<ItemObject, string> drops = new Dictionary<ItemObject, string>();
+        float nextHeroLine;
+        int heroHp = -1;
+        string heroLine;
+        public string Mission;
+        public bool Ended;
+
+        public Watch(Action<string> report)
+        {
+            this.report = report;
+        }
+
+        // The mission's news comes in the middle of a frame; it is told after what led to it.
+        readonly List<string> news = new List<string>();
+
+        void OnClear() { Mission = Cleared; news.Add("mission clear"); }
+        void OnFailed() { Mission = Failed; news.Add("mission failed"); }
+        void OnEnd(UIPopupMissionAlarm.State state) { Ended = true; news.Add("battle ends: " + state); }
+
+        public void Listen(bool on)
+        {
+            if (on)
+            {
+                GMessenger.AddListener("MissionClear", OnClear);
+                GMessenger.AddListener("MissionFailed", OnFailed);
+                GMessenger<UIPopupMissionAlarm.State>.AddListener("EndGame", OnEnd);
+            }
+            else
+            {
+                GMessenger.RemoveListener("MissionClear", OnClear);
+                GMessenger.RemoveListener("MissionFailed", OnFailed);
+                GMessenger<UIPopupMissionAlarm.State>.RemoveListener("EndGame", OnEnd);
+            }
+        }
+
+        static string Pos(Component c)
+        {
+            Vector3 p = c.transform.position;
+            return "(" + p.x.ToString("0") + ", " + p.y.ToString("0") + ")";
+        }
+
+        public void Look()
+        {
+            HeroObject hero = Battle.Instance.MainHero;
+            if (hero != null)
+            {
+                int h = (int)hero.GetHp();
+                MSUnitObject at = Battle.Instance.CurController ?? hero;
+                string line = "hero at " + Pos(at) + (at != hero ? " in the slug" : "") + ", HP " + h + "/" + (int)hero.GetMaxHp();
+                if (h != heroHp || (Time.time >= nextHeroLine && line != heroLine))
+                {
+                    report(line);
+                    nextHeroLine = Time.time + 1f;
+                    heroHp = h;
+                    heroLine = line;
+                }
+            }
+            foreach (MonsterObject m in UnityEngine.Object.FindObjectsOfType<MonsterObject>())
+            {
+                if (m.GetUnitInfo() == null || dead.Contains(m)) continue;
+                int h = (int)m.GetHp();
+                int was;
+                if (!hp.TryGetValue(m, out was))
+                {
+                    report("enemy " + m.Name + " " + m.ID + " at " + Pos(m) + " in sector " + m.SectorID + ", HP " + h);
+                }
+                else if (h != was)
+                {
+                    report("enemy " + m.Name + " " + m.ID + " HP " + was + " -> " + h + " (hit for " + (was - h) + ")");
+                }
+                hp[m] = h;
+                if (m.IsDead)
+                {
+                    dead.Add(m);
+                    report("enemy " + m.Name + " " + m.ID + " dies");
+                }
+            }
+            foreach (NPCObject npc in UnityEngine.Object.FindObjectsOfType<NPCObject>())
+            {
+                if (npc.GetUnitInfo() != null && prisoners.Add(npc))
+                {
+                    report("prisoner " + npc.Name + " at " + Pos(npc) + " in sector " + npc.SectorID);
+                }
+                if ((npc.Releasing || npc.HasReleased) && freed.Add(npc))
+                {
+                    report("prisoner " + npc.Name + " at " + Pos(npc) + " is freed");
+                }
+            }
+            foreach (ItemObject item in UnityEngine.Object.FindObjectsOfType<ItemObject>())
+            {
+                if (item.ItemInfo != null && seenDrops.Add(item))
+                {
+                    drops[item] = item.ItemInfo.Name;
+                    report("drop " + item.ItemInfo.Name + " at " + Pos(item));
+                }
+            }
+            // a drop is picked up once the game gives it to the one who touched it
+            foreach (ItemObject item in new List<ItemObject>(drops.Keys))
+            {
+                if (item.HitObject != null)
+                {
+                    report((item.HitObject == Battle.Instance.MainHero ? "hero" : item.HitObject.Name) + " picks up " + drops[item]);
+                    drops.Remove(item);
+                }
+            }
+            news.ForEach(report);
+            news.Clear();
+        }
+    }
+
+    static Watch watch;
+
+    /// <summary>Frames, each watched, until the condition holds or the seconds are up.</summary>
+    static bool Until(float seconds, Func<bool> done)
+    {
+        float end = Time.time + seconds;
+        while (!done())
+        {
+            if (Time.time >= end) return false;
+            Frame();
+            watch.Look();
+        }
+        return true;
+    }
+
+    // The stick: the finger 0 pushes it to one side (1 right, -1 left) or lets it go (0).
+    static int stick;
+
+    static void Stick(int side)
+    {
+        if (side == stick) return;
+        if (stick != 0)
+        {
+            Up(0);
+            Frame();
+        }
+        stick = side;
+        if (side == 0) return;
+        Down(0, "Joystick");
+        Frame();
+        for (int i = 0; i < 4; i++)
+        {
+            Slide(0, new Vector2(20f * side, 0f));
+            Frame();
+        }
+    }
+
+    // The fire button held by the finger 1, or let go.
+    static void Fire(bool hold)
+    {
+        if (hold == fingers.ContainsKey(1)) return;
+        if (hold) Down(1, "BtnFire");
+        else Up(1);
+    }
+
+    /// <summary>
+    /// Whether the player sees a target ahead of the unit it drives, within range: an enemy of
+    /// the battle alive, or a prisoner still tied up.
+    /// </summary>
+    static bool TargetAhead(float range)
+    {
+        MSUnitObject me = Battle.Instance.CurController;
+        foreach (MSUnitObject u in Battle.Instance.GetUnits(FactionType.B, UnitType.Monster))
+        {
+            float d = u.transform.position.x - me.transform.position.x;
+            if (!u.IsDead && u.gameObject.activeInHierarchy && d > 0f && d < range) return true;
+        }
+        foreach (NPCObject npc in UnityEngine.Object.FindObjectsOfType<NPCObject>())
+        {
+            float d = npc.transform.position.x - me.transform.position.x;
+            if (npc.NeedRelease && !npc.Releasing && !npc.HasReleased && d > 0f && d < range) return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The player's part once the battle scene is loading: waits for the battle, then plays on the
+    /// battle screen only, each step reported: the hero boards the slug beside it, drives on a
+    /// little and leaves it, jumps, then goes right with the fire button held, stopping to shoot
+    /// each enemy or prisoner that shows ahead, until the mission ends; then lets go and waits for
+    /// the battle's end. Gives Cleared, Failed or null when the seconds ran out.
+    /// </summary>
+    public static string Play(float seconds, Action<string> report)
+    {
+        watch = new Watch(report);
+        watch.Listen(true);
+        stick = 0;
+        try
+        {
+            float end = Time.time + seconds;
+            UIInputConnector connector = null;
+            if (!Until(5f, () => (connector = UnityEngine.Object.FindObjectOfType<UIInputConnector>()) != null
+                && connector.TargetController != null && Battle.Instance.IsRunning))
+            {
+                report("no battle was started");
+                foreach (string e in EngineLoop.LoggedErrors) report(e);
+                return null;
+            }
+            report("battle started in sector " + Battle.Instance.SectorID + ", the stick and buttons drive the hero");
+
+            Tap(2, "BtnSlug");
+            if (Until(5f, () => Battle.Instance.CurSlug != null))
+            {
+                report("hero boards the slug");
+                Stick(1);
+                Until(1f, () => false);
+                Stick(0);
+                Tap(2, "BtnSlug");
+                if (Until(5f, () => Battle.Instance.CurSlug == null && Battle.Instance.CurController == Battle.Instance.MainHero))
+                {
+                    report("hero leaves the slug");
+                }
+            }
+            Tap(2, "BtnJump");
+            if (Until(1f, () => Battle.Instance.MainHero.Motion.IsJumping)) report("hero jumps");
+
+            Fire(true);
+            while (watch.Mission == null && Time.time < end)
+            {
+                Stick(TargetAhead(450f) ? 0 : 1);
+                Frame();
+                watch.Look();
+            }
+
+            Stick(0);
+            Fire(false);
+            Frame();
+            Until(8f, () => watch.Ended);
+            return watch.Mission;
+        }
+        finally
+        {
+            watch.Listen(false);
+            fingers.Clear();
+            Input.SetTouches();
+        }
+    }
+}
