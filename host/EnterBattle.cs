@@ -21,6 +21,16 @@ public static partial class Program
     {
         string stage = BattleStage();
         if (stage == null) return;
+        if (stage == "wave")
+        {
+            Console.WriteLine("host: loading the wave scene with stage " + WaveScene.Stage);
+            WaveScene.Build();
+            WaveScene.Load();
+            string result = WaveScene.Play(90f, line => Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + line));
+            Console.WriteLine("host: " + (result ?? "the battle did not end in time"));
+            if (result != WaveScene.Cleared) exitCode = 1;
+            return;
+        }
         if (!BattleScene.HasStage(stage))
         {
             Console.WriteLine("host: stage " + stage + " is not in the stage data (Assets/Resources/StageXmlData/StageInfo)");
