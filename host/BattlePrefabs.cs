@@ -20,11 +20,11 @@ public static class BattlePrefabs
         Unit("BasePrefabs/Enemy/RebelBazooka", "Enemy", typeof(MonsterObject), "Enemy", "EnemyBody", "DetectRayTarget");
         Skeleton("Enemy/Rebel", "Stand_1", "Move_1", "Shot_Front_0", "Die");
         Skeleton("Enemy/RebelBazooka", "Stand_1", "Move_1", "Shot_Front_0", "Die");
-        GameObject hero = Unit("BasePrefabs/Hero/Marco", "Hero", typeof(HeroObject), "Player", "Hero", "Default");
+        GameObject hero = Unit("BasePrefabs/Hero/Marco", "Hero", typeof(HeroObject), "Player", "HeroBody", "Default");
         Model(hero, "UpperModel", "UpperModel");
         Skeleton("Hero/Marco", "Stand_Front_", "Move_Front_");
         Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle", "Move_Front_Rifle", "Jump_Front_Rifle", "Shot_Front_Rifle", "Rolling");
-        Unit("BasePrefabs/Slug/SV001", "Slug", typeof(SlugObject), "Slug", "Slug", "Default");
+        Unit("BasePrefabs/Slug/SV001", "Slug", typeof(SlugObject), "Slug", "SlugBody", "Default");
         // the slug's gun, on its skeleton's "Weapon" bone, turns its bullets
         Skeleton("Slugs/SV001", "Stand_Front_", "Move_Front_").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon", null));
         GameObject gun = Resources.NewPrefab("BasePrefabs/Weapon/SV001_Gun");

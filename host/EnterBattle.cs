@@ -31,6 +31,15 @@ public static partial class Program
             if (result != WaveScene.Cleared) exitCode = 1;
             return;
         }
+        if (stage == "pvp")
+        {
+            Console.WriteLine("host: into the arena (PVP)");
+            PvpScene.Build();
+            string result = PvpScene.Play(60f, line => Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + line));
+            Console.WriteLine("host: " + (result == null ? "the arena did not end in time" : "the arena is " + result));
+            if (result == null) exitCode = 1;
+            return;
+        }
         if (!BattleScene.HasStage(stage))
         {
             Console.WriteLine("host: stage " + stage + " is not in the stage data (Assets/Resources/StageXmlData/StageInfo)");

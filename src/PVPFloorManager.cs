@@ -396,7 +396,7 @@ public class PVPFloorManager : MonoBehaviour
                         slugBoj.transform.position = new Vector3(m_RedTeamPositionList[info.Position].transform.position.x, m_RedTeamPositionList[info.Position].transform.position.y, m_RedTeamPositionList[info.Position].transform.position.z - 10);
                     }
 
-                    if (info.Position == 0 && info.Position == 2 && info.Position == 4)
+                    if (info.Position == 0 || info.Position == 2 || info.Position == 4)
                     {
                         obj.PVPFloor = 1;
                     }

@@ -20,6 +20,7 @@ require "View/UIPopupManager"
 require "View/UIPopupPVPBattle"
 require "View/BattleUIManager"
 require "Logic/GamePlay"
+require "Logic/PvpPlay"
 require "Logic/GGameManager"
 
 function Main()

@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Issue 21: the arena's start, as the host runs it with --battle=pvp: the player challenges,
+    // the bundle's PvpPlay hands Util.PVPStart the rival's team and loads the arena scene
+    // (PvpScene), whose loader object puts both teams on their floors and starts the count-down;
+    // the fighters fight on their own to the first fallen floor and the result.
+    public class PvpStartTests
+    {
+        [Fact]
+        public void ArenaChallengeFightsFromTheCountDownThroughAFallenFloorToTheResult()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            GFacade.Instance.AddManager("LuaScriptMgr", lua);
+            List<string> lines = new List<string>();
+            try
+            {
+                lua.Start();
+                PvpScene.Build();
+                string end = PvpScene.Play(30f, lines.Add);
+
+                string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
+                Assert.True(end == PvpScene.Won && EngineLoop.LoggedErrors.Count == 0, log);
+                // Places 0, 2 and 4 stand on floor 1, the others on floor 2, on both sides.
+                foreach (string fighter in new[] { "blue hero Marco at place 0 on floor 1, HP 900/900", "red hero Marco at place 0 on floor 1, HP 600/600",
+                    "blue slug SV001 at place 1 on floor 2, HP 1800/1800", "red slug SV001 at place 1 on floor 2, HP 1500/1500" })
+                {
+                    Assert.True(lines.Contains(fighter), fighter + " missing:\n" + log);
+                }
+                int step = 0;
+                foreach (string expected in new[] { "count-down 2", "count-down 1", "count-down 0: fight",
+                    "tip: The rival's upper floor is down: your team is boosted", "red slug SV001 dies",
+                    "red hero Marco dies", "the arena ends: won", "result handed to PVPInfoManager.requestChallengeResult: 1" })
+                {
+                    step = lines.IndexOf(expected, step);
+                    Assert.True(step >= 0, expected + " missing or out of order:\n" + log);
+                }
+                // Both teams are hit, each shot for its shooter's damage of 100.
+                Assert.Contains("blue hero Marco HP 900 -> 800 (hit for 100)", lines);
+                Assert.Contains("red slug SV001 HP 1500 -> 1400 (hit for 100)", lines);
+            }
+            finally
+            {
+                Battle.Instance.Pause();
+                Battle.Instance.Clear();
+                InstanceManager.GetInstance.GameState = GameStateType.None;
+                PvpInfoManager.GetInstance.ListPVPTeam.Clear();
+                PvpInfoManager.GetInstance.ListPVPEnemy.Clear();
+                GFacade.Instance.AddManager("LuaScriptMgr", null);
+                EngineLoop.Reset();
+                lua.Destroy();
+            }
+        }
+    }
+}
