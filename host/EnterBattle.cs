@@ -40,6 +40,16 @@ public static partial class Program
             if (result == null) exitCode = 1;
             return;
         }
+        if (stage == "survival")
+        {
+            Console.WriteLine("host: loading the survival scene");
+            SurvivalScene.Build();
+            Application.LoadLevel(SurvivalScene.Level);
+            string result = SurvivalScene.Play(120f, line => Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + line));
+            Console.WriteLine("host: " + (result ?? "the survival did not end in time"));
+            if (result != SurvivalScene.Won) exitCode = 1;
+            return;
+        }
         if (!BattleScene.HasStage(stage))
         {
             Console.WriteLine("host: stage " + stage + " is not in the stage data (Assets/Resources/StageXmlData/StageInfo)");

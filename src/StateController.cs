@@ -202,7 +202,7 @@ public class StateController : MonoBehaviour, IComponentLock
             }
             else
             {
-                m_reserveState = (m_reserveState.HasValue(StateType.Melee) ? StateType.MeleeAttack : StateType.GrenadeAttack);
+                m_reserveState = (m_reserveState.HasValue(StateType.Melee) ? StateType.MeleeAttack : m_reserveState.HasValue(StateType.Grenade) ? StateType.GrenadeAttack : StateType.Attack);
                 m_reserveState |= _stateType;
             }
         }

@@ -132,5 +132,23 @@ namespace Game.Tests
             Assert.InRange(unit.transform.position.y, 0f, 1f);
             SkillTable.Clear();
         }
+
+        [Fact]
+        public void GunShotWithAMoveQueuedStaysAGunShot()
+        {
+            // A character of the older scripts firing its gun as it starts to walk (the survival's
+            // hero with the fire button held and the stick pushed) shoots on the move; a melee
+            // attack stays a melee attack.
+            EngineLoop.Reset();
+            StateController states = new GameObject("Hero").AddComponent<StateController>();
+            states.DoAction(StateType.Attack);
+            states.DoAction(StateType.Move);
+            Assert.Equal(StateType.Attack | StateType.Move, states.ReservedState);
+
+            states.ReservedState = StateType.None;
+            states.DoAction(StateType.MeleeAttack);
+            states.DoAction(StateType.Move);
+            Assert.Equal(StateType.MeleeAttack | StateType.Move, states.ReservedState);
+        }
     }
 }

@@ -21,6 +21,7 @@ require "View/UIPopupPVPBattle"
 require "View/BattleUIManager"
 require "Logic/GamePlay"
 require "Logic/PvpPlay"
+require "Logic/SurvivalPlay"
 require "Logic/GGameManager"
 
 function Main()

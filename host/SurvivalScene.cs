@@ -1,0 +1,657 @@
+// The host's part of the Unity player for the survival mode: the survival scene, built in code as
+// BattleScene builds the demo battle (the survival manager with its phases, the wave timer, the
+// score, the prisoners' rewards, the loading panel, the survival camera, the pools, the sound and
+// mission managers, and the HUD with the labels the managers write), and the phase maps that
+// AliveModeManager loads by name ("GameMode/Survival/Phase1", "Phase2": the start positions, the
+// ground, the sector and the wave with its spawn groups). The units are the factory's prefabs
+// (BattlePrefabs); the MSGameObject characters of the older scripts that the survival spawns get
+// here what those prefabs hold besides: their state machine, the hero's controller and the
+// animations their states play. The bundle's SurvivalPlay does the survival's data load. Also the
+// player's part, played only on the HUD (a finger on the stick, the fire button), and the
+// survival's steps, which the host prints and the tests check.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public static class SurvivalScene
+{
+    public const int Level = 3;
+    public const string Name = "SurvivalMode";
+
+    // The HUD stands far off the map, where only its UI camera sees it.
+    static readonly Vector3 UIOrigin = new Vector3(100000f, 0f, 0f);
+
+    /// <summary>
+    /// Registers the survival scene, the phase maps, the characters' state machines and the
+    /// project's layer collisions.
+    /// </summary>
+    public static void Build()
+    {
+        string[] units = { "Player", "Slug", "Enemy" };
+        foreach (string a in units)
+        {
+            foreach (string b in units) Physics.IgnoreLayerCollision(LayerMask.NameToLayer(a), LayerMask.NameToLayer(b));
+        }
+        BattlePrefabs.Build();
+        BuildCharacters();
+        // phase 1: two stages of rebels; phase 2: one stage of bazooka rebels
+        BuildPhase(1, new[] { new[] { 90101001 }, new[] { 90101001, 90101001 } });
+        BuildPhase(2, new[] { new[] { 90101002 } });
+        EngineLoop.RegisterScene(Level, Name, BuildScene);
+    }
+
+    static GameObject Child(GameObject parent, string path, params Type[] components)
+    {
+        GameObject go = parent;
+        foreach (string name in path.Split('/'))
+        {
+            Transform t = go.transform.Find(name);
+            if (t == null)
+            {
+                t = new GameObject(name).transform;
+                t.SetParent(go.transform, false);
+            }
+            go = t.gameObject;
+        }
+        foreach (Type c in components) go.AddComponent(c);
+        return go;
+    }
+
+    static void SetField(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+    }
+
+    static void Default(MSState state)
+    {
+        state.IsDefault = true;
+    }
+
+    /// <summary>
+    /// The character's centre, where its attack lines and effects start, and its body on the
+    /// layer that attack lines and hits look for.
+    /// </summary>
+    static void Body(GameObject character, float centre)
+    {
+        GameObject c = Child(character, "Center");
+        c.transform.localPosition = new Vector3(0f, centre, 0f);
+        SetField(character.GetComponent<MSGameObject>(), "m_center", c.transform);
+        character.transform.Find("Body").gameObject.layer = LayerMask.NameToLayer("DetectRayTarget");
+    }
+
+    /// <summary>
+    /// What the older scripts' hero and enemy prefabs hold besides what BattlePrefabs gives them:
+    /// the state machine (the hero's with its controller), the colours a hit flashes back to,
+    /// gravity, the centre and the body the attack lines look for, the animations their states
+    /// play on the skeletons of their table rows, and the bone the hero's weapons follow. The
+    /// enemies have no controller: they stand until they die.
+    /// </summary>
+    static void BuildCharacters()
+    {
+        GameObject hero = (GameObject)Resources.Load("BasePrefabs/Hero/MSHero");
+        hero.AddComponent<StateController>();
+        Default(hero.AddComponent<HeroStandState>());
+        hero.AddComponent<HeroMoveState>();
+        hero.AddComponent<HeroAttackState>();
+        hero.AddComponent<DamagedState>();
+        hero.AddComponent<HeroDieState>();
+        hero.AddComponent<MSHeroController>();
+        hero.AddComponent<MSObjectShareInof>();
+        hero.GetComponent<Locomotion>().gravity = 2000f;
+        Body(hero, 40f);
+
+        // the hero's poses with each kind of weapon (a gun's name, or one letter), the attack state
+        // blending between them, its idles and its end poses
+        List<string> poses = new List<string> { "Lobby_Idle1", "Lobby_Idle2", "Lobby_Idle3", "Victory", "Fail" };
+        foreach (string pose in new[] { "Stand_Front_", "Stand_Top_", "StandShot_Front_", "StandShot_Top_", "Move_Front_", "Move_Top_",
+            "MoveShot_Front_", "MoveShot_Top_", "Jump_Front_", "Jump_Down_", "JumpShot_Front_", "JumpShot_Top_", "JumpShot_Down_",
+            "Sit_Front_", "SitShot_Front_" })
+        {
+            foreach (string weapon in new[] { "Rifle", "MachineGun", "S", "C", "R", "F", "L", "P" }) poses.Add(pose + weapon);
+        }
+        Animations("Hero/Marco", poses.ToArray());
+        // the hero holds its weapons at the "Weapon" bone of its skeleton, at its hands
+        Resources.Load<SkeletonDataAsset>("Hero/Marco").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon", null) { x = 20f, y = 40f });
+        GameObject heroWeapon = (GameObject)Resources.Load("BasePrefabs/Weapon/MSHeroWeapon");
+        SetField(heroWeapon.AddComponent<GFollowBone>(), "_boneName", "Weapon");
+
+        GameObject enemy = (GameObject)Resources.Load("BasePrefabs/Enemy/MSEnemy");
+        enemy.AddComponent<StateController>();
+        Default(enemy.AddComponent<StandState>());
+        enemy.AddComponent<DamagedState>();
+        enemy.AddComponent<DieState>();
+        enemy.AddComponent<MSObjectShareInof>();
+        enemy.GetComponent<Locomotion>().gravity = 2000f;
+        Body(enemy, 40f);
+        foreach (string rebel in new[] { "Enemy/Rebel", "Enemy/RebelBazooka" })
+        {
+            Animations(rebel, "Stand_Front_");
+        }
+    }
+
+    /// <summary>
+    /// Adds animations to a skeleton registered under its path (1 s each; a shot takes 0.3 s and
+    /// fires its bullet, Event_Shot, at 0.1 s).
+    /// </summary>
+    static void Animations(string path, params string[] animations)
+    {
+        Spine.SkeletonData data = Resources.Load<SkeletonDataAsset>(path).GetSkeletonData(true);
+        foreach (string name in animations)
+        {
+            if (data.FindAnimation(name) != null) continue;
+            List<Spine.Timeline> timelines = new List<Spine.Timeline>();
+            if (name.Contains("Shot"))
+            {
+                Spine.EventTimeline shot = new Spine.EventTimeline(1);
+                shot.SetFrame(0, 0.1f, new Spine.Event(new Spine.EventData("Event_Shot")));
+                timelines.Add(shot);
+            }
+            data.AddAnimation(new Spine.Animation(name, timelines, name.Contains("Shot") ? 0.3f : 1f));
+        }
+    }
+
+    /// <summary>
+    /// The phase map "GameMode/Survival/Phase{n}": its map manager with the start positions, the
+    /// ground, the sector n with its camera bounds, and the wave n whose stages are spawn groups
+    /// of the enemies given (each stage one group at x 600).
+    /// </summary>
+    static void BuildPhase(int n, int[][] stages)
+    {
+        GameObject map = Resources.NewPrefab("GameMode/Survival/Phase" + n, typeof(SurvivalMapData));
+        SurvivalMapData data = map.GetComponent<SurvivalMapData>();
+
+        data.mapManager = Child(map, "MapManager");
+        Child(data.mapManager, "HeroStartPosition").transform.localPosition = new Vector3(100f, 1f, 0f);
+        Child(data.mapManager, "SlugStartPosition").transform.localPosition = new Vector3(60f, 1f, 0f);
+
+        data.ground = Child(map, "Ground", typeof(BoxCollider));
+        data.ground.tag = "Ground";
+        data.ground.layer = LayerMask.NameToLayer("DetectRayGround");
+        BoxCollider ground = data.ground.GetComponent<BoxCollider>();
+        ground.center = new Vector3(500f, -50f, 0f);
+        ground.size = new Vector3(2000f, 100f, 400f);
+
+        data.Sector = Child(map, "Sector", typeof(Sector));
+        data.Sector.tag = "Sector";
+        Sector sector = data.Sector.GetComponent<Sector>();
+        sector.sector = n;
+        sector.CamL = Child(data.Sector, "CamL");
+        sector.CamR = Child(data.Sector, "CamR");
+        sector.CamU = Child(data.Sector, "CamU");
+        sector.CamD = Child(data.Sector, "CamD");
+        sector.CamR.transform.localPosition = new Vector3(1000f, 0f, 0f);
+        sector.CamU.transform.localPosition = new Vector3(0f, 400f, 0f);
+        sector.TriggerL = Child(data.Sector, "TriggerL");
+
+        data.wave = Child(map, "Wave", typeof(AliveModeWaveManager));
+        AliveModeWaveManager wave = data.wave.GetComponent<AliveModeWaveManager>();
+        wave.m_Wave = n;
+        wave.m_AdditionalTime = 60f;
+        for (int s = 0; s < stages.Length; s++)
+        {
+            GameObject group = Child(data.wave, "Stage" + (s + 1), typeof(SpawnTypeGroup));
+            group.transform.localPosition = new Vector3(600f, 1f, 0f);
+            SpawnTypeGroup spawn = group.GetComponent<SpawnTypeGroup>();
+            spawn.m_SectorID = n;
+            spawn.m_AdditionalTime = 10f;
+            spawn.m_SpawnInfo = Array.ConvertAll(stages[s], id => new SpawnTypeGroup.SpawnInfo { m_EnemyIndex = id, m_SpawnTime = 0.5f });
+            spawn.m_NpcInfo = new SpawnTypeGroup.NpcInfo[0];
+            wave.m_Group.Add(new AliveModeWaveManager.SpawnGroup { m_Group = new List<GameObject> { group } });
+        }
+    }
+
+    /// <summary>The survival scene: what the survival's scene file holds.</summary>
+    static void BuildScene()
+    {
+        // the camera rig: the survival's controller, with one sector slot a phase
+        GameObject rig = new GameObject("CameraRig");
+        rig.SetActive(false);
+        GameObject mainCam = Child(rig, "MainCamera", typeof(Camera), typeof(CameraShake));
+        mainCam.tag = "MainCamera";
+        CameraController_Alive cam = rig.AddComponent<CameraController_Alive>();
+        cam.MainCam = mainCam;
+        cam.smoothTime = 0.1f;
+        cam.sectorNumber = 1;
+        cam._sectorObjects = new Sector[2];
+        rig.SetActive(true);
+
+        // the pools the factory spawns into: weapons come out inactive, to be set to their row
+        // before they are switched on; bullets and effects are not recycled early
+        foreach (string pool in new[] { "MSGameObject", "MSWeapon", "MSSkill", "MSBullet", "MSEffect" })
+        {
+            GameObject go = new GameObject(pool);
+            go.SetActive(false);
+            PathologicalGames.SpawnPool spawnPool = go.AddComponent<PathologicalGames.SpawnPool>();
+            spawnPool.poolName = pool;
+            spawnPool.defaultObjectActive = pool != "MSWeapon";
+            spawnPool.preloadPrefabRecycle = pool != "MSBullet" && pool != "MSEffect";
+            go.SetActive(true);
+        }
+
+        GameObject sound = new GameObject("SoundManager");
+        sound.AddComponent<SoundManager>();
+        sound.AddComponent<SoundController>();
+        new GameObject("IgnoreGameObjectManager").AddComponent<IgnoreGameObjectManger>();
+        new GameObject("MissionManager").AddComponent<MissionManager>();
+
+        BuildHud();
+
+        // the survival manager: two phases, their maps loaded by name when they come
+        GameObject managerGo = new GameObject("AliveModeManager");
+        managerGo.SetActive(false);
+        AliveModeManager manager = managerGo.AddComponent<AliveModeManager>();
+        manager.m_Config.Add(new AliveModeManager.ModeConfig());
+        manager.m_Config.Add(new AliveModeManager.ModeConfig());
+        managerGo.SetActive(true);
+
+        // the prisoners' rewards and their effects on the hero and the slug
+        GameObject prison = new GameObject("AlivePrisonManager");
+        prison.SetActive(false);
+        AlivePrisonManager rewards = prison.AddComponent<AlivePrisonManager>();
+        rewards.m_HeroImmuneEffect = Child(prison, "HeroImmune", typeof(ParticlePlayer)).GetComponent<ParticlePlayer>();
+        rewards.m_SlugImmuneEffect = Child(prison, "SlugImmune", typeof(ParticlePlayer)).GetComponent<ParticlePlayer>();
+        rewards.m_HeroPowerUpEffect = Child(prison, "HeroPowerUp", typeof(ParticlePlayer)).GetComponent<ParticlePlayer>();
+        rewards.m_slugPowerUpEffect = Child(prison, "SlugPowerUp", typeof(ParticlePlayer)).GetComponent<ParticlePlayer>();
+        rewards.m_DoublePointEffect = Child(prison, "DoublePoint", typeof(ParticlePlayer)).GetComponent<ParticlePlayer>();
+        prison.SetActive(true);
+
+        // the survival's data load, in the bundle
+        GameObject lua = new GameObject("LuaSurvivalPlay");
+        lua.SetActive(false);
+        lua.AddComponent<LuaGameObject>().LuaObjectName = "SurvivalPlay";
+        lua.SetActive(true);
+    }
+
+    /// <summary>
+    /// The survival's HUD under its UI camera: the stick and the fire and jump buttons sending to
+    /// the input connector, the hero's HP bar, the score and its combo, the wave and stage labels
+    /// and the stage banner, the clock with its bar and the time added, the mid-boss panel and the
+    /// loading panel.
+    /// </summary>
+    static void BuildHud()
+    {
+        GameObject root = new GameObject("UIRoot");
+        root.tag = "InGameUI";
+        root.layer = LayerMask.NameToLayer("UI");
+        root.transform.position = UIOrigin;
+        root.AddComponent<UIRoot>();
+        root.AddComponent<UIPanel>();
+
+        GameObject camGo = Child(root, "Camera", typeof(Camera));
+        camGo.tag = "UICamera";
+        Camera uiCamera = camGo.GetComponent<Camera>();
+        uiCamera.orthographic = true;
+        uiCamera.orthographicSize = 1f;
+        uiCamera.nearClipPlane = -10f;
+        uiCamera.farClipPlane = 10f;
+        uiCamera.cullingMask = 1 << LayerMask.NameToLayer("UI");
+        uiCamera.depth = 1f;
+        camGo.AddComponent<UICamera>();
+
+        GameObject hud = Child(root, "UIBattle");
+        GameObject connectorGo = Child(hud, "UIInputConnector");
+        connectorGo.SetActive(false);
+        UIInputConnector connector = connectorGo.AddComponent<UIInputConnector>();
+        SetField(connector, "m_uiCamera", uiCamera);
+        connector.m_sticks = new GameObject[0];
+        connectorGo.SetActive(true);
+
+        GameObject stickGo = Widget(hud, "JoystickBase/Joystick", -480f, -220f, 120f);
+        UIJoystick stick = stickGo.AddComponent<UIJoystick>();
+        stick.OnLeftMessage = "OnMoveLeft";
+        stick.OnRightMessage = "OnMoveRight";
+        stick.OnActionMessage = "OnActionChange";
+        stick.OnStopMessage = "OnMoveStop";
+        stick.OnMoveLeftUpMessage = "OnMoveLeftUp";
+        stick.OnMoveRightUpMessage = "OnMoveRightUp";
+        stick.OnMoveLeftDownMessage = "OnMoveLeftDown";
+        stick.OnMoveRightDownMessage = "OnMoveRightDown";
+        stick.OnMoveUpMessage = "OnMoveUp";
+        stick.OnMoveDownMessage = "OnMoveDown";
+        Widget(hud, "BtnFire", 480f, -220f, 100f).AddComponent<UIButton>();
+        Widget(hud, "BtnJump", 560f, -100f, 100f).AddComponent<UIButton>();
+        Child(hud, "HeroHP", typeof(UISlider));
+
+        // the score, the combo that pops over it and the stage banner
+        GameObject scoreGo = Child(hud, "Score");
+        scoreGo.SetActive(false);
+        ScoreManager score = scoreGo.AddComponent<ScoreManager>();
+        SetField(score, "m_ScoreText", Child(scoreGo, "ScoreText", typeof(UILabel)).GetComponent<UILabel>());
+        GameObject combo = Child(scoreGo, "Combo", typeof(UILabel), typeof(TweenScale), typeof(TweenPosition));
+        SetField(score, "m_ComboCountText", combo.GetComponent<UILabel>());
+        score.m_ScaleTween = combo.GetComponent<TweenScale>();
+        score.m_ComboPosition = combo.GetComponent<TweenPosition>();
+        GameObject banner = Child(scoreGo, "StageBanner", typeof(TweenPosition), typeof(TweenScale));
+        score.m_Stage = banner.GetComponent<TweenPosition>();
+        score.m_StageText = Child(banner, "StageText", typeof(UILabel)).GetComponent<UILabel>();
+        score.m_UISectorWave = Child(scoreGo, "SectorWave", typeof(UILabel)).GetComponent<UILabel>();
+        scoreGo.SetActive(true);
+
+        // the clock: its label, its bar and the time added
+        GameObject timerGo = Child(hud, "Timer");
+        timerGo.SetActive(false);
+        AliveModeTimer timer = timerGo.AddComponent<AliveModeTimer>();
+        timer.TimerLabel = Child(timerGo, "TimerLabel", typeof(UILabel)).GetComponent<UILabel>();
+        timer.m_Timer = Child(timerGo, "TimerBar", typeof(UIProgressBar)).GetComponent<UIProgressBar>();
+        GameObject delta = Child(timerGo, "DeltaTime", typeof(UILabel), typeof(TweenScale));
+        timer.m_DeltaTime = delta.GetComponent<UILabel>();
+        timer.m_ScaleTween = delta.GetComponent<TweenScale>();
+        timerGo.SetActive(true);
+
+        // the mid-boss's name panel
+        Child(root, "InGameUI_Alive_Stick/Panel/BossName", typeof(UILabel));
+
+        // the loading panel shown between the phases
+        GameObject loadingGo = Child(root, "SurvivalModeMapLoading");
+        loadingGo.SetActive(false);
+        SurvivalModeMapLoading loading = loadingGo.AddComponent<SurvivalModeMapLoading>();
+        loading.m_FadeObject = Child(loadingGo, "LoadingPanel");
+        loading.m_FadeObject.SetActive(false);
+        loading.m_LoadingImage = Child(loading.m_FadeObject, "LoadingImage", typeof(UISprite)).GetComponent<UISprite>();
+        loading.m_GameComment = Child(loading.m_FadeObject, "GameComment", typeof(UILabel)).GetComponent<UILabel>();
+        loadingGo.SetActive(true);
+    }
+
+    static GameObject Widget(GameObject parent, string path, float x, float y, float size)
+    {
+        GameObject go = Child(parent, path, typeof(UISprite), typeof(BoxCollider));
+        go.layer = LayerMask.NameToLayer("UI");
+        go.transform.localPosition = new Vector3(x, y, 0f);
+        go.GetComponent<BoxCollider>().size = new Vector3(size, size, 10f);
+        return go;
+    }
+
+    // ---- the player's part: fingers on the HUD ----
+
+    public const string Won = "survival cleared";
+    public const string Lost = "survival failed";
+
+    static readonly Dictionary<int, Touch> fingers = new Dictionary<int, Touch>();
+
+    static Vector2 ScreenPoint(string widget)
+    {
+        Transform t = Util.FindChildDeep(GameObject.FindGameObjectWithTag("InGameUI").transform, widget);
+        Vector3 p = GameObject.FindGameObjectWithTag("UICamera").GetComponent<Camera>().WorldToScreenPoint(t.position);
+        return new Vector2(p.x, p.y);
+    }
+
+    static void Down(int finger, string widget)
+    {
+        fingers[finger] = new Touch { fingerId = finger, position = ScreenPoint(widget), phase = TouchPhase.Began };
+    }
+
+    static void Slide(int finger, Vector2 delta)
+    {
+        Touch t = fingers[finger];
+        t.position += delta;
+        t.deltaPosition = delta;
+        t.phase = TouchPhase.Moved;
+        fingers[finger] = t;
+    }
+
+    static void Up(int finger)
+    {
+        Touch t = fingers[finger];
+        t.phase = TouchPhase.Ended;
+        fingers[finger] = t;
+    }
+
+    /// <summary>One frame with the fingers as they are; a finger lifted leaves the screen after it.</summary>
+    static void Frame()
+    {
+        Input.SetTouches(new List<Touch>(fingers.Values).ToArray());
+        EngineLoop.Step();
+        foreach (int id in new List<int>(fingers.Keys))
+        {
+            Touch t = fingers[id];
+            if (t.phase == TouchPhase.Ended) fingers.Remove(id);
+            else
+            {
+                t.phase = TouchPhase.Stationary;
+                t.deltaPosition = Vector2.zero;
+                fingers[id] = t;
+            }
+        }
+        Input.SetTouches();
+    }
+
+    // ---- the survival's steps ----
+
+    /// <summary>
+    /// Watches the survival and reports each step: the phase and the loading panel between the
+    /// phases; the hero's position and HP; each enemy's appearance, HP and death; the HUD as the
+    /// managers write it: the wave and stage labels, the stage banner, the score, the time added
+    /// and the clock's label, and the clock each 5 s it runs; and the end.
+    /// </summary>
+    class Watch
+    {
+        readonly Action<string> report;
+        readonly Dictionary<MSGameObject, int> hp = new Dictionary<MSGameObject, int>();
+        readonly HashSet<MSGameObject> dead = new HashSet<MSGameObject>();
+        readonly Dictionary<string, string> shown = new Dictionary<string, string>();
+        int phase = -1;
+        bool loadingShown;
+        int clock = -1;
+        int heroHp = -1;
+        float nextHeroLine;
+        string heroLine;
+        public string End;
+
+        public Watch(Action<string> report)
+        {
+            this.report = report;
+        }
+
+        static string Pos(Component c)
+        {
+            Vector3 p = c.transform.position;
+            return "(" + p.x.ToString("0") + ", " + p.y.ToString("0") + ")";
+        }
+
+        // A HUD label, told when its text changes.
+        void Label(string name, UILabel label)
+        {
+            if (label == null) return;
+            string was;
+            if (!shown.TryGetValue(name, out was) || was != label.text)
+            {
+                shown[name] = label.text;
+                if (label.text != "") report(name + " \"" + label.text + "\"");
+            }
+        }
+
+        public void Look()
+        {
+            AliveModeManager manager = AliveModeManager.m_Instance;
+            if (manager == null) return;
+            if (manager.CurrentPhase != phase && manager.CurrentPhase < manager.m_Config.Count)
+            {
+                phase = manager.CurrentPhase;
+                report("phase " + (phase + 1));
+            }
+            SurvivalModeMapLoading loading = SurvivalModeMapLoading.m_Instance;
+            if (loading != null && loading.m_FadeObject.activeSelf != loadingShown)
+            {
+                loadingShown = loading.m_FadeObject.activeSelf;
+                report(loadingShown ? "loading panel shown" : "loading panel hidden");
+            }
+
+            GameObject heroGo = GameObject.FindWithTag("Hero");
+            MSGameObject hero = heroGo != null ? heroGo.GetComponent<MSGameObject>() : null;
+            if (hero != null && hero.GameObjectData != null)
+            {
+                int h = hero.GameObjectData.HP;
+                string line = "hero at " + Pos(hero) + ", HP " + h + "/" + hero.GameObjectData.MaxHP;
+                if (h != heroHp || (Time.time >= nextHeroLine && line != heroLine))
+                {
+                    report(line);
+                    nextHeroLine = Time.time + 1f;
+                    heroHp = h;
+                    heroLine = line;
+                }
+            }
+            foreach (MSGameObject m in UnityEngine.Object.FindObjectsOfType<MSGameObject>())
+            {
+                if (!m.CompareTag("Enemy") || m.GameObjectData == null) continue;
+                // a unit the pool hands out again starts a new life
+                if (dead.Contains(m))
+                {
+                    if (m.IsDead) continue;
+                    dead.Remove(m);
+                    hp.Remove(m);
+                }
+                int h = m.GameObjectData.HP;
+                int was;
+                if (!hp.TryGetValue(m, out was))
+                {
+                    report("enemy " + m.name + " " + m.ID + " at " + Pos(m) + ", HP " + h);
+                }
+                else if (h != was)
+                {
+                    report("enemy " + m.name + " " + m.ID + " HP " + was + " -> " + h + " (hit for " + (was - h) + ")");
+                }
+                hp[m] = h;
+                if (m.IsDead)
+                {
+                    dead.Add(m);
+                    report("enemy " + m.name + " " + m.ID + " dies");
+                }
+            }
+
+            // the HUD: the labels as the managers wrote them; the score once it has rolled up to
+            // what was scored
+            ScoreManager score = ScoreManager.m_Instance;
+            if (score != null)
+            {
+                Label("wave label", score.m_UISectorWave);
+                Label("stage banner", score.m_StageText);
+                UILabel scoreText = (UILabel)typeof(ScoreManager).GetField("m_ScoreText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(score);
+                if (scoreText.text == "score : " + MSUtil.IntToCommaString((int)(score.Score + 0.1f))) Label("score", scoreText);
+            }
+            AliveModeTimer timer = AliveModeTimer._instance;
+            if (timer != null)
+            {
+                Label("time added", timer.m_DeltaTime);
+                Label("clock label", timer.TimerLabel);
+                if (!timer.timeStop)
+                {
+                    int left = Mathf.CeilToInt(timer._lastTime);
+                    if (clock < 0 || (left != clock && left % 5 == 0))
+                    {
+                        report("clock " + left + " s left (bar " + timer.m_Timer.value.ToString("0.00") + ")");
+                    }
+                    clock = left;
+                }
+            }
+
+            if (End == null && manager.m_isGameOver)
+            {
+                End = manager.MissionFail ? Lost : Won;
+                report(End);
+            }
+        }
+    }
+
+    static Watch watch;
+
+    /// <summary>Frames, each watched, until the condition holds or the seconds are up.</summary>
+    static bool Until(float seconds, Func<bool> done)
+    {
+        float end = Time.time + seconds;
+        while (!done())
+        {
+            if (Time.time >= end) return false;
+            Frame();
+            watch.Look();
+        }
+        return true;
+    }
+
+    // The stick: the finger 0 pushes it to one side (1 right, -1 left) or lets it go (0).
+    static int stick;
+
+    static void Stick(int side)
+    {
+        if (side == stick) return;
+        if (stick != 0)
+        {
+            Up(0);
+            Frame();
+        }
+        stick = side;
+        if (side == 0) return;
+        Down(0, "Joystick");
+        Frame();
+        for (int i = 0; i < 4; i++)
+        {
+            Slide(0, new Vector2(20f * side, 0f));
+            Frame();
+        }
+    }
+
+    static void Fire(bool hold)
+    {
+        if (hold == fingers.ContainsKey(1)) return;
+        if (hold) Down(1, "BtnFire");
+        else Up(1);
+    }
+
+    /// <summary>Whether the player sees an enemy alive ahead of the hero, within range.</summary>
+    static bool EnemyAhead(float range)
+    {
+        GameObject hero = GameObject.FindWithTag("Hero");
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Enemy"))
+        {
+            MSGameObject enemy = go.GetComponent<MSGameObject>();
+            float d = go.transform.position.x - hero.transform.position.x;
+            if (enemy != null && !enemy.IsDead && d > 0f && d < range) return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The player's part once the survival scene is loading: waits for the hero to take the
+    /// stick, then plays on the HUD only, each step reported: goes right with the fire button
+    /// held, stopping to shoot each enemy that shows ahead, through the phases until the survival
+    /// ends. Gives Won, Lost, or null when the seconds ran out.
+    /// </summary>
+    public static string Play(float seconds, Action<string> report)
+    {
+        watch = new Watch(report);
+        stick = 0;
+        try
+        {
+            float end = Time.time + seconds;
+            UIInputConnector connector = null;
+            if (!Until(5f, () => (connector = UnityEngine.Object.FindObjectOfType<UIInputConnector>()) != null
+                && connector.TargetController != null && ((MonoBehaviour)connector.TargetController).enabled))
+            {
+                report("no survival was started");
+                foreach (string e in EngineLoop.LoggedErrors) report(e);
+                return null;
+            }
+            report("the hero takes the stick and the buttons");
+
+            // the player plays while the hero answers the stick, and lets go while it does not
+            // (its entrance and its victory pose)
+            while (watch.End == null && Time.time < end)
+            {
+                bool playing = ((MonoBehaviour)connector.TargetController).enabled;
+                Fire(playing);
+                Stick(playing && !EnemyAhead(450f) ? 1 : 0);
+                Frame();
+                watch.Look();
+            }
+            Stick(0);
+            Fire(false);
+            Frame();
+            return watch.End;
+        }
+        finally
+        {
+            fingers.Clear();
+            Input.SetTouches();
+        }
+    }
+}
