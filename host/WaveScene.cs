@@ -13,7 +13,7 @@ using UnityEngine;
 
 public static class WaveScene
 {
-    public const int Level = 3;
+    public const int Level = 4;
     public const string Name = "WaveMode";
 
     // The wave stage (StageXmlData/*/d1-1: one sector, three spawners of one wave each).
