@@ -2,13 +2,15 @@
 // units, weapons, bullets and effect that the game's object factory (the Lua bundle's
 // Logic/GGameManager) spawns by the names of the tables under Assets/Resources/Table/Text, with the
 // skeletons and AI trees their scripts load by name. Each prefab is a blank placeholder holding
-// only the objects and components the game's scripts on it look up; art stays blank.
+// only the objects and components the game's scripts on it look up; art stays blank. The modes'
+// scenes add to the skeletons and AI trees with the helpers here.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
+using static StartScene;
 
 public static class BattlePrefabs
 {
@@ -94,14 +96,6 @@ public static class BattlePrefabs
         Resources.NewPrefab("Effect/FX_Die", typeof(GObjectDespawner)).GetComponent<GObjectDespawner>().PollType = EPoolTypes.MSEffect;
     }
 
-    static GameObject Child(GameObject parent, string name, params Type[] components)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        foreach (Type c in components) go.AddComponent(c);
-        return go;
-    }
-
     static GameObject Model(GameObject parent, string name, string tag)
     {
         GameObject model = Child(parent, name, typeof(SkeletonAnimation));
@@ -146,7 +140,7 @@ public static class BattlePrefabs
         return go;
     }
 
-    static void AITree(string name, Task root)
+    internal static void AITree(string name, Task root)
     {
         ((GameObject)Resources.Load("AI/Prefabs/" + name)).GetComponent<BehaviorTree>().SetRootTask(root);
     }
@@ -166,26 +160,38 @@ public static class BattlePrefabs
         weapon.gameObject.SetActive(false);
     }
 
-    /// <summary>
-    /// A skeleton registered under its path, with the animations its scripts play (1 s each; a shot
-    /// takes 0.3 s and fires its bullet, Event_Shot, at 0.1 s).
-    /// </summary>
+    /// <summary>A skeleton registered under its path, with the animations its scripts play.</summary>
     static SkeletonDataAsset Skeleton(string path, params string[] animations)
     {
         SkeletonDataAsset asset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-        Spine.SkeletonData data = asset.GetSkeletonData(true);
-        foreach (string name in animations)
-        {
-            List<Spine.Timeline> timelines = new List<Spine.Timeline>();
-            if (name.Contains("Shot"))
-            {
-                Spine.EventTimeline shot = new Spine.EventTimeline(1);
-                shot.SetFrame(0, 0.1f, new Spine.Event(new Spine.EventData("Event_Shot")));
-                timelines.Add(shot);
-            }
-            data.AddAnimation(new Spine.Animation(name, timelines, name.Contains("Shot") ? 0.3f : 1f));
-        }
+        Animations(asset.GetSkeletonData(true), animations);
         Resources.RegisterAsset(path, asset);
         return asset;
+    }
+
+    /// <summary>The data of the skeleton registered under its path.</summary>
+    internal static Spine.SkeletonData SkeletonData(string path)
+    {
+        return Resources.Load<SkeletonDataAsset>(path).GetSkeletonData(true);
+    }
+
+    /// <summary>
+    /// Adds to a skeleton the animations it has not got: 1 s each; one named a shot is a Shot.
+    /// </summary>
+    internal static void Animations(Spine.SkeletonData data, params string[] animations)
+    {
+        foreach (string name in animations)
+        {
+            if (data.FindAnimation(name) != null) continue;
+            data.AddAnimation(name.Contains("Shot") ? Shot(name) : new Spine.Animation(name, new List<Spine.Timeline>(), 1f));
+        }
+    }
+
+    /// <summary>A shot: 0.3 s, firing its bullet (Event_Shot) at 0.1 s.</summary>
+    internal static Spine.Animation Shot(string name)
+    {
+        Spine.EventTimeline shot = new Spine.EventTimeline(1);
+        shot.SetFrame(0, 0.1f, new Spine.Event(new Spine.EventData("Event_Shot")));
+        return new Spine.Animation(name, new List<Spine.Timeline> { shot }, 0.3f);
     }
 }

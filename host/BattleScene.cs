@@ -4,11 +4,14 @@
 // mission-clear objects. The units, weapons, bullets and effects are the factory's prefabs
 // (BattlePrefabs). Also the player's part, played only on the battle screen (a finger on the
 // stick, the buttons pressed as a touch would), and the battle's steps, which the host prints and
-// the tests check.
+// the tests check. The other modes' scenes (WaveScene, SurvivalScene, PvpScene) are built and
+// played with the helpers here too: the prefabs, the scene's parts, the screen, the fingers and
+// the step watch.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using static StartScene;
 
 public static class BattleScene
 {
@@ -19,7 +22,7 @@ public static class BattleScene
     public const int HeroConfigId = 101;
     public const int SlugConfigId = 1001;
 
-    // The battle screen stands far off the stage, where only its UI camera sees it.
+    // The battle screen (each mode's screen) stands far off the stage, where only its UI camera sees it.
     static readonly Vector3 UIOrigin = new Vector3(100000f, 0f, 0f);
 
     /// <summary>Whether the stage data holds the stage (its map in StageXmlData/StageInfo).</summary>
@@ -34,6 +37,14 @@ public static class BattleScene
     /// </summary>
     public static void Build(string stage)
     {
+        BuildPrefabs();
+        BuildDummies();
+        EngineLoop.RegisterScene(Level, Name, () => BuildScene(stage));
+    }
+
+    /// <summary>The project's layer collisions and the battle's prefabs (BattlePrefabs), for each mode.</summary>
+    internal static void BuildPrefabs()
+    {
         // the project's layer collision matrix: the battle's units pass through each other
         string[] units = { "Player", "Slug", "Enemy" };
         foreach (string a in units)
@@ -41,28 +52,9 @@ public static class BattleScene
             foreach (string b in units) Physics.IgnoreLayerCollision(LayerMask.NameToLayer(a), LayerMask.NameToLayer(b));
         }
         BattlePrefabs.Build();
-        BuildDummies();
-        EngineLoop.RegisterScene(Level, Name, () => BuildScene(stage));
     }
 
-    static GameObject Child(GameObject parent, string path, params Type[] components)
-    {
-        GameObject go = parent;
-        foreach (string name in path.Split('/'))
-        {
-            Transform t = go.transform.Find(name);
-            if (t == null)
-            {
-                t = new GameObject(name).transform;
-                t.SetParent(go.transform, false);
-            }
-            go = t.gameObject;
-        }
-        foreach (Type c in components) go.AddComponent(c);
-        return go;
-    }
-
-    static void SetField(object target, string field, object value)
+    internal static void SetField(object target, string field, object value)
     {
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
     }
@@ -137,18 +129,39 @@ public static class BattleScene
         demo.demoSkillData = new MSSkillInfo[] { new MSSkillInfo { SkillIndex = 2, Name = "DemoGrenade", AttackType = 3, MaxLevel = 1, MinDamage = 120, MaxDamage = 120, CoolTime = 2f } };
         demoGo.SetActive(true);
 
-        // the camera rig: the controller on the rig, the main camera with its shake under it
+        // the camera rig
+        CameraController cam = BuildCameraRig<CameraController>();
+        cam.smoothTime = 0.1f;
+        cam.sectorNumber = 1;
+        cam.gameObject.SetActive(true);
+
+        BuildPools();
+        BuildManagers();
+        new GameObject("TestmapLoad").AddComponent<TestmapLoad>();
+        BuildBattleScreen();
+
+        // the stage loader's Lua object
+        BuildLuaObject("LuaGamePlay", "GamePlay");
+    }
+
+    /// <summary>
+    /// A camera rig, still switched off: the controller T on the rig, the main camera with its
+    /// shake under it. The caller sets the controller up and switches the rig on.
+    /// </summary>
+    internal static T BuildCameraRig<T>() where T : CameraController
+    {
         GameObject rig = new GameObject("CameraRig");
         rig.SetActive(false);
         GameObject mainCam = Child(rig, "MainCamera", typeof(Camera), typeof(CameraShake));
         mainCam.tag = "MainCamera";
-        CameraController cam = rig.AddComponent<CameraController>();
+        T cam = rig.AddComponent<T>();
         cam.MainCam = mainCam;
-        cam.smoothTime = 0.1f;
-        cam.sectorNumber = 1;
-        rig.SetActive(true);
+        return cam;
+    }
 
-        // the pools the factory spawns into and SpawnManager despawns into
+    /// <summary>The pools the factory spawns into and SpawnManager despawns into.</summary>
+    internal static void BuildPools()
+    {
         foreach (string pool in new[] { "MSGameObject", "MSWeapon", "MSSkill", "MSBullet", "MSEffect" })
         {
             GameObject go = new GameObject(pool);
@@ -156,19 +169,24 @@ public static class BattleScene
             go.AddComponent<PathologicalGames.SpawnPool>().poolName = pool;
             go.SetActive(true);
         }
+    }
 
+    /// <summary>The sound's, the ignored objects' and the mission's managers.</summary>
+    internal static void BuildManagers()
+    {
         GameObject sound = new GameObject("SoundManager");
         sound.AddComponent<SoundManager>();
         sound.AddComponent<SoundController>();
         new GameObject("IgnoreGameObjectManager").AddComponent<IgnoreGameObjectManger>();
         new GameObject("MissionManager").AddComponent<MissionManager>();
-        new GameObject("TestmapLoad").AddComponent<TestmapLoad>();
-        BuildBattleScreen();
+    }
 
-        // the stage loader's Lua object
-        GameObject lua = new GameObject("LuaGamePlay");
+    /// <summary>A scene's Lua object: a LuaGameObject of the bundle's class className.</summary>
+    internal static void BuildLuaObject(string name, string className)
+    {
+        GameObject lua = new GameObject(name);
         lua.SetActive(false);
-        lua.AddComponent<LuaGameObject>().LuaObjectName = "GamePlay";
+        lua.AddComponent<LuaGameObject>().LuaObjectName = className;
         lua.SetActive(true);
     }
 
@@ -178,6 +196,15 @@ public static class BattleScene
     /// collider a touch hits.
     /// </summary>
     static void BuildBattleScreen()
+    {
+        GameObject battle = BuildControls(BuildScreenRoot());
+        Widget(battle, "BtnSkill", 360f, -100f, 100f).AddComponent<UIButton>();
+        Widget(battle, "BtnSlug", -560f, 260f, 100f).AddComponent<UIButton>();
+        Child(battle, "HeroHP", typeof(UISlider)).GetComponent<UISlider>().value = 1f;
+    }
+
+    /// <summary>A screen's root (tagged InGameUI) far off the stage, with its UI camera.</summary>
+    internal static GameObject BuildScreenRoot()
     {
         GameObject root = new GameObject("UIRoot");
         root.tag = "InGameUI";
@@ -192,11 +219,22 @@ public static class BattleScene
         Camera uiCamera = camGo.GetComponent<Camera>();
         uiCamera.orthographic = true;
         uiCamera.orthographicSize = 1f;
-        uiCamera.nearClipPlane = -10f;
-        uiCamera.farClipPlane = 10f;
         uiCamera.cullingMask = 1 << LayerMask.NameToLayer("UI");
         uiCamera.depth = 1f;
         camGo.AddComponent<UICamera>();
+        return root;
+    }
+
+    /// <summary>
+    /// The controls under the screen root's UIBattle: the input connector, the stick sending its
+    /// moves to it, the fire and jump buttons, and the UI camera's clip planes about the widgets
+    /// its touches hit. Gives UIBattle.
+    /// </summary>
+    internal static GameObject BuildControls(GameObject root)
+    {
+        Camera uiCamera = root.transform.Find("Camera").GetComponent<Camera>();
+        uiCamera.nearClipPlane = -10f;
+        uiCamera.farClipPlane = 10f;
 
         GameObject battle = Child(root, "UIBattle");
         GameObject connectorGo = Child(battle, "UIInputConnector");
@@ -221,12 +259,11 @@ public static class BattleScene
 
         Widget(battle, "BtnFire", 480f, -220f, 100f).AddComponent<UIButton>();
         Widget(battle, "BtnJump", 560f, -100f, 100f).AddComponent<UIButton>();
-        Widget(battle, "BtnSkill", 360f, -100f, 100f).AddComponent<UIButton>();
-        Widget(battle, "BtnSlug", -560f, 260f, 100f).AddComponent<UIButton>();
-        Child(battle, "HeroHP", typeof(UISlider)).GetComponent<UISlider>().value = 1f;
+        return battle;
     }
 
-    static GameObject Widget(GameObject parent, string path, float x, float y, float size)
+    /// <summary>A widget at (x, y) on the screen, with the collider a touch hits.</summary>
+    internal static GameObject Widget(GameObject parent, string path, float x, float y, float size)
     {
         GameObject go = Child(parent, path, typeof(UISprite), typeof(BoxCollider));
         go.layer = LayerMask.NameToLayer("UI");
@@ -235,12 +272,12 @@ public static class BattleScene
         return go;
     }
 
-    // ---- the player's part: fingers on the battle screen ----
+    // ---- the player's part: fingers on the battle screen (each mode's screen) ----
 
     public const string Cleared = "mission clear";
     public const string Failed = "mission failed";
 
-    static readonly Dictionary<int, Touch> fingers = new Dictionary<int, Touch>();
+    internal static readonly Dictionary<int, Touch> fingers = new Dictionary<int, Touch>();
 
     static Vector2 ScreenPoint(string widget)
     {
@@ -273,7 +310,7 @@ public static class BattleScene
     }
 
     /// <summary>One frame with the fingers as they are; a finger lifted leaves the screen after it.</summary>
-    static void Frame()
+    internal static void Frame()
     {
         Input.SetTouches(new List<Touch>(fingers.Values).ToArray());
         EngineLoop.Step();
@@ -301,27 +338,29 @@ public static class BattleScene
 
     // ---- the battle's steps ----
 
-    /// <summary>
-    /// Watches the battle and reports each step: the hero's position and HP (each second and when
-    /// hit), each enemy's HP and death, the prisoner freed, each drop and its pick-up, the
-    /// mission's clear or failure and the battle's end.
-    /// </summary>
-    class Watch
+    /// <summary>A position as the steps tell it.</summary>
+    internal static string Pos(Component c)
     {
-        readonly Action<string> report;
-        readonly Dictionary<MSUnitObject, int> hp = new Dictionary<MSUnitObject, int>();
-        readonly HashSet<MSUnitObject> dead = new HashSet<MSUnitObject>();
-        readonly HashSet<NPCObject> prisoners = new HashSet<NPCObject>();
-        readonly HashSet<NPCObject> freed = new HashSet<NPCObject>();
-        readonly HashSet<ItemObject> seenDrops = new HashSet<ItemObject>();
-        readonly Dictionary<ItemObject, string> drops = new Dictionary<ItemObject, string>();
+        Vector3 p = c.transform.position;
+        return "(" + p.x.ToString("0") + ", " + p.y.ToString("0") + ")";
+    }
+
+    /// <summary>
+    /// What each mode's watch of its steps tells alike: the hero's line, each unit's coming, HP
+    /// and death, and the mission's clear or failure and the battle's end.
+    /// </summary>
+    internal class StepWatch
+    {
+        protected readonly Action<string> report;
+        protected readonly Dictionary<Component, int> hp = new Dictionary<Component, int>();
+        protected readonly HashSet<Component> dead = new HashSet<Component>();
         float nextHeroLine;
         int heroHp = -1;
         string heroLine;
         public string Mission;
         public bool Ended;
 
-        public Watch(Action<string> report)
+        public StepWatch(Action<string> report)
         {
             this.report = report;
         }
@@ -349,10 +388,60 @@ public static class BattleScene
             }
         }
 
-        static string Pos(Component c)
+        protected void TellNews()
         {
-            Vector3 p = c.transform.position;
-            return "(" + p.x.ToString("0") + ", " + p.y.ToString("0") + ")";
+            news.ForEach(report);
+            news.Clear();
+        }
+
+        // The hero's line, told when its HP changes, or a second after the last while it changes otherwise.
+        protected void Hero(int h, string line)
+        {
+            if (h != heroHp || (Time.time >= nextHeroLine && line != heroLine))
+            {
+                report(line);
+                nextHeroLine = Time.time + 1f;
+                heroHp = h;
+                heroLine = line;
+            }
+        }
+
+        // A unit's coming (who, then what first gives), each change of its HP h (who, then what
+        // change gives of the HP before) and its death, once.
+        protected void UnitHp(Component u, string who, int h, bool isDead, Func<string> first, Func<int, string> change)
+        {
+            int was;
+            if (!hp.TryGetValue(u, out was))
+            {
+                report(who + first());
+            }
+            else if (h != was)
+            {
+                report(who + change(was));
+            }
+            hp[u] = h;
+            if (isDead)
+            {
+                dead.Add(u);
+                report(who + " dies");
+            }
+        }
+    }
+
+    /// <summary>
+    /// Watches the battle and reports each step: the hero's position and HP (each second and when
+    /// hit), each enemy's HP and death, the prisoner freed, each drop and its pick-up, the
+    /// mission's clear or failure and the battle's end.
+    /// </summary>
+    class Watch : StepWatch
+    {
+        readonly HashSet<NPCObject> prisoners = new HashSet<NPCObject>();
+        readonly HashSet<NPCObject> freed = new HashSet<NPCObject>();
+        readonly HashSet<ItemObject> seenDrops = new HashSet<ItemObject>();
+        readonly Dictionary<ItemObject, string> drops = new Dictionary<ItemObject, string>();
+
+        public Watch(Action<string> report) : base(report)
+        {
         }
 
         public void Look()
@@ -362,34 +451,14 @@ public static class BattleScene
             {
                 int h = (int)hero.GetHp();
                 MSUnitObject at = Battle.Instance.CurController ?? hero;
-                string line = "hero at " + Pos(at) + (at != hero ? " in the slug" : "") + ", HP " + h + "/" + (int)hero.GetMaxHp();
-                if (h != heroHp || (Time.time >= nextHeroLine && line != heroLine))
-                {
-                    report(line);
-                    nextHeroLine = Time.time + 1f;
-                    heroHp = h;
-                    heroLine = line;
-                }
+                Hero(h, "hero at " + Pos(at) + (at != hero ? " in the slug" : "") + ", HP " + h + "/" + (int)hero.GetMaxHp());
             }
             foreach (MonsterObject m in UnityEngine.Object.FindObjectsOfType<MonsterObject>())
             {
                 if (m.GetUnitInfo() == null || dead.Contains(m)) continue;
                 int h = (int)m.GetHp();
-                int was;
-                if (!hp.TryGetValue(m, out was))
-                {
-                    report("enemy " + m.Name + " " + m.ID + " at " + Pos(m) + " in sector " + m.SectorID + ", HP " + h);
-                }
-                else if (h != was)
-                {
-                    report("enemy " + m.Name + " " + m.ID + " HP " + was + " -> " + h + " (hit for " + (was - h) + ")");
-                }
-                hp[m] = h;
-                if (m.IsDead)
-                {
-                    dead.Add(m);
-                    report("enemy " + m.Name + " " + m.ID + " dies");
-                }
+                UnitHp(m, "enemy " + m.Name + " " + m.ID, h, m.IsDead, () => " at " + Pos(m) + " in sector " + m.SectorID + ", HP " + h,
+                    was => " HP " + was + " -> " + h + " (hit for " + (was - h) + ")");
             }
             foreach (NPCObject npc in UnityEngine.Object.FindObjectsOfType<NPCObject>())
             {
@@ -419,22 +488,21 @@ public static class BattleScene
                     drops.Remove(item);
                 }
             }
-            news.ForEach(report);
-            news.Clear();
+            TellNews();
         }
     }
 
     static Watch watch;
 
-    /// <summary>Frames, each watched, until the condition holds or the seconds are up.</summary>
-    static bool Until(float seconds, Func<bool> done)
+    /// <summary>Frames, each watched by look, until the condition holds or the seconds are up.</summary>
+    internal static bool Until(float seconds, Func<bool> done, Action look)
     {
         float end = Time.time + seconds;
         while (!done())
         {
             if (Time.time >= end) return false;
             Frame();
-            watch.Look();
+            look();
         }
         return true;
     }
@@ -442,7 +510,7 @@ public static class BattleScene
     // The stick: the finger 0 pushes it to one side (1 right, -1 left) or lets it go (0).
     static int stick;
 
-    static void Stick(int side)
+    internal static void Stick(int side)
     {
         if (side == stick) return;
         if (stick != 0)
@@ -462,11 +530,44 @@ public static class BattleScene
     }
 
     // The fire button held by the finger 1, or let go.
-    static void Fire(bool hold)
+    internal static void Fire(bool hold)
     {
         if (hold == fingers.ContainsKey(1)) return;
         if (hold) Down(1, "BtnFire");
         else Up(1);
+    }
+
+    /// <summary>The stick and the fire button let go, for a frame.</summary>
+    internal static void LetGo()
+    {
+        Stick(0);
+        Fire(false);
+        Frame();
+    }
+
+    /// <summary>The fingers off the screen, as a play leaves it.</summary>
+    internal static void LiftFingers()
+    {
+        fingers.Clear();
+        stick = 0;
+        Input.SetTouches();
+    }
+
+    /// <summary>
+    /// Frames, each watched by look, until the battle runs with the battle screen's input connector
+    /// driving a unit; false, told with the errors logged, when that has not come in 5 s.
+    /// </summary>
+    internal static bool BattleStarts(Action<string> report, Action look)
+    {
+        UIInputConnector connector = null;
+        if (!Until(5f, () => (connector = UnityEngine.Object.FindObjectOfType<UIInputConnector>()) != null
+            && connector.TargetController != null && Battle.Instance.IsRunning, look))
+        {
+            report("no battle was started");
+            foreach (string e in EngineLoop.LoggedErrors) report(e);
+            return false;
+        }
+        return true;
     }
 
     /// <summary>
@@ -500,35 +601,27 @@ public static class BattleScene
     {
         watch = new Watch(report);
         watch.Listen(true);
-        stick = 0;
         try
         {
             float end = Time.time + seconds;
-            UIInputConnector connector = null;
-            if (!Until(5f, () => (connector = UnityEngine.Object.FindObjectOfType<UIInputConnector>()) != null
-                && connector.TargetController != null && Battle.Instance.IsRunning))
-            {
-                report("no battle was started");
-                foreach (string e in EngineLoop.LoggedErrors) report(e);
-                return null;
-            }
+            if (!BattleStarts(report, watch.Look)) return null;
             report("battle started in sector " + Battle.Instance.SectorID + ", the stick and buttons drive the hero");
 
             Tap(2, "BtnSlug");
-            if (Until(5f, () => Battle.Instance.CurSlug != null))
+            if (Until(5f, () => Battle.Instance.CurSlug != null, watch.Look))
             {
                 report("hero boards the slug");
                 Stick(1);
-                Until(1f, () => false);
+                Until(1f, () => false, watch.Look);
                 Stick(0);
                 Tap(2, "BtnSlug");
-                if (Until(5f, () => Battle.Instance.CurSlug == null && Battle.Instance.CurController == Battle.Instance.MainHero))
+                if (Until(5f, () => Battle.Instance.CurSlug == null && Battle.Instance.CurController == Battle.Instance.MainHero, watch.Look))
                 {
                     report("hero leaves the slug");
                 }
             }
             Tap(2, "BtnJump");
-            if (Until(1f, () => Battle.Instance.MainHero.Motion.IsJumping)) report("hero jumps");
+            if (Until(1f, () => Battle.Instance.MainHero.Motion.IsJumping, watch.Look)) report("hero jumps");
 
             Fire(true);
             while (watch.Mission == null && Time.time < end)
@@ -538,17 +631,14 @@ public static class BattleScene
                 watch.Look();
             }
 
-            Stick(0);
-            Fire(false);
-            Frame();
-            Until(8f, () => watch.Ended);
+            LetGo();
+            Until(8f, () => watch.Ended, watch.Look);
             return watch.Mission;
         }
         finally
         {
             watch.Listen(false);
-            fingers.Clear();
-            Input.SetTouches();
+            LiftFingers();
         }
     }
 }

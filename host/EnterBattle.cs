@@ -17,6 +17,12 @@ public static partial class Program
         return Setting("battle", "BATTLE_STAGE", null);
     }
 
+    // A step of the battle as the host prints it, at the game's time.
+    static void PrintStep(string line)
+    {
+        Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + line);
+    }
+
     static partial void EnterBattle()
     {
         string stage = BattleStage();
@@ -26,7 +32,7 @@ public static partial class Program
             Console.WriteLine("host: loading the wave scene with stage " + WaveScene.Stage);
             WaveScene.Build();
             WaveScene.Load();
-            string result = WaveScene.Play(90f, line => Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + line));
+            string result = WaveScene.Play(90f, PrintStep);
             Console.WriteLine("host: " + (result ?? "the battle did not end in time"));
             if (result != WaveScene.Cleared) exitCode = 1;
             return;
@@ -35,7 +41,7 @@ public static partial class Program
         {
             Console.WriteLine("host: into the arena (PVP)");
             PvpScene.Build();
-            string result = PvpScene.Play(60f, line => Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + line));
+            string result = PvpScene.Play(60f, PrintStep);
             Console.WriteLine("host: " + (result == null ? "the arena did not end in time" : "the arena is " + result));
             if (result == null) exitCode = 1;
             return;
@@ -45,7 +51,7 @@ public static partial class Program
             Console.WriteLine("host: loading the survival scene");
             SurvivalScene.Build();
             Application.LoadLevel(SurvivalScene.Level);
-            string result = SurvivalScene.Play(120f, line => Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + line));
+            string result = SurvivalScene.Play(120f, PrintStep);
             Console.WriteLine("host: " + (result ?? "the survival did not end in time"));
             if (result != SurvivalScene.Won) exitCode = 1;
             return;
@@ -59,7 +65,7 @@ public static partial class Program
         Console.WriteLine("host: loading the battle scene with stage " + stage);
         BattleScene.Build(stage);
         Application.LoadLevel(BattleScene.Level);
-        string end = BattleScene.Play(60f, line => Console.WriteLine("[" + Time.time.ToString("0.00") + "s] " + line));
+        string end = BattleScene.Play(60f, PrintStep);
         Console.WriteLine("host: " + (end ?? "the battle did not end in time"));
         if (end != BattleScene.Cleared) exitCode = 1;
     }

@@ -6,13 +6,12 @@
 // fighters need besides the battle's prefabs (BattlePrefabs). The Lua bundle's PvpPlay loads the
 // scene and sets the fight going. Also the player's part, which in the arena is the challenge
 // only (the fighters fight on their own), and the fight's steps, which the host prints and the
-// tests check.
+// tests check. What the modes build and watch alike is BattleScene's and BattlePrefabs'.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
+using static StartScene;
 
 public static class PvpScene
 {
@@ -27,81 +26,34 @@ public static class PvpScene
     const float Front = 500f;
     const float Step = 100f;
 
-    // The arena's screen stands far off the floors, where only its UI camera sees it.
-    static readonly Vector3 UIOrigin = new Vector3(100000f, 0f, 0f);
-
     /// <summary>
     /// Registers the arena scene, the prefabs its fighters and lifts are spawned from and the
     /// project's layer collisions.
     /// </summary>
     public static void Build()
     {
-        // the project's layer collision matrix: the battle's units pass through each other
-        string[] units = { "Player", "Slug", "Enemy" };
-        foreach (string a in units)
-        {
-            foreach (string b in units) Physics.IgnoreLayerCollision(LayerMask.NameToLayer(a), LayerMask.NameToLayer(b));
-        }
-        BattlePrefabs.Build();
+        BattleScene.BuildPrefabs();
 
         // what the fighters' art holds besides what the battle uses of it: the hero's standing shot
         // on its body's skeleton too (the arena's cast, PVPHeroCastSkill, plays it there and fires
         // on its event), the bone the hero's aim turns about (a shot facing left is mirrored about
         // it), and the slug's first skill; each fires its shot at 0.1 s
-        Animation("Hero/Marco", "StandShot_Front_Rifle");
-        Skeleton("Hero/Marco_Upper").AddBone(new Spine.BoneData("Weapon_Rotate", null));
-        Animation("Slugs/SV001", "Skill_1");
+        BattlePrefabs.SkeletonData("Hero/Marco").AddAnimation(BattlePrefabs.Shot("StandShot_Front_Rifle"));
+        BattlePrefabs.SkeletonData("Hero/Marco_Upper").AddBone(new Spine.BoneData("Weapon_Rotate", null));
+        BattlePrefabs.SkeletonData("Slugs/SV001").AddAnimation(BattlePrefabs.Shot("Skill_1"));
 
         // the arena's trees: a fighter stands until the count-down ends, then casts its skill,
         // shooting ahead along its floor, and dies when it is killed
-        AITree("AIHeroPVP", new Selector(new Sequence(new IsPVPStart(), new Stand()), new PVPHeroCastSkill(), new Stand(), new Die()));
-        AITree("AISlugPVP", new Selector(new Sequence(new IsPVPStart(), new Stand()), new PVPVehicleCastSkill(), new Stand(), new Die()));
+        BattlePrefabs.AITree("AIHeroPVP", new Selector(new Sequence(new IsPVPStart(), new Stand()), new PVPHeroCastSkill(), new Stand(), new Die()));
+        BattlePrefabs.AITree("AISlugPVP", new Selector(new Sequence(new IsPVPStart(), new Stand()), new PVPVehicleCastSkill(), new Stand(), new Die()));
 
         EngineLoop.RegisterScene(Level, Name, BuildScene);
-    }
-
-    static Spine.SkeletonData Skeleton(string path)
-    {
-        return ((SkeletonDataAsset)Resources.Load(path)).GetSkeletonData(true);
-    }
-
-    // A shot of 0.3 s firing at 0.1 s (Event_Shot), as the battle's shots.
-    static void Animation(string skeleton, string name)
-    {
-        Spine.EventTimeline shot = new Spine.EventTimeline(1);
-        shot.SetFrame(0, 0.1f, new Spine.Event(new Spine.EventData("Event_Shot")));
-        Skeleton(skeleton).AddAnimation(new Spine.Animation(name, new List<Spine.Timeline> { shot }, 0.3f));
-    }
-
-    static void AITree(string name, Task root)
-    {
-        ((GameObject)Resources.Load("AI/Prefabs/" + name)).GetComponent<BehaviorTree>().SetRootTask(root);
-    }
-
-    static GameObject Child(GameObject parent, string name, params Type[] components)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        foreach (Type c in components) go.AddComponent(c);
-        return go;
-    }
-
-    static void SetField(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
     }
 
     /// <summary>The arena scene: what the arena's scene file holds.</summary>
     static void BuildScene()
     {
-        // the pools the factory spawns into and SpawnManager despawns into
-        foreach (string pool in new[] { "MSGameObject", "MSWeapon", "MSSkill", "MSBullet", "MSEffect" })
-        {
-            GameObject go = new GameObject(pool);
-            go.SetActive(false);
-            go.AddComponent<PathologicalGames.SpawnPool>().poolName = pool;
-            go.SetActive(true);
-        }
+        BattleScene.BuildPools();
         GameObject sound = new GameObject("SoundManager");
         sound.AddComponent<SoundManager>();
         sound.AddComponent<SoundController>();
@@ -114,16 +66,11 @@ public static class PvpScene
         sector.sector = 1;
 
         // the fixed camera over both floors
-        GameObject rig = new GameObject("CameraRig");
-        rig.SetActive(false);
-        rig.transform.position = new Vector3(0f, (LowerFloor + UpperFloor) / 2f, -1500f);
-        GameObject mainCam = Child(rig, "MainCamera", typeof(Camera), typeof(CameraShake));
-        mainCam.tag = "MainCamera";
-        CameraController_PVP cam = rig.AddComponent<CameraController_PVP>();
-        cam.MainCam = mainCam;
-        cam.m_MainCamera = mainCam.GetComponent<Camera>();
+        CameraController_PVP cam = BattleScene.BuildCameraRig<CameraController_PVP>();
+        cam.transform.position = new Vector3(0f, (LowerFloor + UpperFloor) / 2f, -1500f);
+        cam.m_MainCamera = cam.MainCam.GetComponent<Camera>();
         cam._sectorObjects = new Sector[] { sector };
-        rig.SetActive(true);
+        cam.gameObject.SetActive(true);
 
         BuildScreen();
 
@@ -143,8 +90,8 @@ public static class PvpScene
             red.Add(Child(floorGo, "Red_" + i));
             red[i].transform.position = new Vector3(x, y, 0f);
         }
-        SetField(floors, "m_BlueTeamPositionList", blue);
-        SetField(floors, "m_RedTeamPositionList", red);
+        BattleScene.SetField(floors, "m_BlueTeamPositionList", blue);
+        BattleScene.SetField(floors, "m_RedTeamPositionList", red);
         Lift(floorGo, PVPLiftName.Left_Lift_1, -1f, UpperFloor);
         Lift(floorGo, PVPLiftName.Left_Lift_2, -1f, LowerFloor);
         Lift(floorGo, PVPLiftName.Right_Lift_1, 1f, UpperFloor);
@@ -152,10 +99,7 @@ public static class PvpScene
         floorGo.SetActive(true);
 
         // the arena loader's Lua object
-        GameObject lua = new GameObject("LuaPvpPlay");
-        lua.SetActive(false);
-        lua.AddComponent<LuaGameObject>().LuaObjectName = "PvpPlay";
-        lua.SetActive(true);
+        BattleScene.BuildLuaObject("LuaPvpPlay", "PvpPlay");
     }
 
     // A lift's spawn point: under the places of one floor of one side, its top at the floor.
@@ -170,22 +114,7 @@ public static class PvpScene
     /// </summary>
     static void BuildScreen()
     {
-        GameObject root = new GameObject("UIRoot");
-        root.tag = "InGameUI";
-        root.layer = LayerMask.NameToLayer("UI");
-        root.transform.position = UIOrigin;
-        root.AddComponent<UIRoot>();
-        root.AddComponent<UIPanel>();
-        GameObject camGo = Child(root, "Camera", typeof(Camera));
-        camGo.tag = "UICamera";
-        Camera uiCamera = camGo.GetComponent<Camera>();
-        uiCamera.orthographic = true;
-        uiCamera.orthographicSize = 1f;
-        uiCamera.cullingMask = 1 << LayerMask.NameToLayer("UI");
-        uiCamera.depth = 1f;
-        camGo.AddComponent<UICamera>();
-
-        GameObject popup = Child(root, "UIPopupPVPBattle");
+        GameObject popup = Child(BattleScene.BuildScreenRoot(), "UIPopupPVPBattle");
         popup.SetActive(false);
         Child(popup, "CoolDown", typeof(UILabel));
         Child(popup, "Tips", typeof(UILabel));
@@ -208,19 +137,15 @@ public static class PvpScene
     /// fighter entering (its side, place and floor), each change of a fighter's HP and its death,
     /// the tips the screen shows, and the result.
     /// </summary>
-    class Watch
+    class Watch : BattleScene.StepWatch
     {
-        readonly Action<string> report;
-        readonly Dictionary<MSUnitObject, int> hp = new Dictionary<MSUnitObject, int>();
-        readonly HashSet<MSUnitObject> dead = new HashSet<MSUnitObject>();
         string coolDown;
         string tip;
         public int Result = -1;
         public bool Sent;
 
-        public Watch(Action<string> report)
+        public Watch(Action<string> report) : base(report)
         {
-            this.report = report;
         }
 
         static string Side(MSUnitObject u)
@@ -271,21 +196,8 @@ public static class PvpScene
             {
                 if (u.GetUnitInfo() == null || dead.Contains(u)) continue;
                 int h = u.GetHp();
-                int was;
-                if (!hp.TryGetValue(u, out was))
-                {
-                    report(Who(u) + " at place " + Place(u) + " on floor " + u.PVPFloor + ", HP " + h + "/" + u.GetMaxHp());
-                }
-                else if (h != was)
-                {
-                    report(Who(u) + " HP " + was + " -> " + h + (h < was ? " (hit for " + (was - h) + ")" : ""));
-                }
-                hp[u] = h;
-                if (u.IsDead)
-                {
-                    dead.Add(u);
-                    report(Who(u) + " dies");
-                }
+                UnitHp(u, Who(u), h, u.IsDead, () => " at place " + Place(u) + " on floor " + u.PVPFloor + ", HP " + h + "/" + u.GetMaxHp(),
+                    was => " HP " + was + " -> " + h + (h < was ? " (hit for " + (was - h) + ")" : ""));
             }
             PVPFloorManager floors = PVPFloorManager.Instance;
             if (Result < 0 && floors != null && floors.PVPResult >= 0)

@@ -43,7 +43,11 @@ public static class StartScene
         });
     }
 
-    static GameObject Child(GameObject parent, string path, params Type[] components)
+    /// <summary>
+    /// The object at path under parent (its parts found or added, each at its parent's origin),
+    /// with the components added; the battle's scenes and prefabs are built with it too.
+    /// </summary>
+    internal static GameObject Child(GameObject parent, string path, params Type[] components)
     {
         GameObject go = parent;
         foreach (string name in path.Split('/'))
@@ -52,7 +56,7 @@ public static class StartScene
             if (t == null)
             {
                 t = new GameObject(name).transform;
-                t.parent = go.transform;
+                t.SetParent(go.transform, false);
             }
             go = t.gameObject;
         }

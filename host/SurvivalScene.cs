@@ -8,19 +8,18 @@
 // here what those prefabs hold besides: their state machine, the hero's controller and the
 // animations their states play. The bundle's SurvivalPlay does the survival's data load. Also the
 // player's part, played only on the HUD (a finger on the stick, the fire button), and the
-// survival's steps, which the host prints and the tests check.
+// survival's steps, which the host prints and the tests check. What the modes build and play
+// alike is BattleScene's.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using static StartScene;
 
 public static class SurvivalScene
 {
     public const int Level = 3;
     public const string Name = "SurvivalMode";
-
-    // The HUD stands far off the map, where only its UI camera sees it.
-    static readonly Vector3 UIOrigin = new Vector3(100000f, 0f, 0f);
 
     /// <summary>
     /// Registers the survival scene, the phase maps, the characters' state machines and the
@@ -28,39 +27,12 @@ public static class SurvivalScene
     /// </summary>
     public static void Build()
     {
-        string[] units = { "Player", "Slug", "Enemy" };
-        foreach (string a in units)
-        {
-            foreach (string b in units) Physics.IgnoreLayerCollision(LayerMask.NameToLayer(a), LayerMask.NameToLayer(b));
-        }
-        BattlePrefabs.Build();
+        BattleScene.BuildPrefabs();
         BuildCharacters();
         // phase 1: two stages of rebels; phase 2: one stage of bazooka rebels
         BuildPhase(1, new[] { new[] { 90101001 }, new[] { 90101001, 90101001 } });
         BuildPhase(2, new[] { new[] { 90101002 } });
         EngineLoop.RegisterScene(Level, Name, BuildScene);
-    }
-
-    static GameObject Child(GameObject parent, string path, params Type[] components)
-    {
-        GameObject go = parent;
-        foreach (string name in path.Split('/'))
-        {
-            Transform t = go.transform.Find(name);
-            if (t == null)
-            {
-                t = new GameObject(name).transform;
-                t.SetParent(go.transform, false);
-            }
-            go = t.gameObject;
-        }
-        foreach (Type c in components) go.AddComponent(c);
-        return go;
-    }
-
-    static void SetField(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
     }
 
     static void Default(MSState state)
@@ -76,7 +48,7 @@ public static class SurvivalScene
     {
         GameObject c = Child(character, "Center");
         c.transform.localPosition = new Vector3(0f, centre, 0f);
-        SetField(character.GetComponent<MSGameObject>(), "m_center", c.transform);
+        BattleScene.SetField(character.GetComponent<MSGameObject>(), "m_center", c.transform);
         character.transform.Find("Body").gameObject.layer = LayerMask.NameToLayer("DetectRayTarget");
     }
 
@@ -110,11 +82,11 @@ public static class SurvivalScene
         {
             foreach (string weapon in new[] { "Rifle", "MachineGun", "S", "C", "R", "F", "L", "P" }) poses.Add(pose + weapon);
         }
-        Animations("Hero/Marco", poses.ToArray());
+        BattlePrefabs.Animations(BattlePrefabs.SkeletonData("Hero/Marco"), poses.ToArray());
         // the hero holds its weapons at the "Weapon" bone of its skeleton, at its hands
-        Resources.Load<SkeletonDataAsset>("Hero/Marco").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon", null) { x = 20f, y = 40f });
+        BattlePrefabs.SkeletonData("Hero/Marco").AddBone(new Spine.BoneData("Weapon", null) { x = 20f, y = 40f });
         GameObject heroWeapon = (GameObject)Resources.Load("BasePrefabs/Weapon/MSHeroWeapon");
-        SetField(heroWeapon.AddComponent<GFollowBone>(), "_boneName", "Weapon");
+        BattleScene.SetField(heroWeapon.AddComponent<GFollowBone>(), "_boneName", "Weapon");
 
         GameObject enemy = (GameObject)Resources.Load("BasePrefabs/Enemy/MSEnemy");
         enemy.AddComponent<StateController>();
@@ -126,28 +98,7 @@ public static class SurvivalScene
         Body(enemy, 40f);
         foreach (string rebel in new[] { "Enemy/Rebel", "Enemy/RebelBazooka" })
         {
-            Animations(rebel, "Stand_Front_");
-        }
-    }
-
-    /// <summary>
-    /// Adds animations to a skeleton registered under its path (1 s each; a shot takes 0.3 s and
-    /// fires its bullet, Event_Shot, at 0.1 s).
-    /// </summary>
-    static void Animations(string path, params string[] animations)
-    {
-        Spine.SkeletonData data = Resources.Load<SkeletonDataAsset>(path).GetSkeletonData(true);
-        foreach (string name in animations)
-        {
-            if (data.FindAnimation(name) != null) continue;
-            List<Spine.Timeline> timelines = new List<Spine.Timeline>();
-            if (name.Contains("Shot"))
-            {
-                Spine.EventTimeline shot = new Spine.EventTimeline(1);
-                shot.SetFrame(0, 0.1f, new Spine.Event(new Spine.EventData("Event_Shot")));
-                timelines.Add(shot);
-            }
-            data.AddAnimation(new Spine.Animation(name, timelines, name.Contains("Shot") ? 0.3f : 1f));
+            BattlePrefabs.Animations(BattlePrefabs.SkeletonData(rebel), "Stand_Front_");
         }
     }
 
@@ -205,16 +156,11 @@ public static class SurvivalScene
     static void BuildScene()
     {
         // the camera rig: the survival's controller, with one sector slot a phase
-        GameObject rig = new GameObject("CameraRig");
-        rig.SetActive(false);
-        GameObject mainCam = Child(rig, "MainCamera", typeof(Camera), typeof(CameraShake));
-        mainCam.tag = "MainCamera";
-        CameraController_Alive cam = rig.AddComponent<CameraController_Alive>();
-        cam.MainCam = mainCam;
+        CameraController_Alive cam = BattleScene.BuildCameraRig<CameraController_Alive>();
         cam.smoothTime = 0.1f;
         cam.sectorNumber = 1;
         cam._sectorObjects = new Sector[2];
-        rig.SetActive(true);
+        cam.gameObject.SetActive(true);
 
         // the pools the factory spawns into: weapons come out inactive, to be set to their row
         // before they are switched on; bullets and effects are not recycled early
@@ -229,11 +175,7 @@ public static class SurvivalScene
             go.SetActive(true);
         }
 
-        GameObject sound = new GameObject("SoundManager");
-        sound.AddComponent<SoundManager>();
-        sound.AddComponent<SoundController>();
-        new GameObject("IgnoreGameObjectManager").AddComponent<IgnoreGameObjectManger>();
-        new GameObject("MissionManager").AddComponent<MissionManager>();
+        BattleScene.BuildManagers();
 
         BuildHud();
 
@@ -257,10 +199,7 @@ public static class SurvivalScene
         prison.SetActive(true);
 
         // the survival's data load, in the bundle
-        GameObject lua = new GameObject("LuaSurvivalPlay");
-        lua.SetActive(false);
-        lua.AddComponent<LuaGameObject>().LuaObjectName = "SurvivalPlay";
-        lua.SetActive(true);
+        BattleScene.BuildLuaObject("LuaSurvivalPlay", "SurvivalPlay");
     }
 
     /// <summary>
@@ -271,55 +210,17 @@ public static class SurvivalScene
     /// </summary>
     static void BuildHud()
     {
-        GameObject root = new GameObject("UIRoot");
-        root.tag = "InGameUI";
-        root.layer = LayerMask.NameToLayer("UI");
-        root.transform.position = UIOrigin;
-        root.AddComponent<UIRoot>();
-        root.AddComponent<UIPanel>();
-
-        GameObject camGo = Child(root, "Camera", typeof(Camera));
-        camGo.tag = "UICamera";
-        Camera uiCamera = camGo.GetComponent<Camera>();
-        uiCamera.orthographic = true;
-        uiCamera.orthographicSize = 1f;
-        uiCamera.nearClipPlane = -10f;
-        uiCamera.farClipPlane = 10f;
-        uiCamera.cullingMask = 1 << LayerMask.NameToLayer("UI");
-        uiCamera.depth = 1f;
-        camGo.AddComponent<UICamera>();
-
-        GameObject hud = Child(root, "UIBattle");
-        GameObject connectorGo = Child(hud, "UIInputConnector");
-        connectorGo.SetActive(false);
-        UIInputConnector connector = connectorGo.AddComponent<UIInputConnector>();
-        SetField(connector, "m_uiCamera", uiCamera);
-        connector.m_sticks = new GameObject[0];
-        connectorGo.SetActive(true);
-
-        GameObject stickGo = Widget(hud, "JoystickBase/Joystick", -480f, -220f, 120f);
-        UIJoystick stick = stickGo.AddComponent<UIJoystick>();
-        stick.OnLeftMessage = "OnMoveLeft";
-        stick.OnRightMessage = "OnMoveRight";
-        stick.OnActionMessage = "OnActionChange";
-        stick.OnStopMessage = "OnMoveStop";
-        stick.OnMoveLeftUpMessage = "OnMoveLeftUp";
-        stick.OnMoveRightUpMessage = "OnMoveRightUp";
-        stick.OnMoveLeftDownMessage = "OnMoveLeftDown";
-        stick.OnMoveRightDownMessage = "OnMoveRightDown";
-        stick.OnMoveUpMessage = "OnMoveUp";
-        stick.OnMoveDownMessage = "OnMoveDown";
-        Widget(hud, "BtnFire", 480f, -220f, 100f).AddComponent<UIButton>();
-        Widget(hud, "BtnJump", 560f, -100f, 100f).AddComponent<UIButton>();
+        GameObject root = BattleScene.BuildScreenRoot();
+        GameObject hud = BattleScene.BuildControls(root);
         Child(hud, "HeroHP", typeof(UISlider));
 
         // the score, the combo that pops over it and the stage banner
         GameObject scoreGo = Child(hud, "Score");
         scoreGo.SetActive(false);
         ScoreManager score = scoreGo.AddComponent<ScoreManager>();
-        SetField(score, "m_ScoreText", Child(scoreGo, "ScoreText", typeof(UILabel)).GetComponent<UILabel>());
+        BattleScene.SetField(score, "m_ScoreText", Child(scoreGo, "ScoreText", typeof(UILabel)).GetComponent<UILabel>());
         GameObject combo = Child(scoreGo, "Combo", typeof(UILabel), typeof(TweenScale), typeof(TweenPosition));
-        SetField(score, "m_ComboCountText", combo.GetComponent<UILabel>());
+        BattleScene.SetField(score, "m_ComboCountText", combo.GetComponent<UILabel>());
         score.m_ScaleTween = combo.GetComponent<TweenScale>();
         score.m_ComboPosition = combo.GetComponent<TweenPosition>();
         GameObject banner = Child(scoreGo, "StageBanner", typeof(TweenPosition), typeof(TweenScale));
@@ -353,68 +254,10 @@ public static class SurvivalScene
         loadingGo.SetActive(true);
     }
 
-    static GameObject Widget(GameObject parent, string path, float x, float y, float size)
-    {
-        GameObject go = Child(parent, path, typeof(UISprite), typeof(BoxCollider));
-        go.layer = LayerMask.NameToLayer("UI");
-        go.transform.localPosition = new Vector3(x, y, 0f);
-        go.GetComponent<BoxCollider>().size = new Vector3(size, size, 10f);
-        return go;
-    }
-
     // ---- the player's part: fingers on the HUD ----
 
     public const string Won = "survival cleared";
     public const string Lost = "survival failed";
-
-    static readonly Dictionary<int, Touch> fingers = new Dictionary<int, Touch>();
-
-    static Vector2 ScreenPoint(string widget)
-    {
-        Transform t = Util.FindChildDeep(GameObject.FindGameObjectWithTag("InGameUI").transform, widget);
-        Vector3 p = GameObject.FindGameObjectWithTag("UICamera").GetComponent<Camera>().WorldToScreenPoint(t.position);
-        return new Vector2(p.x, p.y);
-    }
-
-    static void Down(int finger, string widget)
-    {
-        fingers[finger] = new Touch { fingerId = finger, position = ScreenPoint(widget), phase = TouchPhase.Began };
-    }
-
-    static void Slide(int finger, Vector2 delta)
-    {
-        Touch t = fingers[finger];
-        t.position += delta;
-        t.deltaPosition = delta;
-        t.phase = TouchPhase.Moved;
-        fingers[finger] = t;
-    }
-
-    static void Up(int finger)
-    {
-        Touch t = fingers[finger];
-        t.phase = TouchPhase.Ended;
-        fingers[finger] = t;
-    }
-
-    /// <summary>One frame with the fingers as they are; a finger lifted leaves the screen after it.</summary>
-    static void Frame()
-    {
-        Input.SetTouches(new List<Touch>(fingers.Values).ToArray());
-        EngineLoop.Step();
-        foreach (int id in new List<int>(fingers.Keys))
-        {
-            Touch t = fingers[id];
-            if (t.phase == TouchPhase.Ended) fingers.Remove(id);
-            else
-            {
-                t.phase = TouchPhase.Stationary;
-                t.deltaPosition = Vector2.zero;
-                fingers[id] = t;
-            }
-        }
-        Input.SetTouches();
-    }
 
     // ---- the survival's steps ----
 
@@ -424,29 +267,16 @@ public static class SurvivalScene
     /// managers write it: the wave and stage labels, the stage banner, the score, the time added
     /// and the clock's label, and the clock each 5 s it runs; and the end.
     /// </summary>
-    class Watch
+    class Watch : BattleScene.StepWatch
     {
-        readonly Action<string> report;
-        readonly Dictionary<MSGameObject, int> hp = new Dictionary<MSGameObject, int>();
-        readonly HashSet<MSGameObject> dead = new HashSet<MSGameObject>();
         readonly Dictionary<string, string> shown = new Dictionary<string, string>();
         int phase = -1;
         bool loadingShown;
         int clock = -1;
-        int heroHp = -1;
-        float nextHeroLine;
-        string heroLine;
         public string End;
 
-        public Watch(Action<string> report)
+        public Watch(Action<string> report) : base(report)
         {
-            this.report = report;
-        }
-
-        static string Pos(Component c)
-        {
-            Vector3 p = c.transform.position;
-            return "(" + p.x.ToString("0") + ", " + p.y.ToString("0") + ")";
         }
 
         // A HUD label, told when its text changes.
@@ -482,14 +312,7 @@ public static class SurvivalScene
             if (hero != null && hero.GameObjectData != null)
             {
                 int h = hero.GameObjectData.HP;
-                string line = "hero at " + Pos(hero) + ", HP " + h + "/" + hero.GameObjectData.MaxHP;
-                if (h != heroHp || (Time.time >= nextHeroLine && line != heroLine))
-                {
-                    report(line);
-                    nextHeroLine = Time.time + 1f;
-                    heroHp = h;
-                    heroLine = line;
-                }
+                Hero(h, "hero at " + BattleScene.Pos(hero) + ", HP " + h + "/" + hero.GameObjectData.MaxHP);
             }
             foreach (MSGameObject m in UnityEngine.Object.FindObjectsOfType<MSGameObject>())
             {
@@ -502,21 +325,8 @@ public static class SurvivalScene
                     hp.Remove(m);
                 }
                 int h = m.GameObjectData.HP;
-                int was;
-                if (!hp.TryGetValue(m, out was))
-                {
-                    report("enemy " + m.name + " " + m.ID + " at " + Pos(m) + ", HP " + h);
-                }
-                else if (h != was)
-                {
-                    report("enemy " + m.name + " " + m.ID + " HP " + was + " -> " + h + " (hit for " + (was - h) + ")");
-                }
-                hp[m] = h;
-                if (m.IsDead)
-                {
-                    dead.Add(m);
-                    report("enemy " + m.name + " " + m.ID + " dies");
-                }
+                UnitHp(m, "enemy " + m.name + " " + m.ID, h, m.IsDead, () => " at " + BattleScene.Pos(m) + ", HP " + h,
+                    was => " HP " + was + " -> " + h + " (hit for " + (was - h) + ")");
             }
 
             // the HUD: the labels as the managers wrote them; the score once it has rolled up to
@@ -555,48 +365,6 @@ public static class SurvivalScene
 
     static Watch watch;
 
-    /// <summary>Frames, each watched, until the condition holds or the seconds are up.</summary>
-    static bool Until(float seconds, Func<bool> done)
-    {
-        float end = Time.time + seconds;
-        while (!done())
-        {
-            if (Time.time >= end) return false;
-            Frame();
-            watch.Look();
-        }
-        return true;
-    }
-
-    // The stick: the finger 0 pushes it to one side (1 right, -1 left) or lets it go (0).
-    static int stick;
-
-    static void Stick(int side)
-    {
-        if (side == stick) return;
-        if (stick != 0)
-        {
-            Up(0);
-            Frame();
-        }
-        stick = side;
-        if (side == 0) return;
-        Down(0, "Joystick");
-        Frame();
-        for (int i = 0; i < 4; i++)
-        {
-            Slide(0, new Vector2(20f * side, 0f));
-            Frame();
-        }
-    }
-
-    static void Fire(bool hold)
-    {
-        if (hold == fingers.ContainsKey(1)) return;
-        if (hold) Down(1, "BtnFire");
-        else Up(1);
-    }
-
     /// <summary>Whether the player sees an enemy alive ahead of the hero, within range.</summary>
     static bool EnemyAhead(float range)
     {
@@ -619,13 +387,12 @@ public static class SurvivalScene
     public static string Play(float seconds, Action<string> report)
     {
         watch = new Watch(report);
-        stick = 0;
         try
         {
             float end = Time.time + seconds;
             UIInputConnector connector = null;
-            if (!Until(5f, () => (connector = UnityEngine.Object.FindObjectOfType<UIInputConnector>()) != null
-                && connector.TargetController != null && ((MonoBehaviour)connector.TargetController).enabled))
+            if (!BattleScene.Until(5f, () => (connector = UnityEngine.Object.FindObjectOfType<UIInputConnector>()) != null
+                && connector.TargetController != null && ((MonoBehaviour)connector.TargetController).enabled, watch.Look))
             {
                 report("no survival was started");
                 foreach (string e in EngineLoop.LoggedErrors) report(e);
@@ -638,20 +405,17 @@ public static class SurvivalScene
             while (watch.End == null && Time.time < end)
             {
                 bool playing = ((MonoBehaviour)connector.TargetController).enabled;
-                Fire(playing);
-                Stick(playing && !EnemyAhead(450f) ? 1 : 0);
-                Frame();
+                BattleScene.Fire(playing);
+                BattleScene.Stick(playing && !EnemyAhead(450f) ? 1 : 0);
+                BattleScene.Frame();
                 watch.Look();
             }
-            Stick(0);
-            Fire(false);
-            Frame();
+            BattleScene.LetGo();
             return watch.End;
         }
         finally
         {
-            fingers.Clear();
-            Input.SetTouches();
+            BattleScene.LiftFingers();
         }
     }
 }

@@ -5,11 +5,12 @@
 // it with the wave stage, whose spawners hold their waves: the mission start sets the first going
 // (SpawnStart, since the scene has a wave manager) and each next one follows once the wave before
 // it is dead. Also the player's part, played only on the battle screen (the stick and the fire
-// button), and the HUD's and the battle's steps, which the host prints and the tests check.
+// button), and the HUD's and the battle's steps, which the host prints and the tests check, with
+// BattleScene's fingers and step watch.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
+using static StartScene;
 
 public static class WaveScene
 {
@@ -38,29 +39,6 @@ public static class WaveScene
         Application.LoadLevelAdditive(BattleScene.Level);
     }
 
-    static GameObject Child(GameObject parent, string path, params Type[] components)
-    {
-        GameObject go = parent;
-        foreach (string name in path.Split('/'))
-        {
-            Transform t = go.transform.Find(name);
-            if (t == null)
-            {
-                t = new GameObject(name).transform;
-                t.SetParent(go.transform, false);
-                t.gameObject.layer = parent.layer;
-            }
-            go = t.gameObject;
-        }
-        foreach (Type c in components) go.AddComponent(c);
-        return go;
-    }
-
-    static void SetField(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-    }
-
     static T Tween<T>(GameObject go, float duration) where T : UITweener
     {
         T tween = go.AddComponent<T>();
@@ -78,8 +56,8 @@ public static class WaveScene
         hud.AddComponent<UIPanel>();
         WaveModeManager2 wave = hud.AddComponent<WaveModeManager2>();
         wave.maxWave = MaxWave;
-        SetField(wave, "firstStartWaveDelay", 1f);
-        SetField(wave, "startWaveDelay", 1f);
+        BattleScene.SetField(wave, "firstStartWaveDelay", 1f);
+        BattleScene.SetField(wave, "startWaveDelay", 1f);
 
         // the kill counter: its caption and the count, which pops (scales up) on each kill
         wave.HudEnemyCount = Child(hud, "HudEnemyCount");
@@ -106,6 +84,8 @@ public static class WaveScene
         Tween<TweenAlpha>(sign, 1f).from = 0f;
         wave.spawnWarning = sign.AddComponent<UISpawnWarning>();
 
+        // the HUD's objects on its layer
+        NGUITools.SetLayer(hud, hud.layer);
         hud.SetActive(true);
     }
 
@@ -113,72 +93,6 @@ public static class WaveScene
 
     public const string Cleared = "mission clear";
     public const string Failed = "mission failed";
-
-    static readonly Dictionary<int, Touch> fingers = new Dictionary<int, Touch>();
-
-    static Vector2 ScreenPoint(string widget)
-    {
-        Transform t = Util.FindChildDeep(GameObject.FindGameObjectWithTag("InGameUI").transform, widget);
-        Vector3 p = GameObject.FindGameObjectWithTag("UICamera").GetComponent<Camera>().WorldToScreenPoint(t.position);
-        return new Vector2(p.x, p.y);
-    }
-
-    /// <summary>One frame with the fingers as they are; a finger lifted leaves the screen after it.</summary>
-    static void Frame()
-    {
-        Input.SetTouches(new List<Touch>(fingers.Values).ToArray());
-        EngineLoop.Step();
-        foreach (int id in new List<int>(fingers.Keys))
-        {
-            Touch t = fingers[id];
-            if (t.phase == TouchPhase.Ended) fingers.Remove(id);
-            else
-            {
-                t.phase = TouchPhase.Stationary;
-                t.deltaPosition = Vector2.zero;
-                fingers[id] = t;
-            }
-        }
-        Input.SetTouches();
-    }
-
-    static void Up(int finger)
-    {
-        Touch t = fingers[finger];
-        t.phase = TouchPhase.Ended;
-        fingers[finger] = t;
-    }
-
-    // The stick: the finger 0 pushes it right or lets it go.
-    static void Stick(bool right)
-    {
-        if (right == fingers.ContainsKey(0)) return;
-        if (!right)
-        {
-            Up(0);
-            Frame();
-            return;
-        }
-        fingers[0] = new Touch { fingerId = 0, position = ScreenPoint("Joystick"), phase = TouchPhase.Began };
-        Frame();
-        for (int i = 0; i < 4; i++)
-        {
-            Touch t = fingers[0];
-            t.deltaPosition = new Vector2(20f, 0f);
-            t.position += t.deltaPosition;
-            t.phase = TouchPhase.Moved;
-            fingers[0] = t;
-            Frame();
-        }
-    }
-
-    // The fire button held by the finger 1, or let go.
-    static void Fire(bool hold)
-    {
-        if (hold == fingers.ContainsKey(1)) return;
-        if (hold) fingers[1] = new Touch { fingerId = 1, position = ScreenPoint("BtnFire"), phase = TouchPhase.Began };
-        else Up(1);
-    }
 
     /// <summary>
     /// What the player sees of the enemies on the stage: none (null), one within range ahead of
@@ -198,12 +112,6 @@ public static class WaveScene
         return seen;
     }
 
-    static string HeroAt()
-    {
-        Vector3 p = Battle.Instance.MainHero.transform.position;
-        return "(" + p.x.ToString("0") + ", " + p.y.ToString("0") + ")";
-    }
-
     // ---- the HUD's and the battle's steps ----
 
     /// <summary>
@@ -211,40 +119,13 @@ public static class WaveScene
     /// the hero's position and HP when they change, each enemy's coming, HP and death, the
     /// mission's clear or failure and the battle's end.
     /// </summary>
-    class Watch
+    class Watch : BattleScene.StepWatch
     {
-        readonly Action<string> report;
         readonly Dictionary<UILabel, string> labels = new Dictionary<UILabel, string>();
-        readonly Dictionary<MSUnitObject, int> hp = new Dictionary<MSUnitObject, int>();
-        readonly HashSet<MSUnitObject> dead = new HashSet<MSUnitObject>();
-        readonly List<string> news = new List<string>();
         int heroHp = -1;
-        public string Mission;
-        public bool Ended;
 
-        public Watch(Action<string> report)
+        public Watch(Action<string> report) : base(report)
         {
-            this.report = report;
-        }
-
-        void OnClear() { Mission = Cleared; news.Add("mission clear"); }
-        void OnFailed() { Mission = Failed; news.Add("mission failed"); }
-        void OnEnd(UIPopupMissionAlarm.State state) { Ended = true; news.Add("battle ends: " + state); }
-
-        public void Listen(bool on)
-        {
-            if (on)
-            {
-                GMessenger.AddListener("MissionClear", OnClear);
-                GMessenger.AddListener("MissionFailed", OnFailed);
-                GMessenger<UIPopupMissionAlarm.State>.AddListener("EndGame", OnEnd);
-            }
-            else
-            {
-                GMessenger.RemoveListener("MissionClear", OnClear);
-                GMessenger.RemoveListener("MissionFailed", OnFailed);
-                GMessenger<UIPopupMissionAlarm.State>.RemoveListener("EndGame", OnEnd);
-            }
         }
 
         void Label(string name, UILabel label)
@@ -275,41 +156,13 @@ public static class WaveScene
             {
                 if (m.GetUnitInfo() == null || dead.Contains(m)) continue;
                 int h = (int)m.GetHp();
-                int was;
-                if (!hp.TryGetValue(m, out was))
-                {
-                    report("enemy " + m.Name + " " + m.ID + " comes at (" + m.transform.position.x.ToString("0") + ", " + m.transform.position.y.ToString("0") + "), HP " + h);
-                }
-                else if (h != was)
-                {
-                    report("enemy " + m.Name + " " + m.ID + " HP " + was + " -> " + h);
-                }
-                hp[m] = h;
-                if (m.IsDead)
-                {
-                    dead.Add(m);
-                    report("enemy " + m.Name + " " + m.ID + " dies");
-                }
+                UnitHp(m, "enemy " + m.Name + " " + m.ID, h, m.IsDead, () => " comes at " + BattleScene.Pos(m) + ", HP " + h, was => " HP " + was + " -> " + h);
             }
-            news.ForEach(report);
-            news.Clear();
+            TellNews();
         }
     }
 
     static Watch watch;
-
-    /// <summary>Frames, each watched, until the condition holds or the seconds are up.</summary>
-    static bool Until(float seconds, Func<bool> done)
-    {
-        float end = Time.time + seconds;
-        while (!done())
-        {
-            if (Time.time >= end) return false;
-            Frame();
-            watch.Look();
-        }
-        return true;
-    }
 
     /// <summary>
     /// The player's part once the wave scene is loading: waits for the battle, then holds the fire
@@ -324,40 +177,30 @@ public static class WaveScene
         watch.Listen(true);
         try
         {
-            UIInputConnector connector = null;
-            if (!Until(5f, () => (connector = UnityEngine.Object.FindObjectOfType<UIInputConnector>()) != null
-                && connector.TargetController != null && Battle.Instance.IsRunning))
-            {
-                report("no battle was started");
-                foreach (string e in EngineLoop.LoggedErrors) report(e);
-                return null;
-            }
+            if (!BattleScene.BattleStarts(report, watch.Look)) return null;
             report("battle started in sector " + Battle.Instance.SectorID + ", the stick and fire button drive the hero");
 
             string wave = stopAtWave > 0 ? string.Format("第{0}/{1}波", stopAtWave, MaxWave) : null;
             Func<bool> over = () => watch.Mission != null || (wave != null && WaveModeManager2._instance.labelWave.text == wave);
             float end = Time.time + seconds;
-            Fire(true);
+            BattleScene.Fire(true);
             while (!over() && Time.time < end)
             {
                 bool walk = EnemyInRange(450f) == false;
-                if (walk != fingers.ContainsKey(0)) report("hero " + (walk ? "walks right" : "stops") + " at " + HeroAt());
-                Stick(walk);
-                Frame();
+                if (walk != BattleScene.fingers.ContainsKey(0)) report("hero " + (walk ? "walks right" : "stops") + " at " + BattleScene.Pos(Battle.Instance.MainHero));
+                BattleScene.Stick(walk ? 1 : 0);
+                BattleScene.Frame();
                 watch.Look();
             }
-            Stick(false);
-            Fire(false);
-            Frame();
+            BattleScene.LetGo();
             if (watch.Mission == null) return over() ? wave : null;
-            Until(8f, () => watch.Ended);
+            BattleScene.Until(8f, () => watch.Ended, watch.Look);
             return watch.Mission;
         }
         finally
         {
             watch.Listen(false);
-            fingers.Clear();
-            Input.SetTouches();
+            BattleScene.LiftFingers();
         }
     }
 }

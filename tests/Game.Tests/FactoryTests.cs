@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -39,20 +40,28 @@ namespace Game.Tests
             GameDataManager.GetInstance.enemyWeaponInfos.Clear();
         }
 
-        static void EndBattle(LuaScriptMgr lua)
+        // The test in the battle begun, then the battle ended: the bundle gone, the tables cleared.
+        static void InBattle(Action<LuaScriptMgr> test)
         {
-            Battle.Instance.Clear();
-            lua.Destroy();
-            GFacade.Instance.AddManager("LuaScriptMgr", null);
-            EngineLoop.Reset();
-            ClearTables();
+            LuaScriptMgr lua = StartBattle();
+            try
+            {
+                test(lua);
+            }
+            finally
+            {
+                Battle.Instance.Clear();
+                lua.Destroy();
+                GFacade.Instance.AddManager("LuaScriptMgr", null);
+                EngineLoop.Reset();
+                ClearTables();
+            }
         }
 
         [Fact]
         public void EnemyIsMadeFromTheStagesRowAndJoinsTheBattle()
         {
-            LuaScriptMgr lua = StartBattle();
-            try
+            InBattle(lua =>
             {
                 GameObject go = MSObjectGenerator.Instance.GenerateMSEnemyNew(10101002);
                 EngineLoop.Run(2);
@@ -72,18 +81,13 @@ namespace Game.Tests
                 Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
                 SpawnManager.Despawn("MSGameObject", go.transform);
                 Assert.Same(go, MSObjectGenerator.Instance.GenerateMSEnemyNew(10101002));
-            }
-            finally
-            {
-                EndBattle(lua);
-            }
+            });
         }
 
         [Fact]
         public void HeroSlugPrisonerAndItemAreMadeFromTheirRows()
         {
-            LuaScriptMgr lua = StartBattle();
-            try
+            InBattle(lua =>
             {
                 HeroObject hero = MSObjectGenerator.Instance.GenerateMSHeroNew(101, Constant.HeroDefaultSkin).GetComponent<HeroObject>();
                 Assert.Equal("Marco", hero.Res.Name);
@@ -107,36 +111,26 @@ namespace Game.Tests
                 Assert.Equal("HeavyMachineGun", item.Res.Name);
                 Assert.Equal(7, item.WarningEndTime());
                 Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
-            }
-            finally
-            {
-                EndBattle(lua);
-            }
+            });
         }
 
         [Fact]
         public void UiPrefabComesFromItsPoolThroughTheSecondShapeOfGenerateMSObjectNew()
         {
-            LuaScriptMgr lua = StartBattle();
-            try
+            InBattle(lua =>
             {
                 Resources.NewPrefab("UI/InGame/EnemyRadar");
                 GameObject radar = MSObjectGenerator.Instance.GenerateUI("EnemyRadar");
                 Assert.True(PathologicalGames.PoolManager.GetPool("UI").IsSpawned(radar.transform));
                 SpawnManager.Despawn("UI", radar.transform, false);
                 Assert.Same(radar, MSObjectGenerator.Instance.GenerateUI("EnemyRadar"));
-            }
-            finally
-            {
-                EndBattle(lua);
-            }
+            });
         }
 
         [Fact]
         public void HerosGunFiresAPooledBulletThatHitsTheEnemy()
         {
-            LuaScriptMgr lua = StartBattle();
-            try
+            InBattle(lua =>
             {
                 lua.DoString("BattleTeamManager.heroInfo = { damage = 100 }");
                 GameObject enemy = MSObjectGenerator.Instance.GenerateMSEnemy(10101001);
@@ -160,11 +154,7 @@ namespace Game.Tests
                 Assert.True(EngineLoop.RunUntil(() => SpawnManager.IsDespawn(EPoolTypes.MSBullet, bullet.transform), 60));
                 Assert.InRange(data.HP, 1, 299);
                 Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
-            }
-            finally
-            {
-                EndBattle(lua);
-            }
+            });
         }
     }
 }

@@ -13,13 +13,9 @@ namespace Game.Tests
         [Fact]
         public void ArenaChallengeFightsFromTheCountDownThroughAFallenFloorToTheResult()
         {
-            EngineLoop.Reset();
-            LuaScriptMgr lua = new LuaScriptMgr();
-            GFacade.Instance.AddManager("LuaScriptMgr", lua);
-            List<string> lines = new List<string>();
-            try
+            BattleStartTests.InGame(() =>
             {
-                lua.Start();
+                List<string> lines = new List<string>();
                 PvpScene.Build();
                 string end = PvpScene.Play(30f, lines.Add);
 
@@ -31,29 +27,13 @@ namespace Game.Tests
                 {
                     Assert.True(lines.Contains(fighter), fighter + " missing:\n" + log);
                 }
-                int step = 0;
-                foreach (string expected in new[] { "count-down 2", "count-down 1", "count-down 0: fight",
+                BattleStartTests.InOrder(lines, log, "count-down 2", "count-down 1", "count-down 0: fight",
                     "tip: The rival's upper floor is down: your team is boosted", "red slug SV001 dies",
-                    "red hero Marco dies", "the arena ends: won", "result handed to PVPInfoManager.requestChallengeResult: 1" })
-                {
-                    step = lines.IndexOf(expected, step);
-                    Assert.True(step >= 0, expected + " missing or out of order:\n" + log);
-                }
+                    "red hero Marco dies", "the arena ends: won", "result handed to PVPInfoManager.requestChallengeResult: 1");
                 // Both teams are hit, each shot for its shooter's damage of 100.
                 Assert.Contains("blue hero Marco HP 900 -> 800 (hit for 100)", lines);
                 Assert.Contains("red slug SV001 HP 1500 -> 1400 (hit for 100)", lines);
-            }
-            finally
-            {
-                Battle.Instance.Pause();
-                Battle.Instance.Clear();
-                InstanceManager.GetInstance.GameState = GameStateType.None;
-                PvpInfoManager.GetInstance.ListPVPTeam.Clear();
-                PvpInfoManager.GetInstance.ListPVPEnemy.Clear();
-                GFacade.Instance.AddManager("LuaScriptMgr", null);
-                EngineLoop.Reset();
-                lua.Destroy();
-            }
+            });
         }
     }
 }

@@ -13,38 +13,22 @@ namespace Game.Tests
         [Fact]
         public void SurvivalIsPlayedOnTheHudThroughThePhaseChangeToTheClear()
         {
-            EngineLoop.Reset();
-            LuaScriptMgr lua = new LuaScriptMgr();
-            GFacade.Instance.AddManager("LuaScriptMgr", lua);
-            List<string> lines = new List<string>();
-            try
+            BattleStartTests.InGame(() =>
             {
-                lua.Start();
+                List<string> lines = new List<string>();
                 SurvivalScene.Build();
                 EngineLoop.LoadScene(SurvivalScene.Level);
                 string end = SurvivalScene.Play(60f, lines.Add);
 
                 string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
                 Assert.True(end == SurvivalScene.Won && EngineLoop.LoggedErrors.Count == 0, log);
-                int step = 0;
                 // Each kill is scored and the stage's last one starts the next stage; the wave's
                 // last stage ends the phase, and the last phase's end is the clear.
-                foreach (string expected in new[] { "phase 1", "wave label \"1 Wave / 1 Stage\"", "the hero takes the stick and the buttons",
+                BattleStartTests.InOrder(lines, log, "phase 1", "wave label \"1 Wave / 1 Stage\"", "the hero takes the stick and the buttons",
                     "enemy Rebel 90101001 dies", "wave label \"1 Wave / 2 Stage\"", "stage banner \"2 STAGE\"",
                     "enemy Rebel 90101001 dies", "enemy Rebel 90101001 dies", "loading panel shown", "phase 2",
-                    "wave label \"2 Wave / 1 Stage\"", "stage banner \"6 STAGE\"", "enemy RebelBazooka 90101002 dies", "survival cleared" })
-                {
-                    step = lines.IndexOf(expected, step);
-                    Assert.True(step >= 0, expected + " missing or out of order:\n" + log);
-                }
-            }
-            finally
-            {
-                InstanceManager.GetInstance.GameState = GameStateType.None;
-                GFacade.Instance.AddManager("LuaScriptMgr", null);
-                EngineLoop.Reset();
-                lua.Destroy();
-            }
+                    "wave label \"2 Wave / 1 Stage\"", "stage banner \"6 STAGE\"", "enemy RebelBazooka 90101002 dies", "survival cleared");
+            });
         }
     }
 }

@@ -14,39 +14,19 @@ namespace Game.Tests
         [Fact]
         public void WaveStageRunsItsFirstWaveThenTheNextOnTheHud()
         {
-            EngineLoop.Reset();
-            LuaScriptMgr lua = new LuaScriptMgr();
-            GFacade.Instance.AddManager("LuaScriptMgr", lua);
-            List<string> lines = new List<string>();
-            try
+            BattleStartTests.InGame(() =>
             {
-                lua.Start();
+                List<string> lines = new List<string>();
                 WaveScene.Build();
                 WaveScene.Load();
                 string end = WaveScene.Play(20f, lines.Add, 2);
 
                 string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
                 Assert.True(end == "第2/3波" && EngineLoop.LoggedErrors.Count == 0, log);
-                int step = 0;
-                foreach (string expected in new[] { "HUD caption: Enemies left", "HUD wave warning: Wave 1/3", "HUD wave: 第1/3波",
+                BattleStartTests.InOrder(lines, log, "HUD caption: Enemies left", "HUD wave warning: Wave 1/3", "HUD wave: 第1/3波",
                     "enemy Rebel 10190001 comes at (700, 0), HP 200", "HUD kill counter: 0/2", "HUD kill counter: 1/2",
-                    "enemy Rebel 10190001 dies", "HUD kill counter: 2/2", "enemy Rebel 10190002 dies", "HUD wave warning: Wave 2/3", "HUD wave: 第2/3波" })
-                {
-                    step = lines.IndexOf(expected, step);
-                    Assert.True(step >= 0, expected + " missing or out of order:\n" + log);
-                }
-            }
-            finally
-            {
-                Battle.Instance.Pause();
-                Battle.Instance.Clear();
-                BattleTeamManager.GetInstance.FightTeam.Clear();
-                InstanceDataManager.GetInstance.SelectInstanceInfo = null;
-                DemoData.useDemoData = false;
-                GFacade.Instance.AddManager("LuaScriptMgr", null);
-                EngineLoop.Reset();
-                lua.Destroy();
-            }
+                    "enemy Rebel 10190001 dies", "HUD kill counter: 2/2", "enemy Rebel 10190002 dies", "HUD wave warning: Wave 2/3", "HUD wave: 第2/3波");
+            });
         }
     }
 }

@@ -11,6 +11,8 @@
 -- older scripts read (TestmapLoad, SpawnType, AliveModeManager, ...): a base prefab of the kind
 -- whose data component takes its info from the same table row, its weapons, then the
 -- MSGameObject's InitializeAfterLoadData.
+local Csv = require "Logic/Csv"
+
 MSObjectGenerator = {}
 
 -- The team number of the player's side in PVP; any other team is the rival's.
@@ -96,6 +98,23 @@ local function spawnUnit(path, prefabName)
 	return spawn("MSGameObject", path, prefabName)
 end
 
+-- The unit of a table row, spawned from the prefab the row names (its BasePrefabName, or the
+-- column prefabField) under path; nil when there is no row or no such prefab.
+local function spawnRow(row, path, prefabField)
+	if row == nil then
+		return nil
+	end
+	return spawnUnit(path, row[prefabField or "BasePrefabName"])
+end
+
+-- Init(info) reached as the engine's message (for a unit class with no wrap of its own), then
+-- the unit's InitializeAfterLoadData.
+local function initByMessage(go, info)
+	go:SendMessage("Init", info)
+	go:GetComponent(MSUnitObject.GetClassType()):InitializeAfterLoadData()
+	return go
+end
+
 -- The name of an enum value, as the TempUtil setters parse it.
 local function enumName(value)
 	return value:ToString()
@@ -106,34 +125,6 @@ local function enableModels(unit, enable)
 	TempUtil.EnableSkeletonAnimationNew(unit, enable ~= false)
 end
 
--- The cells of one line of a table's CSV text (a quoted cell may hold commas and "" quotes).
-local function csvCells(line)
-	local cells, cell, quoted, i = {}, {}, false, 1
-	while i <= #line do
-		local c = string.sub(line, i, i)
-		if quoted then
-			if c == '"' and string.sub(line, i + 1, i + 1) == '"' then
-				table.insert(cell, c)
-				i = i + 1
-			elseif c == '"' then
-				quoted = false
-			else
-				table.insert(cell, c)
-			end
-		elseif c == '"' then
-			quoted = true
-		elseif c == "," then
-			table.insert(cells, table.concat(cell))
-			cell = {}
-		else
-			table.insert(cell, c)
-		end
-		i = i + 1
-	end
-	table.insert(cells, table.concat(cell))
-	return cells
-end
-
 -- The row whose column key holds id, as { column = text }, from a table's CSV text (the NPC, lift,
 -- object and assistant tables, whose rows have no wrap of their own); nil when there is none.
 local function tableRow(text, key, id)
@@ -142,7 +133,7 @@ local function tableRow(text, key, id)
 	end
 	local header = nil
 	for line in string.gmatch(text, "[^\r\n]+") do
-		local cells = csvCells(line)
+		local cells = Csv.cells(line)
 		if header == nil then
 			header = {}
 			for i, name in ipairs(cells) do
@@ -241,10 +232,7 @@ end
 -- enableComponent false leaves its skeletons off.
 function MSObjectGenerator.GenerateMSEnemyNew(id, isStageMode, enableComponent)
 	local res = MonsterTable.Get(id)
-	if res == nil then
-		return nil
-	end
-	local go = spawnUnit(PATH_ENEMY, res.BasePrefabName)
+	local go = spawnRow(res, PATH_ENEMY)
 	if go == nil then
 		return nil
 	end
@@ -262,10 +250,7 @@ end
 -- A hero of the HeroTable row id in the skin skinName; a PVP rival takes faction B.
 function MSObjectGenerator.GenerateMSHeroNew(id, skinName, isPVPEnemy)
 	local res = HeroTable.Get(id)
-	if res == nil then
-		return nil
-	end
-	local go = spawnUnit(PATH_HERO, res.BasePrefabName)
+	local go = spawnRow(res, PATH_HERO)
 	if go == nil then
 		return nil
 	end
@@ -286,71 +271,52 @@ end
 -- SlugObject has no wrap of its own: its Init(SlugInfo) is reached as the engine's message.
 function MSObjectGenerator.GenerateMSSlugNew(id, isPVPEnemy)
 	local res = SlugTable.Get(id)
-	if res == nil then
-		return nil
-	end
-	local go = spawnUnit(PATH_SLUG, res.BasePrefabName)
+	local go = spawnRow(res, PATH_SLUG)
 	if go == nil then
 		return nil
 	end
 	local info = SlugInfo.New()
 	info:Init(res, res.SlugIndex, isPVPEnemy == true)
-	go:SendMessage("Init", info)
-	go:GetComponent(MSUnitObject.GetClassType()):InitializeAfterLoadData()
-	return go
+	return initByMessage(go, info)
 end
 
 function MSObjectGenerator.GeneratePVPSlugNew(id, teamID)
 	return MSObjectGenerator.GenerateMSSlugNew(id, teamID ~= BLUE_TEAM)
 end
 
--- An NPC of the NPCObjectTable row id in sector sectorID (a prisoner joins the battle in its
--- Init).
-function MSObjectGenerator.GenerateMSNPCNew(id, isStageMode, sectorID)
-	local row = tableRow(NPCObjectTable.CSVText, "Id", id)
-	if row == nil then
-		return nil
-	end
-	local go = spawnUnit(PATH_NPC, row.BasePrefabName)
+-- A unit whose script (the component named component) reads its own row in its Init(id): spawned
+-- from the prefab in the column prefabField of the row of the table text whose column key holds
+-- id, in sector sector (1 when none is given); nil when there is no row or prefab or Init fails.
+local function rowUnit(text, key, id, path, prefabField, component, sector)
+	local go = spawnRow(tableRow(text, key, id), path, prefabField)
 	if go == nil then
 		return nil
 	end
-	local npc = go:GetComponent("NPCObject")
-	npc.SectorID = sectorID or 1
-	if not npc:Init(id) then
+	local unit = go:GetComponent(component)
+	unit.SectorID = sector or 1
+	if not unit:Init(id) then
 		return nil
 	end
-	npc:InitializeAfterLoadData()
+	unit:InitializeAfterLoadData()
 	return go
+end
+
+-- An NPC of the NPCObjectTable row id in sector sectorID (a prisoner joins the battle in its
+-- Init).
+function MSObjectGenerator.GenerateMSNPCNew(id, isStageMode, sectorID)
+	return rowUnit(NPCObjectTable.CSVText, "Id", id, PATH_NPC, "BasePrefabName", "NPCObject", sectorID)
 end
 
 -- A lift of the LiftObjectTable row id in sector sector.
 function MSObjectGenerator.GenerateMSLiftNew(id, sector)
-	local row = tableRow(LiftObjectTable.CSVText, "id", id)
-	if row == nil then
-		return nil
-	end
-	local go = spawnUnit(PATH_LIFT, row.basePrefabName)
-	if go == nil then
-		return nil
-	end
-	local lift = go:GetComponent("LiftObject")
-	lift.SectorID = sector or 1
-	if not lift:Init(id) then
-		return nil
-	end
-	lift:InitializeAfterLoadData()
-	return go
+	return rowUnit(LiftObjectTable.CSVText, "id", id, PATH_LIFT, "basePrefabName", "LiftObject", sector)
 end
 
 -- An item of the item table row id (its Start hands it to the battle); enableComponent false
 -- leaves its skeleton off.
 function MSObjectGenerator.GenerateMSItemNew(id, isStageMode, enableComponent)
 	local res = ItemInfoTable.Get(id)
-	if res == nil then
-		return nil
-	end
-	local go = spawnUnit(PATH_ITEM, res.BasePrefabName)
+	local go = spawnRow(res, PATH_ITEM)
 	if go == nil then
 		return nil
 	end
@@ -382,9 +348,7 @@ function MSObjectGenerator.GenerateMSAssistantNew(id, owner)
 	end
 	local info = AssistantInfo.New()
 	info:Init(res, owner, id)
-	go:SendMessage("Init", info)
-	go:GetComponent(MSUnitObject.GetClassType()):InitializeAfterLoadData()
-	return go
+	return initByMessage(go, info)
 end
 
 ---------------------------------------------------------------------------------------------------
@@ -396,11 +360,7 @@ function MSObjectGenerator.GenerateMSObjectNew(id, defaultPath, basePrefabName, 
 	if type(id) ~= "number" then
 		return MSObjectGenerator.CreateGameObject(id, defaultPath, basePrefabName, loadAsset)
 	end
-	local row = tableRow(FixedObjectTable.CSVText, "ID", id)
-	if row == nil then
-		return nil
-	end
-	local go = spawnUnit(PATH_OBJECT, row.BasePrefabName)
+	local go = spawnRow(tableRow(FixedObjectTable.CSVText, "ID", id), PATH_OBJECT)
 	if go == nil then
 		return nil
 	end
@@ -414,11 +374,7 @@ end
 
 -- The MSGameObject object of that row (the parachute 50101 that drops carry down, ...).
 function MSObjectGenerator.GenerateMSObject(id)
-	local row = tableRow(FixedObjectTable.CSVText, "ID", id)
-	if row == nil then
-		return nil
-	end
-	local go = spawnUnit(PATH_OBJECT, row.BasePrefabName)
+	local go = spawnRow(tableRow(FixedObjectTable.CSVText, "ID", id), PATH_OBJECT)
 	if go == nil then
 		return nil
 	end
@@ -530,20 +486,26 @@ function MSObjectGenerator.GenerateMSHero(id, skinName, weapon1Index, weapon2Ind
 	return finish(go)
 end
 
+-- A unit's look for the screens (MSUIObject) with the skeleton its LoadSkeletonAnimation(...)
+-- loads; the arguments are handed on as they come.
+local function look(...)
+	local go = spawn("UI", PATH_UI, BASE_UI)
+	if go == nil then
+		return nil
+	end
+	local ui = go:GetComponent("MSUIObject")
+	ui:LoadSkeletonAnimation(...)
+	ui:Init()
+	return go
+end
+
 -- The hero's look for the screens: its skeleton in the skin skinName.
 function MSObjectGenerator.GenerateMSHeroUI(id, skinName)
 	local res = HeroTable.Get(id)
 	if res == nil then
 		return nil
 	end
-	local go = spawn("UI", PATH_UI, BASE_UI)
-	if go == nil then
-		return nil
-	end
-	local ui = go:GetComponent("MSUIObject")
-	ui:LoadSkeletonAnimation("Hero/", res.SkeletonAnimationPath, skinName or "")
-	ui:Init()
-	return go
+	return look("Hero/", res.SkeletonAnimationPath, skinName or "")
 end
 
 -- The slug's skeleton alone (for its appearance).
@@ -552,14 +514,7 @@ function MSObjectGenerator.GenerateMSSlugSkeletonData(id)
 	if res == nil then
 		return nil
 	end
-	local go = spawn("UI", PATH_UI, BASE_UI)
-	if go == nil then
-		return nil
-	end
-	local ui = go:GetComponent("MSUIObject")
-	ui:LoadSkeletonAnimation("Slugs/", res.SkeletonAnimationPath)
-	ui:Init()
-	return go
+	return look("Slugs/", res.SkeletonAnimationPath)
 end
 
 -- A slug of the SlugTable row id (its HP and speed from its attribute row).

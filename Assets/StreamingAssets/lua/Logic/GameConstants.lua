@@ -1,6 +1,8 @@
 -- GameConstants: the game's constants by English name (damage and critical formulas, arena and
 -- rebel factors), read from the constants table that GameConstantsTable reads too
 -- (Resources/Table/Text/GameConstantsData.csv: a header line Id,EnName,Value,Desc, one row each).
+local Csv = require "Logic/Csv"
+
 GameConstants = {}
 
 local infos = nil
@@ -14,10 +16,7 @@ local function Load()
 	for line in file:lines() do
 		line = line:gsub("\r$", "")
 		if line ~= "" then
-			local cells = {}
-			for cell in (line .. ","):gmatch("([^,]*),") do
-				table.insert(cells, cell:match("^%s*(.-)%s*$"))
-			end
+			local cells = Csv.cells(line, true)
 			if header == nil then
 				header = cells
 			else

@@ -13,29 +13,14 @@ SurvivalPlay = {}
 -- GameStateType.GameSurvival (the C# enum has no wrap)
 local GameSurvival = 7
 
--- The HUD (the object tagged InGameUI) bound to the hero: the input connector hands the stick's
--- and the buttons' input to the hero's controller; the fire and jump buttons call the
--- connector's handlers while they are held; the HP bar shows the hero's HP, full at the HP of the
--- team's hero card, which the hero's data fetches (BattleTeamManager.GetHeroAttr) when first
--- asked for it.
+-- The HUD (the object tagged InGameUI) bound to the hero: the fire and jump buttons call the
+-- input connector's handlers while they are held, as on the battle screen
+-- (BattleUIManager.BindControls); the connector hands the stick's and the buttons' input to the
+-- hero's controller; the HP bar shows the hero's HP, full at the HP of the team's hero card,
+-- which the hero's data fetches (BattleTeamManager.GetHeroAttr) when first asked for it.
 local function bindHud(hero)
-	local screen = GameObject.FindGameObjectWithTag("InGameUI").transform
-	local function child(name)
-		return Util.FindChildDeep(screen, name).gameObject
-	end
-	local connector = child("UIInputConnector")
+	local child, connector = BattleUIManager.BindControls()
 	Util.SetUIInputConnectorTargetController(connector, hero.Controller)
-	local function hold(name, press, release)
-		Util.AddPressWithData(child(name), function(_, pressed)
-			if pressed then
-				press(connector)
-			else
-				release(connector)
-			end
-		end, nil)
-	end
-	hold("BtnJump", Util.InBattleOnJumpBtnPress, Util.InBattleOnJumpBtnRelease)
-	hold("BtnFire", Util.InBattleOnShootBtnPress, Util.InBattleOnShootBtnRelease)
 
 	local hp = child("HeroHP")
 	local data = Util.ParseMSGameObjectDataToMSHeroData(hero.GameObjectData)

@@ -20,11 +20,10 @@ function BattleUIManager.ShowBattlePVPUI()
 	UIPopupManager.ShowPopup(PVPBattle)
 end
 
--- The battle screen (the object tagged InGameUI) bound to the battle, as the game binds it: the
--- jump, fire and skill buttons to the input connector's handlers while they are held, the slug
--- button boarding and leaving the team's slug (its GameObject), and the hero's HP bar following
--- its HP.
-function BattleUIManager.ShowBattleUI(hero, slugGo)
+-- The battle screen (the object tagged InGameUI) as each mode binds it: the jump and fire
+-- buttons call the input connector's handlers while they are held. Gives a finder of the
+-- screen's objects by name, the connector, and hold, which binds another button so.
+function BattleUIManager.BindControls()
 	local screen = GameObject.FindGameObjectWithTag("InGameUI").transform
 	local function child(name)
 		return Util.FindChildDeep(screen, name).gameObject
@@ -41,6 +40,14 @@ function BattleUIManager.ShowBattleUI(hero, slugGo)
 	end
 	hold("BtnJump", Util.InBattleOnJumpBtnPress, Util.InBattleOnJumpBtnRelease)
 	hold("BtnFire", Util.InBattleOnShootBtnPress, Util.InBattleOnShootBtnRelease)
+	return child, connector, hold
+end
+
+-- The battle screen bound to the battle, as the game binds it: the jump, fire and skill buttons
+-- to the input connector's handlers while they are held, the slug button boarding and leaving
+-- the team's slug (its GameObject), and the hero's HP bar following its HP.
+function BattleUIManager.ShowBattleUI(hero, slugGo)
+	local child, connector, hold = BattleUIManager.BindControls()
 	hold("BtnSkill", Util.InBattleOnSubShootBtnPress, Util.InBattleOnSubShootBtnRelease)
 
 	-- The slug button: the hero climbs into the team's slug, which then takes the stick and the
