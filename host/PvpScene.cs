@@ -135,7 +135,7 @@ public static class PvpScene
     /// <summary>
     /// Watches the arena and reports each step: the count-down on the arena's screen, each
     /// fighter entering (its side, place and floor), each change of a fighter's HP and its death,
-    /// the tips the screen shows, and the result.
+    /// each fighter's bar share on the screen, the tips the screen shows, and the result.
     /// </summary>
     class Watch : BattleScene.StepWatch
     {
@@ -175,6 +175,19 @@ public static class PvpScene
             return -1;
         }
 
+        // Each fighter's bar on the arena's screen: the share of HP the screen shows, told as it changes.
+        readonly Dictionary<MSUnitObject, string> bars = new Dictionary<MSUnitObject, string>();
+
+        void Bar(MSUnitObject u)
+        {
+            object[] share = LuaScriptMgr.Instance.DoString("local f = UIPopupPVPBattle.fighters[" + u.ID + "] return f and f.hp");
+            if (share == null || share.Length == 0 || share[0] == null) return;
+            string s = Convert.ToDouble(share[0]).ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
+            string was;
+            if (!bars.TryGetValue(u, out was) || was != s) report(Who(u) + " bar " + s);
+            bars[u] = s;
+        }
+
         public void Look()
         {
             string c = Label("CoolDown");
@@ -198,6 +211,7 @@ public static class PvpScene
                 int h = u.GetHp();
                 UnitHp(u, Who(u), h, u.IsDead, () => " at place " + Place(u) + " on floor " + u.PVPFloor + ", HP " + h + "/" + u.GetMaxHp(),
                     was => " HP " + was + " -> " + h + (h < was ? " (hit for " + (was - h) + ")" : ""));
+                Bar(u);
             }
             PVPFloorManager floors = PVPFloorManager.Instance;
             if (Result < 0 && floors != null && floors.PVPResult >= 0)

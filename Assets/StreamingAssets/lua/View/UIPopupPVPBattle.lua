@@ -47,10 +47,16 @@ function UIPopupPVPBattle.ShowTips(tipId)
 	Debugger.Log("UIPopupPVPBattle: tip " .. tipId)
 end
 
--- A fighter entering the floor, on the player's side or the rival's (red).
+-- A fighter entering the floor, on the player's side or the rival's (red); its bar then follows
+-- its HP through the unit's HP hook.
 function UIPopupPVPBattle.UpdateIconHP(unit, red)
-	UIPopupPVPBattle.fighters[unit.ID] = { red = red, hp = unit:GetHp() / unit:GetMaxHp() }
-	showHP(unit.ID)
+	local id = unit.ID
+	UIPopupPVPBattle.fighters[id] = { red = red, hp = unit:GetHp() / unit:GetMaxHp() }
+	showHP(id)
+	Util.RegisterDelegateMSUnitObjectSetHP(unit, function(_, progress)
+		UIPopupPVPBattle.fighters[id].hp = progress
+		showHP(id)
+	end, nil)
 end
 
 function UIPopupPVPBattle.UpdateHP(id, hp, tag)

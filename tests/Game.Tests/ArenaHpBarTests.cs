@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Issue 30: the arena screen's HP bars follow the fighters, as the host runs --battle=pvp: the
+    // bundle's UIPopupPVPBattle hooks each fighter's OnSetHP when it enters the floor, so each bar
+    // shows its fighter's share of HP after each hit, down to 0 for the fallen.
+    public class ArenaHpBarTests
+    {
+        [Fact]
+        public void EachFightersBarFollowsItsHitsDownToZeroForTheFallen()
+        {
+            BattleStartTests.InGame(() =>
+            {
+                List<string> lines = new List<string>();
+                PvpScene.Build();
+                Assert.Equal(PvpScene.Won, PvpScene.Play(30f, lines.Add));
+
+                string log = string.Join("\n", lines);
+                BattleStartTests.InOrder(lines, log, "blue hero Marco bar 1", "red slug SV001 HP 1500 -> 1400 (hit for 100)", "red slug SV001 bar 0.93",
+                    "blue hero Marco HP 900 -> 800 (hit for 100)", "blue hero Marco bar 0.89", "red slug SV001 dies", "red slug SV001 bar 0",
+                    "blue slug SV001 bar 0.11", "red hero Marco dies", "red hero Marco bar 0");
+            });
+        }
+    }
+}
