@@ -42,7 +42,7 @@ public static class BattleScene
         EngineLoop.RegisterScene(Level, Name, () => BuildScene(stage));
     }
 
-    /// <summary>The project's layer collisions and the battle's prefabs (BattlePrefabs), for each mode.</summary>
+    /// <summary>The project's layer collisions and the battle's prefabs (BattlePrefabs, SoundPrefabs), for each mode.</summary>
     internal static void BuildPrefabs()
     {
         // the project's layer collision matrix: the battle's units pass through each other
@@ -52,6 +52,7 @@ public static class BattleScene
             foreach (string b in units) Physics.IgnoreLayerCollision(LayerMask.NameToLayer(a), LayerMask.NameToLayer(b));
         }
         BattlePrefabs.Build();
+        SoundPrefabs.Build();
     }
 
     internal static void SetField(object target, string field, object value)
@@ -171,12 +172,13 @@ public static class BattleScene
         }
     }
 
-    /// <summary>The sound's, the ignored objects' and the mission's managers.</summary>
+    /// <summary>The sound's (with SoundStart), the ignored objects' and the mission's managers.</summary>
     internal static void BuildManagers()
     {
         GameObject sound = new GameObject("SoundManager");
         sound.AddComponent<SoundManager>();
         sound.AddComponent<SoundController>();
+        new GameObject("SoundStart").AddComponent<SoundStart>();
         new GameObject("IgnoreGameObjectManager").AddComponent<IgnoreGameObjectManger>();
         new GameObject("MissionManager").AddComponent<MissionManager>();
     }
@@ -394,6 +396,14 @@ public static class BattleScene
             news.Clear();
         }
 
+        // The sounds played since the last look (MasterAudio's record).
+        int sounds = MasterAudio.SoundsPlayed.Count;
+
+        protected void TellSounds()
+        {
+            for (; sounds < MasterAudio.SoundsPlayed.Count; sounds++) report("sound: " + MasterAudio.SoundsPlayed[sounds]);
+        }
+
         // The hero's line, told when its HP changes, or a second after the last while it changes otherwise.
         protected void Hero(int h, string line)
         {
@@ -488,6 +498,7 @@ public static class BattleScene
                     drops.Remove(item);
                 }
             }
+            TellSounds();
             TellNews();
         }
     }

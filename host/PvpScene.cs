@@ -57,6 +57,7 @@ public static class PvpScene
         GameObject sound = new GameObject("SoundManager");
         sound.AddComponent<SoundManager>();
         sound.AddComponent<SoundController>();
+        new GameObject("SoundStart").AddComponent<SoundStart>();
 
         // the map: one sector, the whole arena
         GameObject map = new GameObject("pvpMap");
@@ -199,6 +200,7 @@ public static class PvpScene
                 UnitHp(u, Who(u), h, u.IsDead, () => " at place " + Place(u) + " on floor " + u.PVPFloor + ", HP " + h + "/" + u.GetMaxHp(),
                     was => " HP " + was + " -> " + h + (h < was ? " (hit for " + (was - h) + ")" : ""));
             }
+            TellSounds();
             PVPFloorManager floors = PVPFloorManager.Instance;
             if (Result < 0 && floors != null && floors.PVPResult >= 0)
             {

@@ -355,6 +355,7 @@ public static class SurvivalScene
                 }
             }
 
+            TellSounds();
             if (End == null && manager.m_isGameOver)
             {
                 End = manager.MissionFail ? Lost : Won;

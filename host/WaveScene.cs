@@ -158,6 +158,7 @@ public static class WaveScene
                 int h = (int)m.GetHp();
                 UnitHp(m, "enemy " + m.Name + " " + m.ID, h, m.IsDead, () => " comes at " + BattleScene.Pos(m) + ", HP " + h, was => " HP " + was + " -> " + h);
             }
+            TellSounds();
             TellNews();
         }
     }

@@ -4,7 +4,8 @@
 // scaled by the group, bus and master volumes. Stop, pause, mute, solo, fades and buses change the
 // variations' AudioSource state; playlists are run by PlaylistController objects. Groups are the
 // MasterAudio object's children with a MasterAudioGroup (a host builds them, or CreateNewSoundGroup adds
-// them from a DynamicSoundGroup). Fades run in the MasterAudio object's Update.
+// them from a DynamicSoundGroup). Fades run in the MasterAudio object's Update. Each sound played is
+// recorded by its group's name (SoundsPlayed), as nothing is heard.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -109,6 +110,9 @@ public class MasterAudio : MonoBehaviour
     public bool showCustomEvents = true;
     public List<CustomEvent> customEvents = new List<CustomEvent>();
     public Dictionary<string, DuckGroupInfo> duckingBySoundType = new Dictionary<string, DuckGroupInfo>();
+
+    // The groups of the sounds played (or scheduled), in order.
+    public static readonly List<string> SoundsPlayed = new List<string>();
 
     private static MasterAudio instance;
     private static readonly Dictionary<ICustomEventReceiver, GameObject> receivers = new Dictionary<ICustomEventReceiver, GameObject>();
@@ -456,6 +460,7 @@ public class MasterAudio : MonoBehaviour
         result.ActingVariation = variation;
         result.SoundPlayed = delaySoundTime <= 0f;
         result.SoundScheduled = delaySoundTime > 0f;
+        SoundsPlayed.Add(sType);
 
         if (Instance.duckingBySoundType.ContainsKey(sType))
         {

@@ -6,9 +6,17 @@ return {
 	stageBgm = "bgm_ingame",
 	bossStart = "e_big_warning",
 	bossBgm = "boss_bgm",
-	-- a unit's sounds, by its name (the skeleton path): per animation, its groups in the order of
-	-- the animation's numbers, e.g. ["Hero/Marco"] = { Die = { "e_pc_men_death" } }
-	units = {},
-	-- a unit's event sounds, by its name: per event, its group, e.g. ["NPC/Prisoner"] = { Enable = "v_Prisoner_rescue" }
-	events = {},
+	-- a unit's sounds, by its name (its table row's SkeletonAnimationPath): per animation, its
+	-- groups in the order of the animation's numbers
+	units = {
+		Marco = { Die = { "e_pc_men_death" }, Fail = { "e_Mission_failed" } },
+		SV001 = { Die = { "e_Dead_Slug" } },
+		Rebel = { Die = { "e_death_01" } },
+		RebelBazooka = { Die = { "e_death_01" } },
+		Item_H = { Die = { "b_get" } },
+	},
+	-- a unit's event sounds, by its name: per event, its group
+	events = {
+		Prisoner = { Enable = "v_Prisoner_rescue" },
+	},
 }

@@ -4,7 +4,7 @@
 -- stage: the units of the stage's waves into the spawners of their (sector, wave), the team's
 -- hero through the object factory and its slugs beside it, the main hero and the battle's start,
 -- the enemy spawner's start (Battle.StartSpawn: the stage's spawner tree, when the stage has one),
--- the stage-loaded messages, the battle screen and the mission's start.
+-- the stage-loaded messages, the battle screen, the stage's music and the mission's start.
 GamePlay = {}
 
 -- The stage's sectors, in their order.
@@ -85,5 +85,6 @@ function GamePlay:Start()
 	Util.BroadcastEvent("OnStageLoaded")
 	TempUtil.StartCamController()
 	BattleUIManager.ShowBattleUI(hero, slug)
+	SoundController.GameBgmStart()
 	Util.BroadcastEvent("MissionStart")
 end
