@@ -57,6 +57,7 @@ public static class PvpScene
         GameObject sound = new GameObject("SoundManager");
         sound.AddComponent<SoundManager>();
         sound.AddComponent<SoundController>();
+        new GameObject("SoundStart").AddComponent<SoundStart>();
 
         // the map: one sector, the whole arena
         GameObject map = new GameObject("pvpMap");
@@ -213,6 +214,7 @@ public static class PvpScene
                     was => " HP " + was + " -> " + h + (h < was ? " (hit for " + (was - h) + ")" : ""));
                 Bar(u);
             }
+            TellSounds();
             PVPFloorManager floors = PVPFloorManager.Instance;
             if (Result < 0 && floors != null && floors.PVPResult >= 0)
             {
