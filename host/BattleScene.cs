@@ -328,7 +328,7 @@ public static class BattleScene
         Input.SetTouches();
     }
 
-    static void Tap(int finger, string widget)
+    internal static void Tap(int finger, string widget)
     {
         Down(finger, widget);
         Frame();

@@ -7,8 +7,8 @@
 // (BattlePrefabs); the MSGameObject characters of the older scripts that the survival spawns get
 // here what those prefabs hold besides: their state machine, the hero's controller and the
 // animations their states play. The bundle's SurvivalPlay does the survival's data load. Also the
-// player's part, played only on the HUD (a finger on the stick, the fire button), and the
-// survival's steps, which the host prints and the tests check. What the modes build and play
+// player's part, played only on the HUD (a finger on the stick, the fire and grenade buttons),
+// and the survival's steps, which the host prints and the tests check. What the modes build and play
 // alike is BattleScene's.
 using System;
 using System.Collections.Generic;
@@ -29,6 +29,7 @@ public static class SurvivalScene
     {
         BattleScene.BuildPrefabs();
         BuildCharacters();
+        SkillScene.BuildPrefabs();
         // phase 1: two stages of rebels; phase 2: one stage of bazooka rebels
         BuildPhase(1, new[] { new[] { 90101001 }, new[] { 90101001, 90101001 } });
         BuildPhase(2, new[] { new[] { 90101002 } });
@@ -66,12 +67,17 @@ public static class SurvivalScene
         Default(hero.AddComponent<HeroStandState>());
         hero.AddComponent<HeroMoveState>();
         hero.AddComponent<HeroAttackState>();
+        hero.AddComponent<HeroSkillState>();
         hero.AddComponent<DamagedState>();
         hero.AddComponent<HeroDieState>();
         hero.AddComponent<MSHeroController>();
         hero.AddComponent<MSObjectShareInof>();
         hero.GetComponent<Locomotion>().gravity = 2000f;
         Body(hero, 40f);
+        // the grenades its data's info holds as saved on the prefab (the factory fills the rest
+        // from the hero's rows): three, one more back each 10 s
+        hero.GetComponent<MSHeroData>().Info.bombNum = 3;
+        hero.GetComponent<MSHeroData>().Info.bombTime = 10f;
 
         // the hero's poses with each kind of weapon (a gun's name, or one letter), the attack state
         // blending between them, its idles and its end poses
@@ -80,7 +86,7 @@ public static class SurvivalScene
             "MoveShot_Front_", "MoveShot_Top_", "Jump_Front_", "Jump_Down_", "JumpShot_Front_", "JumpShot_Top_", "JumpShot_Down_",
             "Sit_Front_", "SitShot_Front_" })
         {
-            foreach (string weapon in new[] { "Rifle", "MachineGun", "S", "C", "R", "F", "L", "P" }) poses.Add(pose + weapon);
+            foreach (string weapon in new[] { "Rifle", "MachineGun", "S", "C", "R", "F", "L", "P", "Grenade" }) poses.Add(pose + weapon);
         }
         BattlePrefabs.Animations(BattlePrefabs.SkeletonData("Hero/Marco"), poses.ToArray());
         // the hero holds its weapons at the "Weapon" bone of its skeleton, at its hands
@@ -160,17 +166,19 @@ public static class SurvivalScene
         cam.smoothTime = 0.1f;
         cam.sectorNumber = 1;
         cam._sectorObjects = new Sector[2];
+        SkillScene.BuildDirecting(cam.MainCam);
         cam.gameObject.SetActive(true);
 
         // the pools the factory spawns into: weapons come out inactive, to be set to their row
-        // before they are switched on; bullets and effects are not recycled early
+        // before they are switched on, and skills too, to be switched on at their owner's hands;
+        // bullets and effects are not recycled early
         foreach (string pool in new[] { "MSGameObject", "MSWeapon", "MSSkill", "MSBullet", "MSEffect" })
         {
             GameObject go = new GameObject(pool);
             go.SetActive(false);
             PathologicalGames.SpawnPool spawnPool = go.AddComponent<PathologicalGames.SpawnPool>();
             spawnPool.poolName = pool;
-            spawnPool.defaultObjectActive = pool != "MSWeapon";
+            spawnPool.defaultObjectActive = pool != "MSWeapon" && pool != "MSSkill";
             spawnPool.preloadPrefabRecycle = pool != "MSBullet" && pool != "MSEffect";
             go.SetActive(true);
         }
@@ -213,6 +221,7 @@ public static class SurvivalScene
         GameObject root = BattleScene.BuildScreenRoot();
         GameObject hud = BattleScene.BuildControls(root);
         Child(hud, "HeroHP", typeof(UISlider));
+        BattleScene.Widget(hud, "BtnSkill", 360f, -100f, 100f).AddComponent<UIButton>();
 
         // the score, the combo that pops over it and the stage banner
         GameObject scoreGo = Child(hud, "Score");
@@ -274,9 +283,11 @@ public static class SurvivalScene
         bool loadingShown;
         int clock = -1;
         public string End;
+        readonly SkillScene.Watch Skills;
 
         public Watch(Action<string> report) : base(report)
         {
+            Skills = new SkillScene.Watch(report);
         }
 
         // A HUD label, told when its text changes.
@@ -355,6 +366,8 @@ public static class SurvivalScene
                 }
             }
 
+            Skills.Look();
+
             if (End == null && manager.m_isGameOver)
             {
                 End = manager.MissionFail ? Lost : Won;
@@ -401,12 +414,21 @@ public static class SurvivalScene
             report("the hero takes the stick and the buttons");
 
             // the player plays while the hero answers the stick, and lets go while it does not
-            // (its entrance and its victory pose)
+            // (its entrance and its victory pose); the first enemy gets the grenade, thrown from
+            // nearer, as it lands a little ahead
+            bool thrown = false;
             while (watch.End == null && Time.time < end)
             {
                 bool playing = ((MonoBehaviour)connector.TargetController).enabled;
-                BattleScene.Fire(playing);
-                BattleScene.Stick(playing && !EnemyAhead(450f) ? 1 : 0);
+                bool grenade = playing && !thrown && EnemyAhead(450f);
+                BattleScene.Fire(playing && !grenade);
+                BattleScene.Stick(playing && !EnemyAhead(grenade ? 340f : 450f) ? 1 : 0);
+                if (grenade && EnemyAhead(340f))
+                {
+                    report("the player presses the grenade button");
+                    BattleScene.Tap(2, "BtnSkill");
+                    thrown = true;
+                }
                 BattleScene.Frame();
                 watch.Look();
             }

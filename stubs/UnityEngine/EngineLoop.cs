@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: the player's frame loop, driven by the host program and the tests.
 // Each Step is one frame of fixed length (FrameTime) so runs repeat exactly: pending Start calls,
 // FixedUpdate passes at Time.fixedDeltaTime (each followed by Physics.Simulate), Update, Invoke
-// calls and coroutines, LateUpdate, end-of-frame coroutines, pending Destroys and level loads.
+// calls and coroutines, LateUpdate, the cameras' rendering (nothing is drawn: the scripts on each
+// enabled camera get OnPostRender), end-of-frame coroutines, pending Destroys and level loads.
 // It also sends the scripts' messages (found by name through reflection, like the engine).
 using System;
 using System.Collections;
@@ -79,6 +80,7 @@ namespace UnityEngine
 			PumpCoroutines(Phase.Update);
 			RunStarts();
 			CallAll("LateUpdate");
+			Render();
 			PumpCoroutines(Phase.EndOfFrame);
 			ProcessDestroys();
 			ProcessLoads();
@@ -368,6 +370,19 @@ namespace UnityEngine
 				if (!mb.m_Started || !mb.m_EnableCalled || mb.m_Destroyed) continue;
 				MethodInfo m = FindMethod(mb.GetType(), message, null, false);
 				if (m != null) Invoke(mb, m, null, false);
+			}
+		}
+
+		// after each enabled camera has rendered, the scripts on it get OnPostRender
+		static void Render()
+		{
+			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
+			{
+				if (!mb.m_Started || !mb.m_EnableCalled || mb.m_Destroyed) continue;
+				MethodInfo m = FindMethod(mb.GetType(), "OnPostRender", null, false);
+				if (m == null) continue;
+				Camera cam = mb.GetComponent<Camera>();
+				if (cam != null && cam.enabled) Invoke(mb, m, null, false);
 			}
 		}
 

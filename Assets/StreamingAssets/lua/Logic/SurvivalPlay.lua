@@ -13,13 +13,14 @@ SurvivalPlay = {}
 -- GameStateType.GameSurvival (the C# enum has no wrap)
 local GameSurvival = 7
 
--- The HUD (the object tagged InGameUI) bound to the hero: the fire and jump buttons call the
--- input connector's handlers while they are held, as on the battle screen
+-- The HUD (the object tagged InGameUI) bound to the hero: the fire, jump and grenade buttons call
+-- the input connector's handlers while they are held, as on the battle screen
 -- (BattleUIManager.BindControls); the connector hands the stick's and the buttons' input to the
 -- hero's controller; the HP bar shows the hero's HP, full at the HP of the team's hero card,
 -- which the hero's data fetches (BattleTeamManager.GetHeroAttr) when first asked for it.
 local function bindHud(hero)
-	local child, connector = BattleUIManager.BindControls()
+	local child, connector, hold = BattleUIManager.BindControls()
+	hold("BtnSkill", Util.InBattleOnSubShootBtnPress, Util.InBattleOnSubShootBtnRelease)
 	Util.SetUIInputConnectorTargetController(connector, hero.Controller)
 
 	local hp = child("HeroHP")
