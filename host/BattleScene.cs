@@ -101,6 +101,7 @@ public static class BattleScene
         // the mission that is cleared once its targets are dead
         GameObject kill = Resources.NewPrefab("MissionClear/KillTarget", typeof(MissionClearConditionManager), typeof(MissionClearDeadOrAliveChecker));
         SetField(kill.GetComponent<MissionClearDeadOrAliveChecker>(), "m_succeedOnDead", true);
+        MissionPrefabs.Build();
     }
 
     static GameObject Door(GameObject sector, string name)
@@ -439,6 +440,7 @@ public static class BattleScene
         readonly HashSet<NPCObject> freed = new HashSet<NPCObject>();
         readonly HashSet<ItemObject> seenDrops = new HashSet<ItemObject>();
         readonly Dictionary<ItemObject, string> drops = new Dictionary<ItemObject, string>();
+        readonly MissionPrefabs.Labels missionLabels = new MissionPrefabs.Labels();
 
         public Watch(Action<string> report) : base(report)
         {
@@ -488,6 +490,7 @@ public static class BattleScene
                     drops.Remove(item);
                 }
             }
+            missionLabels.Look(report);
             TellNews();
         }
     }

@@ -1,6 +1,7 @@
 // The host's part once in the game, when a setting names a stage:
 //   --battle=STAGE       BATTLE_STAGE   loads the demo battle scene (BattleScene) with that stage,
-//                                       e.g. 1-1, and plays it
+//                                       e.g. 1-1, and plays it; wave, defence, pvp and survival
+//                                       load those modes' scenes instead
 // The scene's GameDemo holds the stage and the demo team; the stage loader builds the stage from
 // its data (Assets/Resources/StageXmlData) and the Lua bundle's GamePlay sets the battle going.
 // The host then plays the player's part on the battle screen only and prints each step: the
@@ -35,6 +36,16 @@ public static partial class Program
             string result = WaveScene.Play(90f, PrintStep);
             Console.WriteLine("host: " + (result ?? "the battle did not end in time"));
             if (result != WaveScene.Cleared) exitCode = 1;
+            return;
+        }
+        if (stage == "defence")
+        {
+            Console.WriteLine("host: loading the defence scene with stage " + WaveScene.Stage);
+            DefenceScene.Build();
+            DefenceScene.Load();
+            string result = DefenceScene.Play(90f, PrintStep);
+            Console.WriteLine("host: " + (result ?? "the battle did not end in time"));
+            if (result != BattleScene.Cleared) exitCode = 1;
             return;
         }
         if (stage == "pvp")

@@ -98,7 +98,7 @@ public static class WaveScene
     /// What the player sees of the enemies on the stage: none (null), one within range ahead of
     /// the hero (true) or only farther off (false).
     /// </summary>
-    static bool? EnemyInRange(float range)
+    internal static bool? EnemyInRange(float range)
     {
         bool? seen = null;
         MSUnitObject me = Battle.Instance.CurController;

@@ -1732,6 +1732,7 @@ public class Battle
         {
             npc.Releasing = true;
             instance.RemoveUnit(npc);
+            GMessenger<int>.Broadcast("OnPrisonerReleased", npc.ID);
 
             return true;
         }
