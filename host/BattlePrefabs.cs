@@ -32,12 +32,13 @@ public static class BattlePrefabs
         GameObject gun = Resources.NewPrefab("BasePrefabs/Weapon/SV001_Gun");
         Child(gun, "Gun", typeof(SkeletonAnimation)).GetComponent<SkeletonAnimation>().skeletonDataAsset = Skeleton("Slugs/SV001_Gun", "Stand");
         Unit("BasePrefabs/NPC/Prisoner", "NPC", typeof(NPCObject), "Enemy", "NPC", "DetectRayTarget");
-        Skeleton("NPC/Prisoner", "Stand", "Rescued");
+        Skeleton("NPC/Prisoner", "Stand", "Release", "Escape").GetSkeletonData(true).AddAnimation(Action("Rescued"));
         GameObject item = Unit("BasePrefabs/Item/Item", "Item", typeof(ItemObject), "Enemy", "Item", "DetectRayTouch");
         ItemCollisionNotifier touch = item.transform.Find("Collider").gameObject.AddComponent<ItemCollisionNotifier>();
         touch.Target = item;
         touch.OnTriggerEnterFunctionName = "SendMessage_OnTriggerColliderEnter";
-        Skeleton("Item/Item_H", "Stand");
+        Skeleton("Item/Item_H", "Stand", "Item_Ready", "Item_Stand", "Item_Die");
+        Skeleton("Item/Item_M", "Stand", "Item_Ready", "Item_Stand", "Item_Die");
         GameObject lift = Resources.NewPrefab("BasePrefabs/Lift/Lift", typeof(LiftObject));
         lift.tag = "Lift";
         Child(lift, "Center");
@@ -55,6 +56,17 @@ public static class BattlePrefabs
         // boards or leaves a slug when its battle screen tells it to
         AITree("AIRebel", new Selector(new Stand(), new Die()));
         AITree("AIHero", new Sequence(new HasReceivedEvent { eventName = "Boarding" }, new HeroBoarding()));
+        // an item falls, stands its valid time and dies; touched, it gives its buff and dies
+        Func<Task> untouched = () => new CompareFieldValue { componentName = "ItemObject", fieldName = "HitObject" };
+        AITree("AIItem", new Sequence(
+            new Selector(
+                new Sequence(untouched(), new Selector(new ItemReady(), new Sequence(new ItemPlaySpecial { targetName = "Item_Stand" }, new ItemStand()))) { abortType = AbortType.Self },
+                new Sequence(new Inverter(untouched()), new ItemColliderAction())),
+            new Die()));
+        // a prisoner stands tied up until it is freed; then it is released, rescued (its drop) and escapes
+        AITree("AIPrisoner", new Sequence(new NPCStand(),
+            new CompareFieldValue { componentName = "NPCObject", fieldName = "Releasing", compareValue = (SharedBool)true },
+            new NPCRelease(), new ChangeNPCStatus { HasMeetHero = true, HasReleased = true }, new NPCRescued(), new NPCEscape()));
 
         // the MSGameObject characters of the older scripts, filled from the same rows
         Character("BasePrefabs/Enemy/MSEnemy", "Enemy", "EnemyBody", typeof(MSEnemyData), "m_msEnemyInfo", new MSEnemyInfo());
@@ -185,6 +197,14 @@ public static class BattlePrefabs
             if (data.FindAnimation(name) != null) continue;
             data.AddAnimation(name.Contains("Shot") ? Shot(name) : new Spine.Animation(name, new List<Spine.Timeline>(), 1f));
         }
+    }
+
+    /// <summary>An action of 1 s, its Event_Action at 0.5 s.</summary>
+    static Spine.Animation Action(string name)
+    {
+        Spine.EventTimeline action = new Spine.EventTimeline(1);
+        action.SetFrame(0, 0.5f, new Spine.Event(new Spine.EventData("Event_Action")));
+        return new Spine.Animation(name, new List<Spine.Timeline> { action }, 1f);
     }
 
     /// <summary>A shot: 0.3 s, firing its bullet (Event_Shot) at 0.1 s.</summary>

@@ -437,6 +437,9 @@ public static class BattleScene
     {
         readonly HashSet<NPCObject> prisoners = new HashSet<NPCObject>();
         readonly HashSet<NPCObject> freed = new HashSet<NPCObject>();
+        readonly HashSet<NPCObject> rescued = new HashSet<NPCObject>();
+        readonly HashSet<NPCObject> escaped = new HashSet<NPCObject>();
+        int mainSkill;
         readonly HashSet<ItemObject> seenDrops = new HashSet<ItemObject>();
         readonly Dictionary<ItemObject, string> drops = new Dictionary<ItemObject, string>();
 
@@ -452,6 +455,13 @@ public static class BattleScene
                 int h = (int)hero.GetHp();
                 MSUnitObject at = Battle.Instance.CurController ?? hero;
                 Hero(h, "hero at " + Pos(at) + (at != hero ? " in the slug" : "") + ", HP " + h + "/" + (int)hero.GetMaxHp());
+                // the hero's shots: its main skill and what it takes off
+                Skill skill = hero.GetMainSkill();
+                if (skill != null && skill.ID != mainSkill)
+                {
+                    if (mainSkill != 0) report("hero's main skill " + mainSkill + " -> " + skill.ID + " (" + skill.Res.Name + ", " + skill.Res.SkillActions + ")");
+                    mainSkill = skill.ID;
+                }
             }
             foreach (MonsterObject m in UnityEngine.Object.FindObjectsOfType<MonsterObject>())
             {
@@ -469,6 +479,18 @@ public static class BattleScene
                 if ((npc.Releasing || npc.HasReleased) && freed.Add(npc))
                 {
                     report("prisoner " + npc.Name + " at " + Pos(npc) + " is freed");
+                }
+                if (npc.HasReleased && rescued.Add(npc))
+                {
+                    report("prisoner " + npc.Name + " at " + Pos(npc) + " is rescued");
+                }
+            }
+            // a rescued prisoner runs off
+            foreach (NPCObject npc in rescued)
+            {
+                if (npc.MainModel.AnimationName == "Escape" && escaped.Add(npc))
+                {
+                    report("prisoner " + npc.Name + " escapes from " + Pos(npc));
                 }
             }
             foreach (ItemObject item in UnityEngine.Object.FindObjectsOfType<ItemObject>())

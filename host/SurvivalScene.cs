@@ -100,6 +100,27 @@ public static class SurvivalScene
         {
             BattlePrefabs.Animations(BattlePrefabs.SkeletonData(rebel), "Stand_Front_");
         }
+
+        // the prisoner: tied up until a shot of the hero's hits its collider, then its repeated
+        // actions, its fall and its escape
+        GameObject npc = (GameObject)Resources.Load("BasePrefabs/NPC/MSNPC");
+        npc.AddComponent<StateController>();
+        Default(npc.AddComponent<NPCStandState>());
+        npc.AddComponent<NPCRepeatActionState>();
+        npc.AddComponent<NPCDownState>();
+        npc.AddComponent<NPCEscapeState>();
+        npc.AddComponent<PrisonerController>();
+        GameObject centre = Child(npc, "Center");
+        centre.transform.localPosition = new Vector3(0f, 30f, 0f);
+        BattleScene.SetField(npc.GetComponent<MSGameObject>(), "m_center", centre.transform);
+        GameObject rope = Child(npc, "Collider", typeof(BoxCollider));
+        rope.transform.localPosition = new Vector3(0f, 30f, 0f);
+        rope.GetComponent<BoxCollider>().isTrigger = true;
+        rope.GetComponent<BoxCollider>().size = new Vector3(40f, 60f, 200f);
+        ItemCollisionNotifier shot = rope.AddComponent<ItemCollisionNotifier>();
+        shot.Target = npc;
+        shot.OnTriggerEnterFunctionName = "SendMessage_OnRelease";
+        BattlePrefabs.Animations(BattlePrefabs.SkeletonData("NPC/Prisoner"), "Down");
     }
 
     /// <summary>
@@ -147,7 +168,8 @@ public static class SurvivalScene
             spawn.m_SectorID = n;
             spawn.m_AdditionalTime = 10f;
             spawn.m_SpawnInfo = Array.ConvertAll(stages[s], id => new SpawnTypeGroup.SpawnInfo { m_EnemyIndex = id, m_SpawnTime = 0.5f });
-            spawn.m_NpcInfo = new SpawnTypeGroup.NpcInfo[0];
+            // phase 1's first stage holds a prisoner
+            spawn.m_NpcInfo = n == 1 && s == 0 ? new[] { new SpawnTypeGroup.NpcInfo { m_npcIndex = 1, m_SpawnTime = 0.5f } } : new SpawnTypeGroup.NpcInfo[0];
             wave.m_Group.Add(new AliveModeWaveManager.SpawnGroup { m_Group = new List<GameObject> { group } });
         }
     }
@@ -274,6 +296,13 @@ public static class SurvivalScene
         bool loadingShown;
         int clock = -1;
         public string End;
+        readonly HashSet<MSGameObject> prisoners = new HashSet<MSGameObject>();
+
+        // A prisoner released, told with the reward its row gives (the prisoners' manager gives it).
+        public void OnRelease(MSNPCInfo info)
+        {
+            report("prisoner " + info.Name + " released, reward " + info.Reward);
+        }
 
         public Watch(Action<string> report) : base(report)
         {
@@ -316,6 +345,7 @@ public static class SurvivalScene
             }
             foreach (MSGameObject m in UnityEngine.Object.FindObjectsOfType<MSGameObject>())
             {
+                if (m.CompareTag("NPC") && m.GameObjectData != null && prisoners.Add(m)) report("prisoner " + m.name + " at " + BattleScene.Pos(m));
                 if (!m.CompareTag("Enemy") || m.GameObjectData == null) continue;
                 // a unit the pool hands out again starts a new life
                 if (dead.Contains(m))
@@ -387,6 +417,7 @@ public static class SurvivalScene
     public static string Play(float seconds, Action<string> report)
     {
         watch = new Watch(report);
+        GMessenger<MSNPCInfo>.AddListener("AliveReleasePrisoner", watch.OnRelease);
         try
         {
             float end = Time.time + seconds;
@@ -415,6 +446,7 @@ public static class SurvivalScene
         }
         finally
         {
+            GMessenger<MSNPCInfo>.RemoveListener("AliveReleasePrisoner", watch.OnRelease);
             BattleScene.LiftFingers();
         }
     }

@@ -172,9 +172,12 @@ namespace BehaviorDesigner.Runtime.Tasks
     }
 
     // Runs its children one after another: fails with the first child that fails, succeeds when all did.
-    // Children that finish go on to the next within the same tick.
+    // Children that finish go on to the next within the same tick. With the abort type Self (or Both),
+    // the conditionals already passed are checked again each tick while a later child runs: one that
+    // fails now stops that child and the sequence fails.
     public class Sequence : ParentTask
     {
+        public AbortType abortType;
         private int currentChild;
 
         public Sequence(params Task[] tasks)
@@ -189,6 +192,19 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         public override TaskStatus OnUpdate()
         {
+            if ((abortType == AbortType.Self || abortType == AbortType.Both) && currentChild > 0 && currentChild < children.Count)
+            {
+                for (int i = 0; i < currentChild; i++)
+                {
+                    if (children[i] is Conditional && children[i].Execute() == TaskStatus.Failure)
+                    {
+                        children[currentChild].Abort();
+                        currentChild = children.Count;
+                        return TaskStatus.Failure;
+                    }
+                }
+            }
+
             return RunInOrder(children, ref currentChild);
         }
 

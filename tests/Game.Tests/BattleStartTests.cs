@@ -67,7 +67,8 @@ namespace Game.Tests
                 // Each bullet takes off the hero's attack scaled by the damage formula's level
                 // constant: attack * (level * 50 + 500) / (armor + level * 50 + 500), armor 0 here.
                 Assert.Equal(3, lines.FindAll(l => l.StartsWith("enemy Rebel 10101001 HP") && l.Contains("(hit for 100)")).Count);
-                Assert.Equal(5, lines.FindAll(l => l.StartsWith("enemy RebelBazooka 10101002 HP") && l.Contains("(hit for 100)")).Count);
+                // The heavy machine gun picked up before it shoots at 1.5 times that.
+                Assert.Equal(3, lines.FindAll(l => l.StartsWith("enemy RebelBazooka 10101002 HP") && l.Contains("(hit for 150)")).Count);
             });
         }
     }

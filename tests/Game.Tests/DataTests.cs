@@ -15,7 +15,7 @@ namespace Game.Tests
             SkillTable.Clear();
             // Loaded on first use from Assets/Resources/Table/Text/SkillData.
             ResSkill shot = SkillTable.Get(101);
-            Assert.Equal(4, SkillTable.Count());
+            Assert.Equal(5, SkillTable.Count());
             Assert.Equal("Shot", shot.Name);
             Assert.Equal(TargetMode.CurrTarget, shot.TargetMode);
             Assert.Equal(500, shot.CDTime);
