@@ -25,10 +25,15 @@ public static class BattlePrefabs
         GameObject hero = Unit("BasePrefabs/Hero/Marco", "Hero", typeof(HeroObject), "Player", "HeroBody", "Default");
         Model(hero, "UpperModel", "UpperModel");
         Skeleton("Hero/Marco", "Stand_Front_", "Move_Front_");
-        Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle", "Move_Front_Rifle", "Jump_Front_Rifle", "Shot_Front_Rifle", "Rolling");
+        // the hero's upper body turns its aim (SkillDirection) with its "Weapon_Rotate" bone
+        Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle", "Move_Front_Rifle", "Jump_Front_Rifle", "Shot_Front_Rifle", "Rolling").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon_Rotate", null));
         Unit("BasePrefabs/Slug/SV001", "Slug", typeof(SlugObject), "Slug", "SlugBody", "Default");
         // the slug's gun, on its skeleton's "Weapon" bone, turns its bullets
-        Skeleton("Slugs/SV001", "Stand_Front_", "Move_Front_").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon", null));
+        Spine.SkeletonData slug = Skeleton("Slugs/SV001", "Stand_Front_", "Move_Front_").GetSkeletonData(true);
+        slug.AddBone(new Spine.BoneData("Weapon", null));
+        // the clips of its skills in the slots 0 and 2, firing as a shot does
+        slug.AddAnimation(Shot("Skill_1"));
+        slug.AddAnimation(Shot("Skill_3"));
         GameObject gun = Resources.NewPrefab("BasePrefabs/Weapon/SV001_Gun");
         Child(gun, "Gun", typeof(SkeletonAnimation)).GetComponent<SkeletonAnimation>().skeletonDataAsset = Skeleton("Slugs/SV001_Gun", "Stand");
         Unit("BasePrefabs/NPC/Prisoner", "NPC", typeof(NPCObject), "Enemy", "NPC", "DetectRayTarget");
@@ -55,6 +60,10 @@ public static class BattlePrefabs
         // boards or leaves a slug when its battle screen tells it to
         AITree("AIRebel", new Selector(new Stand(), new Die()));
         AITree("AIHero", new Sequence(new HasReceivedEvent { eventName = "Boarding" }, new HeroBoarding()));
+        // a slug casts its ready skill once its controller puts it in the Skill state (the fire
+        // button or a skill slot), and dies
+        AITree("AISlug", new Selector(new Sequence(new InState { state = StateID.Die }, new Die()),
+            new Sequence(new InState { state = StateID.Skill }, new VehicleCastSkill { isForcedToPlayAni = true })));
 
         // the MSGameObject characters of the older scripts, filled from the same rows
         Character("BasePrefabs/Enemy/MSEnemy", "Enemy", "EnemyBody", typeof(MSEnemyData), "m_msEnemyInfo", new MSEnemyInfo());
@@ -138,6 +147,20 @@ public static class BattlePrefabs
         Model(go, "Model", "MainModel");
         Child(go, "Body", typeof(CapsuleCollider)).tag = bodyTag;
         return go;
+    }
+
+    /// <summary>
+    /// The trees' check of their unit's state (the game's tasks hold none; a slug's controller
+    /// only enters the Skill state for its tree to cast): succeeds while the unit is in the state.
+    /// </summary>
+    internal class InState : BaseConditional
+    {
+        public StateID state;
+
+        public override TaskStatus OnUpdate()
+        {
+            return MSUtil.CheckState(Unit.StateID, state) ? TaskStatus.Success : TaskStatus.Failure;
+        }
     }
 
     internal static void AITree(string name, Task root)

@@ -192,8 +192,8 @@ public static class BattleScene
 
     /// <summary>
     /// The battle screen under its UI camera: the stick sending its moves to the input connector,
-    /// the jump, fire, slug and skill buttons and the hero's HP bar, each widget with the
-    /// collider a touch hits.
+    /// the jump, fire, slug and skill buttons, the skill slots and the hero's HP bar, each widget
+    /// with the collider a touch hits.
     /// </summary>
     static void BuildBattleScreen()
     {
@@ -201,6 +201,29 @@ public static class BattleScene
         Widget(battle, "BtnSkill", 360f, -100f, 100f).AddComponent<UIButton>();
         Widget(battle, "BtnSlug", -560f, 260f, 100f).AddComponent<UIButton>();
         Child(battle, "HeroHP", typeof(UISlider)).GetComponent<UISlider>().value = 1f;
+        for (int i = 0; i < 3; i++) SkillSlot(battle, i);
+    }
+
+    /// <summary>
+    /// A skill slot (SkillButtonNew), hidden until it is given a skill (a slug's, slots 0-2 of its
+    /// row's list): its cool-down fill and count, the icon, and the effects of a cool-down's end
+    /// and of a shot kept for later.
+    /// </summary>
+    static void SkillSlot(GameObject battle, int index)
+    {
+        GameObject go = Widget(battle, "SkillSlot" + index, 200f + 120f * index, 60f, 90f);
+        go.SetActive(false);
+        SkillButtonNew slot = go.AddComponent<SkillButtonNew>();
+        SetField(slot, "_progressSprite", Child(go, "Progress", typeof(UISprite)).GetComponent<UISprite>());
+        SetField(slot, "_globalProgressSprite", Child(go, "GlobalProgress", typeof(UISprite)).GetComponent<UISprite>());
+        SetField(slot, "_iconTexture", Child(go, "Icon", typeof(UITexture)).GetComponent<UITexture>());
+        SetField(slot, "_coolTimeLabel", Child(go, "CoolTime", typeof(UILabel)).GetComponent<UILabel>());
+        foreach (string effect in new[] { "EndCooltimeEffect", "ReserveFire" })
+        {
+            GameObject e = Child(go, effect);
+            e.SetActive(false);
+            SetField(slot, "_" + char.ToLower(effect[0]) + effect.Substring(1), e);
+        }
     }
 
     /// <summary>A screen's root (tagged InGameUI) far off the stage, with its UI camera.</summary>
@@ -590,10 +613,83 @@ public static class BattleScene
         return false;
     }
 
+    /// <summary>The nearest enemy alive behind the unit the player drives, within range; null when none.</summary>
+    static MSUnitObject EnemyBehind(float range)
+    {
+        MSUnitObject me = Battle.Instance.CurController;
+        MSUnitObject nearest = null;
+        foreach (MSUnitObject u in Battle.Instance.GetUnits(FactionType.B, UnitType.Monster))
+        {
+            float d = me.transform.position.x - u.transform.position.x;
+            if (!u.IsDead && u.gameObject.activeInHierarchy && d > 0f && d < range
+                && (nearest == null || u.transform.position.x > nearest.transform.position.x)) nearest = u;
+        }
+        return nearest;
+    }
+
+    /// <summary>
+    /// The slug's part: it drives right until a target shows ahead and fires its gun at it, the
+    /// fire button held, until none is left; then a skill slot of the battle screen is pressed,
+    /// and the slot's cool-down is waited out.
+    /// </summary>
+    static void SlugFight(Action<string> report)
+    {
+        SlugObject slug = (SlugObject)Battle.Instance.CurSlug;
+        Stick(1);
+        Until(3f, () => TargetAhead(450f), watch.Look);
+        Stick(0);
+        Fire(true);
+        if (Until(2f, () => slug.FiredBulletCount > 0, watch.Look)) report("slug fires its gun " + slug.Res.WeaponSkeleton);
+        Until(5f, () => !TargetAhead(450f), watch.Look);
+        Fire(false);
+        Until(1f, () => slug.CastingSkill == null, watch.Look);
+        report("slug's gun fired " + slug.FiredBulletCount + " shots");
+
+        const string slotName = "SkillSlot1";
+        SkillButtonNew slot = Util.FindChildDeep(GameObject.FindGameObjectWithTag("InGameUI").transform, slotName).GetComponent<SkillButtonNew>();
+        if (slot.Skill == null || !slot.gameObject.activeInHierarchy)
+        {
+            report("skill slot 1 is empty");
+            return;
+        }
+        Tap(2, slotName);
+        UILabel count = slot.transform.Find("CoolTime").GetComponent<UILabel>();
+        if (Until(1f, () => count.enabled, watch.Look))
+        {
+            report("skill slot 1 pressed: the slug casts " + slot.Skill.Res.Name + " (cool-down " + slot.Skill.CoolTime / 1000f + " s), the slot counts " + count.text);
+        }
+        if (Until(slot.Skill.GetCDLeftTime() + 1f, () => slot.transform.Find("EndCooltimeEffect").gameObject.activeSelf, watch.Look))
+        {
+            report("skill slot 1 ready again");
+        }
+    }
+
+    /// <summary>
+    /// The hero's turn at an enemy that came behind it: the stick pushed left a moment turns it
+    /// left, then the fire button is held until that enemy dies, and the stick turns it back right.
+    /// </summary>
+    static void TurnLeftAndShoot(Action<string> report)
+    {
+        MSUnitObject enemy = null;
+        if (!Until(2f, () => (enemy = EnemyBehind(600f)) != null, watch.Look)) return;
+        HeroObject hero = Battle.Instance.MainHero;
+        Stick(-1);
+        Stick(0);
+        report("hero turns left at enemy " + enemy.Name + " " + enemy.ID + ", aim " + hero.SkillDirection.eulerAngles.z.ToString("0") + " deg");
+        Fire(true);
+        Until(5f, () => enemy.IsDead, watch.Look);
+        Fire(false);
+        Until(1f, () => hero.CastingSkill == null, watch.Look);
+        Stick(1);
+        Stick(0);
+    }
+
     /// <summary>
     /// The player's part once the battle scene is loading: waits for the battle, then plays on the
-    /// battle screen only, each step reported: the hero boards the slug beside it, drives on a
-    /// little and leaves it, jumps, then goes right with the fire button held, stopping to shoot
+    /// battle screen only, each step reported: the hero boards the slug beside it, which shoots the
+    /// enemy that shows ahead and casts the skill of a slot, drives on a little and is left; the
+    /// hero turns left at an enemy behind it and shoots it, jumps, then goes right with the fire
+    /// button held, stopping to shoot
     /// each enemy or prisoner that shows ahead, until the mission ends; then lets go and waits for
     /// the battle's end. Gives Cleared, Failed or null when the seconds ran out.
     /// </summary>
@@ -611,8 +707,9 @@ public static class BattleScene
             if (Until(5f, () => Battle.Instance.CurSlug != null, watch.Look))
             {
                 report("hero boards the slug");
+                SlugFight(report);
                 Stick(1);
-                Until(1f, () => false, watch.Look);
+                Until(2f, () => Battle.Instance.CurSlug.transform.position.x >= 340f, watch.Look);
                 Stick(0);
                 Tap(2, "BtnSlug");
                 if (Until(5f, () => Battle.Instance.CurSlug == null && Battle.Instance.CurController == Battle.Instance.MainHero, watch.Look))
@@ -620,6 +717,7 @@ public static class BattleScene
                     report("hero leaves the slug");
                 }
             }
+            TurnLeftAndShoot(report);
             Tap(2, "BtnJump");
             if (Until(1f, () => Battle.Instance.MainHero.Motion.IsJumping, watch.Look)) report("hero jumps");
 

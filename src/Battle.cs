@@ -547,13 +547,9 @@ public class Battle
     {
         Transform ft = caster.SkillDirection;
 
-        // The facing angle comes from the skill-direction transform's z rotation.
-        int direction = (int)ft.localEulerAngles.z;
-        if (caster.CurDirection.HasValue(MSDirection.Left))
-        {
-            // 水平反射一次
-            direction = 180 - direction;
-        }
+        // The facing angle comes from the skill-direction transform's world z rotation, which
+        // already points left for a unit facing left.
+        int direction = Mathf.RoundToInt(ft.eulerAngles.z) % 360;
 
         List<MSUnitObject> rangeTargets = new List<MSUnitObject>();
 
@@ -589,6 +585,13 @@ public class Battle
                 break;
         }
 
+        if (caster.CurDirection.HasValue(MSDirection.Left))
+        {
+            // 水平反射一次: facing left, the sector opens the other way from the facing.
+            int start = angle1;
+            angle1 = 360 - angle2;
+            angle2 = 360 - start;
+        }
         // Wrapping can swap the order. Example: direction 300 with angles 0 and 90 gives 300 and
         // 30, so min and max are taken again below.
         angle1 = (angle1 + direction) % 360;

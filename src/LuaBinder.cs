@@ -524,6 +524,10 @@ public static class LuaBinder
                 SkeletonDataAssetWrap.Register(L);
                 break;
 
+            case "SkillButtonNewWrap":
+                SkillButtonNewWrap.Register(L);
+                break;
+
             case "SkillInterfaceWrap":
                 SkillInterfaceWrap.Register(L);
                 break;

@@ -45,10 +45,28 @@ end
 
 -- The battle screen bound to the battle, as the game binds it: the jump, fire and skill buttons
 -- to the input connector's handlers while they are held, the slug button boarding and leaving
--- the team's slug (its GameObject), and the hero's HP bar following its HP.
+-- the team's slug (its GameObject), the slug's skill slots, and the hero's HP bar following its HP.
 function BattleUIManager.ShowBattleUI(hero, slugGo)
 	local child, connector, hold = BattleUIManager.BindControls()
 	hold("BtnSkill", Util.InBattleOnSubShootBtnPress, Util.InBattleOnSubShootBtnRelease)
+
+	-- The skill slots (SkillButtonNew), each casting its skill when clicked; they show the
+	-- boarded slug's skills (slots 0-2 of its skill list) and hide once the hero gets off.
+	local slots = {}
+	for i = 0, 2 do
+		local slot = child("SkillSlot" .. i):GetComponent(SkillButtonNew.GetClassType())
+		Util.AddClick(slot.gameObject, function() slot:Click() end)
+		slots[i] = slot
+	end
+	local function showSlots(slug)
+		for i = 0, 2 do
+			if slug ~= nil then
+				slots[i].Skill = Util.GetSkillByIndex(i, slug)
+			else
+				slots[i].gameObject:SetActive(false)
+			end
+		end
+	end
 
 	-- The slug button: the hero climbs into the team's slug, which then takes the stick and the
 	-- buttons and the camera; pressed again, the hero gets off and takes them back. The boarding
@@ -61,11 +79,13 @@ function BattleUIManager.ShowBattleUI(hero, slugGo)
 				Battle.Instance.CurSlug = slug
 				Util.SetUIInputConnectorTargetController(connector, slug.Controller)
 				Util.SetCameraControllerTargetTrans(slug.transform)
+				showSlots(slug)
 			end)
 		else
 			hero.transform.position = slug.transform.position
 			hero.gameObject:SetActive(true)
 			hero:StartAI()
+			showSlots(nil)
 			Util.BoardSlugGetOff(slug, function()
 				Battle.Instance.CurSlug = nil
 				Util.SetUIInputConnectorTargetController(connector, hero.Controller)
