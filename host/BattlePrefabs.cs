@@ -17,15 +17,17 @@ public static class BattlePrefabs
     /// <summary>Registers the battle's prefabs, skeletons and AI trees (again on each call).</summary>
     public static void Build()
     {
-        // the battle's units: two kinds of rebel, the hero, the slug, the prisoner and an item
+        // the battle's units: two kinds of rebel, the hero, the slug, the prisoner and an item; the
+        // rebels' skeletons hold the clips their tasks play with their skill's weapon (the rifle's
+        // "Rifle", the bomb's none), the hero's upper body the one its melee skill, the bomb, plays
         Unit("BasePrefabs/Enemy/Rebel", "Enemy", typeof(MonsterObject), "Enemy", "EnemyBody", "DetectRayTarget");
         Unit("BasePrefabs/Enemy/RebelBazooka", "Enemy", typeof(MonsterObject), "Enemy", "EnemyBody", "DetectRayTarget");
-        Skeleton("Enemy/Rebel", "Stand_1", "Move_1", "Shot_Front_0", "Die");
-        Skeleton("Enemy/RebelBazooka", "Stand_1", "Move_1", "Shot_Front_0", "Die");
+        Skeleton("Enemy/Rebel", "Stand_1", "Move_1", "Shot_Front_0", "Stand_Rifle", "StandMove_Rifle", "StandShot_Rifle_0", "Die");
+        Skeleton("Enemy/RebelBazooka", "Stand_1", "Move_1", "Shot_Front_0", "Stand_", "StandMove_", "Die");
         GameObject hero = Unit("BasePrefabs/Hero/Marco", "Hero", typeof(HeroObject), "Player", "HeroBody", "Default");
         Model(hero, "UpperModel", "UpperModel");
         Skeleton("Hero/Marco", "Stand_Front_", "Move_Front_");
-        Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle", "Move_Front_Rifle", "Jump_Front_Rifle", "Shot_Front_Rifle", "Rolling");
+        Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle", "Move_Front_Rifle", "Jump_Front_Rifle", "Shot_Front_Rifle", "Rolling", "Shot_Front_");
         Unit("BasePrefabs/Slug/SV001", "Slug", typeof(SlugObject), "Slug", "SlugBody", "Default");
         // the slug's gun, on its skeleton's "Weapon" bone, turns its bullets
         Skeleton("Slugs/SV001", "Stand_Front_", "Move_Front_").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon", null));
@@ -51,9 +53,10 @@ public static class BattlePrefabs
         {
             Resources.NewPrefab("AI/Prefabs/" + ai, typeof(BehaviorTree));
         }
-        // the trees of the game's tasks the battle runs: a rebel stands until it dies; the hero
-        // boards or leaves a slug when its battle screen tells it to
-        AITree("AIRebel", new Selector(new Stand(), new Die()));
+        // the trees of the game's tasks the battle runs: a rebel moves into its skill's range of its
+        // target, casts the skill and stands a moment; with no target it stands; once dead it dies.
+        // The hero boards or leaves a slug when its battle screen tells it to
+        AITree("AIRebel", new Selector(new Sequence(new MoveTo(), new CastSkill(), new Stand()), new Stand(), new Die()));
         AITree("AIHero", new Sequence(new HasReceivedEvent { eventName = "Boarding" }, new HeroBoarding()));
 
         // the MSGameObject characters of the older scripts, filled from the same rows

@@ -276,6 +276,7 @@ public static class BattleScene
 
     public const string Cleared = "mission clear";
     public const string Failed = "mission failed";
+    public const string HeroDied = "the hero died";
 
     internal static readonly Dictionary<int, Touch> fingers = new Dictionary<int, Touch>();
 
@@ -406,6 +407,17 @@ public static class BattleScene
             }
         }
 
+        int hitHp = -1, hitMaxHp = -1;
+
+        // A hit on the hero: its HP h (of max) fallen since the last look, told with who dealt it
+        // (by) and what more gives (the HP bar). A new max (the hero's card taken) is no hit.
+        protected void HeroHit(int h, int max, Func<string> by, Func<string> more)
+        {
+            if (max == hitMaxHp && h < hitHp) report("hero hit by " + by() + " for " + (hitHp - h) + ": HP " + hitHp + " -> " + h + more());
+            hitHp = h;
+            hitMaxHp = max;
+        }
+
         // A unit's coming (who, then what first gives), each change of its HP h (who, then what
         // change gives of the HP before) and its death, once.
         protected void UnitHp(Component u, string who, int h, bool isDead, Func<string> first, Func<int, string> change)
@@ -430,8 +442,8 @@ public static class BattleScene
 
     /// <summary>
     /// Watches the battle and reports each step: the hero's position and HP (each second and when
-    /// hit), each enemy's HP and death, the prisoner freed, each drop and its pick-up, the
-    /// mission's clear or failure and the battle's end.
+    /// hit), each hit on the hero and its death, each enemy's HP, move and death, the prisoner
+    /// freed, each drop and its pick-up, the mission's clear or failure and the battle's end.
     /// </summary>
     class Watch : StepWatch
     {
@@ -439,6 +451,8 @@ public static class BattleScene
         readonly HashSet<NPCObject> freed = new HashSet<NPCObject>();
         readonly HashSet<ItemObject> seenDrops = new HashSet<ItemObject>();
         readonly Dictionary<ItemObject, string> drops = new Dictionary<ItemObject, string>();
+        readonly Dictionary<MonsterObject, float> moving = new Dictionary<MonsterObject, float>();
+        readonly HashSet<HeroObject> heroDead = new HashSet<HeroObject>();
 
         public Watch(Action<string> report) : base(report)
         {
@@ -451,12 +465,23 @@ public static class BattleScene
             {
                 int h = (int)hero.GetHp();
                 MSUnitObject at = Battle.Instance.CurController ?? hero;
+                HeroHit(h, (int)hero.GetMaxHp(), () => Who(hero.DamagedCaster), HpBar);
                 Hero(h, "hero at " + Pos(at) + (at != hero ? " in the slug" : "") + ", HP " + h + "/" + (int)hero.GetMaxHp());
+                if (hero.IsDead && heroDead.Add(hero)) report("hero dies");
             }
             foreach (MonsterObject m in UnityEngine.Object.FindObjectsOfType<MonsterObject>())
             {
                 if (m.GetUnitInfo() == null || dead.Contains(m)) continue;
                 int h = (int)m.GetHp();
+                float from;
+                if (!moving.TryGetValue(m, out from))
+                {
+                    if (m.Motion.IsMoving()) moving[m] = m.transform.position.x;
+                }
+                else if (!m.Motion.IsMoving() && moving.Remove(m) && Mathf.Abs(m.transform.position.x - from) >= 1f)
+                {
+                    report("enemy " + m.Name + " " + m.ID + " moves up to " + Pos(m));
+                }
                 UnitHp(m, "enemy " + m.Name + " " + m.ID, h, m.IsDead, () => " at " + Pos(m) + " in sector " + m.SectorID + ", HP " + h,
                     was => " HP " + was + " -> " + h + " (hit for " + (was - h) + ")");
             }
@@ -490,6 +515,19 @@ public static class BattleScene
             }
             TellNews();
         }
+    }
+
+    /// <summary>Who dealt a hit, as the steps tell it: the enemy and where it stands.</summary>
+    internal static string Who(MSUnitObject caster)
+    {
+        return caster == null ? "nobody" : "enemy " + caster.Name + " " + caster.ID + " at " + Pos(caster);
+    }
+
+    /// <summary>The battle screen's HP bar of the hero, as the steps tell it; nothing once the screen is gone.</summary>
+    internal static string HpBar()
+    {
+        GameObject screen = GameObject.FindGameObjectWithTag("InGameUI");
+        return screen == null ? "" : ", HP bar " + Util.FindChildDeep(screen.transform, "HeroHP").GetComponent<UISlider>().value.ToString("0.00");
     }
 
     static Watch watch;
@@ -595,7 +633,8 @@ public static class BattleScene
     /// battle screen only, each step reported: the hero boards the slug beside it, drives on a
     /// little and leaves it, jumps, then goes right with the fire button held, stopping to shoot
     /// each enemy or prisoner that shows ahead, until the mission ends; then lets go and waits for
-    /// the battle's end. Gives Cleared, Failed or null when the seconds ran out.
+    /// the battle's end. Gives Cleared, Failed, HeroDied when the hero died and nothing ended the
+    /// mission, or null when the seconds ran out.
     /// </summary>
     public static string Play(float seconds, Action<string> report)
     {
@@ -624,7 +663,7 @@ public static class BattleScene
             if (Until(1f, () => Battle.Instance.MainHero.Motion.IsJumping, watch.Look)) report("hero jumps");
 
             Fire(true);
-            while (watch.Mission == null && Time.time < end)
+            while (watch.Mission == null && !Battle.Instance.MainHero.IsDead && Time.time < end)
             {
                 Stick(TargetAhead(450f) ? 0 : 1);
                 Frame();
@@ -633,7 +672,7 @@ public static class BattleScene
 
             LetGo();
             Until(8f, () => watch.Ended, watch.Look);
-            return watch.Mission;
+            return watch.Mission ?? (Battle.Instance.MainHero.IsDead ? HeroDied : null);
         }
         finally
         {

@@ -5,7 +5,7 @@
 // AliveModeManager loads by name ("GameMode/Survival/Phase1", "Phase2": the start positions, the
 // ground, the sector and the wave with its spawn groups). The units are the factory's prefabs
 // (BattlePrefabs); the MSGameObject characters of the older scripts that the survival spawns get
-// here what those prefabs hold besides: their state machine, the hero's controller and the
+// here what those prefabs hold besides: their state machines and controllers and the
 // animations their states play. The bundle's SurvivalPlay does the survival's data load. Also the
 // player's part, played only on the HUD (a finger on the stick, the fire button), and the
 // survival's steps, which the host prints and the tests check. What the modes build and play
@@ -54,14 +54,14 @@ public static class SurvivalScene
 
     /// <summary>
     /// What the older scripts' hero and enemy prefabs hold besides what BattlePrefabs gives them:
-    /// the state machine (the hero's with its controller), the colours a hit flashes back to,
+    /// the state machine with its controller, the hero's layer, the colours a hit flashes back to,
     /// gravity, the centre and the body the attack lines look for, the animations their states
-    /// play on the skeletons of their table rows, and the bone the hero's weapons follow. The
-    /// enemies have no controller: they stand until they die.
+    /// play on the skeletons of their table rows, and the bone their weapons follow.
     /// </summary>
     static void BuildCharacters()
     {
         GameObject hero = (GameObject)Resources.Load("BasePrefabs/Hero/MSHero");
+        hero.layer = LayerMask.NameToLayer("Player");
         hero.AddComponent<StateController>();
         Default(hero.AddComponent<HeroStandState>());
         hero.AddComponent<HeroMoveState>();
@@ -74,8 +74,8 @@ public static class SurvivalScene
         Body(hero, 40f);
 
         // the hero's poses with each kind of weapon (a gun's name, or one letter), the attack state
-        // blending between them, its idles and its end poses
-        List<string> poses = new List<string> { "Lobby_Idle1", "Lobby_Idle2", "Lobby_Idle3", "Victory", "Fail" };
+        // blending between them, its idles, its end poses and its death
+        List<string> poses = new List<string> { "Lobby_Idle1", "Lobby_Idle2", "Lobby_Idle3", "Victory", "Fail", "Die" };
         foreach (string pose in new[] { "Stand_Front_", "Stand_Top_", "StandShot_Front_", "StandShot_Top_", "Move_Front_", "Move_Top_",
             "MoveShot_Front_", "MoveShot_Top_", "Jump_Front_", "Jump_Down_", "JumpShot_Front_", "JumpShot_Top_", "JumpShot_Down_",
             "Sit_Front_", "SitShot_Front_" })
@@ -88,18 +88,39 @@ public static class SurvivalScene
         GameObject heroWeapon = (GameObject)Resources.Load("BasePrefabs/Weapon/MSHeroWeapon");
         BattleScene.SetField(heroWeapon.AddComponent<GFollowBone>(), "_boneName", "Weapon");
 
+        // the enemies: a rebel that arms itself and shoots the hero within its attack radius (its
+        // serialised info: a shooter, 500 units), moving in between, with the states it acts in
         GameObject enemy = (GameObject)Resources.Load("BasePrefabs/Enemy/MSEnemy");
+        MSEnemyInfo enemyInfo = enemy.GetComponent<MSEnemyData>().Info;
+        enemyInfo.AttackType = AttackType.Shot;
+        enemyInfo.AttackRadius = 500f;
         enemy.AddComponent<StateController>();
         Default(enemy.AddComponent<StandState>());
+        enemy.AddComponent<MoveState>();
+        enemy.AddComponent<AttackState>();
         enemy.AddComponent<DamagedState>();
         enemy.AddComponent<DieState>();
+        enemy.AddComponent<SmartController>();
         enemy.AddComponent<MSObjectShareInof>();
         enemy.GetComponent<Locomotion>().gravity = 2000f;
         Body(enemy, 40f);
+        // the rebels' shot with their rifle fires its bullet (Event_Shot) as it starts and lasts 1 s,
+        // the weapon's fire period
         foreach (string rebel in new[] { "Enemy/Rebel", "Enemy/RebelBazooka" })
         {
-            BattlePrefabs.Animations(BattlePrefabs.SkeletonData(rebel), "Stand_Front_");
+            Spine.SkeletonData rebelData = BattlePrefabs.SkeletonData(rebel);
+            if (rebelData.FindAnimation("StandShot_Front_Rifle") == null)
+            {
+                Spine.EventTimeline shot = new Spine.EventTimeline(1);
+                shot.SetFrame(0, 0f, new Spine.Event(new Spine.EventData("Event_Shot")));
+                rebelData.AddAnimation(new Spine.Animation("StandShot_Front_Rifle", new List<Spine.Timeline> { shot }, 1f));
+            }
+            BattlePrefabs.Animations(rebelData, "Stand_Front_", "Stand_Front_Rifle", "Move_Front_Rifle");
+            if (rebelData.FindBone("Weapon") == null) rebelData.AddBone(new Spine.BoneData("Weapon", null) { x = 20f, y = 40f });
         }
+        // their rifle, at the "Weapon" bone of their skeleton, as the hero's
+        GameObject enemyWeapon = (GameObject)Resources.Load("BasePrefabs/Weapon/MSEnemyWeapon");
+        BattleScene.SetField(enemyWeapon.AddComponent<GFollowBone>(), "_boneName", "Weapon");
     }
 
     /// <summary>
@@ -263,9 +284,9 @@ public static class SurvivalScene
 
     /// <summary>
     /// Watches the survival and reports each step: the phase and the loading panel between the
-    /// phases; the hero's position and HP; each enemy's appearance, HP and death; the HUD as the
-    /// managers write it: the wave and stage labels, the stage banner, the score, the time added
-    /// and the clock's label, and the clock each 5 s it runs; and the end.
+    /// phases; the hero's position and HP and each hit on it; each enemy's appearance, HP and
+    /// death; the HUD as the managers write it: the wave and stage labels, the stage banner, the
+    /// score, the time added and the clock's label, and the clock each 5 s it runs; and the end.
     /// </summary>
     class Watch : BattleScene.StepWatch
     {
@@ -312,6 +333,7 @@ public static class SurvivalScene
             if (hero != null && hero.GameObjectData != null)
             {
                 int h = hero.GameObjectData.HP;
+                HeroHit(h, hero.GameObjectData.MaxHP, () => "an enemy", BattleScene.HpBar);
                 Hero(h, "hero at " + BattleScene.Pos(hero) + ", HP " + h + "/" + hero.GameObjectData.MaxHP);
             }
             foreach (MSGameObject m in UnityEngine.Object.FindObjectsOfType<MSGameObject>())

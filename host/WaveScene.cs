@@ -147,6 +147,7 @@ public static class WaveScene
                 Label("HUD kill counter", wave.labelEnemyCount);
             }
             HeroObject hero = Battle.Instance.MainHero;
+            if (hero != null) HeroHit((int)hero.GetHp(), (int)hero.GetMaxHp(), () => BattleScene.Who(hero.DamagedCaster), BattleScene.HpBar);
             if (hero != null && (int)hero.GetHp() != heroHp)
             {
                 heroHp = (int)hero.GetHp();

@@ -19,7 +19,7 @@ namespace Game.Tests
             Assert.Equal("Shot", shot.Name);
             Assert.Equal(TargetMode.CurrTarget, shot.TargetMode);
             Assert.Equal(500, shot.CDTime);
-            Assert.Equal(new[] { 120, 40 }, shot.rangeArgs);
+            Assert.Equal(new[] { 120, 0 }, shot.rangeArgs);
             Assert.True(shot.IsAction);
             Assert.Equal(0.5f, shot.AniRatio);
             Assert.False(SkillTable.Get(102).IsAction);
