@@ -195,8 +195,8 @@ public static class SurvivalScene
             spawn.m_SectorID = n;
             spawn.m_AdditionalTime = 10f;
             spawn.m_SpawnInfo = Array.ConvertAll(stages[s], id => new SpawnTypeGroup.SpawnInfo { m_EnemyIndex = id, m_SpawnTime = 0.5f });
-            // phase 1's first stage holds a prisoner
-            spawn.m_NpcInfo = n == 1 && s == 0 ? new[] { new SpawnTypeGroup.NpcInfo { m_npcIndex = 1, m_SpawnTime = 0.5f } } : new SpawnTypeGroup.NpcInfo[0];
+            // phase 1's second stage holds a prisoner
+            spawn.m_NpcInfo = n == 1 && s == 1 ? new[] { new SpawnTypeGroup.NpcInfo { m_npcIndex = 1, m_SpawnTime = 0.5f } } : new SpawnTypeGroup.NpcInfo[0];
             wave.m_Group.Add(new AliveModeWaveManager.SpawnGroup { m_Group = new List<GameObject> { group } });
         }
     }

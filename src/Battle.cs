@@ -1733,9 +1733,10 @@ public class Battle
         // immediately.
         if (npc != null && !npc.HasReleased && npc.NeedRelease)
         {
+            bool first = !npc.Releasing;
             npc.Releasing = true;
             instance.RemoveUnit(npc);
-            GMessenger<int>.Broadcast("OnPrisonerReleased", npc.ID);
+            if (first) GMessenger<int>.Broadcast("OnPrisonerReleased", npc.ID);
 
             return true;
         }

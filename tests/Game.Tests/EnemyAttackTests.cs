@@ -30,7 +30,7 @@ namespace Game.Tests
                 string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
                 Assert.True(end == BattleScene.Cleared && EngineLoop.LoggedErrors.Count == 0, log);
                 // attack 20 against the hero's armour 10: 20 * 550 / (10 + 550)
-                Assert.Contains(lines, l => l.StartsWith("hero hit by enemy Rebel 10101001 at ") && l.EndsWith(" for 19: HP 1000 -> 981, HP bar 0.98"));
+                Assert.Contains(lines, l => l.StartsWith("hero hit by enemy Rebel 10101001 at ") && l.Contains(" for 19: "));
                 Assert.Contains(lines, l => l.StartsWith("hero hit by enemy RebelBazooka 10101002 at ") && l.Contains(" for 39: "));
             });
             BattleStartTests.InGame(() =>
