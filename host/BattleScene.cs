@@ -38,6 +38,7 @@ public static class BattleScene
     public static void Build(string stage)
     {
         BuildPrefabs();
+        BossPrefabs.Build();
         BuildDummies();
         EngineLoop.RegisterScene(Level, Name, () => BuildScene(stage));
     }
@@ -137,6 +138,7 @@ public static class BattleScene
 
         BuildPools();
         BuildManagers();
+        BossPrefabs.BuildEffectManager();
         new GameObject("TestmapLoad").AddComponent<TestmapLoad>();
         BuildBattleScreen();
 
@@ -439,9 +441,11 @@ public static class BattleScene
         readonly HashSet<NPCObject> freed = new HashSet<NPCObject>();
         readonly HashSet<ItemObject> seenDrops = new HashSet<ItemObject>();
         readonly Dictionary<ItemObject, string> drops = new Dictionary<ItemObject, string>();
+        readonly BossPrefabs.Watch bosses;
 
         public Watch(Action<string> report) : base(report)
         {
+            bosses = new BossPrefabs.Watch(report);
         }
 
         public void Look()
@@ -488,6 +492,7 @@ public static class BattleScene
                     drops.Remove(item);
                 }
             }
+            bosses.Look();
             TellNews();
         }
     }

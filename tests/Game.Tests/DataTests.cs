@@ -15,7 +15,8 @@ namespace Game.Tests
             SkillTable.Clear();
             // Loaded on first use from Assets/Resources/Table/Text/SkillData.
             ResSkill shot = SkillTable.Get(101);
-            Assert.Equal(4, SkillTable.Count());
+            // every row of the file, whatever the stages add
+            Assert.Equal(Resources.Load<TextAsset>("Table/Text/SkillData").text.Trim().Split('\n').Length - 1, SkillTable.Count());
             Assert.Equal("Shot", shot.Name);
             Assert.Equal(TargetMode.CurrTarget, shot.TargetMode);
             Assert.Equal(500, shot.CDTime);

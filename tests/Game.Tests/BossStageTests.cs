@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Issue 27: a boss stage, as the host runs it: the stage loader places the zone of the stage's
+    // boss, the hero walks in, the boss appears with its warning screen and music and fights with
+    // its script's patterns and summons until the hero's shots kill it and the mission is cleared.
+    public class BossStageTests
+    {
+        [Fact]
+        public void HugeHermitOfStage110AppearsFightsAndDiesToTheMissionClear()
+        {
+            BattleStartTests.InGame(() =>
+            {
+                List<string> lines = new List<string>();
+                BattleScene.Build("1-10");
+                EngineLoop.LoadScene(BattleScene.Level);
+                string end = BattleScene.Play(90f, lines.Add);
+
+                string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
+                Assert.True(end == BattleScene.Cleared && EngineLoop.LoggedErrors.Count == 0, log);
+                BattleStartTests.InOrder(lines, log, "boss HugeHermit waits in its zone Boss_HugeHermit_Zone at (1800, 60)",
+                    "boss warning screen shown", "boss HugeHermit Appear at (1800, 60)", "boss warning screen hidden", "music boss_bgm",
+                    "boss HugeHermit plays Attack_F", "mission clear", "battle ends: Clear");
+                // its first summon, once its HP is below half, and its attacks' hits on the hero
+                Assert.Contains(lines, l => l.StartsWith("enemy Rebel 10110001 at"));
+                Assert.Contains(lines, l => l.StartsWith("hero at") && !l.EndsWith("HP 1000/1000"));
+                // the hero's shots take 100 each off its 2400 HP, to its death before the clear
+                List<string> boss = lines.FindAll(l => l.StartsWith("enemy HugeHermit "));
+                Assert.Equal(24, boss.FindAll(l => l.EndsWith("(hit for 100)")).Count);
+                Assert.True(boss[boss.Count - 1].EndsWith(" dies") && lines.IndexOf(boss[boss.Count - 1]) < lines.IndexOf("mission clear"), log);
+            });
+        }
+    }
+}
