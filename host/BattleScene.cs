@@ -38,6 +38,7 @@ public static class BattleScene
     public static void Build(string stage)
     {
         BuildPrefabs();
+        BossPrefabs.Build();
         BuildDummies();
         EngineLoop.RegisterScene(Level, Name, () => BuildScene(stage));
     }
@@ -139,6 +140,7 @@ public static class BattleScene
 
         BuildPools();
         BuildManagers();
+        BossPrefabs.BuildEffectManager();
         new GameObject("TestmapLoad").AddComponent<TestmapLoad>();
         BuildBattleScreen();
 
@@ -491,9 +493,11 @@ public static class BattleScene
         readonly MissionPrefabs.Labels missionLabels = new MissionPrefabs.Labels();
         readonly Dictionary<MonsterObject, float> moving = new Dictionary<MonsterObject, float>();
         readonly HashSet<HeroObject> heroDead = new HashSet<HeroObject>();
+        readonly BossPrefabs.Watch bosses;
 
         public Watch(Action<string> report) : base(report)
         {
+            bosses = new BossPrefabs.Watch(report);
         }
 
         public void Look()
@@ -572,6 +576,7 @@ public static class BattleScene
             }
             TellSounds();
             missionLabels.Look(report);
+            bosses.Look();
             TellNews();
         }
     }

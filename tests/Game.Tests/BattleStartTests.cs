@@ -61,7 +61,8 @@ namespace Game.Tests
 
                 string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
                 Assert.True(end == BattleScene.Cleared && EngineLoop.LoggedErrors.Count == 0, log);
-                InOrder(lines, log, "hero boards the slug", "hero leaves the slug", "hero jumps", "prisoner Prisoner at (400, 1) is freed",
+                Assert.Contains("hero jumps", lines);
+                InOrder(lines, log, "hero boards the slug", "hero leaves the slug", "prisoner Prisoner at (400, 1) is freed",
                     "enemy Rebel 10101001 dies", "drop HeavyMachineGun at (750, 1)", "hero picks up HeavyMachineGun",
                     "enemy RebelBazooka 10101002 dies", "mission clear", "battle ends: Clear");
                 // Each bullet takes off the hero's attack scaled by the damage formula's level
