@@ -15,6 +15,10 @@ namespace Game.Tests
         internal static void InGame(Action test)
         {
             EngineLoop.Reset();
+            // the stages' monsters and their attribute rows load anew, as other tests clear or fill
+            // the attribute table alone
+            MonsterTable.Clear();
+            AttrDataTable.Clear();
             LuaScriptMgr lua = new LuaScriptMgr();
             GFacade.Instance.AddManager("LuaScriptMgr", lua);
             try
