@@ -23,6 +23,17 @@ public static class SoundPrefabs
         // Data/SoundData's: a boss's entrance, the units' deaths, the hero's failure, the item
         // taken and the prisoner's rescue
         "e_big_warning", "e_pc_men_death", "e_Mission_failed", "e_Dead_Slug", "e_death_01", "b_get", "v_Prisoner_rescue",
+        // the bosses' scripts: their steps, attacks, summons, idles, hits and deaths
+        "boss_step", "boss_death_hit",
+        "boss_hugehermit_attack01", "boss_hugehermit_attack02", "boss_hugehermit_attack03", "boss_hugehermit_attack04",
+        "boss_hugehermit_summon", "boss_hugehermit_idle", "boss_hugehermit_die",
+        "boss_bluepanther_attack01", "boss_bluepanther_attack02", "boss_bluepanther_attack03", "boss_bluepanther_attack04",
+        "boss_bluepanther_summon", "boss_bluepanther_idle", "boss_bluepanther_die",
+        "boss_zgok_attack01", "boss_zgok_attack02", "boss_zgok_attack03", "boss_zgok_attack04", "boss_zgok_summon", "boss_zgok_idle", "boss_zgok_die",
+        "boss_ironnokana_attack01", "boss_ironnokana_attack02", "boss_ironnokana_attack03", "boss_ironnokana_attack04", "boss_ironnokana_attack05",
+        "boss_ironnokana_summon", "boss_ironnokana_idle", "boss_ironnokana_die",
+        // the survival prisoner's reward of time
+        "skill_surv_addtime",
     };
 
     /// <summary>Registers the prefab (again on each call).</summary>
