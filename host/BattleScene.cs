@@ -446,10 +446,12 @@ public static class BattleScene
         int hitHp = -1, hitMaxHp = -1;
 
         // A hit on the hero: its HP h (of max) fallen since the last look, told with who dealt it
-        // (by) and what more gives (the HP bar). A new max (the hero's card taken) is no hit.
+        // (by) and what more gives (the HP bar); a heal, its HP risen. A new max (the hero's card
+        // taken) is neither.
         protected void HeroHit(int h, int max, Func<string> by, Func<string> more)
         {
             if (max == hitMaxHp && h < hitHp) report("hero hit by " + by() + " for " + (hitHp - h) + ": HP " + hitHp + " -> " + h + more());
+            if (max == hitMaxHp && h > hitHp && hitHp > 0) report("hero healed by " + (h - hitHp) + ": HP " + hitHp + " -> " + h + more());
             hitHp = h;
             hitMaxHp = max;
         }
