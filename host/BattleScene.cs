@@ -771,7 +771,8 @@ public static class BattleScene
     /// enemy that shows ahead and casts the skill of a slot, drives on a little and is left; the
     /// hero turns left at an enemy behind it and shoots it, jumps, then goes right with the fire
     /// button held, stopping to shoot
-    /// each enemy or prisoner that shows ahead, until the mission ends; then lets go and waits for
+    /// each enemy or prisoner that shows ahead, and turning at one that got behind it, until the
+    /// mission ends; then lets go and waits for
     /// the battle's end. Gives Cleared, Failed, HeroDied when the hero died and nothing ended the
     /// mission, or null when the seconds ran out.
     /// </summary>
@@ -806,6 +807,12 @@ public static class BattleScene
             Fire(true);
             while (watch.Mission == null && !Battle.Instance.MainHero.IsDead && Time.time < end)
             {
+                // an enemy that got behind the hero (a boss's charge past it) with none ahead
+                if (!TargetAhead(450f) && EnemyBehind(600f) != null)
+                {
+                    TurnLeftAndShoot(report);
+                    Fire(true);
+                }
                 Stick(TargetAhead(450f) ? 0 : 1);
                 Frame();
                 watch.Look();

@@ -549,9 +549,9 @@ public class IronNokanaNew : MSBossBaseNew
 
         }
 
-        // After this point m_bCloseAttack is false, so the finisher animation's completion, still
-        // in CloseAttack, sends the boss home.
-        if (transform.position.x <= m_BossAreaMinX + 50f)
+        // After this point m_bCloseAttack is false, so the finisher animation, started once, sends
+        // the boss home on its completion, still in CloseAttack.
+        if (m_bCloseAttack && transform.position.x <= m_BossAreaMinX + 50f)
         {
             m_bCloseAttack = false;
             SetAnimation(0, m_strPattern5Name, false);

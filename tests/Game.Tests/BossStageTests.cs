@@ -33,5 +33,26 @@ namespace Game.Tests
                 Assert.True(boss[boss.Count - 1].EndsWith(" dies") && lines.IndexOf(boss[boss.Count - 1]) < lines.IndexOf("mission clear"), log);
             });
         }
+
+        [Fact]
+        public void IronNokanasChargeEndsAtTheArenasEdgeAndTheBossGoesBack()
+        {
+            BattleStartTests.InGame(() =>
+            {
+                BattleScene.Build("4-10");
+                EngineLoop.LoadScene(BattleScene.Level);
+                BattleScene.Until(3f, () => Object.FindObjectOfType<IronNokanaNew>() != null && Battle.Instance.IsRunning, () => { });
+                IronNokanaNew boss = Object.FindObjectOfType<IronNokanaNew>();
+                // shown as its trigger shows it, then charged as its close attack starts
+                boss.BossEffectShow();
+                BattleScene.Until(10f, () => boss._state == MSBossBaseNew.State.Idle || boss._state == MSBossBaseNew.State.Search, () => { });
+                typeof(IronNokanaNew).GetMethod("Start_CloseAttack", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(boss, null);
+                Assert.Equal(MSBossBaseNew.State.CloseAttack, boss._state);
+
+                // its finisher, played once at the edge, sends it back
+                Assert.True(BattleScene.Until(20f, () => boss._state != MSBossBaseNew.State.CloseAttack, () => { }),
+                    "still charging at " + boss.transform.position + "\n" + string.Join("\n", EngineLoop.LoggedErrors));
+            });
+        }
     }
 }
