@@ -181,7 +181,9 @@ public static class PvpScene
 
         void Bar(MSUnitObject u)
         {
-            object[] share = LuaScriptMgr.Instance.DoString("local f = UIPopupPVPBattle.fighters[" + u.ID + "] return f and f.hp");
+            // the screen keeps each side's bars apart, by the side PVPFloorManager hands it (the rival's red)
+            string team = u.FactionType == FactionType.A ? "BlueTeam" : "RedTeam";
+            object[] share = LuaScriptMgr.Instance.DoString("local f = UIPopupPVPBattle.fighters." + team + "[" + u.ID + "] return f and f.hp");
             if (share == null || share.Length == 0 || share[0] == null) return;
             string s = Convert.ToDouble(share[0]).ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
             string was;

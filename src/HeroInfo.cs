@@ -85,8 +85,7 @@ public class HeroInfo : MSUnitInfo
 
     public override double GetBaseArmor()
     {
-        // Defence always reads the side-A value, unlike the other stats.
-        return float.Parse(MSUtil.GetHeroAttrByType("defence",false));
+        return float.Parse(MSUtil.GetHeroAttrByType("defence", this.FactionType == FactionType.B));
     }
 
     public override float GetBaseCrit()

@@ -5,7 +5,8 @@ namespace Game.Tests
 {
     // Issue 30: the arena screen's HP bars follow the fighters, as the host runs --battle=pvp: the
     // bundle's UIPopupPVPBattle hooks each fighter's OnSetHP when it enters the floor, so each bar
-    // shows its fighter's share of HP after each hit, down to 0 for the fallen.
+    // shows its fighter's share of HP after each hit, down to 0 for the fallen. Issue 35: the player's
+    // slug is of the rival slug's card (the same id on both sides), and each side keeps its own bar.
     public class ArenaHpBarTests
     {
         [Fact]
@@ -13,6 +14,7 @@ namespace Game.Tests
         {
             BattleStartTests.InGame(() =>
             {
+                LuaScriptMgr.Instance.DoString("require('Data/PvpTeam').slugs[2].configId = 102002");
                 List<string> lines = new List<string>();
                 PvpScene.Build();
                 Assert.Equal(PvpScene.Won, PvpScene.Play(30f, lines.Add));

@@ -76,7 +76,7 @@ namespace Game.Tests
                 GameObject pvp = AddChild(screen.transform, "UIPopupPVPBattle");
                 pvp.SetActive(false);
                 UILabel count = AddChild(pvp.transform, "CoolDown").AddComponent<UILabel>();
-                UISlider hp = AddChild(AddChild(pvp.transform, "Fighters").transform, "HP_7").AddComponent<UISlider>();
+                UISlider hp = AddChild(AddChild(pvp.transform, "Fighters").transform, "HP_RedTeam_7").AddComponent<UISlider>();
 
                 // As MSBossBaseNew calls it: the warning shows while the boss walks in, then hides.
                 lua.CallLuaFunction("BattleUIManager.showBossAppearUI", true);
@@ -88,11 +88,11 @@ namespace Game.Tests
                 // As PVPFloorManager and ActionDamage call it: the arena screen, its count-down and a fighter's HP.
                 lua.CallLuaFunction("BattleUIManager.ShowBattlePVPUI");
                 lua.CallLuaFunction("UIPopupPVPBattle.UpdateCoolDown", 2);
-                lua.CallLuaFunction("UIPopupPVPBattle.UpdateHP", 7, 0.25f, "Hero");
+                lua.CallLuaFunction("UIPopupPVPBattle.UpdateHP", 7, 0.25f, "RedTeam");
                 Assert.True(pvp.activeSelf);
                 Assert.Equal("2", count.text);
                 Assert.Equal(0.25f, hp.value, 3);
-                Assert.Equal(new object[] { true, 2.0, "Hero" }, lua.DoString("return UIPopupManager.shown[196], UIPopupPVPBattle.coolDown, UIPopupPVPBattle.fighters[7].tag"));
+                Assert.Equal(new object[] { true, 2.0, "RedTeam" }, lua.DoString("return UIPopupManager.shown[196], UIPopupPVPBattle.coolDown, UIPopupPVPBattle.fighters.RedTeam[7].tag"));
             }
             finally
             {

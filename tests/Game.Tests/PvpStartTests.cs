@@ -35,5 +35,22 @@ namespace Game.Tests
                 Assert.Contains("red slug SV001 HP 1500 -> 1400 (hit for 100)", lines);
             });
         }
+
+        // Issue 35: the rival's hero reads the rival's defence, as its other stats: at 550 the
+        // player's shots on it are halved, while the rival's on the player's hero are not.
+        [Fact]
+        public void RivalHerosDefenceHalvesThePlayersHitsOnIt()
+        {
+            BattleStartTests.InGame(() =>
+            {
+                LuaScriptMgr.Instance.DoString("require('Data/PvpRival').cardList[1].cardDefence = 550");
+                List<string> lines = new List<string>();
+                PvpScene.Build();
+                PvpScene.Play(10f, lines.Add);
+
+                Assert.Contains("red hero Marco HP 600 -> 550 (hit for 50)", lines);
+                Assert.Contains("blue hero Marco HP 900 -> 800 (hit for 100)", lines);
+            });
+        }
     }
 }

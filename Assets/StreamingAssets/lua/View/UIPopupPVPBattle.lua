@@ -1,12 +1,19 @@
 -- UIPopupPVPBattle: the arena fight's screen. It keeps what the fight hands it: the count-down
 -- before the fight, the last tip (a string-table id) and each fighter's side and share of HP.
 -- Where the battle screen (the object tagged InGameUI) holds the popup "UIPopupPVPBattle", they
--- show on its children: the labels "CoolDown" and "Tips", and a bar "HP_" .. the fighter's id.
+-- show on its children: the labels "CoolDown" and "Tips", and a bar "HP_" .. the fighter's side
+-- .. "_" .. its id.
 -- coolDown and tip: the last handed
 UIPopupPVPBattle = {}
 
--- fighter id -> { red = on the rival's side, hp = share of max HP, tag = the tag ActionDamage hands }
-UIPopupPVPBattle.fighters = {}
+-- The side's name, as the arena tags its fighters: the rival's (red) or the player's.
+local function side(red)
+	return red and "RedTeam" or "BlueTeam"
+end
+
+-- side -> fighter id -> { hp = share of max HP, tag = the tag ActionDamage hands }: the two sides
+-- may field fighters of the same id.
+UIPopupPVPBattle.fighters = { BlueTeam = {}, RedTeam = {} }
 
 -- The popup's child of that name, or nil.
 local function child(name)
@@ -16,13 +23,13 @@ local function child(name)
 	return found and found.gameObject
 end
 
-local function showHP(id)
-	local fighter = UIPopupPVPBattle.fighters[id]
-	local bar = child("HP_" .. id)
+local function showHP(team, id)
+	local fighter = UIPopupPVPBattle.fighters[team][id]
+	local bar = child("HP_" .. team .. "_" .. id)
 	if bar ~= nil then
 		Util.SetProgressValue(bar, fighter.hp)
 	end
-	Debugger.Log("UIPopupPVPBattle: fighter " .. id .. " HP " .. fighter.hp)
+	Debugger.Log("UIPopupPVPBattle: " .. team .. " fighter " .. id .. " HP " .. fighter.hp)
 end
 
 function UIPopupPVPBattle.UpdateCoolDown(coolDown)
@@ -51,18 +58,21 @@ end
 -- its HP through the unit's HP hook.
 function UIPopupPVPBattle.UpdateIconHP(unit, red)
 	local id = unit.ID
-	UIPopupPVPBattle.fighters[id] = { red = red, hp = unit:GetHp() / unit:GetMaxHp() }
-	showHP(id)
+	local team = side(red)
+	UIPopupPVPBattle.fighters[team][id] = { hp = unit:GetHp() / unit:GetMaxHp() }
+	showHP(team, id)
 	Util.RegisterDelegateMSUnitObjectSetHP(unit, function(_, progress)
-		UIPopupPVPBattle.fighters[id].hp = progress
-		showHP(id)
+		UIPopupPVPBattle.fighters[team][id].hp = progress
+		showHP(team, id)
 	end, nil)
 end
 
+-- A fighter's HP as ActionDamage hands it, with the fighter's tag ("RedTeam" on the rival's side).
 function UIPopupPVPBattle.UpdateHP(id, hp, tag)
-	local fighter = UIPopupPVPBattle.fighters[id] or {}
+	local team = side(tag == "RedTeam")
+	local fighter = UIPopupPVPBattle.fighters[team][id] or {}
 	fighter.hp = hp
 	fighter.tag = tag
-	UIPopupPVPBattle.fighters[id] = fighter
-	showHP(id)
+	UIPopupPVPBattle.fighters[team][id] = fighter
+	showHP(team, id)
 end
