@@ -60,9 +60,11 @@ public static class BattlePrefabs
             Resources.NewPrefab("AI/Prefabs/" + ai, typeof(BehaviorTree));
         }
         // the trees of the game's tasks the battle runs: a rebel moves into its skill's range of its
-        // target, casts the skill and stands a moment; with no target it stands; once dead it dies.
+        // target, casts the skill and stands a moment; with no target it stands; once dead it dies
+        // (hidden alive, as a boss's helper waits, it does neither).
         // The hero boards or leaves a slug when its battle screen tells it to
-        AITree("AIRebel", new Selector(new Sequence(new MoveTo(), new CastSkill(), new Stand()), new Stand(), new Die()));
+        AITree("AIRebel", new Selector(new Sequence(new MoveTo(), new CastSkill(), new Stand()), new Stand(),
+            new Sequence(new CompareFieldValue { componentName = "MonsterObject", fieldName = "IsDead", compareValue = (SharedBool)true }, new Die())));
         AITree("AIHero", new Sequence(new HasReceivedEvent { eventName = "Boarding" }, new HeroBoarding()));
         // an item falls, stands its valid time and dies; touched, it gives its buff and dies
         Func<Task> untouched = () => new CompareFieldValue { componentName = "ItemObject", fieldName = "HitObject" };

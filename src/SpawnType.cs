@@ -1260,8 +1260,8 @@ public class SpawnType : MonoBehaviour
         SpawnEnemy.Add(LoadDummyObject);
 
         LoadDummyObject.transform.localPosition = transform.localPosition;
-        // The unit starts hidden but is registered with Battle. The cycle check then finds it dead
-        // and inactive and revives it.
+        // The unit starts hidden, alive and registered with Battle, until StartBossSpawn shows it.
+        // Once killed, the cycle check finds it dead and inactive and revives it.
         LoadDummyObject.SetActive(false);
 
         Battle.Instance.AddUnit(LoadDummyObject.GetComponent<MonsterObject>());

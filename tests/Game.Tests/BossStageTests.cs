@@ -35,6 +35,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AporkalypsesHelperComesInAfterTheTeamAndShootsTheHero()
+        {
+            BattleStartTests.InGame(() =>
+            {
+                List<string> lines = new List<string>();
+                BattleScene.Build("5-10");
+                EngineLoop.LoadScene(BattleScene.Level);
+                string end = BattleScene.Play(90f, lines.Add);
+
+                string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
+                Assert.True(end == BattleScene.Cleared && EngineLoop.LoggedErrors.Count == 0, log);
+                // its helper, made by the boss's spawner (not one of GamePlay's waves), hidden until 2 s after it appears
+                BattleStartTests.InOrder(lines, log, "battle started in sector 1, the stick and buttons drive the hero",
+                    "enemy Rebel 10510001 at (1300, 0) in sector 1, HP 200", "mission clear");
+                Assert.Contains(lines, l => l.StartsWith("enemy Rebel 10510001 moves up to "));
+                Assert.Contains(lines, l => l.StartsWith("hero hit by enemy Rebel 10510001 at ") && l.Contains(" for 19: "));
+            });
+        }
+
+        [Fact]
         public void IronNokanasChargeEndsAtTheArenasEdgeAndTheBossGoesBack()
         {
             BattleStartTests.InGame(() =>

@@ -4,8 +4,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 24: the enemies attack. The bundle's GamePlay hands each monster its targets once the
-    // team is in, the rebels' AI tree moves them into their skill's range and casts it, and the
+    // Issue 24: the enemies attack. The bundle's object factory hands each monster its targets (the
+    // team), the rebels' AI tree moves them into their skill's range and casts it, and the
     // skill rows give the range, the damage and the critical factor.
     public class EnemyAttackTests
     {

@@ -228,8 +228,8 @@ end
 -- The battle's units
 
 -- A monster of the stage's MonsterTable row id, numbered by it as the stage's spawners and waves
--- know it, in the battle (faction B) and in its current sector until the caller places it;
--- enableComponent false leaves its skeletons off.
+-- know it, in the battle (faction B) and in its current sector until the caller places it, with its
+-- targets (the battle's live list of its enemies); enableComponent false leaves its skeletons off.
 function MSObjectGenerator.GenerateMSEnemyNew(id, isStageMode, enableComponent)
 	local res = MonsterTable.Get(id)
 	local go = spawnRow(res, PATH_ENEMY)
@@ -242,6 +242,7 @@ function MSObjectGenerator.GenerateMSEnemyNew(id, isStageMode, enableComponent)
 	monster:Init(info)
 	monster.SectorID = Battle.Instance.SectorID
 	Battle.Instance:AddUnit(monster)
+	monster.Targets = Battle.Instance:GetEnemyTargets(monster)
 	monster:InitializeAfterLoadData()
 	enableModels(monster, enableComponent)
 	return go

@@ -3,7 +3,6 @@
 -- its Start sets the battle going as the game's stage loader does once the player has picked a
 -- stage: the units of the stage's waves into the spawners of their (sector, wave), the team's
 -- hero through the object factory and its slugs beside it, the main hero and the battle's start,
--- each unit's targets (its enemies in the battle),
 -- the enemy spawner's start (Battle.StartSpawn: the stage's spawner tree, when the stage has one),
 -- the stage-loaded messages, the battle screen, the stage's music and the mission's start.
 GamePlay = {}
@@ -29,9 +28,8 @@ end
 
 -- Each wave a spawner of the stage lets out: its unit waits where the spawner stands, in the
 -- spawner's sector and out of the battle, in the battle's spawner of its (sector, wave) until the
--- spawner lets the wave out. Gives the units.
+-- spawner lets the wave out.
 local function fillSpawners()
-	local units = {}
 	for _, spawner in ipairs(Object.FindObjectsOfType(SpawnType.GetClassType())) do
 		for _, wave in ipairs(spawner.SpawnEnemyIndex) do
 			local go = waveUnit(wave, spawner.sector)
@@ -42,16 +40,7 @@ local function fillSpawners()
 			go.transform.position = spawner.transform.position
 			go:SetActive(false)
 			Battle.Instance:AddAISpawnerUnit(spawner.sector, wave, unit.TemplateID, unit)
-			table.insert(units, unit)
 		end
-	end
-	return units
-end
-
--- Each unit's targets: the battle's live list of its enemies (the player's team, once it is in).
-local function setTargets(units)
-	for _, unit in ipairs(units) do
-		unit.Targets = Battle.Instance:GetEnemyTargets(unit)
 	end
 end
 
@@ -86,13 +75,12 @@ function GamePlay:Start()
 		Debugger.LogError("GamePlay: no stage is loaded")
 		return
 	end
-	local units = fillSpawners()
+	fillSpawners()
 	local hero, slug = spawnTeam(sectors[1])
 	Util.BroadcastEvent("OnStageLoadedExceptHeroSlugs")
 	Battle.Instance.MainHero = hero
 	hero:StartAI()
 	Battle.Instance:Start()
-	setTargets(units)
 	Battle.Instance:StartSpawn()
 	Util.BroadcastEvent("OnStageLoaded")
 	TempUtil.StartCamController()
