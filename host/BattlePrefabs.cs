@@ -26,9 +26,10 @@ public static class BattlePrefabs
         Skeleton("Enemy/RebelBazooka", "Stand_1", "Move_1", "Shot_Front_0", "Stand_", "StandMove_", "Die");
         GameObject hero = Unit("BasePrefabs/Hero/Marco", "Hero", typeof(HeroObject), "Player", "HeroBody", "Default");
         Model(hero, "UpperModel", "UpperModel");
-        Skeleton("Hero/Marco", "Stand_Front_", "Move_Front_");
+        // the hero's models play its Die task's clip, named by its posture ("Stand")
+        Skeleton("Hero/Marco", "Stand_Front_", "Move_Front_", "Stand");
         // the hero's upper body turns its aim (SkillDirection) with its "Weapon_Rotate" bone
-        Skeleton("Hero/Marco_Upper", "Stand_Front_Rifle", "StandShot_Front_Rifle", "Move_Front_Rifle", "Jump_Front_Rifle", "Shot_Front_Rifle", "Rolling", "Shot_Front_").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon_Rotate", null));
+        Skeleton("Hero/Marco_Upper", "Stand", "Stand_Front_Rifle", "StandShot_Front_Rifle", "Move_Front_Rifle", "Jump_Front_Rifle", "Shot_Front_Rifle", "Rolling", "Shot_Front_").GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon_Rotate", null));
         Unit("BasePrefabs/Slug/SV001", "Slug", typeof(SlugObject), "Slug", "SlugBody", "Default");
         // the slug's gun, on its skeleton's "Weapon" bone, turns its bullets
         Spine.SkeletonData slug = Skeleton("Slugs/SV001", "Stand_Front_", "Move_Front_").GetSkeletonData(true);
@@ -61,9 +62,10 @@ public static class BattlePrefabs
         }
         // the trees of the game's tasks the battle runs: a rebel moves into its skill's range of its
         // target, casts the skill and stands a moment; with no target it stands; once dead it dies.
-        // The hero boards or leaves a slug when its battle screen tells it to
+        // The hero boards or leaves a slug when its battle screen tells it to; once dead it dies
         AITree("AIRebel", new Selector(new Sequence(new MoveTo(), new CastSkill(), new Stand()), new Stand(), new Die()));
-        AITree("AIHero", new Sequence(new HasReceivedEvent { eventName = "Boarding" }, new HeroBoarding()));
+        AITree("AIHero", new Selector(new Sequence(new HasReceivedEvent { eventName = "Boarding" }, new HeroBoarding()),
+            new Sequence(new CompareFieldValue { componentName = "HeroObject", fieldName = "IsDead", compareValue = (SharedBool)true }, new Die())));
         // an item falls, stands its valid time and dies; touched, it gives its buff and dies
         Func<Task> untouched = () => new CompareFieldValue { componentName = "ItemObject", fieldName = "HitObject" };
         AITree("AIItem", new Sequence(

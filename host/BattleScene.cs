@@ -518,7 +518,8 @@ public static class BattleScene
                     if (mainSkill != 0) report("hero's main skill " + mainSkill + " -> " + skill.ID + " (" + skill.Res.Name + ", " + skill.Res.SkillActions + ")");
                     mainSkill = skill.ID;
                 }
-                if (hero.IsDead && heroDead.Add(hero)) report("hero dies");
+                // its death, once its tree's Die plays the clip
+                if (hero.IsDead && hero.StateID == StateID.Die && heroDead.Add(hero)) report("hero dies: plays " + hero.MainModel.AnimationName);
             }
             foreach (MonsterObject m in UnityEngine.Object.FindObjectsOfType<MonsterObject>())
             {
@@ -746,18 +747,20 @@ public static class BattleScene
     }
 
     /// <summary>
-    /// The hero's turn at an enemy that came behind it: the stick pushed left a moment turns it
-    /// left, then the fire button is held until that enemy dies, and the stick turns it back right.
+    /// The hero's turn at an enemy that came behind it: with the fire button held, once its gun
+    /// shoots (not its knife at a prisoner beside it), the stick pushed left a moment turns it
+    /// left, the fire held until that enemy dies, and the stick turns it back right.
     /// </summary>
     static void TurnLeftAndShoot(Action<string> report)
     {
         MSUnitObject enemy = null;
         if (!Until(2f, () => (enemy = EnemyBehind(600f)) != null, watch.Look)) return;
         HeroObject hero = Battle.Instance.MainHero;
+        Fire(true);
+        Until(1f, () => hero.CastingSkill == hero.GetMainSkill(), watch.Look);
         Stick(-1);
         Stick(0);
         report("hero turns left at enemy " + enemy.Name + " " + enemy.ID + ", aim " + hero.SkillDirection.eulerAngles.z.ToString("0") + " deg");
-        Fire(true);
         Until(5f, () => enemy.IsDead, watch.Look);
         Fire(false);
         Until(1f, () => hero.CastingSkill == null, watch.Look);

@@ -39,7 +39,8 @@ namespace Game.Tests
                 List<string> lines = Battle11(30, out end);
                 string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
                 Assert.True(end == BattleScene.HeroDied, log);
-                BattleStartTests.InOrder(lines, log, "hero at (100, 1), HP 30/30", "hero dies");
+                // its tree's Die plays its death clip, its death sound and the Fail sound
+                BattleStartTests.InOrder(lines, log, "hero at (100, 1), HP 30/30", "hero dies: plays Stand", "sound: e_pc_men_death", "sound: e_Mission_failed");
             });
         }
 

@@ -7,7 +7,8 @@ namespace Game.Tests
     // Issue 25: the player's side on the battle screen, as the host plays stage 1-1: the slug's AI
     // tree casts its gun when its controller puts it in the Skill state, the battle screen's skill
     // slots get the boarded slug's skills from the bundle's BattleUIManager and cast them with their
-    // cool-down, and the hero turned left aims left and hits an enemy on its left.
+    // cool-down, and the hero turned left aims left and hits an enemy on its left; with the fire
+    // button held, as its gun's shot (SkillData's IsMove and IsTurn) lets it turn while it shoots.
     public class PlayerSideTests
     {
         // The host's play of stage 1-1 (the lines it prints), once for the tests here.
@@ -45,7 +46,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void HeroTurnedLeftAimsLeftAndHitsTheEnemyOnItsLeft()
+        public void HeroTurnedLeftWithFireHeldAimsLeftAndHitsTheEnemyOnItsLeft()
         {
             BattleStartTests.InOrder(Played(), log, "hero leaves the slug", "hero turns left at enemy Rebel 10101004, aim 180 deg",
                 "enemy Rebel 10101004 HP 300 -> 200 (hit for 100)", "enemy Rebel 10101004 dies", "mission clear");
