@@ -103,14 +103,16 @@ public static class BattlePrefabs
         Weapon("BasePrefabs/Weapon/MSEnemyWeapon", EObjectTags.Enemy);
         Weapon("BasePrefabs/Weapon/MSSlugWeapon", EObjectTags.Slug);
 
-        // the weapons' bullets fly straight and hit one target; the skills' bullet gets its motion
-        // from the skill
+        // the weapons' bullets fly straight and hit one target; one that misses goes back to its
+        // pool after 1 s, once past its weapon's range (600 at 800 a second, 800 at 1500); the
+        // skills' bullet gets its motion from the skill
         foreach (string bullet in new[] { "HeroBullet", "EnemyBullet", "KnifeHit" })
         {
-            GameObject go = Resources.NewPrefab("Bullet/" + bullet, typeof(BoxCollider), typeof(Bullet), typeof(GObjectDespawner), typeof(GMoveStraight), typeof(GOneTargetHitter));
+            GameObject go = Resources.NewPrefab("Bullet/" + bullet, typeof(BoxCollider), typeof(Bullet), typeof(GObjectAutoDespawner), typeof(GMoveStraight), typeof(GOneTargetHitter));
             go.GetComponent<BoxCollider>().isTrigger = true;
             go.GetComponent<BoxCollider>().size = new Vector3(10f, 10f, 200f);
-            go.GetComponent<GObjectDespawner>().PollType = EPoolTypes.MSBullet;
+            go.GetComponent<GObjectAutoDespawner>().PollType = EPoolTypes.MSBullet;
+            go.GetComponent<GObjectAutoDespawner>().DespawTime = 1f;
         }
         BoxCollider shot = Resources.NewPrefab("Bullet/RebelBullet", typeof(BoxCollider)).GetComponent<BoxCollider>();
         shot.isTrigger = true;

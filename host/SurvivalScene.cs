@@ -108,6 +108,8 @@ public static class SurvivalScene
         enemy.AddComponent<DieState>();
         enemy.AddComponent<SmartController>();
         enemy.AddComponent<MSObjectShareInof>();
+        // it faces its target, but while its controller pauses that for a move of its own
+        enemy.transform.Find("Components").gameObject.AddComponent<UpdateLeftRightDirection>();
         enemy.GetComponent<Locomotion>().gravity = 2000f;
         Body(enemy, 40f);
         // the rebels' shot with their rifle fires its bullet (Event_Shot) as it starts and lasts 1 s,

@@ -59,6 +59,10 @@ namespace Game.Tests
                 Assert.True(end == SurvivalScene.Lost && EngineLoop.LoggedErrors.Count == 0, log);
                 BattleStartTests.InOrder(lines, log, "hero at (100, 1), HP 30/30", "hero hit by an enemy for 19: HP 30 -> 11, HP bar 0.37",
                     "hero hit by an enemy for 19: HP 11 -> -8", "survival failed");
+                // the first rebel turns back to the hero after the walk that follows its shot and
+                // shoots it again: the hero falls in the first stage
+                int stage2 = lines.IndexOf("wave label \"1 Wave / 2 Stage\"");
+                Assert.True(stage2 < 0 || lines.IndexOf("hero hit by an enemy for 19: HP 11 -> -8") < stage2, log);
             });
         }
 
