@@ -1,7 +1,8 @@
 // Stand-in for PoolManager (Path-o-logical Games' object pooling): a pool of instances per prefab.
 // Spawn reuses a despawned instance of the prefab or instantiates a new one (named prefab name + number),
 // places it, parents it under the pool and activates it (unless defaultObjectActive is off); Despawn
-// deactivates it and keeps it for reuse. A despawned instance passed to Spawn is spawned again itself.
+// deactivates it and keeps it for reuse where it is parented (under the parent passed, if one is).
+// A despawned instance passed to Spawn is spawned again itself.
 // The game's own settings: defaultObjectActive (spawned objects are activated) and preloadPrefabRecycle
 // (a new prefab pool preloads its preloadAmount instances ready for reuse).
 using System.Collections;
@@ -350,10 +351,6 @@ namespace PathologicalGames
             if (parent != null)
             {
                 instance.parent = parent;
-            }
-            else if (!dontReparent)
-            {
-                instance.parent = group;
             }
         }
 

@@ -28,6 +28,8 @@ namespace Game.Tests
                     "enemy Rebel 90101001 dies", "wave label \"1 Wave / 2 Stage\"", "stage banner \"2 STAGE\"",
                     "enemy Rebel 90101001 dies", "enemy Rebel 90101001 dies", "loading panel shown", "phase 2",
                     "wave label \"2 Wave / 1 Stage\"", "stage banner \"6 STAGE\"", "enemy RebelBazooka 90101002 dies", "survival cleared");
+                // phase 2's bazooka rebel, a reused enemy, shoots from the weapon it kept and hits the hero
+                Assert.Contains(lines, l => l.StartsWith("hero hit by an enemy for 39: "));
                 // the bullets that missed went back to their pool
                 Assert.Empty(PathologicalGames.PoolManager.Pools["MSBullet"]);
             });
