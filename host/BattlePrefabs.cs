@@ -62,9 +62,10 @@ public static class BattlePrefabs
         }
         // the trees of the game's tasks the battle runs: a rebel moves into its skill's range of its
         // target, casts the skill and stands a moment; with no target it stands; once dead it dies
-        // (hidden alive, as a boss's helper waits, it does neither).
+        // (hidden alive, as a boss's helper waits, it does neither); revived, it leaves Die and the tree
+        // starts over (the game's InitAI sets RestartWhenComplete).
         // The hero boards or leaves a slug when its battle screen tells it to; once dead it dies
-        Func<string, Task> dies = unit => new Sequence(new CompareFieldValue { componentName = unit, fieldName = "IsDead", compareValue = (SharedBool)true }, new Die());
+        Func<string, Task> dies = unit => new Sequence(new CompareFieldValue { componentName = unit, fieldName = "IsDead", compareValue = (SharedBool)true }, new Die()) { abortType = AbortType.Self };
         AITree("AIRebel", new Selector(new Sequence(new MoveTo(), new CastSkill(), new Stand()), new Stand(), dies("MonsterObject")));
         AITree("AIHero", new Selector(new Sequence(new HasReceivedEvent { eventName = "Boarding" }, new HeroBoarding()), dies("HeroObject")));
         // an item falls, stands its valid time and dies; touched, it gives its buff and dies

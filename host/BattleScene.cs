@@ -523,7 +523,14 @@ public static class BattleScene
             }
             foreach (MonsterObject m in UnityEngine.Object.FindObjectsOfType<MonsterObject>())
             {
-                if (m.GetUnitInfo() == null || dead.Contains(m)) continue;
+                if (m.GetUnitInfo() == null) continue;
+                // a unit revived (a boss's helper its spawner brings back) comes in again
+                if (dead.Contains(m))
+                {
+                    if (m.IsDead) continue;
+                    dead.Remove(m);
+                    hp.Remove(m);
+                }
                 int h = (int)m.GetHp();
                 float from;
                 if (!moving.TryGetValue(m, out from))

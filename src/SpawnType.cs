@@ -1238,6 +1238,9 @@ public class SpawnType : MonoBehaviour
     {
         yield return new WaitForSeconds(t);
 
+        // The cycle starts one of these on every tick while the unit is dead and hidden, so only
+        // the first to end revives it; the others find it alive, or dying again, and stop.
+        if (!enemy.IsDead || enemy.gameObject.activeInHierarchy) yield break;
         enemy.transform.position = transform.position;
         Battle.Instance.Revive(enemy);
         enemy.gameObject.SetActive(true);

@@ -51,6 +51,10 @@ namespace Game.Tests
                     "enemy Rebel 10510001 at (1300, 0) in sector 1, HP 200", "mission clear");
                 Assert.Contains(lines, l => l.StartsWith("enemy Rebel 10510001 moves up to "));
                 Assert.Contains(lines, l => l.StartsWith("hero hit by enemy Rebel 10510001 at ") && l.Contains(" for 19: "));
+                // shot dead, it is revived by the boss's spawn cycle, once, and shoots the hero again
+                int died = lines.IndexOf("enemy Rebel 10510001 dies");
+                Assert.True(died >= 0 && lines.FindLastIndex(l => l.StartsWith("hero hit by enemy Rebel 10510001 at ")) > died, log);
+                Assert.DoesNotContain(lines, l => l.StartsWith("enemy Rebel 10510001 HP ") && l.Contains("(hit for -"));
             });
         }
 
