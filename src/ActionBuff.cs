@@ -254,7 +254,10 @@ public class ActionBuff : ActionComponent<IGBuff>
             _actionOwner.Immune = false;
             _actionOwner.PowerUp = 0;
             _actionOwner.DefenceUp = 0;
+            _actionOwner.CriticalUp = 0;
         }
+        _tickHPUp = 0;
+        _tickHealAlarm.Stop = true;
 
         // Sent even with no owner, so the skill slots always hear that both buffs ended.
         GMessenger<bool, int>.Broadcast("EndBuff", false, (int)ESkillSlotMessage.AliveMode);
