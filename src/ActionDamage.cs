@@ -138,10 +138,10 @@ public class ActionDamage: ActionComponent<IGBaseicState>
                         _actionDebuff.DebuffDamageBonus (sourceObject, sourceObject.Owner.GameObjectData.DebufDamageBonusData.AddDamagePercent, sourceObject.Owner.GameObjectData.DebufDamageBonusData.MaxAddDamagePercent, sourceObject.Owner.GameObjectData.DebufDamageBonusData.Time, sourceObject.Owner.GameObjectData.DebufDamageBonusData.EffectName,sourceObject.Owner.GameObjectData.DebufDamageBonusData.Percent);
                 }
 
-                if (_actionOwner.Owner != null && _actionOwner.Owner.GameObjectData.ActionPassiveBuff != null && _actionOwner.Owner.GameObjectData.ActionPassiveBuff.getDebuffFrost().IsOpen)//是否有冰冻流，如果有就给对方上冰冻debuff
+                if (null != sourceObject && _actionOwner.Owner != null && _actionOwner.Owner.GameObjectData.ActionPassiveBuff != null && _actionOwner.Owner.GameObjectData.ActionPassiveBuff.getDebuffFrost().IsOpen)//是否有冰冻流，如果有就给对方上冰冻debuff
                 {
-                    // Frost is put on the attacker, so sourceObject must be non-null here; the
-                    // null check above only guards the bonus debuff.
+                    // Frost is put on the attacker, so it is skipped when there is no
+                    // source object.
                     ActionDebuff adeb = GComponentUtil.GetComponentInMSComponentObject<ActionDebuff>(sourceObject.Owner.transform);
 
                     if (adeb != null)
