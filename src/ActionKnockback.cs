@@ -74,6 +74,10 @@ public class ActionKnockback : ActionComponent<IGBaseicState>
     // Update is called once per frame
     void Update()
     {
+        if (_loco == null)
+        {
+            return;
+        }
         // Until the character has been airborne once, landing checks are skipped.
         if (!_jump)
         {
