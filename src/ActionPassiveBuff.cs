@@ -154,6 +154,13 @@ public class ActionPassiveBuff : ActionComponent<IGBuff>
         passiveDamageBreaks.reset();
         passiveDebuffFrost.reset();
         isPassiveSpiderOpen = false;
+        isPassiveBloodFrenzy = false;
+        curBloodFrenzyNum = 0;
+        maxBloodFrenzyNum = 0;
+        bloodFrenzyCritical = 0.0f;
+        bloodFrenzyPower = 0.0f;
+        bloodFrenzyKillEffect = string.Empty;
+        bloodFrenzyEffect = string.Empty;
 
         GMessenger<int, float, float, float, string, string, EObjectTags>.AddListener("PassiveHPUp", OnTickPassiveHPUp);
         GMessenger<int, Vector3, bool, float, EObjectTags>.AddListener("PassiveWeapon", OnTickPassiveWeapon);
@@ -686,10 +693,10 @@ public class ActionPassiveBuff : ActionComponent<IGBuff>
     /// </summary>
     bool EnableAllBuff(EObjectTags tag)
     {
-        if (this.enabled == true)
+        if (this.enabled == true && _msGameObject != null && _msGameObject.GameObjectData != null)
         {
             EObjectTags objTag = _msGameObject.GameObjectData.ObjectTag;
-            // GameObjectData is read before the _msGameObject null check.
+            // GameObjectData is read only after the null checks.
             if (objTag.HasValue(EObjectTags.Hero) ||
 				_msGameObject != null && tag.HasValue(_msGameObject.tag))
             {
