@@ -36,7 +36,7 @@ public class ActionShake : MSComponent
         if (Owner == null)
             return;
         SkeletonAnimation[] skeletons = Owner.GetComponentsInChildren<SkeletonAnimation>();
-        if (skeletons != null)
+        if (skeletons != null && skeletons.Length > 0)
         {
             m_targets = new Target[skeletons.Length];
             for (int i = 0; i < m_targets.Length; ++i)
