@@ -27,7 +27,8 @@ public class AnimationEvent : MonoBehaviour
 		i = 0;
 		for (int a = 0; a < EffectObject.Length; a++)
 		{
-			EffectObject[a].gameObject.SetActive(false);
+			if (EffectObject[a] != null)
+				EffectObject[a].gameObject.SetActive(false);
 		}
 	}
 
