@@ -37,6 +37,7 @@ public class AporkalypseCopy : MSBossBase
     private int boom_count;
     private int boom_times;
     private bool is_boom_attacking;
+    private float m_LastEffectDamageTime = 0f;
     public override void BossAppear()
     {
         base.BossAppear();
@@ -327,9 +328,12 @@ public class AporkalypseCopy : MSBossBase
 
         }
 
-        // A new coroutine starts every frame in Idle, Attack and Attack1 states. The 0.25 s wait
-        // at its end does not throttle damage, since each frame's check runs before its own wait.
-        StartCoroutine(attackEffectDamage());
+        // In Idle, Attack and Attack1 states a damage check starts at most once every 0.25 s.
+        if (Time.time - m_LastEffectDamageTime >= 0.25f)
+        {
+            m_LastEffectDamageTime = Time.time;
+            StartCoroutine(attackEffectDamage());
+        }
     }
     IEnumerator attackEffectDamage()
     {
