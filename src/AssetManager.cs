@@ -136,7 +136,7 @@ public class AssetManager
 		
 		yield return www;
 		
-		if (www.error == null)
+		if (www.error == null && www.assetBundle != null)
 		{
 			if (onComplete != null)
 			{
