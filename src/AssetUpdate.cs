@@ -182,7 +182,11 @@ public class AssetUpdate : MonoBehaviour
                 }
             }
             if (!wwwServer.isDone)
+            {
+                wwwServer.Dispose();
+                ShowNetTips();
                 yield break;
+            }
 			if(wwwServer.error == null)
 			{
 				TextAsset assetItem = wwwServer.assetBundle.mainAsset as TextAsset;
@@ -399,7 +403,9 @@ public class AssetUpdate : MonoBehaviour
 
 	public void OnCancelDownloadNotWifi()
 	{
-		allowToDown = true;
+		allowToDown = false;
+		StopAllCoroutines();
 		DownloadAssetTip.gameObject.SetActive(false);
+		ShowNetTips();
 	}
 }
