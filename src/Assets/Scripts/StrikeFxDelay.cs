@@ -128,6 +128,10 @@ namespace Assets.Scripts
                 // particle systems and animators on this object. bStart is set first so the
                 // OnEnable call to DoStart returns at once and schedules nothing again.
                 gameObject.SetActive(true);
+                if (effectDuration > 0)
+                {
+                    Invoke("StopFx", effectDuration);
+                }
             }
             
         }
