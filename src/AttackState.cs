@@ -358,8 +358,15 @@ public class AttackState : MSState
 			{
 				if(_curDir.HasValue(MSDirection.LeftUp) ||  _curDir.HasValue(MSDirection.RightUp))
 				{
-					m_weaponLookAtTarget.TargetTrans = StateController.Owner.Target.Center;
-					m_rangedWeapon.Fire( );
+					if( m_weaponLookAtTarget != null && StateController.Owner.Target != null )
+					{
+						m_weaponLookAtTarget.TargetTrans = StateController.Owner.Target.Center;
+						m_rangedWeapon.Fire( );
+					}
+					else
+					{
+						RangedWeaponFireInOwnerDirection();
+					}
 				}
 				else if( m_startAttackDir.HasValue(MSDirection.LeftUp) )
 				{
