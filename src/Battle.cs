@@ -569,15 +569,15 @@ public class Battle
 
         switch (range.Length)
         {
-            // One value gives a full circle. With two values, the start angle is given and the end
-            // is 360.
+            // One value gives a full circle. With two values, the sector runs from 0 to the given
+            // angle.
             case 1:
                 angle1 = 0;
                 angle2 = 360;
                 break;
             case 2:
-                angle1 = range[1];
-                angle2 = 360;
+                angle1 = 0;
+                angle2 = range[1];
                 break; ;
             case 3:
                 angle1 = range[1];
@@ -592,19 +592,20 @@ public class Battle
             angle1 = 360 - angle2;
             angle2 = 360 - start;
         }
-        // Wrapping can swap the order. Example: direction 300 with angles 0 and 90 gives 300 and
-        // 30, so min and max are taken again below.
-        angle1 = (angle1 + direction) % 360;
-        angle2 = (angle2 + direction) % 360;
+        // A sector that crosses 360 is split in two. Example: direction 300 with angles 0 and 90
+        // gives 300..360 and 0..30.
+        int span = Math.Abs(angle2 - angle1);
+        angle1 = ((Math.Min(angle1, angle2) + direction) % 360 + 360) % 360;
+        angle2 = angle1 + span;
 
-        int min = Math.Min(angle1, angle2);
-        int max = Math.Max(angle1, angle2);
+        int min = angle1;
+        int max = Math.Min(angle2, 360);
 
         for (int i = 0; i < targets.Count; ++i)
         {
             // Equal bounds, or a span of 359 or more, count as a full circle. Example: 0 and 360
-            // both wrap to the same value.
-            if (min == max || (max - min) >= 359)
+            // span the whole circle.
+            if (span == 0 || span >= 359)
             {
                 // Targets off screen are never hit, even when inside the radius.
                 if (targets[i].IsHit(pos, right) && MSUtil.IsInScreen(targets[i].transform.position))
@@ -614,7 +615,7 @@ public class Battle
             }
             else
             {
-                if (targets[i].IsHitInSector(pos, right, min, max) && MSUtil.IsInScreen(targets[i].transform.position))
+                if ((targets[i].IsHitInSector(pos, right, min, max) || (angle2 > 360 && targets[i].IsHitInSector(pos, right, 0, angle2 - 360))) && MSUtil.IsInScreen(targets[i].transform.position))
                 {
                     rangeTargets.Add(targets[i]);
                 }
