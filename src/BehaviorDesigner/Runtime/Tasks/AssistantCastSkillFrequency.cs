@@ -24,6 +24,8 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         Skill _skill;
 
+        Coroutine _trigger;
+
         public override void OnStart()
         {
             _assistantObj = Unit as AssistantObject;
@@ -67,7 +69,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 Bones.Add(sk.skeleton.FindBone(Directions[i].Value));
             }
 
-            Unit.StartCoroutine(TriggerSkill());
+            _trigger = Unit.StartCoroutine(TriggerSkill());
         }
 
         IEnumerator TriggerSkill()
@@ -105,9 +107,8 @@ namespace BehaviorDesigner.Runtime.Tasks
                 DoSkill();
             }
 
-            // Each round starts a fresh coroutine, so triggering goes on for as long as the unit's
-            // coroutines keep running.
-            Unit.StartCoroutine(TriggerSkill());
+            // Each round starts a fresh coroutine, so triggering goes on until the task ends.
+            _trigger = Unit.StartCoroutine(TriggerSkill());
         }
 
         void DoSkill()
@@ -131,6 +132,11 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         public override void OnEnd()
         {
+            if (_trigger != null)
+            {
+                Unit.StopCoroutine(_trigger);
+                _trigger = null;
+            }
             Unit.CastingSkill = null;
         }
 
