@@ -107,6 +107,12 @@ namespace Holoville.HOTween
             return 1;
         }
 
+        // Kills every tween of this target.
+        public static int Kill(object target)
+        {
+            return HOTweenRunner.Kill(target);
+        }
+
         // Whether a tween of this target is running (not paused, not complete).
         public static bool IsTweening(object target)
         {
@@ -151,6 +157,27 @@ namespace Holoville.HOTween.Core
             {
                 instance.tweens.Remove(tween);
             }
+        }
+
+        public static int Kill(object target)
+        {
+            int count = 0;
+
+            if (instance != null)
+            {
+                foreach (ABSTweenComponent tween in instance.tweens.ToArray())
+                {
+                    Tweener tweener = tween as Tweener;
+
+                    if (tweener != null && tweener.target == target && !tweener.isKilled)
+                    {
+                        tweener.Kill();
+                        count++;
+                    }
+                }
+            }
+
+            return count;
         }
 
         public static bool IsTweening(object target)

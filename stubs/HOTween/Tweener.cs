@@ -349,7 +349,7 @@ namespace Holoville.HOTween
 
     public class Tweener : ABSTweenComponent
     {
-        private readonly object target;
+        internal readonly object target;
         private readonly float duration;
         private readonly List<TweenProperty> props = new List<TweenProperty>();
         private readonly bool isFrom;

@@ -21,6 +21,8 @@ namespace BehaviorDesigner.Runtime.Tasks
         Vector3 _endPos;
 
         AssistantObject _assistantObj;
+        Coroutine _flyRoutine;
+        Transform _startParent;
 
         public override void OnStart()
         {
@@ -39,12 +41,13 @@ namespace BehaviorDesigner.Runtime.Tasks
             // The character controller is switched off so the tween can move the transform without
             // the controller fighting it.
             Unit.Motion.CharController.enabled = false;
+            _startParent = Unit.transform.parent;
             Unit.transform.parent = _assistantObj.Owner.transform;
             // A z of -5 keeps the assistant in front of its owner; every target point uses the
             // same depth.
             Unit.transform.localPosition = new Vector3(0, 0, -5);
 
-            Unit.StartCoroutine(RandomFly());
+            _flyRoutine = Unit.StartCoroutine(RandomFly());
         }
 
         IEnumerator RandomFly()
@@ -59,7 +62,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             // starts.
             yield return new WaitForSeconds(FlyTime.Value + DurTime.Value);
 
-            Unit.StartCoroutine(RandomFly());
+            _flyRoutine = Unit.StartCoroutine(RandomFly());
         }
 
         public Vector3 GetEndPoint()
@@ -87,6 +90,14 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         public override void OnEnd()
         {
+            if (_flyRoutine != null)
+            {
+                Unit.StopCoroutine(_flyRoutine);
+                _flyRoutine = null;
+                HOTween.Kill(Unit.transform);
+                Unit.Motion.CharController.enabled = true;
+                Unit.transform.parent = _startParent;
+            }
         }
     }
 
