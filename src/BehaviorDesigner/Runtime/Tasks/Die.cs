@@ -572,6 +572,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                         TargetPosition = Unit.transform.position + new Vector3(0, -500, 0);
 
                         isFlying = true;
+                        _accumulateTime = 0f;
                         // Motion is disabled so the Bezier path alone moves the aircraft while it
                         // falls.
                         if (Unit.Motion != null)
