@@ -30,6 +30,8 @@ namespace BehaviorDesigner.Runtime.Tasks
             string[] strs = npc.Res.RepeatAniName.Split('|');
             aniName = strs[0];
             maxNum = int.Parse(strs[1]);
+            curNum = 0;
+            playEnd = false;
             this.Play(aniName, false, false);
             Unit.Motion.Stop();
         }
@@ -44,8 +46,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         protected override void OnComplete(object _sender, Spine.CompleteArgs _args)
         {
-            // curNum is never reset in OnStart, so if the task starts again the count carries over
-            // and a single loop ends it.
+            // curNum is reset in OnStart, so each run of the task plays the full repeat count.
             curNum++;
             // Forced, since the clip that just completed is still current and would not replay.
             if (curNum < maxNum)
