@@ -234,8 +234,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                     if (tempSkill != null)
                     {
                         // The melee skill is chosen only when a target exists and CheckDistance
-                        // returns 0. If there is no melee skill, the skill field keeps whatever
-                        // value it already had.
+                        // returns 0. If there is no melee skill, the main skill is chosen.
                         if(Unit.Target != null && tempSkill.CheckDistance(Unit, Unit.Target.transform.position, useMeleeRadius, 0) == 0)
                         {
                             skill = tempSkill;
@@ -244,6 +243,10 @@ namespace BehaviorDesigner.Runtime.Tasks
                         {
                             skill = Unit.GetMainSkill();
                         }
+                    }
+                    else
+                    {
+                        skill = Unit.GetMainSkill();
                     }
                 }
             }
