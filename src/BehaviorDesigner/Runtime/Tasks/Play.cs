@@ -44,11 +44,10 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         public override TaskStatus OnUpdate()
 		{
-            // With needIgnoreDead set, the task stays Running indefinitely; neither unit validity
-            // nor the wait time is checked.
+            // With needIgnoreDead set, unit validity is not checked; only the wait time is.
             if (needIgnoreDead.Value)
             {
-                return TaskStatus.Running;
+                return OnUpdateTime();
             }
 			
 			// An invalid unit fails the task before the timer is checked.
