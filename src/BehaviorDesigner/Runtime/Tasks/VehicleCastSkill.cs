@@ -225,13 +225,15 @@ namespace BehaviorDesigner.Runtime.Tasks
             if (isUseSkillID.Value)
             {
                 _skill = Unit.GetSkill(skillID.Value);
+                SlugInfo slugInfo = Unit.GetUnitInfo() as SlugInfo;
+                _skillIndex = slugInfo.GetSkillIndexByID(skillID.Value);
             }
             else
             {
                 Skill readySkill = Unit.ReadySkill;
                 _skill = readySkill;
                 SlugInfo slugInfo = Unit.GetUnitInfo() as SlugInfo;
-                _skillIndex = slugInfo.GetSkillIndexByID(Unit.ReadySkill.ID);
+                _skillIndex = readySkill != null ? slugInfo.GetSkillIndexByID(readySkill.ID) : -1;
             }
 
             if (_skill == null)
