@@ -1231,6 +1231,7 @@ public class BehaviorDesigner_Runtime_BehaviorWrap
 			{
 				func.Call();
 			};
+			luaEventHandlers.Add(new object[] { obj, arg0, func, arg1 });
 		}
 
 		obj.RegisterEvent(arg0, arg1);
@@ -1395,8 +1396,9 @@ public class BehaviorDesigner_Runtime_BehaviorWrap
 		System.Action arg1 = null;
 		LuaTypes funcType2 = LuaDLL.lua_type(L, 3);
 
-		// A Lua function is wrapped in a new parameterless Action here, built exactly as in
-		// RegisterEvent. Any other value must already be a System.Action object.
+		// A Lua function is matched to the Action that RegisterEvent built for it, or wrapped in a
+		// new parameterless Action if none is found. Any other value must already be a
+		// System.Action object.
 		if (funcType2 != LuaTypes.LUA_TFUNCTION)
 		{
 			arg1 = (System.Action)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Action));
@@ -1404,14 +1406,41 @@ public class BehaviorDesigner_Runtime_BehaviorWrap
 		else
 		{
 			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
-			arg1 = () =>
+			arg1 = TakeLuaEventHandler(obj, arg0, func);
+
+			if (arg1 == null)
 			{
-				func.Call();
-			};
+				arg1 = () =>
+				{
+					func.Call();
+				};
+			}
 		}
 
 		obj.UnregisterEvent(arg0, arg1);
 		return 0;
+	}
+
+	/// <summary>
+	/// Actions built by RegisterEvent for Lua functions, stored as receiver, event name, function
+	/// and Action.
+	/// </summary>
+	static System.Collections.Generic.List<object[]> luaEventHandlers = new System.Collections.Generic.List<object[]>();
+
+	private static System.Action TakeLuaEventHandler(BehaviorDesigner.Runtime.Behavior obj, string name, LuaFunction func)
+	{
+		for (int i = 0; i < luaEventHandlers.Count; i++)
+		{
+			object[] entry = luaEventHandlers[i];
+
+			if ((object)entry[0] == (object)obj && (string)entry[1] == name && ((LuaFunction)entry[2]).Equals(func))
+			{
+				luaEventHandlers.RemoveAt(i);
+				return (System.Action)entry[3];
+			}
+		}
+
+		return null;
 	}
 
 	/// <summary>
