@@ -356,6 +356,7 @@ public class BoardSlug : MSComponent {
         PlayBoardingAnim();
 
         m_activeSlug.ResumeController(this);
+        StartSlugFloodAttack();
         m_startUpdatePosition = true;
         // Cleared last so LateUpdate starts following the seat bone only after the roll has
         // finished.
