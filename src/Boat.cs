@@ -205,9 +205,9 @@ public class Boat : MSBossBase
 		updateConnonNum();
 		if (sm_Enemies.Count > 0) {
 
-			// The upper bound is exclusive, so the last cannon in sm_Enemies is never chosen; with
-			// one cannon the range is empty and index 0 is used.
-			int ran = _criticalRandom.Next (0, sm_Enemies.Count - 1);
+			// The upper bound is exclusive, so passing Count lets any cannon in sm_Enemies be
+			// chosen.
+			int ran = _criticalRandom.Next (0, sm_Enemies.Count);
 			((Transform)sm_Enemies[ran].transform).GetComponent<MSGameObject>().ResumeController (this);
 			CanonFire (sm_Enemies[ran]);
 		} else {
@@ -412,11 +412,12 @@ public class Boat : MSBossBase
 	}
 
 	private void getBossMaxHP(){
-		// _firstHp is reset and not summed here, so it relies on being filled elsewhere before
-		// lastHp is copied from it.
+		// _firstHp is reset and then summed from every cannon's HP before lastHp is copied
+		// from it.
 		_firstHp = 0;
 		for (int i = 0; i < m_Enemies.Count; i++) {
 			m_Enemies_ob.Add(((Transform)m_Enemies [i].transform).GetComponent<MSGameObject>());
+			_firstHp += m_Enemies_ob[i].GameObjectData.HP;
 			CanonSand (m_Enemies [i]);
 		}
 		lastHp = _firstHp;
@@ -448,6 +449,7 @@ public class Boat : MSBossBase
 				// Both lists are removed from at the same index to keep them aligned.
 				m_Enemies_ob.RemoveAt(i);
 				sm_Enemies.RemoveAt(i);
+				i--;
 			}
 		}
 	}
