@@ -489,7 +489,10 @@ public abstract class Buff {
 		if (Owner == null) {
 			return;
 		}
-		RemoveFromOwner(needRemoveActions);
+		Buff old = Owner.GetBuff(ID);
+		if (old != null) {
+			old.RemoveFromOwner(needRemoveActions);
+		}
 		Owner.Buffs.Add(ID, this);
 		Owner.BuffList.Add(this);
 	}
