@@ -41,10 +41,10 @@ public class BuffActionCallAssistant : BuffAction
             // units higher.
             pos.z--;
             pos.y += 30f;
-            pos.x += assistantObj.Res.PosX;
+            pos.x += assistantObj != null ? assistantObj.Res.PosX : 0;
             // With a recorded death time and a positive duration, a dead assistant respawns only
             // once the duration has passed since its death; otherwise it is refreshed every tick.
-            if (assistantObj.DeadTimestamp > 0 && resBuffAction.Duration > 0) {
+            if (assistantObj != null && assistantObj.DeadTimestamp > 0 && resBuffAction.Duration > 0) {
 				if (assistantObj.IsDead && (assistantObj.DeadTimestamp + resBuffAction.Duration <= Time.time)) {
 					Battle.Instance.RefreshAssistantUnits(assistantID, pos);
 				}
