@@ -26,9 +26,9 @@ public class BuffActionHP : BuffAction {
 		if (!owner) {
 			return;
 		}
-		// The amount adds up over stacks and, since this runs on removal too, it grows on a remove
-		// as well.
-		value += (int)resBuffAction.value + (int)(resBuffAction.valueAdd * (buff.Level - 1));
+		// The amount adds up over stacks and, since this runs on removal too, it shrinks on a remove
+		// by the same amount.
+		value += factor * ((int)resBuffAction.value + (int)(resBuffAction.valueAdd * (buff.Level - 1)));
 	}
 
 	public override void OnDotHot() {
