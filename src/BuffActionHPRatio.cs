@@ -26,7 +26,7 @@ public class BuffActionHPRatio : BuffAction {
 		if (!owner) {
 			return;
 		}
-		value += (int)resBuffAction.value + (int)(resBuffAction.valueAdd * (buff.Level - 1));
+		value += factor * ((int)resBuffAction.value + (int)(resBuffAction.valueAdd * (buff.Level - 1)));
 	}
 
 	public override void OnDotHot() {
