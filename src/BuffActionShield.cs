@@ -44,7 +44,7 @@ public class BuffActionShield : BuffAction {
 		if (resBuffAction.maxValue == 0) {
 			total_value = Mathf.Max(0, damage.Value - subHp);
 		} else {
-			int max_percent = (int)((float)resBuffAction.maxValue / (float)unit.GetMaxHp() + 0.5f);
+			int max_percent = (int)((float)unit.GetMaxHp() * resBuffAction.maxValue / 10000.0f + 0.5f);
 			total_value = MSUtil.Limit(damage.Value - subHp, 0, max_percent);
 		}
 
