@@ -91,7 +91,9 @@ public class BulletGuideMissileRushCurve : BulletGuidedMissile
 		if (deltaTime > 1) {
 			deltaTime = 1f;
 		}
-		deltaTime = speedCurve.Evaluate (deltaTime);
+		if (speedCurve != null) {
+			deltaTime = speedCurve.Evaluate (deltaTime);
+		}
 		
 		// Speed blends from min to max by the curve value, e.g. 100 to 300 at 0.5 gives 200.
 		float movedMinSpeed = minSpeed + (maxSpeed - minSpeed) * deltaTime;
