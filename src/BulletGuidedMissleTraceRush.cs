@@ -113,9 +113,8 @@ public class BulletGuidedMissleTraceRush : BulletGuidedMissile
         {
             if (_isMoveUp)
             {
-                // The rush ends at a fixed 100 units above the start, not at RushPosition's own
-                // height.
-                if (transform.position.y >= (_startPos.y + 100))
+                // The rush ends at RushPosition's own height above the start.
+                if (transform.position.y >= (_startPos.y + RushPosition.y))
                 {
                     _isMoveUp = false;
                     _traceTarget.Reset(transform, _targetTrans);
