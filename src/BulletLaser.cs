@@ -70,6 +70,7 @@ public class BulletLaser : NewBullet
         }
 
         
+        Collider.center = new Vector3(Collider.size.x / 2, 0, 0);
         if (this.Skill.DurationEffect != null)
         {
             var pos = new Vector3(_cachedTrans.position.x, _cachedTrans.position.y, Skill.DurationEffect.transform.position.z);
