@@ -23,6 +23,14 @@ public class Bullet_Bazooka : MonoBehaviour
     public SkeletonAnimation effectSkel;
 
     private bool isBoss = false;
+    private float baseMaxY;
+    private float baseDetailTime;
+
+    void Awake()
+    {
+        baseMaxY = MAX_Y;
+        baseDetailTime = detailTime;
+    }
 
     // Use this for initialization
     void Start()
@@ -57,6 +65,8 @@ public class Bullet_Bazooka : MonoBehaviour
 
         if (!isBoss)
         {
+            MAX_Y = baseMaxY;
+            detailTime = baseDetailTime;
             Pelvis = GameObject.Find("Slug_Noid_Enemy").transform.FindChild("BulletPoint"); // 임시 테스트
             transform.position = Pelvis.position;
 
@@ -66,8 +76,8 @@ public class Bullet_Bazooka : MonoBehaviour
         }
         else if (isBoss)
         {
-            // These values stay on the pooled instance, so a shell reused for a non-boss shot
-            // keeps the boss apex and speed.
+            // These values stay on the pooled instance until a non-boss shot restores the
+            // defaults.
             MAX_Y = 400;
             detailTime = 10;
             Pelvis = GameObject.Find("Boss_RedTank").transform.FindChild("TankPoint");
@@ -101,6 +111,8 @@ public class Bullet_Bazooka : MonoBehaviour
 
         if (GameObject.Find("Slug_Noid_Enemy"))
         {
+            MAX_Y = baseMaxY;
+            detailTime = baseDetailTime;
             Pelvis = GameObject.Find("Slug_Noid_Enemy").transform.FindChild("TankPoint"); // 임시 테스트
             transform.position = Pelvis.position;
 
