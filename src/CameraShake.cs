@@ -56,9 +56,9 @@ public class CameraShake : MonoBehaviour
       
         if (shake_intensity <= 0.00f)
         {
-            // The end state snaps to initPosition, not to the position recorded by Shake, so the
-            // two must agree or the camera jumps when the shake ends.
-            transform.localPosition = this.initPosition;
+            // The end state snaps back to the position recorded by Shake, so the camera returns
+            // to where it rested before the shake began.
+            transform.localPosition = originPosition;
             transform.rotation = originRotation;
         }
     }
