@@ -29,14 +29,16 @@ public class CharacterManager : MonoBehaviour
 
             if (s_characterManager == null)
             {
-                // Reuses an object already named CharacterManager if one exists; AddComponent
-                // still adds a new component to it.
+                // Reuses an object already named CharacterManager if one exists, and its manager
+                // component if one is already attached.
                 GameObject temp = GameObject.Find(GameObjectName);
 
                 if (temp == null)
                     temp = new GameObject(GameObjectName);
 
-                s_characterManager = temp.AddComponent<CharacterManager>();
+                s_characterManager = temp.GetComponent<CharacterManager>();
+                if (s_characterManager == null)
+                    s_characterManager = temp.AddComponent<CharacterManager>();
             }
 
             return s_characterManager;
