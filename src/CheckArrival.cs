@@ -194,8 +194,9 @@ public class CheckArrival : MSComponent {
         if (onFinished == null)
             return;
 
-        // Cleared after the call so a later Stop or loop pass cannot fire it again.
-        onFinished();
+        // Cleared before the call so a later Stop or loop pass cannot fire it again.
+        OnFinished finished = onFinished;
         onFinished = null;
+        finished();
     }
 }
