@@ -11,7 +11,7 @@ public class ConnonStandState : StandState
 
 	private void Start(){
 		MSGameObject hero = CharacterManager.Instance.CharacterList.Find (rhs => rhs.CompareTag ("Hero"));
-		hero_tran = hero.gameObject.transform;
+		hero_tran = hero != null ? hero.gameObject.transform : null;
 	}
 
 	void Update ()
@@ -33,7 +33,7 @@ public class ConnonStandState : StandState
 	protected string getAnimationName(){
 		string anim_str = "Idle_T";
 		MSGameObject hero = CharacterManager.Instance.CharacterList.Find (rhs => rhs.CompareTag ("Hero"));
-		hero_tran = hero.gameObject.transform;
+		hero_tran = hero != null ? hero.gameObject.transform : null;
 		if (hero_tran != null) {
 			if(this.transform.position.x > hero_tran.position.x + 100){
 				anim_str = "Idle_L";
