@@ -126,6 +126,14 @@ public class Damage
     {
         // 最终伤害=技能伤害系数*[攻击者攻击力/(防御者防御+伤害防御常数)]*[1+伤害加成比率-伤害减免比率]*伤害系数
 
+        if (caster == null)
+        {
+            // 无来源伤害(流血等)没有攻击者属性可用,保留已设置的Value
+            IsCritical = false;
+            IsWeaponSkill = false;
+            return;
+        }
+
         //读取公式常量
         int attackPower = (int)caster.GetAttr(AttrID.AttackPower);
         int armor = (int)target.GetAttr(AttrID.Armor);
