@@ -60,7 +60,10 @@ public class DeffensModeManager : MonoBehaviour
         {
             LastEnemy = 0;
         }
-        LastEnemyLabel.text = LastEnemy.ToString();
+        if (LastEnemyLabel != null)
+        {
+            LastEnemyLabel.text = LastEnemy.ToString();
+        }
     }
 
     // Update is called once per frame
