@@ -22,16 +22,20 @@ public class DieEnemySlug : DieState
 	
 	private bool isFly = false;
 	
+	private bool m_dieEffectPlayed = false;
+	
 	private Vector3 CurvesControlValue = Vector3.zero;
 	
 	public override void BeginState() 
 	{
+		m_dieEffectPlayed = false;
 		flyObj = this.StateController.Owner.ComponentsObject.GetComponent<UpdateFlyHeight>();
 		// Reads .enabled without a null check, so this state needs an UpdateFlyHeight on
 		// ComponentsObject.
 		if(flyObj.enabled)
 		{
 			StartPosition = transform.position;
+			_accumulateTime = 0f;
 			// Falls 500 units down and curves 400 units away from the connected hero, or to the +x
 			// side when there is none.
 			TargetPosition = transform.position + new Vector3(0,-500,0);
@@ -159,7 +163,7 @@ public class DieEnemySlug : DieState
 		if(GetComponent<MSEnemyData>())
 			SoundController._instance.Get(GetComponent<MSEnemyData>().Info.SkeletonAnimationPath,"Die");
 		
-		if (m_playDieEffect)
+		if (m_playDieEffect && !m_dieEffectPlayed)
 		{
 			if(EffectManager.GetInstance)
 			{
@@ -175,8 +179,8 @@ public class DieEnemySlug : DieState
 					StartCoroutine("DespawnTime");
 				}
 			}
-			// Cleared so that replaying the death does not spawn the effect again.
-			m_playDieEffect = false;
+			// Set so that replaying the death does not spawn the effect again.
+			m_dieEffectPlayed = true;
 		}
 	}
 	private void FixedUpdate()
