@@ -54,7 +54,7 @@ public class DirectingBlind : SkillDirecting
             _blindEffect = null;
             // A child SkillBlindEffect with a matching ID is used first, but a StartSkillEffect
             // entry with the prefab name found below replaces it.
-            SkillBlindEffect[] childrenBlindEffect = rootGo.GetComponentsInChildren<SkillBlindEffect>();
+            SkillBlindEffect[] childrenBlindEffect = rootGo.GetComponentsInChildren<SkillBlindEffect>(true);
             foreach (SkillBlindEffect blindEffect in childrenBlindEffect)
             {
                 if (blindEffect != null && blindEffect.ID == ID)
