@@ -99,6 +99,19 @@ public class DirectingCameraZoom : SkillDirecting
     protected override void DoOff()
     {
         _zoom.Off();
+        RestoreTimeScale();
+    }
+
+    void OnDisable()
+    {
+        RestoreTimeScale();
+    }
+
+    private void RestoreTimeScale()
+    {
+        StopAllCoroutines();
+        HOTween.Kill(this);
+        TimeScaleTween = GUnitySingleton<GameStatus>.instance.TimeScale;
     }
 
     void Update()
