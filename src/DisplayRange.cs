@@ -17,6 +17,8 @@ public class DisplayRange : MSObject
 		trans = transform;
 		// 31 points for 30 segments: the extra point lets the continuous line close the circle.
 		linePoints = new Vector3[31];
+		if(poligono != null)
+			VectorLine.Destroy(ref poligono);
 		poligono = new VectorLine("Poligono", linePoints, lineColor, null, 2.0f, LineType.Continuous);
 	}
 

@@ -49,6 +49,12 @@ namespace Vectrosity
             this.color = color;
         }
 
+        // Nothing is rendered, so destroying a line only lets go of it.
+        public static void Destroy(ref VectorLine line)
+        {
+            line = null;
+        }
+
         public void Draw3D()
         {
             drawCount++;
