@@ -45,14 +45,14 @@ public class EffectManager : MonoBehaviour
 
     public void perLoadEffect(string effectName)
     {
-        // Names already registered are skipped, so repeated preload calls for the same effect do
-        // no extra download.
+        // Names already registered are skipped; a repeated call made while a load is still running
+        // is dropped when its load completes.
         if (!effectDic.ContainsKey(effectName))
         {
             StartCoroutine(AssetManager.Instance.Down("Effects/" + effectName, (u) =>
             {
                 GameObject res = Resource.Load("Effects/" + effectName) as GameObject;
-                if (res == null)
+                if (res == null || effectDic.ContainsKey(res.name))
                 {
                     return;
                 }
@@ -62,8 +62,8 @@ public class EffectManager : MonoBehaviour
                 effectPool.preloadAmount = 10;
                 effectPool.preloadTime = true;
                 effectSpawnPool._perPrefabPoolOptions.Add(effectPool);
-                // Keyed by the prefab's own name, so Add throws if a different requested name
-                // loads a prefab whose name is already registered.
+                // Keyed by the prefab's own name; a prefab whose name is already registered was
+                // skipped above.
                 effectDic.Add(effectPool.prefab.name, effectPool);
                 PrefabPool ptr;
                 effectDic.TryGetValue(effectName, out ptr);
@@ -93,9 +93,9 @@ public class EffectManager : MonoBehaviour
         }
         else
         {
-            // Holds this manager's own transform when returned; the assignment inside the callback
+            // Holds null when returned; the assignment inside the callback
             // happens after the method has already returned.
-            Transform effectTrans = transform;
+            Transform effectTrans = null;
             StartCoroutine(AssetManager.Instance.Down("Effects/" + effectName, (u) =>
             {
                 GameObject res = Resource.Load("Effects/" + effectName) as GameObject;
@@ -124,7 +124,7 @@ public class EffectManager : MonoBehaviour
                 effectTrans = res.transform;
                 effectSpawnPool.Spawn(ptr.prefab, pos, ptr.prefab.rotation);
             }));
-            // For an unregistered effect, the caller always receives this manager's transform, not
+            // For an unregistered effect, the caller always receives null, not
             // the spawned effect.
             return effectTrans;
         }
