@@ -11,8 +11,8 @@ public class Ferr2DUtil{
         for (int i = 0; i < arrX.Length; i++) {
             js.Add(
                 new Vector2(
-                    System.Convert.ToSingle(arrX[i]),
-                    System.Convert.ToSingle(arrY[i]))
+                    System.Convert.ToSingle(arrX[i], System.Globalization.CultureInfo.InvariantCulture),
+                    System.Convert.ToSingle(arrY[i], System.Globalization.CultureInfo.InvariantCulture))
                     );
         }
     }
