@@ -60,14 +60,15 @@ public class FixedIdleController : MSEnemyController
             isPlayScareAni = true;
             for (int count = 0; count < Owner.MainModel.state.Data.SkeletonData.Animations.Count; count++) {
                 string animationName = Owner.MainModel.state.Data.SkeletonData.Animations[count].Name;
-                // A name containing "Frighten" is enough to match, but the exact name is then
-                // played, and every such match pauses again.
+                // A name containing "Frighten" is enough to match; the first match is played
+                // and the search stops there.
                 if (animationName.Contains(scareAniName)) {
                     for (int modelCount = 0; modelCount < Owner.ModelList.Count; modelCount++) {
-                        Owner.ModelList[modelCount].state.SetAnimation (0, scareAniName, false);
+                        Owner.ModelList[modelCount].state.SetAnimation (0, animationName, false);
                         Owner.ModelList[modelCount].state.Complete += OnComplete;
                     }
                     PauseController ();
+                    break;
                 }
             }
         }
