@@ -124,9 +124,9 @@ public class FromCameraPositionUtil : MonoBehaviour
         Vector2 topLeft = GetTopLeft();
         Vector2 bottomRight = GetBottomRight();
 
-        // The gap is added to the top y. Because bottomRight.y is below topLeft.y, Random.Range
-        // still draws between the two bounds.
-        topLeft.y += gab;
+        // The gap is subtracted from the top y, moving it inward. Because bottomRight.y is below
+        // topLeft.y, Random.Range still draws between the two bounds.
+        topLeft.y -= gab;
         float resultXPos = 0f;
 
         if (setYPos == EPositionAxis.Top)
