@@ -115,9 +115,9 @@ public static class Function
 
     public static bool FloatRandom(float count)
     {
-        // Draws from [0, count*10000), so the chance of true is about 1/10000 for any positive
-        // count; zero or negative count never returns true.
-        float rf = Random.Range(0, count * 10000);
+        // Draws from [0, 1), so count is the chance of true as a fraction; zero or negative
+        // count never returns true.
+        float rf = Random.Range(0f, 1f);
 
         if (count > rf)
             return true;
@@ -445,9 +445,9 @@ public static class Function
     public static string AssetPathToDataPath(string path)
     {
         if (Application.platform == RuntimePlatform.WindowsEditor)
-            return Application.dataPath + "/" + path.Substring(path.IndexOf("Assets\\"));
+            return Application.dataPath + "/" + path.Substring(path.IndexOf("Assets\\") + "Assets\\".Length);
         else
-            return Application.dataPath + "/" + path.Substring(path.IndexOf("Assets/"));
+            return Application.dataPath + "/" + path.Substring(path.IndexOf("Assets/") + "Assets/".Length);
     }
 
     /// <summary>
@@ -467,7 +467,7 @@ public static class Function
 
         string newID = Application.systemLanguage + "-" + Application.platform + "-" +
         string.Format("{0:X}", System.Convert.ToInt32(ticks)) + "-" +
-        string.Format("{0:X}", System.Convert.ToInt32(UnityEngine.Time.time * 1000000)) + "-" +
+        string.Format("{0:X}", System.Convert.ToInt64(UnityEngine.Time.time * 1000000)) + "-" +
         string.Format("{0:X}", rand.Next(1000000000));
 
         // The freshly built ID is discarded when one is already stored, so the same ID is returned
