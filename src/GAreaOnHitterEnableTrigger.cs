@@ -20,8 +20,8 @@ public class GAreaOnHitterEnableTrigger : GObjectHitTrigger
 	{
 		if (other.gameObject.layer != LayerMask.NameToLayer("DetectRayAttackLine"))
 		{
-			// Skips colliders already in the list, but nothing here adds to it, so the list stays
-			// empty after each reset.
+			// Skips colliders already in the list; DoTriggerEvent adds each damaged collider
+			// until the next reset.
 			foreach (Collider attackState in _attackedObjects)
 			{
 				if (attackState == other)
@@ -50,6 +50,7 @@ public class GAreaOnHitterEnableTrigger : GObjectHitTrigger
 				}
 
 				actionDamage.Hit(transform, SourceObject, _weaponType, WeaponDieSkeleton, WeaponDieAni, WeaponDieEffect, _damage, _msObjectType, _attackerLevel, _fireRate, _weaponDamageCorrect, _skillPower, _reducePercent, _criticalChance, _criticalDamagePercent, _minDamagePercent, _maxDamagePercent,0);
+				_attackedObjects.Add(other);
 
 			}
 		}
