@@ -77,6 +77,7 @@ public class GCameraZoom : GDirecting
 
     protected override void DoOff()
     {
+        StopAllCoroutines();
         _zoom.Off();
     }
 
