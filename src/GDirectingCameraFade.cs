@@ -9,6 +9,7 @@ public class GDirectingCameraFade : GDirecting
     private TweenColor _blindTweener = null;
     private UIWidget _blindWidget = null;
 
+    [SerializeField]
     private GameObject _blindObject = null;
     public float DelayTime = 0f;
     public float FadeOutTime = 0f;
@@ -20,7 +21,7 @@ public class GDirectingCameraFade : GDirecting
     {
         base.Init(rootGo);
 
-        // The blind object is never assigned here, so Init depends on it being set before it runs.
+        // The blind object is set on the prefab; Init reads it without a null check.
         _blindWidget = _blindObject.GetComponent<UIWidget>();
         _blindTweener = _blindObject.GetComponent<TweenColor>();
     }
