@@ -49,7 +49,7 @@ public class GFollowBoneRotation : MonoBehaviour {
         _skeletonAnimation = GComponentUtil.GetComponentInBehaviourArchive<SkeletonAnimation>(transform);
 
         // Waits frame by frame until a skeleton is reachable from this transform.
-        while (_skeletonAnimation == null)
+        while (_skeletonAnimation == null || _skeletonAnimation.skeleton == null)
         {
            _skeletonAnimation = GComponentUtil.GetComponentInBehaviourArchive<SkeletonAnimation>(transform);
             yield return new WaitForEndOfFrame();
