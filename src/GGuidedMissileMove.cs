@@ -115,10 +115,10 @@ public class GGuidedMissileMove : GPositionSetter
                 tmpPos.y = transform.position.y; 
                 Vector3 dirVec = tmpPos - transform.position;
                 dirVec.Normalize();
-                // A rotation facing left mirrors x, matching the left-facing transform.
+                // dirVec is in world space, so a left-facing rotation moves along it unmirrored.
                 if (transform.localRotation.y > 0.0f)
                 {
-                    tmpPos.x -= dirVec.x * 2000.0f;
+                    tmpPos.x += dirVec.x * 2000.0f;
                     tmpPos.y += dirVec.y * 2000.0f;
                 }
                 else
