@@ -40,14 +40,15 @@ public class GGuidedMissileMoveDirection : GPositionSetter
 			// Launches that start pointing straight up or down (90 or 270 degrees) skip the
 			// lateral offset and use a 0.1 second tween.
 			int angle = (int)_move.StartRotation.eulerAngles.z;
+			float shootOutTime = ShootOutTime;
 			if (angle == 90 || angle == 270)
 			{
 				moveDir.x = 0;
 				moveDir.y = 0;
-				ShootOutTime = 0.1f;
+				shootOutTime = 0.1f;
 			} 
             Vector3 movePos = transform.position + moveDir * Distance;
-            GTweenPosition tween = GTweenPosition.Begin(gameObject, ShootOutTime, movePos);
+            GTweenPosition tween = GTweenPosition.Begin(gameObject, shootOutTime, movePos);
             tween.animationCurve = _moveUpAnimationCuve;
             tween.eventReceiver = this.gameObject;
             tween.callWhenFinished = "OnMoveUpFinished";
