@@ -106,6 +106,7 @@ public class GMoveAffixedGround : GPositionSetter
 		}
 
 		moveSpeed							= move.Speed;
+		moveDirection						= Vector3.zero;
 		startPosition						= transform.position;
 		// The height limit is start y plus 20.
 		startPosition.y						+= 20;
