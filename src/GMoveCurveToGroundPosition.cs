@@ -14,6 +14,7 @@ public class GMoveCurveToGroundPosition : GMoveCurveToPosition
         _targetPosition.y = -10;
         _distance = Vector3.Distance(_targetPosition, _cachedTrans.position);
         _eulerangles = move.StartRotation.eulerAngles;
+        _cachedTrans.eulerAngles = _eulerangles;
         _startPosition = move.StartPosition;
         _dir = _cachedTrans.right;
         _targetDir = _targetPosition - _startPosition;
