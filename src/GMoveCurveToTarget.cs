@@ -168,7 +168,7 @@ public class GMoveCurveToTarget : GPositionSetter
                 // Blends from the launch heading to the target heading by curve-mapped progress.
                 Vector3 dir = Vector3.Slerp(_dir, _targetDir, fact);
                 _cachedTrans.position += dir * Time.deltaTime * 2 * Speed;
-                applyAngle = Mathf.Lerp(_eulerangles.z, angle, fact);
+                applyAngle = Mathf.DeltaAngle(0f, Mathf.LerpAngle(_eulerangles.z, angle, fact));
                 Rotate(applyAngle);
             }
         }
