@@ -276,6 +276,9 @@ public class GObjectHitTrigger : MonoBehaviour
 				despawn.DespawTime = thisDespawn.DespawTime - (Time.time - _startTime);
 				if (despawn.DespawTime < 0f)
 					despawn.DespawTime = 0.1f;
+				// The timer started on enable with the old lifetime; start it again with the new one.
+				despawn.StopAllCoroutines();
+				despawn.Despawn(despawn.DespawTime);
 			}
 		}
 
