@@ -51,6 +51,7 @@ public class GObjectLookAtTargetDetail : GObjectLookAtTarget
 	protected override void Awake()
 	{
 		base.Awake();
+		InitComponent();
     }
 	
 	void InitComponent()
