@@ -244,7 +244,8 @@ public class GPhotoShop : GUnitySingleton<GPhotoShop>
 					www = null;
 				}
 				
-				Destroy(photoList[link].mat);
+				if(photoList[link].mat != defaulttex)
+					Destroy(photoList[link].mat);
 				
 				// remove or keeping cache data
 				photoList.Remove(link);				
