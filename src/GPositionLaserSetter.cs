@@ -17,9 +17,9 @@ public class GPositionLaserSetter : GPositionSetter
 	
 	private List<MSGameObject> m_enemyList = new List<MSGameObject>();
 	/// <summary>
-	/// Built when the instance is created, from the layer names as they stand at that time.
+	/// Built in Awake, from the layer names as they stand at that time.
 	/// </summary>
-	private LayerMask m_rayTargetMask = 1 << LayerMask.NameToLayer("DetectRayAttackLine") | 1 << LayerMask.NameToLayer("DetectRayTarget") | 1 << LayerMask.NameToLayer("Enemy");
+	private LayerMask m_rayTargetMask;
 	
 	public float BoxColliderWidth
 	{
@@ -32,6 +32,7 @@ public class GPositionLaserSetter : GPositionSetter
 	void Awake()
 	{
 		m_cachedTrans = transform;
+		m_rayTargetMask = 1 << LayerMask.NameToLayer("DetectRayAttackLine") | 1 << LayerMask.NameToLayer("DetectRayTarget") | 1 << LayerMask.NameToLayer("Enemy");
 	}
 	
 	void OnSetInfo(IGTargetMoveInfo move)
