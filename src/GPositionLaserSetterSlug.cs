@@ -19,7 +19,7 @@ public class GPositionLaserSetterSlug : GPositionSetter
     /// <summary>
     /// Only the two detection layers are hit; colliders on the Enemy layer are not found.
     /// </summary>
-    private LayerMask m_rayTargetMask = 1 << LayerMask.NameToLayer("DetectRayAttackLine") | 1 << LayerMask.NameToLayer("DetectRayTarget");
+    private LayerMask m_rayTargetMask;
 
 	public float BoxColliderWidth
 	{
@@ -32,6 +32,7 @@ public class GPositionLaserSetterSlug : GPositionSetter
 	void Awake()
 	{
 		m_cachedTrans = transform;
+		m_rayTargetMask = 1 << LayerMask.NameToLayer("DetectRayAttackLine") | 1 << LayerMask.NameToLayer("DetectRayTarget");
 	}
 	
 	void OnSetInfo(IGTargetMoveInfo move)
