@@ -40,7 +40,7 @@ public class GUISortHorizontalGroup : MonoBehaviour
 			else if (Axis == GUISortConstant.HorizontalAxis.Left)
 				return pos.x ;
 			else
-				return pos.x + width;
+				return pos.x - width;
 		}
 	}
 
