@@ -44,9 +44,12 @@ public abstract class GUnitySingleton<T> : MonoBehaviour
 					m_Instance = new GameObject("Temp Instance of " + typeof(T).ToString(), typeof(T))
                     .GetComponent<T>();
                 }
-                // Init runs once for whichever path first assigns m_Instance, either here or in
-                // Awake.
-                m_Instance.Init();
+                else
+                {
+                    // Init runs once for whichever path first assigns m_Instance, either here or in
+                    // Awake.
+                    m_Instance.Init();
+                }
             }
 
             return m_Instance;
