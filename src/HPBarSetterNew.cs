@@ -49,6 +49,12 @@ public class HPBarSetterNew : MonoBehaviour
     private GameObject hudparent;
     void Start()
     {
+        // Until the data-load broadcast sets unit, the HUD is built and placed there instead.
+        if (unit == null)
+        {
+            return;
+        }
+
         InitHPBar();
 
         PositionHUD();
@@ -64,6 +70,9 @@ public class HPBarSetterNew : MonoBehaviour
         unit = gameObject.GetComponent<MSUnitObject>();
 
         InitHPBar();
+
+        PositionHUD();
+        SetForegroundColorByMSGameObjectType();
 
         RegisterDelegateOnSetHP();
         RegisterDelegateOnSetLevel();
