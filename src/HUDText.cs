@@ -132,7 +132,14 @@ public class HUDText : MonoBehaviour
 	{
 		get
 		{
-			return this.mList.Count != 0;
+			for (int i = 0; i < this.mList.Count; i++)
+			{
+				if (this.mList[i].isShow)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 	}
 
