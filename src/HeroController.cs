@@ -2268,6 +2268,10 @@ public class HeroController : MonoBehaviour, IUIInputController, IUpdateFrame
                             skill = Unit.GetMainSkill();
                         }
                     }
+                    else
+                    {
+                        skill = Unit.GetMainSkill();
+                    }
                 }
 
 				
@@ -2315,6 +2319,8 @@ public class HeroController : MonoBehaviour, IUIInputController, IUpdateFrame
                 // The handlers are attached for each cast and detached in OnSkillEnd. A cast that
                 // never completes leaves them attached, and the next OnSkill returns early while
                 // CastingSkill is set.
+                SkeletonAnimUpper.state.Event -= OnEvent;
+                SkeletonAnimUpper.state.Complete -= OnComplete;
                 SkeletonAnimUpper.state.Event += OnEvent;
                 SkeletonAnimUpper.state.Complete += OnComplete;
 
