@@ -12,6 +12,7 @@ public class HeroMoveState : MoveState
 	private bool m_linkToMoveShotAttak = false;
 	private string m_meleeWeaponName = string.Empty;
 	private string m_grenadeWeaponName = string.Empty;
+	private bool m_returnToPlainMove = false;
 
 	private int addKnifeId = 1;
 
@@ -63,7 +64,10 @@ public class HeroMoveState : MoveState
 		m_linkToMoveMeleeAttak = false;
 		m_linkToMoveShotAttak = false;
 
-		if (StateController.PreStateType.HasValue(StateType.Melee))
+		if (m_returnToPlainMove)
+		{
+		}
+		else if (StateController.PreStateType.HasValue(StateType.Melee))
 		{
 			m_linkToMoveMeleeAttak = true;
 		}
@@ -190,7 +194,9 @@ public class HeroMoveState : MoveState
 		// animation; otherwise the attack is ended so a new one can start.
 		if(_MSHeroControll == null || (!_MSHeroControll.IsPressShootButton && !_MSHeroControll.IsPressSkillButton))
 		{
+			m_returnToPlainMove = true;
 			CreateAnimationName();
+			m_returnToPlainMove = false;
 			ChangeAnimation(0, m_animationName, true, false);
 		}
 		else
