@@ -68,7 +68,7 @@ public class HeroSkillState : AttackState
 			if(StateController.Owner.CurDirection.HasValue(MSDirection.Right))
 				mSSkill.Fire (targetPosition, Quaternion.Euler(new Vector3(0.0F, 0.0F, 0.0F)));
 			else
-				mSSkill.Fire (targetPosition, Quaternion.Euler(new Vector3(0.0F, 1F, 0.0F)));
+				mSSkill.Fire (targetPosition, Quaternion.Euler(new Vector3(0.0F, 180F, 0.0F)));
 		}
 	}
 	
