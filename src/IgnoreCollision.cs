@@ -75,6 +75,11 @@ public class IgnoreCollision : MSComponent
         {
             for (int i = 0; i < doors.Length; ++i)
             {
+                if (doors[i] == null || doors[i].collider == null)
+                {
+                    continue;
+                }
+
                 if (m_ownerCharController.collider.enabled && doors[i].activeInHierarchy && doors[i].collider.enabled)
                 {
                     Physics.IgnoreCollision(m_ownerCharController.collider, doors[i].collider, true);
@@ -149,6 +154,16 @@ public class IgnoreCollision : MSComponent
         {
             for (int i = 0; i < doors.Length; ++i)
             {
+                if (doors[i] == null || doors[i].collider == null)
+                {
+                    continue;
+                }
+
+                if (m_ownerCharController == null || m_ownerCharController.collider == null)
+                {
+                    continue;
+                }
+
                 if (m_ownerCharController.collider.enabled && doors[i].activeInHierarchy && doors[i].collider.enabled)
                 {
                     Physics.IgnoreCollision(m_ownerCharController.collider, doors[i].collider, true);
