@@ -152,7 +152,7 @@ public class IgnoreCollisionNew : MonoBehaviour
         {
             for (int i = 0; i < doors.Length; ++i)
             {
-                if (charController.collider.enabled && doors[i].activeInHierarchy && doors[i].collider.enabled)
+                if (charController != null && charController.collider.enabled && doors[i].activeInHierarchy && doors[i].collider != null && doors[i].collider.enabled)
                 {
                     Physics.IgnoreCollision(charController.collider, doors[i].collider, true);
                 }
