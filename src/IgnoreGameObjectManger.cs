@@ -61,6 +61,7 @@ public class IgnoreGameObjectManger : MonoBehaviour
 
     private void OnDestroy()
     {
+        if (s_instance != this) return;
         Clear();
         s_isDestroyed = true;
     }
@@ -71,7 +72,7 @@ public class IgnoreGameObjectManger : MonoBehaviour
         m_doors = null;
         m_floors = null;
         m_cameraBlocks = null;
-        // Any instance being destroyed clears the shared singleton, even one that never became it.
+        // Only the singleton itself reaches here on destroy, so this clears the shared singleton.
         s_instance = null;
     }
 
