@@ -502,7 +502,7 @@ public class IronNokana : MSBossBase
     private void Attack4DelayRetrun()
     {
         skeletonAnim.state.SetAnimation(0, "Move_Front_", true);
-        Move(MoveDirection.Right, moveSpeed, appearTran.position);
+        Move(MoveDirection.Left, moveSpeed, appearTran.position);
     }
 
     protected override void NormalAttack()
