@@ -41,13 +41,13 @@ public class ItemInfoTable
 	}
 
     /// <summary>
-    /// Built once from the current item list; nothing here resets it, so it may be built from an
-    /// empty list if called before Get.
+    /// Built once from the item list, loading the list first if it is empty; nothing here resets it.
     /// </summary>
     public static LuaTable GetLuaTable()
     {
         if (luaTable == null)
         {
+            Get();
             luaTable = Util.ParseMSItemListToLuatable(GameDataManager.GetInstance.itemList);
         }
         
