@@ -22,6 +22,11 @@ public class JumpSate : MSState
     private bool m_linkToMoveShotAttak;
 
     /// <summary>
+    /// 重建动画名时忽略前一状态, 生成不带Shot的跳跃动作名
+    /// </summary>
+    private bool m_buildPlainJump;
+
+    /// <summary>
     /// 根据状态栈转换动画名
     /// </summary>
     private string m_meleeWeaponName = string.Empty;
@@ -93,13 +98,13 @@ public class JumpSate : MSState
 
         // A Melee previous state takes priority over Attack or Skill; it sets the melee link and
         // the "Shot" form together.
-        if (StateController.PreStateType.HasValue(StateType.Melee))
+        if (!m_buildPlainJump && StateController.PreStateType.HasValue(StateType.Melee))
         {
             m_linkToMoveMeleeAttak = true;
             shotShootingAni = true;
         }
-        else if (StateController.PreStateType.HasValue(StateType.Attack) ||
-                 StateController.PreStateType.HasValue(StateType.Skill))
+        else if (!m_buildPlainJump && (StateController.PreStateType.HasValue(StateType.Attack) ||
+                 StateController.PreStateType.HasValue(StateType.Skill)))
         {
             shotShootingAni = true;
             // The shot link is set only while Jump is the current base state, and PlayAnimation
@@ -160,8 +165,8 @@ public class JumpSate : MSState
 
     public override void EndState()
     {
-        // The link flags are only set in CreateAnimationName and only cleared here, so they last
-        // for the whole time the state is active.
+        // The link flags are only set in CreateAnimationName and cleared here, or in OnComplete
+        // when the plain jump clip is rebuilt.
         m_linkToMoveMeleeAttak = false;
         m_linkToMoveShotAttak = false;
     }
@@ -232,7 +237,11 @@ public class JumpSate : MSState
         // rebuilt and looped; while a button is held the attack end is broadcast instead.
         if (ctrller == null || (!ctrller.IsPressShootButton && !ctrller.IsPressSkillButton))
         {
+            m_linkToMoveMeleeAttak = false;
+            m_linkToMoveShotAttak = false;
+            m_buildPlainJump = true;
             CreateAnimationName();
+            m_buildPlainJump = false;
             ChangeAnimation(0, m_animationName, true);
         }
         else
