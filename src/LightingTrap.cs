@@ -26,11 +26,12 @@ public class LightingTrap : GObjectTrap
 
     public override void Start()
     {
+        StopAllCoroutines();
         base.Start();
         // The inspector timings are overwritten by the trap data.
         AttackInterval = TrapData.IntervalTime;
         AttackDurationTime = TrapData.AttackDuration;
-        // OnEnable has already called ActiveTrap, so two on/off cycles can be running together.
+        // OnEnable has already called ActiveTrap; its cycle was stopped above so only one runs.
         ActiveTrap();
     }
 
