@@ -19,7 +19,7 @@ public class LuaGameObject : MonoBehaviour
             if (!string.IsNullOrEmpty(LuaObjectName))
             {
                 object[] result = LuaScriptMgr.Instance.CallLuaFunction("ClassTypeManager.New", new object[] { LuaObjectName, gameObject });
-                if (result.Length > 0)
+                if (result != null && result.Length > 0)
                 {
                     LuaObject = (LuaTable)result[0];
                 }
