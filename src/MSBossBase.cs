@@ -283,6 +283,7 @@ public class MSBossBase : MonoBehaviour
                 lastHp = _firstHp;
             }
 
+            _firstHp = info.MaxLife;
             EnemyData.Info.Id = info.Index;
 
             // The tag is spelled "Spanwer" and must match the spawner objects exactly.
@@ -664,10 +665,11 @@ public class MSBossBase : MonoBehaviour
             _closeRange = false;
         }
 
-        if (state != State.Appear)
+        if (state != State.Appear && state != State.SearchReturn && !isDie)
         {
-            // Leaving the sector bounds sends the boss back toward the appear position. During the
-            // entrance this check is skipped, because the boss starts outside the area.
+            // Leaving the sector bounds sends the boss back toward the appear position. This check
+            // is skipped during the entrance, because the boss starts outside the area, on the way
+            // back, and once the boss is dead.
             if ((transform.position.x < m_BossAreaMinX) || (transform.position.x > m_BossAreaMaxX))
             {
                 state = State.SearchReturn;
@@ -792,11 +794,14 @@ public class MSBossBase : MonoBehaviour
     public virtual void OnAnimationComplete(object sender, Spine.CompleteArgs e)
     {
         // This matches on the sender's string form. The same spawn is also triggered by the
-        // Event_Attack_F event, so both paths activate the children.
+        // Event_Attack_F event, so this path runs only if that event has not already done so.
         switch (sender.ToString())
         {
             case "Attack_F":
                 {
+                    if (state != State.SpawnChild)
+                        break;
+
                     if (m_nSpawnJuniorCount == 1)
                     {
                         for (int i = 0; i < _1stSpawnChild.Length; ++i)
@@ -1667,7 +1672,9 @@ public class MSBossBase : MonoBehaviour
     protected Transform GetHeroTrans()
     {
         MSGameObject msHero = CharacterManager.Instance.CharacterList.Find((rhs) => rhs.CompareTag("Hero"));
-        // This assumes a hero is always in the character list and throws if there is none.
+        // Returns null when there is no hero in the character list.
+        if (msHero == null)
+            return null;
         return msHero.gameObject.transform;
     }
 
