@@ -511,10 +511,11 @@ public class MSBossBaseNew : MonoBehaviour
             _closeRange = false;
         }
 
-        // Leaving the arena bounds forces a walk home from any state except Appear. The bounds
-        // come from the last sector in BossAppear. If no sector was found they stay 0, and every
-        // position other than x = 0 counts as outside.
-        if (state != State.Appear)
+        // Leaving the arena bounds forces a walk home from any state except Appear or
+        // SearchReturn, unless the boss is dead. The bounds come from the last sector in
+        // BossAppear. If no sector was found they stay 0, and every position other than x = 0
+        // counts as outside.
+        if (state != State.Appear && state != State.SearchReturn && !isDie)
         {
             if (transform.position.x < m_BossAreaMinX || transform.position.x > m_BossAreaMaxX)
             {
@@ -588,8 +589,7 @@ public class MSBossBaseNew : MonoBehaviour
 		{
 			case "Event_Attack_F":
 		                // This branch and the matching one in OnAnimationComplete each activate
-		                // the same group. If both fire for one summon, every spawner gets its
-		                // spawn message twice.
+		                // the same group; the latter runs only if this one has not already done so.
 		                if ( m_nSpawnJuniorCount == 1 )
 		                {
 		                    for (int j = 0; j < _1stSpawnChild.Length; j++)
@@ -619,6 +619,9 @@ public class MSBossBaseNew : MonoBehaviour
         switch (sender.ToString())
         {
             case "Attack_F":
+                if (state != State.SpawnChild)
+                    break;
+
                 if ( m_nSpawnJuniorCount == 1 )
                 {
                     for (int j = 0; j < _1stSpawnChild.Length; j++)
