@@ -148,7 +148,7 @@ public class MSDropManage
     /// </summary>
     public void AddDropItem(float offSetX = 0)
     {
-        if (!IsOpenDrop() || parent == null)
+        if (!IsOpenDrop() || parent == null || m_dropInfo == null)
         {
             return;
         }
