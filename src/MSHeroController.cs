@@ -240,7 +240,7 @@ public class MSHeroController : MSControllerBase, IUIInputController
 		// Same weapon id only refills the bullet count. A different id replaces the current ranged
 		// weapon: the default is hidden for later reuse, and any other weapon is returned to the
 		// pool.
-		if (m_rangedWeapon.Property.WeaponIndex != _weaponId)
+		if (m_rangedWeapon == null || m_rangedWeapon.Property.WeaponIndex != _weaponId)
 		{
 			if (m_rangedWeapon != null && m_rangedWeapon != m_defineRangedWeapon)
 			{
