@@ -92,7 +92,7 @@ public class MSHeroInfo
     {
         get 
         { 
-            return m_odamage; 
+            return m_damage; 
         }
         // Setting both copies is what keeps Damage consistent with the serialized m_damage; assign
         // through the property, not the field.
@@ -111,7 +111,7 @@ public class MSHeroInfo
     {
         get 
         {
-            return m_odefence; 
+            return m_defence; 
         }
         set
         {
@@ -128,7 +128,7 @@ public class MSHeroInfo
     {
         get
         {
-            return m_ocritical; 
+            return m_critical; 
         }
         set
         {
@@ -145,7 +145,7 @@ public class MSHeroInfo
     {
         get
         {
-            return m_oenchantAddHP;
+            return m_enchantAddHP;
         }
         // Assignment order does not matter, since both fields receive the same value.
         set
@@ -163,7 +163,7 @@ public class MSHeroInfo
     {
         get
         {
-            return m_oenchantAddDamage;
+            return m_enchantAddDamage;
         }
         set
         {
@@ -180,7 +180,7 @@ public class MSHeroInfo
     {
         get
         {
-            return m_oenchantAddDefence;
+            return m_enchantAddDefence;
         }
         set
         {
@@ -197,7 +197,7 @@ public class MSHeroInfo
     {
         get
         {
-            return m_oenchantAddCritical;
+            return m_enchantAddCritical;
         }
         set
         {
