@@ -57,18 +57,20 @@ public class MSObjectInfo
     string m_residualEffect;
     public string ResidualEffect { get { return m_residualEffect; } set { m_residualEffect = value; } }
     /// <summary>
-    /// The serialized plain copy; Damage never returns it.
+    /// The serialized plain copy; Damage reads it only to fill the obscured copy.
     /// </summary>
     [SerializeField]
     int m_damage;
     /// <summary>
-    /// Not serialized, so after deserialization it holds its default until the Damage setter runs.
+    /// Not serialized; filled from the plain copy on first read if the Damage setter has not run.
     /// </summary>
     ObscuredInt m_odamage;
+    [System.NonSerialized]
+    bool m_odamageSet;
     /// <summary>
     /// The setter writes both copies; the getter reads only the obscured one.
     /// </summary>
-    public int Damage { get { return m_odamage; } set { m_damage = value; m_odamage = value; } }
+    public int Damage { get { if (!m_odamageSet) { m_odamage = m_damage; m_odamageSet = true; } return m_odamage; } set { m_damage = value; m_odamage = value; m_odamageSet = true; } }
     [SerializeField]
     string m_skeletonAnimationPath;
     public string SkeletonAnimationPath { get { return m_skeletonAnimationPath; } set { m_skeletonAnimationPath = value; } }
