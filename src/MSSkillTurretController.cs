@@ -121,7 +121,10 @@ public class MSSkillTurretController : MSSkillControllerBase
             // The timeout effect is deliberately left alive when the turret is disabled. All other
             // tracked effects are despawned.
             if (m_allAniInfo[i].effectsObject != null && m_allAniInfo[i] != m_timeOutAniInfo)
+            {
                 m_allAniInfo[i].effectsObject.GetComponent<GObjectDespawner>().Despawn();
+                m_allAniInfo[i].effectsObject = null;
+            }
         }
     }
 
@@ -179,7 +182,10 @@ public class MSSkillTurretController : MSSkillControllerBase
         if (m_skeletonAni == null || string.IsNullOrEmpty(_aniInfo.aniName)) return;
         // Leaving the shot animation despawns its effect.
         if (m_curAniInfo == m_shotAniInfo && m_shotAniInfo.effectsObject != null)
+        {
             m_shotAniInfo.effectsObject.GetComponent<GObjectDespawner>().Despawn();
+            m_shotAniInfo.effectsObject = null;
+        }
         m_curAniInfo = _aniInfo;
         m_skeletonAni.state.SetAnimation(0, _aniInfo.aniName, _aniInfo.IsLoop);
     }
