@@ -109,9 +109,9 @@ public class MSWeaponAuto : MSWeapon {
 	
 	private	void	OnFire()
 	{
-		// This triggers when the count exceeds Magazine, not when it equals it, so Magazine+1
+		// This triggers when the count reaches Magazine, so Magazine
 		// shots are fired before reloading. A magazine of 0 or less never reloads.
-		if( 0 < Property.Magazine && _fireCount >Property.Magazine)
+		if( 0 < Property.Magazine && _fireCount >=Property.Magazine)
 		{
 			_fireAlarm.Stop = true;
 			_reloadAlarm.Start(ReloadTime, Time.time);
