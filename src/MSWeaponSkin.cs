@@ -14,11 +14,13 @@ public class MSWeaponSkin : MSWeaponMain
     GObjectAniDetail m_objectAniDetail;//서치타켓이 있을 때 사용할 애니 디테일
 
     /// <summary>
-    /// Does not call base.InitWeapon, so the reload callback, auto-look and default effect from
-    /// MSWeaponMain are not set up for this variant.
+    /// Calls base.InitWeapon so the reload callback, auto-look and default effect from
+    /// MSWeaponMain are set up for this variant too.
     /// </summary>
     protected override void InitWeapon()
     {
+        base.InitWeapon();
+
         // Takes the first SkeletonAnimation found, inactive children included. The index throws if
         // the owner has none.
         SkeletonAnimation skel = _state.Owner.GetComponentsInChildren<SkeletonAnimation>(true)[0];
