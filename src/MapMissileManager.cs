@@ -307,9 +307,9 @@ public class MapMissileManager : MonoBehaviour
 								m_MissileWarning.transform.position = new Vector3(m_HeroTransform.position.x + 100, m_HeroTransform.position.y + 50, 0);
 							}
 
-							// Slot 1 is indexed directly, so a Laser_Missile setup needs at least
-							// two weapon entries or this throws.
-							if( m_Missile.m_Weapon[1] != null )
+							// Slot 1 is used when present; a Laser_Missile setup with a single
+							// weapon entry falls back to slot 0.
+							if( m_Missile.m_Weapon.Length > 1 && m_Missile.m_Weapon[1] != null )
 							{
 								m_FixedWeapon = m_Missile.m_Weapon[1];
 							}
