@@ -73,7 +73,10 @@ public class MineAttack : MSComponent
         // After landing the mine detonates on its own once _hitDelayTime passes, even with no
         // target.
         yield return new WaitForSeconds( _hitDelayTime );
-        fire();
+        if (!m_isExecuted)
+        {
+            fire();
+        }
         on_ground = false;
     }
 
