@@ -52,7 +52,7 @@ public class MissionClearDeadOrAliveChecker : MissionClearCondition, IMissionCle
 		for(int i = 0; i < m_targetObjectIDs.Length; ++i)
 		{
 				// Every target starts as alive. With no IDs the dictionary is empty, so
-				// CheckAllDead is true at the first death event.
+				// no death is ever counted as a target death.
 				m_deadOrAliveDic[m_targetObjectIDs[i]] = false;
 		}
 	}
@@ -74,16 +74,16 @@ public class MissionClearDeadOrAliveChecker : MissionClearCondition, IMissionCle
 	
 	void GMessenger_OnDie( MonsterObject monster )
 	{
-		// The wave check guards only the marking; the all-dead test below runs on every death.
+		// The wave check guards the marking and the all-dead test; only a target's first death is counted.
 		if (Battle.Instance.IsWaveClear(monster.SectorID, monster.ID))
-        if(m_deadOrAliveDic.ContainsKey(monster.ID) == true )
+        if(m_deadOrAliveDic.ContainsKey(monster.ID) == true && m_deadOrAliveDic[monster.ID] == false )
         {
             m_deadOrAliveDic[monster.ID] = true;	
+			if(CheckAllDead())
+			{
+				SendConditionResultMsgOnDead();
+			}
         }
-		if(CheckAllDead())
-		{
-			SendConditionResultMsgOnDead();
-		}
 	}
 	
 	void GMessenger_OnDied(MSGameObject _diedObj)
