@@ -51,10 +51,15 @@ public class MissionClearNPCCounter : MissionClearCondition, IMissionClearTarget
 	
 	void GMessenger_OnPrisonerReleased(int _prisonerID)
 	{
+		if(m_targetNPCIDs != null && System.Array.IndexOf(m_targetNPCIDs, _prisonerID) < 0)
+		{
+			return;
+		}
+		
 		++ m_releasedNPCCount;
 		
-		// Each release event is counted without checking the ID, so the target count is reached by
-		// the number of releases.
+		// Only releases of target IDs are counted, so the target count is reached by
+		// the number of target releases.
 		if(m_npcCount <= m_releasedNPCCount)
 		{
 			SendMessage("SendMessage_OnConditionSatisfied", this);
