@@ -6,17 +6,13 @@ using UnityEngine;
 /// </summary>
 public class MoveBackAndForth : MSComponent
 {
-    /// <summary>
-    /// Must match the coroutine method name, because StopCoroutine(string) only stops coroutines
-    /// started by name.
-    /// </summary>
-    private static string s_stopBackForth = "StopBackForth";
     [SerializeField]
     private float m_backForthRadius = 100f;
     private float m_leftPatrolPosition;
     private float m_rightPatrolPosition;
 
     private Locomotion m_locomotion;
+    private Coroutine m_stopBackForthCoroutine;
     private bool m_isMovingBackForth;
     private bool m_preIsLookAtTarget = false;
 
@@ -49,10 +45,12 @@ public class MoveBackAndForth : MSComponent
             StartBackAndForth();
         }
 
-        // Intended to restart the timer so the latest duration counts; the StartCoroutine call
-        // below passes an enumerator, not the name.
-        StopCoroutine(s_stopBackForth);
-        StartCoroutine(StopBackForth(_duration));
+        // Restarts the timer so the latest duration counts.
+        if (m_stopBackForthCoroutine != null)
+        {
+            StopCoroutine(m_stopBackForthCoroutine);
+        }
+        m_stopBackForthCoroutine = StartCoroutine(StopBackForth(_duration));
     }
 
     /// <summary>
