@@ -92,8 +92,9 @@ public class ObjectDamagedState : DamagedState
                         if (lastAni != aniName)
                         {
                             lastAni = aniName;
-                            ChangeCollider(changeId[effectIndex]);
-                            PlayDamagedEffect(effectName[effectIndex]);
+                            ChangeCollider(effectIndex < changeId.Length ? changeId[effectIndex] : null);
+                            PlayDamagedEffect(effectIndex < effectName.Length ? effectName[effectIndex] : null);
+                            effectIndex += 1;
                         }
                         return;
                     }
@@ -170,8 +171,6 @@ public class ObjectDamagedState : DamagedState
         pos.z -= 30f;
 
         go.transform.position = pos;
-
-        effectIndex += 1;
     }
 
     protected override void PlayAnimation()
