@@ -109,7 +109,7 @@ public class ObjectDieState : DieState
 		ChangeAnimation(0, "Die", false);
 
 		// 오브젝트 죽을때 사운드 출력
-		SoundController._instance.Get(GetComponent<MSObjectData>().Info.SkeletonAnimationPath, "Die", 0);
+		SoundController._instance.Get(m_msObjectData.Info.SkeletonAnimationPath, "Die", 0);
 	}
 
 	private void Preload()
