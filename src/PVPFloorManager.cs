@@ -484,9 +484,8 @@ public class PVPFloorManager : MonoBehaviour
                 }
             }
         }
-        // A lift that stays all dead passes this check again on every later death, granting
-        // another boost each time with tip id 0 after the first.
-        if (leftLift1AllDie)
+        // A lift whose tip slot is already 0 is skipped, so each lift grants its boost once.
+        if (leftLift1AllDie && tipsIdArr[3] != 0)
         {
             LuaScriptMgr.Instance.CallLuaFunction("UIPopupPVPBattle.ShowTips", tipsIdArr[3]);
             tipsIdArr[3] = 0;
@@ -494,19 +493,19 @@ public class PVPFloorManager : MonoBehaviour
             // AddBuff(false) boosts the red team.
             AddBuff(false);
         }
-        if (leftLift2AllDie)
+        if (leftLift2AllDie && tipsIdArr[2] != 0)
         {
             LuaScriptMgr.Instance.CallLuaFunction("UIPopupPVPBattle.ShowTips", tipsIdArr[2]);
             tipsIdArr[2] = 0;
             AddBuff(false);
         }
-        if (rightLift1AllDie)
+        if (rightLift1AllDie && tipsIdArr[1] != 0)
         {
             LuaScriptMgr.Instance.CallLuaFunction("UIPopupPVPBattle.ShowTips", tipsIdArr[1]);
             tipsIdArr[1] = 0;
             AddBuff(true);
         }
-        if (rightLift2AllDie)
+        if (rightLift2AllDie && tipsIdArr[0] != 0)
         {
             LuaScriptMgr.Instance.CallLuaFunction("UIPopupPVPBattle.ShowTips", tipsIdArr[0]);
             tipsIdArr[0] = 0;
