@@ -384,6 +384,8 @@ public class PVPSlugController : SlugController
 	/// </summary>
 	protected override void RangedWeaponsAttackFire()
 	{
+        if (m_manualWeapon == null)
+            return;
         if (m_manualWeapon.Property.AttackType == 8)
         {
             float angle = MSUtil.GetAngle(m_manualWeapon.GetStartPosition(), new Vector3(Owner.Target.transform.position.x, Owner.Target.transform.position.y + collider.center.y, Owner.Target.transform.position.z));
