@@ -46,6 +46,7 @@ public abstract class PostProcessMobileBase : PostProcessBase {
     protected override void OnDisable() {
         camera.targetTexture = null;
         ImageCameraObject.SetActive(false);
+        base.OnDisable();
     }
 
     public void OnPostRender() {
