@@ -193,6 +193,11 @@ public class RedPantherMK2 : MSBossBase
 			break;
 
 		case "Attack_C_Type1":
+			if(this.GetHeroTrans() == null)
+			{
+				this.GoToAppearPosition();
+				break;
+			}
 			this.SetAnimation(0, "Attack_C_Type2", false);
 			this.attackEffect.SetActive(true);
 			// The charge aims at the hero's position at this moment. UpdateAttack3 ends it when
