@@ -39,15 +39,15 @@ public class ScrollBackground : MonoBehaviour {
             Background[i].tras1.transform.Translate(Background[i].Speed * Time.deltaTime, 0, 0);
             Background[i].tras2.transform.Translate(Background[i].Speed * Time.deltaTime, 0, 0);
 
-            // Snapping straight to +WSize drops any overshoot, e.g. WSize 20 and x -20.3 goes to
-            // 20, so gaps can build up at high speed.
+            // Wrapping shifts by 2 * WSize so any overshoot is kept, e.g. WSize 20 and x -20.3 goes to
+            // 19.7, so tile spacing stays constant.
             if (Background[i].tras1.transform.position.x <= -Background[i].WSize)
             {
-                Background[i].tras1.transform.position = new Vector3(Background[i].WSize, Background[i].tras1.transform.position.y, Background[i].tras1.transform.position.z);
+                Background[i].tras1.transform.position = new Vector3(Background[i].tras1.transform.position.x + 2f * Background[i].WSize, Background[i].tras1.transform.position.y, Background[i].tras1.transform.position.z);
             }
             if (Background[i].tras2.transform.position.x <= -Background[i].WSize)
             {
-                Background[i].tras2.transform.position = new Vector3(Background[i].WSize, 
+                Background[i].tras2.transform.position = new Vector3(Background[i].tras2.transform.position.x + 2f * Background[i].WSize, 
                                                                     Background[i].tras2.transform.position.y, 
                                                                     Background[i].tras2.transform.position.z);
             }
