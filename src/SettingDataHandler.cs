@@ -308,7 +308,7 @@ public class SettingsDataHandler
 
 	public bool IsEnteredStage( int _stageIndex )
 	{
-		return _settingData.enteredStageList.Find( (int stage) => stage == _stageIndex ) != 0;
+		return _settingData.enteredStageList.Contains( _stageIndex );
 	}
 
 	public string getUserAccount ()
