@@ -915,8 +915,8 @@ public class Skill
 
             case BulletAttackType.PlayerAtTarget:
                 {
-                    // One grenade is spawned per target. Only the last one is returned for the
-                    // final init, so the earlier grenades are never initialised here. An empty
+                    // One grenade is spawned per target. The earlier grenades are initialised in
+                    // the loop and the last one by the final init. An empty
                     // target list yields Err.CreateObject.
                     List<MSUnitObject> targetList = Owner.Unit.Targets;
                     if (targetList.Count == 0)
@@ -951,6 +951,12 @@ public class Skill
 
                         UpdateWeaponPosition();
                         newBullet = CreateBullet<BulletGrenade>(resBullet.Name);
+                        if (newBullet != null && i < targetList.Count - 1)
+                        {
+                            InitBullet(newBullet, resBullet);
+                            SetSkillPos();
+                            SetBulletPos();
+                        }
                     }
 
 
