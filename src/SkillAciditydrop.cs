@@ -70,8 +70,8 @@ public class SkillAciditydrop : SkillInterface
 			_rendamShotPositions = new Vector3[ShotCount];
 			_attackShotPositions = new Vector3[ShotCount];
 		}
-		// The bubble layout fills _rendamShotPositions, and SetBGEffectPosition(true) below
-		// overwrites it with the background layout.
+		// The bubble layout uses its own positions, and SetBGEffectPosition(true) below
+		// fills _rendamShotPositions with the background layout.
 		ShowBubble();
 		// Only the first ShotCount-2 slots get evenly spaced top positions; the last two are
 		// filled by hand below.
@@ -162,10 +162,11 @@ public class SkillAciditydrop : SkillInterface
 		                                           ( object res ) =>
 		                                           {
 			// Bubbles use centre-axis positions, one for each element of _rendamShotPositions.
-			_camUtil.GetPositions(-1, FromCameraPositionUtil.EPositionAxis.Center, _rendamShotPositions.Length, 
-			                      ref _rendamShotPositions);
+			Vector3[] bubblePositions = new Vector3[_rendamShotPositions.Length];
+			_camUtil.GetPositions(-1, FromCameraPositionUtil.EPositionAxis.Center, bubblePositions.Length, 
+			                      ref bubblePositions);
 			float dir = 1;
-			for( int i = 0; i < _rendamShotPositions.Length; i++ )
+			for( int i = 0; i < bubblePositions.Length; i++ )
 			{
 				GameObject go = MSObjectGenerator.Instance.GenerateEffect( BubbleEffectName );
 				if( go != null )
@@ -173,10 +174,10 @@ public class SkillAciditydrop : SkillInterface
 					// The depth alternates -10, 10, -10 and so on, so neighbouring effects layer
 					// in front of and behind each other.
 					dir = (dir>0) ? -10 : 10;
-					_rendamShotPositions[i].z = dir;
+					bubblePositions[i].z = dir;
 					// Each bubble is pushed up by a random 0 to 499.
-					_rendamShotPositions[i].y += Random.Range( 0, 500 );
-					_startShotPosition = _rendamShotPositions[i];
+					bubblePositions[i].y += Random.Range( 0, 500 );
+					_startShotPosition = bubblePositions[i];
 					go.GetComponent<TriggerEffect>().OffsetY = Random.Range( -50, 50 );
 					GPositionSetter.SetPosition<SkillInterface>(go, this, _startShotPosition, Quaternion.identity);
 				}
