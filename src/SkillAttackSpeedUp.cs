@@ -34,7 +34,7 @@ public class SkillAttackSpeedUp : MonoBehaviour
 		
 		for (int i=0; i<owner.Weapons.Length; ++i)
 		{
-			owner.Weapons[i].FireRate = owner.Weapons[i].FireRate * info.Property.FireRateDown * 0.01f;
+			owner.Weapons[i].FireRate = owner.Weapons[i].Property.FireRate * info.Property.FireRateDown * 0.01f;
 		}
 
 		ShowEffect(info.Property.FireEffectName);
