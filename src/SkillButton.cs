@@ -177,7 +177,8 @@ public class SkillButton : MonoBehaviour
 
         if ( enabled && active )
         {
-            StartCoroutine(ReqStartCooltime());
+            StopCoroutine("ReqStartCooltime");
+            StartCoroutine("ReqStartCooltime");
         }
 	}
 
