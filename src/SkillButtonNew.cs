@@ -160,8 +160,8 @@ public class SkillButtonNew : MonoBehaviour
     /// </summary>
     private void StartCooltime(float time, float passTime = 0)
     {
-        StopCoroutine(ReqStartCooltime());
-        StartCoroutine(ReqStartCooltime());
+        StopCoroutine("ReqStartCooltime");
+        StartCoroutine("ReqStartCooltime");
     }
 
     protected virtual IEnumerator ReqStartCooltime()
