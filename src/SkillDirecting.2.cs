@@ -46,6 +46,8 @@ public abstract class SkillDirecting : MonoBehaviour
 		// once.
 		if (!isOn)
 		{
+			isOn = true;
+
 			if (_chainDirectings != null)
 			{
 				foreach (var directingID in _chainDirectings)
@@ -57,8 +59,6 @@ public abstract class SkillDirecting : MonoBehaviour
 					}
 				}
 			}
-
-			isOn = true;
 
 			if (!enabled)
 				enabled = true;
