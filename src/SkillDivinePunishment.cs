@@ -60,12 +60,14 @@ public class SkillDivinePunishment : SkillInterface {
 		}else
 		{
 			// The fade uses half of the hide duration; with 5, the colour fades over 2.5 seconds.
-			_hideObject.Hide();
+			if(_hideObject!=null){
+				_hideObject.Hide();
+			}
 			TweenColor colorTween = GetComponentInChildren<TweenColor>();
 			if(colorTween!=null){
 				Color c = AttackColor;
 				c.a = 0.0f;
-				colorTween = TweenColor.Begin(colorTween.gameObject, _hideObject.Duration/2.0f, c);
+				colorTween = TweenColor.Begin(colorTween.gameObject, (_hideObject!=null ? _hideObject.Duration : 5.0f)/2.0f, c);
 			}
 		}
 		
