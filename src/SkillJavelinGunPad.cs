@@ -106,15 +106,14 @@ public class SkillJavelinGunPad : SkillInterface
 
 	void DelayShot ()
 	{
-		// Equality stop: FireCount not divisible by _FireWaveNum (e.g. 7 over 2 waves steps 3, 6,
-		// 9) never equals _maxShot, and waves keep coming.
-		if (_currentShot == _maxShot) {
+		// Stops once the shot counter reaches or passes FireCount; each wave advances it by at least one.
+		if (_currentShot >= _maxShot) {
 			mShotAlarm.Stop = true;
 			StartCoroutine (DoDespawnTimer ());
 			return;
 		} else {
 			StartCoroutine (Shot ());
-			_currentShot += _maxShot / _FireWaveNum;
+			_currentShot += Mathf.Max (1, _maxShot / _FireWaveNum);
 		}
 	}
 
