@@ -113,14 +113,14 @@ public class SkillJavelinGunPositionPad : SkillInterface
 
 	void DelayShot ()
 	{
-		// Same equality stop as the homing volley; FireCount must divide evenly by _FireWaveNum.
-		if (_currentShot == _maxShot) {
+		// Stops once the shot count reaches or passes FireCount; each wave advances it by at least one.
+		if (_currentShot >= _maxShot) {
 			mShotAlarm.Stop = true;
 			StartCoroutine (DoDespawnTimer ());
 			return;
 		} else {
 			StartCoroutine (Shot ());
-			_currentShot += _maxShot / _FireWaveNum;
+			_currentShot += Mathf.Max (1, _maxShot / _FireWaveNum);
 		}
 	}
 
