@@ -148,6 +148,7 @@ public class SkillMultipleFixedMissile : SkillInterface
 
 	void onShotBullet(Vector3 _startPos, Vector3 _targetPos)
 	{
+		_currentTargetPosition = _targetPos;
 		GameObject bullet = _skill.GenerateSkillBullet(BulletName);
 		
 		GMoveDirection move = bullet.GetComponent<GMoveDirection>();
