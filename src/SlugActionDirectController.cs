@@ -22,10 +22,11 @@ public class SlugActionDirectController : MonoBehaviour
 	private MSWeapon[] m_weapons = null;
 	private MSWeaponMain m_mainWeapon = null;
 	/// <summary>
-	/// Static, so every showcase unit shares one dummy target; cleared in OnDestroy so the next
-	/// instance regenerates it.
+	/// Static, so every showcase unit shares one dummy target; cleared when the last instance is
+	/// destroyed so the next instance regenerates it.
 	/// </summary>
 	private static MSGameObject s_enemyTarget = null;
+	private static int s_instanceCount = 0;
 	private ActionState m_actionState = ActionState.Standing;
 	/// <summary>
 	/// Static and set only by the popup listeners, so it reflects the last Main popup open or close
@@ -406,9 +407,19 @@ public class SlugActionDirectController : MonoBehaviour
 		GMessenger<PopupStyle>.RemoveListener("OnCloseUIPopup", GMessenger_OnCloseUIPopup);
 	}
 
+	private void Awake()
+	{
+		s_instanceCount++;
+	}
+
 	private void OnDestroy()
 	{
-		s_enemyTarget = null;
+		s_instanceCount--;
+		if(s_instanceCount <= 0)
+		{
+			s_instanceCount = 0;
+			s_enemyTarget = null;
+		}
 	}
 
 	/// <summary>
