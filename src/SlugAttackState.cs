@@ -103,7 +103,7 @@ public class SlugAttackState : AttackState
 					MSGameObject target = targets[i];
 					if(!target.IsDead)
 					{
-						int dir = StateController.Owner.CurDirection == MSDirection.Right? 1: -1;
+						int dir = StateController.Owner.CurDirection.HasValue(MSDirection.Right)? 1: -1;
 						Vector3 targetPos = new Vector3(target.CachedTrans.position.x + 50*dir, target.CachedTrans.position.y, target.CachedTrans.position.z);
 
 						target.PauseController();
