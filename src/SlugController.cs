@@ -1914,6 +1914,7 @@ public class SlugController : MSControllerBase, IUIInputController
                     Locomotion.EnableGravity(false);
                     Locomotion.moveDirection.y = 0;
                     m_isJumping = false;
+                    break;
                 }
             }
             yield return null;
@@ -2158,6 +2159,7 @@ public class SlugController : MSControllerBase, IUIInputController
         // Reads UseSkillInfo after the wait. A skill started in between would make this read the
         // newer skill.
         if (m_objectAniDetail
+            && null != UseSkillInfo
             && UseSkillInfo.Property.SkillAniLoop)
         {
             m_objectAniDetail.ResetAnimation();
@@ -2520,7 +2522,6 @@ public class SlugController : MSControllerBase, IUIInputController
         {
             return;
         }
-        m_isFloodAttackMode = true;
         Owner.DoAction(StateType.MeleeAttack);
         ChangeUpperState(StateType.Attack);
         StopAttackForFireRate(m_meleeWeapon.FireRate);
@@ -2587,7 +2588,6 @@ public class SlugController : MSControllerBase, IUIInputController
             // changes, so the legs keep walking.
             if (!Locomotion.IsMoving())
             {
-                m_isFloodAttackMode = true;
                 Owner.DoAction(StateType.Attack);
             }
             ChangeUpperState(StateType.Attack);
