@@ -52,7 +52,7 @@ public class SlugInfo : MSUnitInfo {
         if(attrData == null)
             return;
         // The faction is chosen before the base Init, so anything it reads sees B for PVP enemies.
-        // The assignment after the base Init sets A, so the object always ends in faction A.
+        // The assignment after the base Init applies the same faction again.
         if(isPVPEnemy) {
             this.FactionType = FactionType.B;
         }
@@ -62,7 +62,7 @@ public class SlugInfo : MSUnitInfo {
 
         this.res = res;
         Init(this.res, UnitType.Slug, AttrUnit.Instance.kAttrs, attrData, id);
-        this.FactionType = FactionType.A;
+        this.FactionType = isPVPEnemy ? FactionType.B : FactionType.A;
         // 技能初始化
         InitSkills();
     }
