@@ -141,7 +141,7 @@ public class SlugJumpSate : MSState
 	{
 		// If neither the single clip nor the Start clip exists, it falls back to "Stand_Front_"
 		// played as a single clip.
-		if (m_skeletonAnim.state.Data.SkeletonData.FindAnimation(m_animationName) == null &&
+		if (m_skeletonAnim.state.Data.SkeletonData.FindAnimation(m_animationName + m_additionalName) == null &&
 			m_skeletonAnim.state.Data.SkeletonData.FindAnimation(m_animationName + "Start" + m_addUnderlineName) == null)
 		{
 			m_animationName = "Stand_Front_";
