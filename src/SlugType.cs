@@ -16,7 +16,7 @@ public class SlugType : MonoBehaviour
 					// Type 0 leaves the sprite unchanged.
 					if (slugData.Info.SlugType != 0)
 					{
-						_slugType.spriteName = "a\u200Bttribute_" + slugData.Info.SlugType;
+						_slugType.spriteName = "attribute_" + slugData.Info.SlugType;
 					}
 				}
 			}
