@@ -315,6 +315,10 @@ public class SpawnType : MonoBehaviour
                 }
                 foreach (GameObject obj in Objects)
                 {
+                    if (obj.GetComponent<MSGameObject>() == null)
+                    {
+                        continue;
+                    }
                     if (obj.GetComponent<MSGameObject>().ID == SpawnEnemyIndex[i])
                     {
                         SpawnEnemy.Add(obj);
@@ -333,6 +337,10 @@ public class SpawnType : MonoBehaviour
                 }
                 foreach (GameObject obj in Objects)
                 {
+                    if (obj.GetComponent<MSGameObject>() == null)
+                    {
+                        continue;
+                    }
                     if (obj.GetComponent<MSGameObject>().ID == SpawnEnemyIndex[i])
                     {
                         SpawnEnemy.Add(obj);
@@ -884,7 +892,7 @@ public class SpawnType : MonoBehaviour
         for (int i = 0; i < SpawnEnemy.Count; i++)
         {
             // Each spawn target is paired by position with its delay in SpawnEnemyTime.
-            StartCoroutine(DelayDespawnTimeAuto(SpawnEnemy[i], SpawnEnemyTime[i]));
+            StartCoroutine(DelayDespawnTimeAuto(SpawnEnemy[i], i < SpawnEnemyTime.Length ? SpawnEnemyTime[i] : 0f));
         }
         bet = false;
     }
@@ -955,7 +963,7 @@ public class SpawnType : MonoBehaviour
 
         for (int i = 0; i < SpawnEnemy.Count; i++)
         {
-            StartCoroutine(DelayDespawnTimeAuto(SpawnEnemy[i], SpawnEnemyTime[i]));
+            StartCoroutine(DelayDespawnTimeAuto(SpawnEnemy[i], i < SpawnEnemyTime.Length ? SpawnEnemyTime[i] : 0f));
         }
     }
 
@@ -1106,7 +1114,7 @@ public class SpawnType : MonoBehaviour
     {
         for (int i = 0; i < SpawnEnemy.Count; i++)
         {
-            StartCoroutine(DelayAniSpawnTime(SpawnEnemy[i], SpawnEnemyTime[i]));
+            StartCoroutine(DelayAniSpawnTime(SpawnEnemy[i], i < SpawnEnemyTime.Length ? SpawnEnemyTime[i] : 0f));
         }
     }
 
@@ -1221,6 +1229,8 @@ public class SpawnType : MonoBehaviour
         for (int i = 0; i < SpawnEnemy.Count; i++)
         {
             MonsterObject monster = SpawnEnemy[i].GetComponent<MonsterObject>();
+
+            if (monster == null) continue;
 
             // A unit is revived only when it is both dead and inactive, so living or still-dying
             // units are left alone.
