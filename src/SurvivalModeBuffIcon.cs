@@ -91,6 +91,7 @@ public class SurvivalModeBuffIcon : MonoBehaviour {
                 if(m_Buff[0] != -1)
                 {
                     StopCoroutine("doublePointSign");
+                    CancelInvoke("doublePointEnd");
                     doublePointEnd();
                 }
                 m_Order.Add(BuffIndex.DoublePoint);
@@ -108,6 +109,7 @@ public class SurvivalModeBuffIcon : MonoBehaviour {
                 if(m_Buff[1] != -1)
                 {
                     StopCoroutine("powerupSign");
+                    CancelInvoke("PowerUpEnd");
                     PowerUpEnd();
                 }
                 m_Order.Add(BuffIndex.PowerUp);
@@ -123,6 +125,7 @@ public class SurvivalModeBuffIcon : MonoBehaviour {
                 if( m_Buff[2] != -1)
                 {
                     StopCoroutine("ImmuneSign");
+                    CancelInvoke("ImmuneEnd");
                     ImmuneEnd();
                 }
                 m_Order.Add(BuffIndex.Immune);
