@@ -111,8 +111,10 @@ public class Timer : MonoBehaviour{
 		// when 30 whole seconds remain.
 		if((int)timeleft == 30f){
 			TimerLabel.color = Color.red;	
-			labelScale.enabled = true;
-			labelScale.PlayForward();
+			if( labelScale != null ){
+				labelScale.enabled = true;
+				labelScale.PlayForward();
+			}
 		}
 		
 		if(TimerLabel){
