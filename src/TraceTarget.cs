@@ -89,7 +89,7 @@ public class TraceTarget
         TargetPos = targetPos;
         Type = ETraceType.Position;
 		// Only the position overload seeds the delta; with a transform target it stays at the
-		// sentinel until DirectMove runs.
+		// sentinel until the first move.
 		_deltaPos=TargetPos-OriginTrans.position;
 
     }
@@ -211,6 +211,7 @@ public class TraceTarget
     public virtual void Rotation()
     {
         OriginTrans.Translate(1f * Time.deltaTime * Speed, 0, 0);
+        _deltaPos = _tarPos - OriginTrans.position;
         // As in the homing bullets, the turn weight grows with time and becomes a snap after about
         // one second of tracing.
         _damping += Time.deltaTime;
