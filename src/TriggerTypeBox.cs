@@ -8,10 +8,11 @@ public class TriggerTypeBox : MonoBehaviour
     public float delayTime;
     void OnTriggerEnter(Collider other)
     {
-        // Enters are ignored until Start has found the SpawnType on Ob.
-        if (_spawnType == null) return;
+        // Enters are ignored until Ob has a SpawnType, unless Ob has a TriggerType.
+        if (_spawnType == null) _spawnType = Ob.GetComponent<SpawnType>();
+        if (_spawnType == null && !Ob.GetComponent<TriggerType>()) return;
 
-        if (_spawnType.Type == SpawnType.Spawn_Type.SpawnType4)
+        if (_spawnType != null && _spawnType.Type == SpawnType.Spawn_Type.SpawnType4)
         {
             string myTag = other.GetComponent<Collider>().tag;
 
@@ -43,9 +44,9 @@ public class TriggerTypeBox : MonoBehaviour
 
     IEnumerator Start()
     {
-        // This polls every frame until Ob has a SpawnType, and never stops if it does not have
-        // one.
-        while (_spawnType == null)
+        // This polls every frame until Ob has a SpawnType or a TriggerType, and never stops if it
+        // has neither.
+        while (_spawnType == null && !Ob.GetComponent<TriggerType>())
         {
             _spawnType = Ob.GetComponent<SpawnType>();
             yield return null;
