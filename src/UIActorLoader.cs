@@ -86,8 +86,7 @@ public class UIActorLoader : UITemplate
     //生成模型
     public void generActor(int ActorId)
     {
-        // The model field is never assigned in this class, so this clears only a model set from
-        // outside.
+        // This clears the previously generated model before a new one is built.
         ClearModel();
 
         if (ActorId > 0)  
@@ -96,6 +95,7 @@ public class UIActorLoader : UITemplate
 
             if (avatar != null)
             {
+                model = avatar;
                 uiObject = avatar.GetComponent<MSUIObject>();
                 skeAni = uiObject.skeletonAnim;
                 // The avatar stays hidden while its layer and position are set up, then is shown
@@ -154,11 +154,8 @@ public class UIActorLoader : UITemplate
             aniOptions.Clear();
 
         int ActorID = (int)data;
-        // A new actor is built only while model is null.
-        if (model == null)
-        {
-            generActor(ActorID);           
-        }
+        // A new actor is built each time; generActor clears the previous model first.
+        generActor(ActorID);
     }
             
     //延迟生成模型
