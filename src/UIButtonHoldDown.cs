@@ -21,8 +21,8 @@ public class UIButtonHoldDown : MonoBehaviour {
 
     void OnHold(GameObject go, bool state)
     {
-        // The press timer is not reset here, so time left from an earlier hold counts toward the
-        // next one.
+        // The press timer restarts here, so each hold counts from zero.
+        pressTime = 0;
         isPress = state;
     }
 
