@@ -138,10 +138,11 @@ public class UICooltime : MonoBehaviour
 			yield break;
 		}
 
-		onFinished();
-
-		// Clearing after the call keeps one Begin from firing its callback twice.
+		// Clearing before the call keeps one Begin from firing its callback twice.
+		OnFinished finished = onFinished;
 		onFinished = null;
+
+		finished();
 	}
 
 	void Show()
