@@ -126,8 +126,8 @@ public class UICounter : MonoBehaviour
         }
         if (value < max)
         {
-            // Only value < max is checked, so a step larger than 1 can go past max.
-            value += step;
+            // A step larger than 1 is clamped so the value never goes past max.
+            value = Mathf.Min(value + step, max);
             if (onValueChange != null)
             {
                 onValueChange();
@@ -142,7 +142,7 @@ public class UICounter : MonoBehaviour
     {
         if (value > min)
         {
-            value -= step;
+            value = Mathf.Max(value - step, min);
             if (onValueChange != null)
             {
                 onValueChange();
@@ -221,9 +221,14 @@ public class UICounter : MonoBehaviour
     /// </summary>
     private void InitMaxValue()
     {
-        // A limit of 0 leaves the string empty, and int.Parse then throws. A limit of 10 or more
+        // A limit of 0 means no limit, so the full int range is allowed. A limit of 10 or more
         // overflows int.
         int length = input.characterLimit;
+        if (length <= 0)
+        {
+            MAX_VALUE = int.MaxValue;
+            return;
+        }
         string maxValueStr = string.Empty;
         for (int i = 1; i <= length; i++ ) 
         {
