@@ -105,8 +105,10 @@ public class UIMsgBoxManager : MonoBehaviour
 			return null;
         }
 
-		// If the prefab is missing, CreateMsgBox returns null and Instantiate will fail.
+		// If the prefab is missing, CreateMsgBox returns null and no box is made.
 		UIMsgBox prefab = CreateMsgBox(style);
+		if(prefab == null)
+			return null;
 		UIMsgBox inst = Instantiate(prefab) as UIMsgBox;
 		
 		inst.transform.parent = Parent;
