@@ -7,7 +7,7 @@ using UnityEngine;
 public class UISemiAutoButton : MonoBehaviour
 {
     [SerializeField]
-    private GameObject m_effect;
+    protected GameObject m_effect;
         
     [SerializeField]
     protected UISprite m_uiSemiAutoOnImg;
@@ -45,9 +45,8 @@ public class UISemiAutoButton : MonoBehaviour
         if (!IsSemiAutoEnabled)
             return;
         
-        // ToggleFocusEffect flips the current active state, so this assumes m_effect starts
-        // inactive; if it was left active, enabling turns it off.
-        ToggleFocusEffect();
+        // The effect is set active directly, so it shows whether or not it was left active.
+        m_effect.SetActive(true);
 
         m_uiSemiAutoOnImg.enabled = true;
     }
