@@ -140,7 +140,11 @@ public class UIStoryTellingDialogue : MonoBehaviour
 		}
 		if (0f < StartDelay)
 		{
-			yield return new WaitForSeconds(StartDelay);
+			var startTime = Time.realtimeSinceStartup;
+			while (Time.realtimeSinceStartup < startTime + StartDelay)
+			{
+				yield return null;
+			}
 		}
 		SetUIVisible(true);
 
