@@ -44,7 +44,8 @@ public class ConnonMachineGunAttackState : AttackState
         // animation has set.
         var ownBoneRote = UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(0f, 0f, StateController.Owner.MainModel.skeleton.FindBone("Weapon_Rotate").Rotation));
 
-        m_weaponLookAtTarget.TargetTrans = StateController.Owner.Target.Center;
+        if (StateController.Owner.Target != null)
+            m_weaponLookAtTarget.TargetTrans = StateController.Owner.Target.Center;
         Spine.Bone bone = StateController.Owner.MainModel.skeleton.FindBone("Weapon_Point1");
         // Bone world coordinates are added to the turret position, which assumes the skeleton is
         // unscaled and unrotated relative to this transform.
