@@ -71,8 +71,8 @@ namespace BehaviorDesigner.Runtime.Tasks
         public override void CreateAnimationName()
         {
 
-            // -1 means no slot was looked up, which happens on the skill-ID path. In that case
-            // AnimationName keeps its previous value.
+            // -1 means the skill is not in the slug's skill list or there is no ready skill. In that
+            // case AnimationName keeps its previous value.
             if (_skillIndex == -1)
             {
                 return;
@@ -182,6 +182,8 @@ namespace BehaviorDesigner.Runtime.Tasks
             if (isUseSkillID.Value)
             {
                 _skill = Unit.GetSkill(skillID.Value);
+                SlugInfo slugInfo = Unit.GetUnitInfo() as SlugInfo;
+                _skillIndex = slugInfo.GetSkillIndexByID(skillID.Value);
             }
             else
             {
@@ -190,7 +192,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 SlugInfo slugInfo = Unit.GetUnitInfo() as SlugInfo;
                 // The slot index comes from the ready skill's ID and drives the clip choice in
                 // CreateAnimationName.
-                _skillIndex = slugInfo.GetSkillIndexByID(Unit.ReadySkill.ID);
+                _skillIndex = readySkill != null ? slugInfo.GetSkillIndexByID(readySkill.ID) : -1;
             }
 
             if (_skill == null)
