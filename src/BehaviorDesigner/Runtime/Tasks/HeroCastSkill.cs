@@ -203,8 +203,8 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         /// <summary>
         /// Picks a skill: an explicit ID, the ready assist skill, or the melee skill when the
-        /// target is in reach and the main skill otherwise. If the unit has no melee skill, skill
-        /// stays as it was. The selected skill must pass its target-mode check before it is cast.
+        /// target is in reach and the main skill otherwise, or when the unit has no melee skill.
+        /// The selected skill must pass its target-mode check before it is cast.
         /// </summary>
         private void CastAndPlay()
         {
@@ -236,6 +236,10 @@ namespace BehaviorDesigner.Runtime.Tasks
                         {
                             skill = Unit.GetMainSkill();
                         }
+                    }
+                    else
+                    {
+                        skill = Unit.GetMainSkill();
                     }
                 }
             }
