@@ -119,7 +119,7 @@ public class GGuidedMissileMoveRandom : GPositionSetter
                 dirVec.Normalize();
                 if (transform.localRotation.y > 0.0f)
                 {
-                    tmpPos.x -= dirVec.x * 2000.0f;
+                    tmpPos.x += dirVec.x * 2000.0f;
                     tmpPos.y += dirVec.y * 2000.0f;
                 }
                 else
