@@ -105,11 +105,11 @@ public class BulletGuidedMissleTrace : BulletGuidedMissile
 
     private Vector3 SetOffset(Vector3 dir, Vector3 pos)
     {
-        // Left-facing bullets carry a y rotation, so the x push is mirrored; the point lands 2000
-        // units away.
+        // dir is in world space, so left-facing bullets are pushed along it unmirrored; the point
+        // lands 2000 units away.
         if (transform.localRotation.y > 0)
         {
-            pos.x -= dir.x * 2000;
+            pos.x += dir.x * 2000;
         }
         else
         {
