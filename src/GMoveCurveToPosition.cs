@@ -177,7 +177,7 @@ public class GMoveCurveToPosition : GPositionSetter
                 // curve-mapped progress.
                 Vector3 dir = Vector3.Slerp(_dir, _targetDir, fact);
                 _cachedTrans.position += dir * Time.deltaTime * 2f * Speed;
-                applyAngle = Mathf.Lerp(_eulerangles.z, angle, fact);
+                applyAngle = Mathf.DeltaAngle(0f, Mathf.LerpAngle(_eulerangles.z, angle, fact));
                 Rotate(applyAngle);
             }
         }
