@@ -168,7 +168,7 @@ public class BulletMissileCurve : NewBullet {
                     transform.position += curDirection * Time.deltaTime * 2 * _speed;
                     // Tilt blends from the launch angle to the angle toward the target by the same
                     // eased fraction.
-                    targetAngle = Mathf.Lerp(_eulerangles.z, moveAngle, fPercent);
+                    targetAngle = Mathf.DeltaAngle(0f, Mathf.LerpAngle(_eulerangles.z, moveAngle, fPercent));
                     Rotate(targetAngle);
                 }
             }
