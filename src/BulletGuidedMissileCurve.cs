@@ -161,7 +161,7 @@ public class BulletGuidedMissileCurve : NewBullet {
                     // target.
                     Vector3 curDirection = Vector3.Slerp(_dir, _targetDir, fPercent);
                     transform.position += curDirection * Time.deltaTime * 2 * _speed;
-                    targetAngle = Mathf.Lerp(_eulerangles.z, moveAngle, fPercent);
+                    targetAngle = Mathf.DeltaAngle(0f, Mathf.LerpAngle(_eulerangles.z, moveAngle, fPercent));
                     Rotate(targetAngle);
                 }
             }
