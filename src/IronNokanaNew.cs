@@ -458,7 +458,7 @@ public class IronNokanaNew : MSBossBaseNew
     void Attack4DelayRetrun()
     {
         skeletonAnim.state.SetAnimation(0, "Move_Front_", true);
-        Move(MoveDirection.Right, moveSpeed, appearTran.position);
+        Move(MoveDirection.Left, moveSpeed, appearTran.position);
     }
 
     protected override void NormalAttack()
