@@ -23,6 +23,11 @@ public class JumpSitState : MSState
     private bool m_linkToMoveShotAttak;
 
     /// <summary>
+    /// 重建动画名时忽略前一状态, 生成不带Shot的跳跃动作名
+    /// </summary>
+    private bool m_buildPlainJump;
+
+    /// <summary>
     /// 根据状态栈转换动画名
     /// </summary>
     private string m_meleeWeaponName = string.Empty;
@@ -101,13 +106,13 @@ public class JumpSitState : MSState
 
         var shotShootingAni = false;
 
-        if (StateController.PreStateType.HasValue(StateType.Melee))
+        if (!m_buildPlainJump && StateController.PreStateType.HasValue(StateType.Melee))
         {
             m_linkToMoveMeleeAttak = true;
             shotShootingAni = true;
         }
-        else if (StateController.PreStateType.HasValue(StateType.Attack) ||
-                 StateController.PreStateType.HasValue(StateType.Skill))
+        else if (!m_buildPlainJump && (StateController.PreStateType.HasValue(StateType.Attack) ||
+                 StateController.PreStateType.HasValue(StateType.Skill)))
         {
             shotShootingAni = true;
             // The shot link is set only while JumpSit is the current base state, so PlayAnimation
@@ -222,7 +227,11 @@ public class JumpSitState : MSState
         var ctrller = StateController.Owner.Controller as MSHeroController;
         if (ctrller == null || (!ctrller.IsPressShootButton && !ctrller.IsPressSkillButton))
         {
+            m_linkToMoveMeleeAttak = false;
+            m_linkToMoveShotAttak = false;
+            m_buildPlainJump = true;
             CreateAnimationName();
+            m_buildPlainJump = false;
             // Unlike JumpSate, the rebuilt clip here is played without looping.
             ChangeAnimation(0, m_animationName);
         }
