@@ -71,11 +71,11 @@ public class WaveModeManager : MonoBehaviour {
 			Background[i].tras2.transform.Translate( Background[i].Speed *  Time.fixedDeltaTime,0,0 );
 			
 		 	if(Background[i].tras1.transform.position.x <= -Background[i].WSize){
-		 		Background[i].tras1.transform.position = new Vector3(Background[i].WSize, Background[i].tras1.transform.position.y, Background[i].tras1.transform.position.z);
+		 		Background[i].tras1.transform.position = new Vector3(Background[i].tras1.transform.position.x + 2f * Background[i].WSize, Background[i].tras1.transform.position.y, Background[i].tras1.transform.position.z);
 				
 		 	} 
 		 	if(Background[i].tras2.transform.position.x <= -Background[i].WSize){
-		 		Background[i].tras2.transform.position = new Vector3(Background[i].WSize, Background[i].tras2.transform.position.y, Background[i].tras2.transform.position.z);
+		 		Background[i].tras2.transform.position = new Vector3(Background[i].tras2.transform.position.x + 2f * Background[i].WSize, Background[i].tras2.transform.position.y, Background[i].tras2.transform.position.z);
 				
 		 	} 
 		}
