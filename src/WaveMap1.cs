@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Horizontal scroll with two copies per layer. A copy that passes -WSize on x jumps to +WSize, so
-/// the pair loops forever.
+/// Horizontal scroll with two copies per layer. A copy that passes -WSize on x jumps forward by
+/// 2 × WSize, keeping its overshoot, so the pair loops forever.
 /// </summary>
 public class WaveMap1 : MonoBehaviour {
 
@@ -40,11 +40,11 @@ public class WaveMap1 : MonoBehaviour {
 			Background[i].tras2.transform.Translate( Background[i].Speed *  Time.fixedDeltaTime,0,0 );
 			
 		 	if(Background[i].tras1.transform.position.x <= -Background[i].WSize){
-		 		Background[i].tras1.transform.position = new Vector3(Background[i].WSize, Background[i].tras1.transform.position.y, Background[i].tras1.transform.position.z);
+		 		Background[i].tras1.transform.position = new Vector3(Background[i].tras1.transform.position.x + 2f * Background[i].WSize, Background[i].tras1.transform.position.y, Background[i].tras1.transform.position.z);
 				
 		 	} 
 		 	if(Background[i].tras2.transform.position.x <= -Background[i].WSize){
-		 		Background[i].tras2.transform.position = new Vector3(Background[i].WSize, Background[i].tras2.transform.position.y, Background[i].tras2.transform.position.z);
+		 		Background[i].tras2.transform.position = new Vector3(Background[i].tras2.transform.position.x + 2f * Background[i].WSize, Background[i].tras2.transform.position.y, Background[i].tras2.transform.position.z);
 				
 		 	} 
 		}
