@@ -299,11 +299,10 @@ public class SpawnCar : MonoBehaviour {
             return;
         }
 
-        // SpawnEnemy and SpawnEnemyTime are paired by index, so SpawnEnemyTime needs at least as
-        // many entries as SpawnEnemy. A name that matched two objects adds an extra SpawnEnemy
-        // entry and can run past the end of the times.
+        // SpawnEnemy and SpawnEnemyTime are paired by index. An ID that matched two objects adds
+        // an extra SpawnEnemy entry, which gets no time and walks at once.
         for (int i = 0; i < SpawnEnemy.Count; i++)
-            StartCoroutine(enemyUnderCar(SpawnEnemy[i], SpawnEnemyTime[i]));
+            StartCoroutine(enemyUnderCar(SpawnEnemy[i], i < SpawnEnemyTime.Length ? SpawnEnemyTime[i] : 0f));
     }
 
 
