@@ -13,7 +13,7 @@ public class UISemiAutoButtonEx : UISemiAutoButton
         if (!IsSemiAutoEnabled)
             return;
 
-        ToggleFocusEffect();
+        m_effect.SetActive(true);
 
         m_uiSemiAutoOnImg.enabled = true;
     }
