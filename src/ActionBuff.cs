@@ -382,7 +382,7 @@ public class ActionBuff : ActionComponent<IGBuff>
 	/// </summary>
 	bool EnableAllBuff(EObjectTags tag)
 	{
-        if (enabled)
+        if (enabled && _msGameObject != null && _msGameObject.GameObjectData != null)
         {
             if (_msGameObject.GameObjectData.ObjectTag.HasValue(EObjectTags.Hero) || (_msGameObject != null && tag.HasValue(_msGameObject.tag)))
                 return true;
