@@ -391,11 +391,11 @@ public class PVPSlugController : SlugController
             float angle = MSUtil.GetAngle(m_manualWeapon.GetStartPosition(), new Vector3(Owner.Target.transform.position.x, Owner.Target.transform.position.y + collider.center.y, Owner.Target.transform.position.z));
             if (Owner.Target.CurrentPVPFloor == Owner.CurrentPVPFloor)
             {
-                if (Owner.CurDirection == MSDirection.Right)
+                if (Owner.CurDirection.HasValue(MSDirection.Right))
                 {
                     angle = 0;
                 }
-                else if (Owner.CurDirection == MSDirection.Left)
+                else if (Owner.CurDirection.HasValue(MSDirection.Left))
                 {
                     angle = 180;
                 }
