@@ -74,16 +74,17 @@ public class DeffensModeManager : MonoBehaviour
             Background[i].tras1.transform.Translate(Background[i].Speed * Time.deltaTime, 0, 0);
             Background[i].tras2.transform.Translate(Background[i].Speed * Time.deltaTime, 0, 0);
 
-            // A piece that passes -WSize jumps to +WSize so the two pieces take turns; this only
-            // works when Speed is negative and the pieces are 2 × WSize apart.
+            // A piece that passes -WSize jumps forward by 2 × WSize, keeping its overshoot, so the
+            // two pieces take turns; this only works when Speed is negative and the pieces are
+            // WSize apart.
             if (Background[i].tras1.transform.position.x <= -Background[i].WSize)
             {
-                Background[i].tras1.transform.position = new Vector3(Background[i].WSize, Background[i].tras1.transform.position.y, Background[i].tras1.transform.position.z); ;
+                Background[i].tras1.transform.position = new Vector3(Background[i].tras1.transform.position.x + 2f * Background[i].WSize, Background[i].tras1.transform.position.y, Background[i].tras1.transform.position.z); ;
             }
 
             if (Background[i].tras2.transform.position.x <= -Background[i].WSize)
             {
-                Background[i].tras2.transform.position = new Vector3(Background[i].WSize, Background[i].tras2.transform.position.y, Background[i].tras2.transform.position.z); ;
+                Background[i].tras2.transform.position = new Vector3(Background[i].tras2.transform.position.x + 2f * Background[i].WSize, Background[i].tras2.transform.position.y, Background[i].tras2.transform.position.z); ;
             }
         }
     }
