@@ -115,6 +115,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LightingTrapStrikesAndRestsForItsDataTimes()
+        {
+            EngineLoop.Reset();
+            MSTrapData row = new MSTrapData();
+            row.TrapIndex = 8;
+            row.AttackDuration = 1f;
+            row.IntervalTime = 1.5f;
+            GameDataManager.GetInstance.TrapDataList = new List<MSTrapData> { row };
+            GameObject go = new GameObject("Trap");
+            BoxCollider box = go.AddComponent<BoxCollider>();
+            new GameObject("S5_01_Lighting").transform.parent = go.transform;
+            go.AddComponent<MSGameObject>().ID = 8;
+            go.AddComponent<LightingTrap>();
+
+            // on for 1 s, off for 1.5 s, over and over, looked at every half second
+            string seen = "";
+            for (int i = 0; i < 20; i++)
+            {
+                EngineLoop.RunSeconds(i == 0 ? 0.25f : 0.5f);
+                seen += box.enabled ? "1" : "0";
+            }
+            Assert.Equal("11000110001100011000", seen);
+            GameDataManager.GetInstance.TrapDataList.Clear();
+        }
+
+        [Fact]
         public void GameDemoGivesTheBattleItsHeroCardAndStage()
         {
             // GameDemo's values reach the battle: the hero's card through the bundle's

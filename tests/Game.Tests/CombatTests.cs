@@ -36,12 +36,18 @@ namespace Game.Tests
         private class Target : MSUnitObject
         {
             public void Setup() { Init(new TargetInfo()); IsRunning = true; }
+            public void Setup(MSUnitInfo info) { Init(info); IsRunning = true; }
         }
 
         private class TargetInfo : MSUnitInfo
         {
             public TargetInfo() { Init(new ResUnit(), UnitType.Monster, AttrUnit.Instance.kAttrs, new ResAttrData()); }
             public override double GetBaseMaxHp() { return 100; }
+        }
+
+        private class BigTargetInfo : TargetInfo
+        {
+            public override double GetBaseMaxHp() { return 1000; }
         }
 
         private class EnemyData : MSGameObjectData
@@ -109,6 +115,38 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AreaHitsAnEnemyOnlyOnceWhenItPassesOverItTwice()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = NewLua();
+            try
+            {
+                // The area takes the enemy by its object tag: the enemy's controller collider.
+                EnemyData enemy = MakeEnemy(new Vector3(300, 0, 0));
+                enemy.gameObject.AddComponent<CharacterController>();
+
+                GameObject area = new GameObject("Area");
+                area.AddComponent<BoxCollider>().isTrigger = true;
+                area.AddComponent<GObjectDespawner>();
+                area.AddComponent<GAreaOnHitterEnableTrigger>();
+                GPositionSetter.SetPosition(area, new HitInfo { Damage = 400 }, new Vector3(300, 0, 0), Quaternion.identity);
+                EngineLoop.Run(3);
+
+                // The same activation sweeps off the enemy and back over it: no second hit.
+                area.transform.position = Vector3.zero;
+                EngineLoop.Run(3);
+                area.transform.position = new Vector3(300, 0, 0);
+                EngineLoop.Run(3);
+                Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
+                Assert.Equal(700, enemy.HP);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+
+        [Fact]
         public void HitRunsEveryTriggerActionOnTheBullet()
         {
             EngineLoop.Reset();
@@ -148,6 +186,80 @@ namespace Game.Tests
             // What SkillHeal sends: a 30% heal of 500 is 150.
             GMessenger<int, string, IGBuff>.Broadcast("HPUp", 30, null, unit);
             Assert.Equal(250, unit.HP);
+        }
+
+        [Fact]
+        public void ShieldBuffTakesItsShareOfAHitAndLetsTheRestThrough()
+        {
+            EngineLoop.Reset();
+            BuffTable.Clear();
+            try
+            {
+                // Shield: 30% of each hit absorbed, at most 20% of max HP let through a hit.
+                BuffTable.Load("ID,Name,DurationString,IntervalString,HaloRangeString,BuffActions\r\n9001,Shield,30000,,,Shield 3000 2000 0 False 0\r\n");
+                Target unit = new GameObject("Unit").AddComponent<Target>();
+                unit.Setup(new BigTargetInfo());
+                Assert.Equal(Err.Ok, unit.AddBuff(9001, 1, unit));
+                Damage damage = new Damage();
+                damage.Init(null, unit.GetUnitInfo());
+                damage.Value = 100;
+                unit.HandleDamage(null, damage);
+                Assert.Equal(930, unit.GetHp());
+            }
+            finally
+            {
+                BuffTable.Clear();
+            }
+        }
+
+        [Fact]
+        public void TwoSkillsWithTheSamePassiveBuffLeaveOneBuffOnTheUnit()
+        {
+            EngineLoop.Reset();
+            BuffTable.Clear();
+            SkillTable.Clear();
+            try
+            {
+                BuffTable.Load("ID,Name,DurationString,IntervalString,HaloRangeString,BuffActions\r\n9002,Might,0,,,Attr ap_a 50 0\r\n");
+                SkillTable.Load("ID,Name,MaxLevel,PassiveBuffID\r\n301,Aura,1,9002\r\n302,Banner,1,9002\r\n");
+                TargetInfo info = new TargetInfo();
+                info.SetSkill(301);
+                info.SetSkill(302);
+                Target unit = new GameObject("Unit").AddComponent<Target>();
+                unit.Setup(info);
+                // What StartAI does on the unit's first start.
+                unit.StartAllPassiveSkillBuffs();
+                Assert.Single(unit.BuffList);
+                Assert.Same(unit.BuffList[0], unit.PassiveBuffs[9002]);
+            }
+            finally
+            {
+                BuffTable.Clear();
+                SkillTable.Clear();
+            }
+        }
+
+        [Fact]
+        public void CriticalUpSkillTakesItsBuffBackOnceHpFallsUnderItsPercent()
+        {
+            EngineLoop.Reset();
+            EnemyData unit = MakeEnemy(Vector3.zero);
+            unit.GetComponent<MSGameObject>().ComponentsObject.AddComponent<ActionBuff>();
+            // The skill under the unit finds it as its owner.
+            MSSkill skill = new GameObject("Skill").AddComponent<MSSkill>();
+            skill.transform.SetParent(unit.transform);
+            MSSkillInfo info = new MSSkillInfo();
+            info.PowerPercent = 50;
+            info.PowerAdd = 30;
+            skill.Property = info;
+            EngineLoop.Run(3);
+
+            // At full HP the critical goes up by 30; at 400 of 1000 HP, under 50%, it is taken back.
+            new GameObject("CriticalUp").AddComponent<SkillCriticalUp>().SendMessage("OnSetInfo", skill);
+            Assert.Equal(30f, unit.CriticalUp);
+            unit.HP = 400;
+            EngineLoop.Run(2);
+            Assert.Equal(0f, unit.CriticalUp);
         }
 
         [Fact]

@@ -47,6 +47,48 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GuidedMissileFacingLeftFliesOnPastATargetThatDied()
+        {
+            EngineLoop.Reset();
+            Transform target = MakeTarget(new Vector3(-500, 300, 0));
+            GameObject missile = new GameObject("Missile");
+            GGuidedMissileMove move = missile.AddComponent<GGuidedMissileMove>();
+            move.Distance = 100;
+            move.Direction = Vector3.up;
+            move.ShootOutTime = 0.2f;
+            GPositionSetter.SetPosition(missile, MakeSkill(target), Vector3.zero, Quaternion.Euler(0, 180, 0));
+            EngineLoop.RunSeconds(0.5f);
+
+            // The target dies on the way: the missile gives it up and flies on to the left,
+            // without turning back.
+            float x = missile.transform.position.x;
+            target.GetComponent<MSGameObjectData>().HP = 0;
+            EngineLoop.RunSeconds(0.5f);
+            Assert.True(missile.transform.position.x < x - 150);
+        }
+
+        [Fact]
+        public void CurvedShotAimedSlightlyDownKeepsFacingItsTarget()
+        {
+            EngineLoop.Reset();
+            Transform target = MakeTarget(new Vector3(600, -100, 0));
+            MSSkill skill = MakeSkill(target);
+            skill.TargetPosition = target.position;
+            skill.transform.rotation = Quaternion.Euler(0, 0, -10);
+            GameObject shot = new GameObject("Shot");
+            shot.AddComponent<GMoveCurveToTarget>();
+            GPositionSetter.SetPosition(shot, skill, Vector3.zero, skill.StartRotation);
+
+            // On its way the shot turns from its launch angle to the target's, never backwards.
+            for (int i = 0; i < 40 && shot.transform.position.x < 550; i++)
+            {
+                EngineLoop.Run(1);
+                Assert.True(shot.transform.right.x > 0.5f);
+            }
+            Assert.True(shot.transform.position.x >= 550);
+        }
+
+        [Fact]
         public void PhotoShopDownloadsAFaceOnceThenServesItFromItsDiskCache()
         {
             EngineLoop.Reset();
@@ -358,6 +400,20 @@ namespace Game.Tests
             MSUnitObject unit = new GameObject("Unit").AddComponent<MSUnitObject>();
             unit.RemoveEffect(effect.gameObject);
             Assert.False(PathologicalGames.PoolManager.Pools["MSEffect"].IsSpawned(effect));
+        }
+
+        [Fact]
+        public void DelayedStrikeEffectHidesAgainAfterItsDuration()
+        {
+            // Hidden on layer 9 for its 0.3 s delay, shown, then hidden again once its 1 s has run.
+            EngineLoop.Reset();
+            GameObject fx = new GameObject("StrikeFx");
+            fx.AddComponent<Assets.Scripts.StrikeFxDelay>();
+            Assert.Equal(9, fx.layer);
+            EngineLoop.RunSeconds(0.5f);
+            Assert.Equal(0, fx.layer);
+            EngineLoop.RunSeconds(1.2f);
+            Assert.Equal(9, fx.layer);
         }
     }
 }

@@ -90,6 +90,35 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void CancellingTheLargeDownloadOnMobileDataDownloadsNothing()
+        {
+            string host = Path.Combine(temp, "host") + "/";
+            Directory.CreateDirectory(host + "3");
+            File.WriteAllText(host + "3/Icon.ab", "icon 3");
+            File.WriteAllText(host + "AssetVersion.ab", "1#0#Icon&0&3&2000000#");
+            AssetUpdate.streamingSetting = new AssetsXml();
+            AssetUpdate.streamingSetting.Parse("1#0#Icon&0&1&6#");
+            AssetUpdate.persistentSetting = new AssetsXml();
+            update.SizeTip = new GameObject("SizeTip").AddComponent<UILabel>();
+            Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
+            try
+            {
+                update.CheckAndUpdateVersion("file://" + host + "AssetVersion.ab", "file://" + host);
+                Assert.True(EngineLoop.RunUntil(() => update.DownloadAssetTip.gameObject.activeSelf, 30));
+                update.OnCancelDownloadNotWifi();
+                EngineLoop.Run(30);
+
+                Assert.False(GLuaBehaviour.Initialize);
+                Assert.Equal(0, AssetUpdate.persistentSetting.GetVesion("Icon"));
+                Assert.True(update.ObjState[(int)UpdateState.NetTips].gameObject.activeSelf);
+            }
+            finally
+            {
+                Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            }
+        }
+
+        [Fact]
         public void MissingHostFolderShowsTheNetworkTip()
         {
             Urls.hotfixHost = "file://" + Path.Combine(temp, "missing") + "/";

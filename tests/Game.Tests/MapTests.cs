@@ -188,6 +188,48 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void BossSummonerCyclesTheEnemiesItClaimedAlongWithAParachute()
+        {
+            EngineLoop.Reset();
+            Battle.Instance.Clear();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            try
+            {
+                lua.Start();
+                Sector first = MakeSector(1, 0f, 1000f);
+                // The sector holds a parachute with a rider of the summoner's wave.
+                GameObject chute = new GameObject("Parachute");
+                chute.tag = "Object";
+                chute.transform.parent = first.transform;
+                GameObject rider = new GameObject("Rider");
+                rider.SetActive(false); // a bare unit, kept from starting
+                rider.tag = "Enemy";
+                rider.transform.parent = chute.transform;
+                rider.AddComponent<MonsterObject>().ID = 1003;
+
+                GameObject summonerGo = new GameObject("SpawnType");
+                summonerGo.SetActive(false);
+                SpawnType summoner = summonerGo.AddComponent<SpawnType>();
+                summoner.TriggerBox = Anchor(summonerGo, "TriggerBox", 0f, 0f);
+                summoner.SpawnEnemyIndex = new[] { 1003 };
+                summoner.BossModeSpawnEnemySetting(1);
+                Assert.Equal(new[] { chute }, summoner.SpawnEnemy);
+                summonerGo.SetActive(true);
+                summoner.StartBossSpawn();
+                Battle.Instance.MainHero = new GameObject("Hero").AddComponent<HeroObject>();
+                Battle.Instance.Start();
+                EngineLoop.RunSeconds(1f);
+                Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
+            }
+            finally
+            {
+                Battle.Instance.Pause();
+                Battle.Instance.Clear();
+                lua.Destroy();
+            }
+        }
+
         static void RegisterXml<T>(string path, T data)
         {
             var text = new StringWriter();
@@ -262,6 +304,26 @@ namespace Game.Tests
                 lua.Destroy();
                 MonsterTable.Clear();
             }
+        }
+
+        [Fact]
+        public void ScrollingBackgroundKeepsItsTwoPiecesOneWidthApart()
+        {
+            EngineLoop.Reset();
+            // Two pieces 100 apart scroll left at 70 a second; each jumps back past -100.
+            GameObject bg = new GameObject("Background");
+            bg.SetActive(false);
+            ScrollBackground.MoveBackgorund layer = new ScrollBackground.MoveBackgorund();
+            layer.ob1 = Anchor(bg, "Piece1", 0f, 0f);
+            layer.ob2 = Anchor(bg, "Piece2", 100f, 0f);
+            layer.Speed = -70f;
+            layer.WSize = 100f;
+            bg.AddComponent<ScrollBackground>().Background = new ScrollBackground.MoveBackgorund[] { layer };
+            bg.SetActive(true);
+
+            EngineLoop.RunSeconds(20f);
+            float gap = Mathf.Abs(layer.ob2.transform.position.x - layer.ob1.transform.position.x);
+            Assert.InRange(gap, 99.9f, 100.1f);
         }
     }
 }

@@ -14,11 +14,11 @@ namespace Game.Tests
         }
 
         // The quantity picker's Awake finds its buttons, label and input by path and binds them.
-        static UICounter NewCounter(out UIInput input, out UILabel num)
+        static UICounter NewCounter(out UIInput input, out UILabel num, int characterLimit = 2)
         {
             GameObject root = new GameObject("Counter");
             input = AddChild(root.transform, "SPT_InputField").AddComponent<UIInput>();
-            input.characterLimit = 2;
+            input.characterLimit = characterLimit;
             num = AddChild(input.transform, "LB_Num").AddComponent<UILabel>();
             foreach (string name in new[] { "Btn_Add_1", "Btn_Reduce_1", "Btn_Add_10", "Btn_Reduce_10", "Btn_Max" })
                 AddChild(root.transform, name).AddComponent<UIButton>();
@@ -76,6 +76,24 @@ namespace Game.Tests
             input.value = "0";
             Assert.Equal(1, counter.Value);
             Assert.Equal("1", input.value);
+        }
+
+        [Fact]
+        public void CounterWithoutCharacterLimitStepsWithinItsRange()
+        {
+            EngineLoop.Reset();
+            UIInput input;
+            UILabel num;
+            // A limit of 0, the input's default, sets no cap on the value.
+            UICounter counter = NewCounter(out input, out num, 0);
+            counter.SetValue(17, 20, 1, 5);
+            Click(counter, "Btn_Add_1");
+            Assert.Equal(20, counter.Value);
+            Assert.Equal("20", num.text);
+            counter.SetValue(3, 20, 1, 5);
+            Click(counter, "Btn_Reduce_1");
+            Assert.Equal(1, counter.Value);
+            Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
         }
             [Fact]
         public void MultipleSliderShowsTheShareOfTheLayerItDrainsInto()

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
@@ -130,6 +131,33 @@ namespace Game.Tests
             EngineLoop.Run(20);
             Assert.Same(floor.transform, unit.transform.parent);
             Assert.InRange(unit.transform.position.y, 0f, 1f);
+            SkillTable.Clear();
+        }
+
+        [Fact]
+        public void ShotAimedDownHitsTheUnitAheadAndNotTheOneAbove()
+        {
+            // The shot's sector (SkillData 101: radius 120, 0 to 40 degrees) turned 20 degrees down
+            // crosses 0: the unit straight ahead is in it, the one above is not.
+            EngineLoop.Reset();
+            SkillTable.Clear();
+            GameObject cam = new GameObject("Camera");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>().orthographic = true;
+            cam.GetComponent<Camera>().orthographicSize = 320;
+            cam.transform.position = new Vector3(0, 0, -10);
+            Walker hero = MakeWalker();
+            Walker ahead = MakeWalker();
+            Walker above = MakeWalker();
+            ahead.transform.position = new Vector3(100, 1, 0);
+            above.transform.position = new Vector3(0, 101, 0);
+            hero.CurDirection = MSDirection.Right;
+            hero.SkillDirection.localRotation = Quaternion.Euler(0, 0, -20);
+
+            List<MSUnitObject> hit = Battle.Instance.GetRangeTargets(hero,
+                new List<MSUnitObject> { ahead, above }, hero.Center.position, hero.GetMainSkill().GetBaseRange());
+
+            Assert.Equal(new MSUnitObject[] { ahead }, hit);
             SkillTable.Clear();
         }
 
