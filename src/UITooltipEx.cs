@@ -91,6 +91,9 @@ public class UITooltipEx : UITooltip
 
                 // The box hangs below the cursor, so y is raised to at least its height.
                 mPos.y = Mathf.Max(mPos.y, maxScreenPos.y);
+
+                mTrans.position = uiCamera.ViewportToWorldPoint(mPos);
+                mPos = mTrans.localPosition;
             }
             else
             {
@@ -102,6 +105,8 @@ public class UITooltipEx : UITooltip
                 mPos.x -= Screen.width * 0.5f;
                 mPos.y -= Screen.height * 0.5f;
             }
+
+            mTrans.localPosition = mPos;
         }
         else mTarget = 0f;
     }
