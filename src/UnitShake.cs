@@ -18,7 +18,7 @@ public class UnitShake : MonoBehaviour
 	{
 		get
 		{
-			return m_targets != null && m_targets[0].shakeTweener != null && !m_targets[0].shakeTweener.isPaused;
+			return m_targets != null && m_targets.Length > 0 && m_targets[0].shakeTweener != null && !m_targets[0].shakeTweener.isPaused;
 		}
 	}
 
@@ -127,6 +127,10 @@ public class UnitShake : MonoBehaviour
 
 				// The local position is saved before shaking so Stop can restore it exactly.
 				m_targets[i].originLocalPosition = m_targets[i].trans.localPosition;
+				if (m_targets[i].shakeTweener != null)
+				{
+					m_targets[i].shakeTweener.Kill();
+				}
 				m_targets[i].shakeTweener = Holoville.HOTween.HOTween.Shake(m_targets[i].trans, Time, m_shakeTweenParam, 0.1f, 0.12f);
 			}
 		}
