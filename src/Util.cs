@@ -1548,8 +1548,8 @@ public class Util
             {
                 var returns = callback.Call(a, b);
                 // The Lua comparator must return a number: negative, 0 or positive, as in
-                // Comparison<Transform>. A nil return throws on the cast.
-                return (int)(returns[0]);
+                // Comparison<Transform>. A nil return counts as 0; no return value at all throws.
+                return Convert.ToInt32(returns[0]);
             };
         }
     }
@@ -1563,7 +1563,7 @@ public class Util
             grid.onDoSort = delegate(Transform a, Transform b)
             {
                 var returns = callback.Call(a, b);
-                return (int)(returns[0]);
+                return Convert.ToInt32(returns[0]);
             };
         }
     }
@@ -3686,8 +3686,7 @@ public class Util
         if (!string.IsNullOrEmpty(p))
         {
             var ps = p.Split(spt);
-            v = new float[ps.Length];
-            for (int i = 0; i < ps.Length; ++i)
+            for (int i = 0; i < ps.Length && v != null && i < v.Length; ++i)
             {
                 v[i] = Convert.ToSingle(ps[i]);
             }
@@ -3699,8 +3698,7 @@ public class Util
         if (!string.IsNullOrEmpty(p))
         {
             var ps = p.Split(spt);
-            v = new float[ps.Length];
-            for (int i = 0; i < ps.Length; ++i)
+            for (int i = 0; i < ps.Length && v != null && i < v.Length; ++i)
             {
                 v[i] = Convert.ToInt32(ps[i]);
             }
