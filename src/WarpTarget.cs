@@ -116,9 +116,8 @@ public class WarpTarget : MonoBehaviour
         }
         else
         {
-            // When no target is found, the local position of the show transform is used as a world
-            // position.
-            mTargetPosition = mShowEffectTransform.transform.localPosition;
+            // When no target is found, the world position of the show transform is used.
+            mTargetPosition = mShowEffectTransform.transform.position;
         }
         
 		mOutEffect.gameObject.SetActive(false);	
