@@ -11,6 +11,7 @@ public class WeaponDefaultEffect : MonoBehaviour
     public Vector3 OffsetPosition = Vector3.zero;
     public bool AutoHide = false;
     ParticlePlayer _pariclePlayer;
+    Coroutine _delayDeactive;
 
     public bool IsPlaying
     {
@@ -19,6 +20,7 @@ public class WeaponDefaultEffect : MonoBehaviour
 
     public void Show()
     {
+        StopDelayDeactive();
         if (EffectObject != null)
             EffectObject.SetActive(true);
 
@@ -35,7 +37,8 @@ public class WeaponDefaultEffect : MonoBehaviour
         if (_pariclePlayer != null && !isDirect)
         {
             _pariclePlayer.Stop();
-            StartCoroutine(DelayDeactive());
+            StopDelayDeactive();
+            _delayDeactive = StartCoroutine(DelayDeactive());
         }
         else if (EffectObject != null)
         {
@@ -46,8 +49,18 @@ public class WeaponDefaultEffect : MonoBehaviour
     IEnumerator DelayDeactive()
     {
         yield return new WaitForSeconds(2f);
+        _delayDeactive = null;
         EffectObject.SetActive(false);
 
+    }
+
+    void StopDelayDeactive()
+    {
+        if (_delayDeactive != null)
+        {
+            StopCoroutine(_delayDeactive);
+            _delayDeactive = null;
+        }
     }
 
     public void Rotate(MSDirection dir)
