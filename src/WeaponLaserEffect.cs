@@ -12,6 +12,7 @@ public class WeaponLaserEffect : MonoBehaviour
     public bool AutoHide = false;
     ParticlePlayer _pariclePlayer;
     WeaponLaserData _weaponLaserData;
+    Coroutine _delayDeactive;
 
     public bool IsPlaying
     {
@@ -32,6 +33,11 @@ public class WeaponLaserEffect : MonoBehaviour
         if (EffectObject == null)
             return;
 
+        if (_delayDeactive != null)
+        {
+            StopCoroutine(_delayDeactive);
+            _delayDeactive = null;
+        }
 
         if (EffectObject != null && !EffectObject.activeSelf)
             EffectObject.SetActive(true);
@@ -95,7 +101,9 @@ public class WeaponLaserEffect : MonoBehaviour
                 _pariclePlayer.Stop();
             }
 
-            StartCoroutine(DelayDeactive());
+            if (_delayDeactive != null)
+                StopCoroutine(_delayDeactive);
+            _delayDeactive = StartCoroutine(DelayDeactive());
         }
         else if (EffectObject != null)
         {
