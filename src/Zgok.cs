@@ -364,10 +364,13 @@ public class Zgok : MSBossBase
                 }
                 else
                 {
-                    // If it is already at the appear point, the charge flags are cleared here
-                    // because no return walk will run.
+                    // If it is already at the appear point, no return walk is needed: the charge
+                    // ends here as at the end of the walk back.
+                    state = State.None;
                     _Attack4ing = false;
                     _Attack4Return = false;
+
+                    GoToAppearPosition();
                 }
 
                 break;
