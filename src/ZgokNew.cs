@@ -326,6 +326,10 @@ public class ZgokNew : MSBossBaseNew
         case "Attack_B":
             Attack2LeftEffect.SetActive(false);
             Attack2RightEffect.SetActive(false);
+            foreach (GameObject go in Attack2DamegeRange)
+            {
+                go.SetActive(false);
+            }
             GoToAppearPosition();
             break;
         case "Attack_D":
