@@ -166,7 +166,7 @@ public class EnemyDieState : DieState
 			leftMovePos = transform.position + new Vector3(-200, 0, 0);
 			rightMovePos = transform.position + new Vector3(200, 0, 0);
 		}
-		else if (_args.Event.Data.Name.Contains("MoveEnd "))
+		else if (_args.Event.Data.Name.Contains("MoveEnd"))
 		{
 			m_locomotion.Stop();
 			isDieMove = false;
@@ -383,7 +383,7 @@ public class EnemyDieState : DieState
 			}
 
 			// 随机选择动画效果
-			if (AnimationNameList.Count > 1)
+			if (AnimationNameList.Count > 0)
 			{
 				m_animationName = AnimationNameList[Random.Range(0, AnimationNameList.Count)];
 			}
