@@ -79,13 +79,15 @@ public class EnemyRepeatActionState : MSState
 		// zero.
 		m_repeatCount = 1;
 
+		m_skeletonAnim.state.Complete -= OnComplete;
+		m_skeletonAnim.state.Complete += OnComplete;
+
 		PlayAnimation();
 	}
 
 	public override void EndState()
 	{
-		// Unsubscribing here means a later BeginState gets no completion callback until
-		// InitializeAfterLoadData runs again.
+		// Unsubscribing here; a later BeginState subscribes the completion callback again.
 		m_skeletonAnim.state.Complete -= OnComplete;
 	}
 
