@@ -356,8 +356,10 @@ public class ZgokNew : MSBossBaseNew
                 }
                 else
                 {
+                    this.state = MSBossBaseNew.State.None;
                     _Attack4ing = false;
                     _Attack4Return = false;
+                    GoToAppearPosition();
                 }
             }
             break;
