@@ -335,6 +335,11 @@ public class Zgok : MSBossBase
             case "Attack_B":
                 Attack2LeftEffect.SetActive(false);
                 Attack2RightEffect.SetActive(false);
+
+                foreach (GameObject item in Attack2DamegeRange)
+                {
+                    item.SetActive(false);
+                }
                 GoToAppearPosition();
                 break;
 
