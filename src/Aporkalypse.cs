@@ -209,6 +209,9 @@ public class Aporkalypse : MSBossBase {
 					for(int i=0; i < _attack2Set._hitEffects.Length; i++) {
 						_attack2Set._hitEffects[i].SetActive(false);	
 					}
+					for(int i=0; i < _attack2Set._damageRanges.Length; i++) {
+						_attack2Set._damageRanges[i].SetActive(false);
+					}
 					StartCoroutine(SetIdle(Attack2DelayTime));
 				}
 				break;
