@@ -88,6 +88,8 @@ public class ActionShake : MSComponent
                 // The local position is saved so Stop can restore it after the shake moves the
                 // target.
                 m_targets[i].originLocalPosition = m_targets[i].trans.localPosition;
+                if (m_targets[i].shakeTweener != null)
+                    m_targets[i].shakeTweener.Kill();
                 m_targets[i].shakeTweener = HOTween.Shake(m_targets[i].trans, m_time, m_shakeTweenParam, 0.1f, 0.12f);
             }
         }
