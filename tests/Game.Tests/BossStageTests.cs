@@ -78,5 +78,62 @@ namespace Game.Tests
                     "still charging at " + boss.transform.position + "\n" + string.Join("\n", EngineLoop.LoggedErrors));
             });
         }
+
+        [Fact]
+        public void ZgoksBombardmentIsOverOnceItEnds()
+        {
+            BattleStartTests.InGame(() =>
+            {
+                BattleScene.Build("3-10");
+                EngineLoop.LoadScene(BattleScene.Level);
+                BattleScene.Until(3f, () => Object.FindObjectOfType<ZgokNew>() != null && Battle.Instance.IsRunning, () => { });
+                ZgokNew boss = Object.FindObjectOfType<ZgokNew>();
+                boss.BossEffectShow();
+                BattleScene.Until(10f, () => boss._state == MSBossBaseNew.State.Idle || boss._state == MSBossBaseNew.State.Search, () => { });
+                // the hero steps where the bombardment falls; its hits counted
+                int hits = 0;
+                foreach (GameObject range in boss.Attack2DamegeRange)
+                {
+                    TriggerBox box = range.GetComponent<TriggerBox>();
+                    TriggerBox.OnDamage damage = box.TriggerDamage;
+                    box.TriggerDamage = () => { hits++; damage(); };
+                }
+                typeof(ZgokNew).GetMethod("Start_Pattern_2", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(boss, null);
+                BattleScene.Until(2f, () => boss.Attack2DamegeRange[1].activeSelf, () => { });
+                Transform hero = Battle.Instance.MainHero.transform;
+                Vector3 place = new Vector3(boss.Attack2Dummy.transform.position.x, 1f, hero.position.z);
+                hero.position = place;
+                BattleScene.Until(5f, () => boss._state != MSBossBaseNew.State.Attack2, () => { });
+                int hit = hits;
+                Assert.True(hit > 0);
+
+                // once it has ended, stepping out and back in is no hit
+                hero.position = place - new Vector3(1000f, 0f, 0f);
+                BattleScene.Until(0.5f, () => false, () => { });
+                hero.position = place;
+                BattleScene.Until(0.5f, () => false, () => { });
+                Assert.Equal(hit, hits);
+            });
+        }
+
+        [Fact]
+        public void ZgoksChargeAtItsPlaceEndsOnce()
+        {
+            BattleStartTests.InGame(() =>
+            {
+                BattleScene.Build("3-10");
+                EngineLoop.LoadScene(BattleScene.Level);
+                BattleScene.Until(3f, () => Object.FindObjectOfType<ZgokNew>() != null && Battle.Instance.IsRunning, () => { });
+                ZgokNew boss = Object.FindObjectOfType<ZgokNew>();
+                boss.BossEffectShow();
+                BattleScene.Until(10f, () => boss._state == MSBossBaseNew.State.Idle, () => { });
+                // the hero stands right at the boss, which charges where it stands: its slam, then back
+                Transform hero = Battle.Instance.MainHero.transform;
+                hero.position = new Vector3(boss.transform.position.x, 1f, hero.position.z);
+                typeof(ZgokNew).GetMethod("Start_Pattern_4", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(boss, null);
+                Assert.True(BattleScene.Until(5f, () => boss._state != MSBossBaseNew.State.Attack4, () => { }),
+                    "still slamming at " + boss.transform.position);
+            });
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
@@ -58,6 +60,85 @@ namespace Game.Tests
             Assert.True(boss.IsRunning);
             Assert.Equal(TaskStatus.Success, boss.AITree.ExecutionStatus);
             Assert.Empty(EngineLoop.LoggedErrors);
+        }
+
+        // An enemy of the older scripts (MSGameObject) standing by default, with its data, its
+        // locomotion, the given state, a controller and a main model holding the given clips.
+        private static MSGameObject MakeOlderEnemy<TState>(params string[] clips) where TState : MSState
+        {
+            GameObject root = new GameObject("Enemy");
+            root.SetActive(false);
+            root.AddComponent<CharacterController>();
+            root.AddComponent<Locomotion>();
+            MSEnemyInfo info = new MSEnemyInfo();
+            info.BasePrefabName = "MSEnemy";
+            typeof(MSEnemyData).GetField("m_msEnemyInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(root.AddComponent<MSEnemyData>(), info);
+            root.AddComponent<StateController>();
+            root.AddComponent<StandState>().IsDefault = true;
+            root.AddComponent<TState>();
+            root.AddComponent<MSControllerBase>();
+            MSGameObject enemy = root.AddComponent<MSGameObject>();
+            typeof(MSGameObject).GetField("m_componentsObject", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(enemy, root);
+            GameObject model = new GameObject("Model");
+            model.tag = "MainModel";
+            model.transform.parent = root.transform;
+            SkeletonDataAsset asset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            foreach (string clip in clips)
+            {
+                asset.GetSkeletonData(true).AddAnimation(new Spine.Animation(clip, new List<Spine.Timeline>(), 0.5f));
+            }
+            model.AddComponent<SkeletonAnimation>().skeletonDataAsset = asset;
+            root.SetActive(true);
+            return enemy;
+        }
+
+        [Fact]
+        public void EnemyFrightenedTwiceInOneLifeResumesEachTime()
+        {
+            // An enemy of the older scripts that catches sight of the hero plays its Frighten clip
+            // with its controller paused; the clip's end resumes the controller, the second time too.
+            EngineLoop.Reset();
+            MSGameObject enemy = MakeOlderEnemy<EnemyRepeatActionState>("Stand_Front_", "Frighten");
+            enemy.InitializeAfterLoadData();
+
+            for (int i = 0; i < 2; i++)
+            {
+                enemy.DoAction(StateType.RepeatAcion);
+                enemy.PauseController();
+                EngineLoop.RunSeconds(1f);
+                Assert.True(enemy.Controller.enabled);
+                enemy.DoAction(StateType.Stand);
+                EngineLoop.Run(1);
+                Assert.Equal(StateType.Stand, enemy.GetCurState);
+            }
+            Assert.Empty(EngineLoop.LoggedErrors);
+        }
+
+        [Fact]
+        public void EnemyWithOneGunDeathClipPlaysItAndFinishesDying()
+        {
+            // Shot dead, an enemy whose skeleton holds a single gun death clip, "Gun_Die1", plays it
+            // and, at its end, leaves the death state.
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            lua.Start();
+            try
+            {
+                new GameObject("Sound").AddComponent<SoundController>();
+                MSGameObject enemy = MakeOlderEnemy<EnemyDieState>("Stand_Front_", "Gun_Die1");
+                enemy.InitializeAfterLoadData();
+
+                enemy.DoAction(StateType.Die);
+                EngineLoop.Run(1);
+                Assert.Equal("Gun_Die1", enemy.MainModel.animationName);
+                EngineLoop.RunSeconds(1f);
+                Assert.Equal(StateType.Stand, enemy.GetCurState);
+                Assert.Empty(EngineLoop.LoggedErrors);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
         }
     }
 }

@@ -185,5 +185,25 @@ namespace Game.Tests
                 mgr.Destroy();
             }
         }
+
+        [Fact]
+        public void GridSortsItsChildrenWithALuaComparator()
+        {
+            EngineLoop.Reset();
+            var mgr = new LuaScriptMgr();
+            try
+            {
+                UIGrid grid = new GameObject("Grid").AddComponent<UIGrid>();
+                foreach (string name in new[] { "b", "c", "a" }) new GameObject(name).transform.parent = grid.transform;
+                var byName = (LuaInterface.LuaFunction)mgr.DoString(@"return function(a, b)
+                    if a.name < b.name then return -1 elseif a.name > b.name then return 1 end return 0 end")[0];
+                Util.SetGridSortDelegate(grid.gameObject, byName);
+                Assert.Equal(new[] { "a", "b", "c" }, grid.GetChildList().ConvertAll(t => t.name));
+            }
+            finally
+            {
+                mgr.Destroy();
+            }
+        }
     }
 }
