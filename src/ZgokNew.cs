@@ -326,6 +326,10 @@ public class ZgokNew : MSBossBaseNew
         case "Attack_B":
             Attack2LeftEffect.SetActive(false);
             Attack2RightEffect.SetActive(false);
+            foreach (GameObject go in Attack2DamegeRange)
+            {
+                go.SetActive(false);
+            }
             GoToAppearPosition();
             break;
         case "Attack_D":
@@ -352,8 +356,10 @@ public class ZgokNew : MSBossBaseNew
                 }
                 else
                 {
+                    this.state = MSBossBaseNew.State.None;
                     _Attack4ing = false;
                     _Attack4Return = false;
+                    GoToAppearPosition();
                 }
             }
             break;
