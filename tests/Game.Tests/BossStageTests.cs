@@ -63,14 +63,9 @@ namespace Game.Tests
         {
             BattleStartTests.InGame(() =>
             {
-                BattleScene.Build("4-10");
-                EngineLoop.LoadScene(BattleScene.Level);
-                BattleScene.Until(3f, () => Object.FindObjectOfType<IronNokanaNew>() != null && Battle.Instance.IsRunning, () => { });
-                IronNokanaNew boss = Object.FindObjectOfType<IronNokanaNew>();
                 // shown as its trigger shows it, then charged as its close attack starts
-                boss.BossEffectShow();
-                BattleScene.Until(10f, () => boss._state == MSBossBaseNew.State.Idle || boss._state == MSBossBaseNew.State.Search, () => { });
-                typeof(IronNokanaNew).GetMethod("Start_CloseAttack", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(boss, null);
+                IronNokanaNew boss = ShownBoss<IronNokanaNew>("4-10");
+                StartPattern(boss, "Start_CloseAttack");
                 Assert.Equal(MSBossBaseNew.State.CloseAttack, boss._state);
 
                 // its finisher, played once at the edge, sends it back
@@ -84,12 +79,7 @@ namespace Game.Tests
         {
             BattleStartTests.InGame(() =>
             {
-                BattleScene.Build("3-10");
-                EngineLoop.LoadScene(BattleScene.Level);
-                BattleScene.Until(3f, () => Object.FindObjectOfType<ZgokNew>() != null && Battle.Instance.IsRunning, () => { });
-                ZgokNew boss = Object.FindObjectOfType<ZgokNew>();
-                boss.BossEffectShow();
-                BattleScene.Until(10f, () => boss._state == MSBossBaseNew.State.Idle || boss._state == MSBossBaseNew.State.Search, () => { });
+                ZgokNew boss = ShownBoss<ZgokNew>("3-10");
                 // the hero steps where the bombardment falls; its hits counted
                 int hits = 0;
                 foreach (GameObject range in boss.Attack2DamegeRange)
@@ -98,7 +88,7 @@ namespace Game.Tests
                     TriggerBox.OnDamage damage = box.TriggerDamage;
                     box.TriggerDamage = () => { hits++; damage(); };
                 }
-                typeof(ZgokNew).GetMethod("Start_Pattern_2", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(boss, null);
+                StartPattern(boss, "Start_Pattern_2");
                 BattleScene.Until(2f, () => boss.Attack2DamegeRange[1].activeSelf, () => { });
                 Transform hero = Battle.Instance.MainHero.transform;
                 Vector3 place = new Vector3(boss.Attack2Dummy.transform.position.x, 1f, hero.position.z);
@@ -121,19 +111,32 @@ namespace Game.Tests
         {
             BattleStartTests.InGame(() =>
             {
-                BattleScene.Build("3-10");
-                EngineLoop.LoadScene(BattleScene.Level);
-                BattleScene.Until(3f, () => Object.FindObjectOfType<ZgokNew>() != null && Battle.Instance.IsRunning, () => { });
-                ZgokNew boss = Object.FindObjectOfType<ZgokNew>();
-                boss.BossEffectShow();
-                BattleScene.Until(10f, () => boss._state == MSBossBaseNew.State.Idle, () => { });
+                ZgokNew boss = ShownBoss<ZgokNew>("3-10");
                 // the hero stands right at the boss, which charges where it stands: its slam, then back
                 Transform hero = Battle.Instance.MainHero.transform;
                 hero.position = new Vector3(boss.transform.position.x, 1f, hero.position.z);
-                typeof(ZgokNew).GetMethod("Start_Pattern_4", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(boss, null);
+                StartPattern(boss, "Start_Pattern_4");
                 Assert.True(BattleScene.Until(5f, () => boss._state != MSBossBaseNew.State.Attack4, () => { }),
                     "still slamming at " + boss.transform.position);
             });
+        }
+
+        // The boss of a boss stage, shown as its trigger shows it, once it stands or searches.
+        private static T ShownBoss<T>(string stage) where T : MSBossBaseNew
+        {
+            BattleScene.Build(stage);
+            EngineLoop.LoadScene(BattleScene.Level);
+            BattleScene.Until(3f, () => Object.FindObjectOfType<T>() != null && Battle.Instance.IsRunning, () => { });
+            T boss = Object.FindObjectOfType<T>();
+            boss.BossEffectShow();
+            BattleScene.Until(10f, () => boss._state == MSBossBaseNew.State.Idle || boss._state == MSBossBaseNew.State.Search, () => { });
+            return boss;
+        }
+
+        // Starts one of the boss's attack patterns, as its own pattern choice does.
+        private static void StartPattern(MSBossBaseNew boss, string pattern)
+        {
+            boss.GetType().GetMethod(pattern, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(boss, null);
         }
     }
 }
