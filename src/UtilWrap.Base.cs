@@ -5,7 +5,8 @@ using UnityEngine;
 /// <summary>
 /// The handlers of the first entries UtilWrap.Register lists (number and string helpers, clicks,
 /// Lua paths, logging, children and tweens), New, GetClassType and the three fields; the other
-/// handlers are in UtilWrap.2.cs to UtilWrap.6.cs.
+/// handlers are in UtilWrap.Widgets.cs, UtilWrap.ListsAndResources.cs, UtilWrap.SkeletonsAndBattle.cs,
+/// UtilWrap.ObjectsAndSectors.cs and UtilWrap.ParticlesAndServer.cs, in the order Register lists them.
 /// </summary>
 public partial class UtilWrap
 {
