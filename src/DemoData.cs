@@ -1,118 +1,102 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
-using LuaInterface;
 
-public class BattleTeamManagerMemberInfo
+[Serializable]
+public class DemoSlugData
 {
-    public BattleTeamManagerMemberInfo(int memberGid, bool isHero)
-    {
-        MemberGID = memberGid;
-        IsHero = isHero;
-    }
-    public int MemberGID { get; set; }
-    public bool IsHero { get; set; }
+    public int SlugConfigId;
+    public int SlugHp;
+    public int SlugDamage;
+    public int SlugDefence;
+    public int WeaponIndex;
+    public int Skill1;
+    public int Skill2;
+    public int Skill3;
 }
-/// <summary>
-/// Process-wide holder of the current battle team; members come from Lua unless demo data is on.
-/// </summary>
-public class BattleTeamManager
+
+public static class DemoData
 {
-    private int battleTeamId;
-    private List<BattleTeamManagerMemberInfo> fightTeam = new List<BattleTeamManagerMemberInfo>();
+    public static int HeroConfigId { get; set; }
+    public static int HeroHp { get; set; }
+    public static int HeroDamage { get; set; }
+    public static int HeroDefence { get; set; }
+    public static int HeroCrit { get; set; }
+    public static int HeroCritRate { get; set; }
 
-    private static BattleTeamManager instance = null;
-    private static readonly object padlock = new object();
+    private static bool _useDemoData = false;
 
-    public BattleTeamManager()
-    {
-    }
-
-    public static BattleTeamManager GetInstance
-    {
-        get
-        {
-            // Lock makes the lazy creation happen once even if two threads ask at the same time.
-            lock (padlock)
-            {
-                if (instance == null)
-                {
-                    instance = new BattleTeamManager();
-                }
-                return instance;
-            }
-        }
-    }
-
-    public int BattleTeamId
+    public static bool useDemoData
     {
         get
         {
-            return battleTeamId;
+            return _useDemoData;
         }
-        set 
+        set
         {
-            battleTeamId = value;
-        }
-    }
-
-    public List<BattleTeamManagerMemberInfo> FightTeam
-    {
-        get
-        {
-            // In demo mode the list is returned as set, so demo data assigned through the setter
-            // survives.
-            if (DemoData.useDemoData)
-            {
-                return fightTeam;
-            }
-            // Outside demo mode the list is cleared on every read and rebuilt from Lua, so the
-            // count check below always passes and anything added by callers is lost on the next
-            // read.
-            fightTeam.Clear();
-            if (fightTeam.Count <= 0)
-            {
-                // Expects the first return value to be a table of tables with MemberGID and IsHero
-                // keys; a missing key or a non-integer MemberGID throws here.
-                object[] param = Util.CallMethod("BattleTeamManager", "GetFightTeam", new object[0]);
-                LuaTable t = param[0] as LuaTable;
-                System.Collections.IDictionaryEnumerator iter = t.GetEnumerator();
-                iter.Reset();
-                while (iter.MoveNext())
-                {
-                    LuaTable tableInfo = iter.Value as LuaTable;
-                    int memberGid = int.Parse(tableInfo["MemberGID"].ToString());
-                    string isHeroStr = tableInfo["IsHero"].ToString();
-                    bool isHero = false;
-                    // Lua booleans stringify as "True"; any other text, including "true", counts
-                    // as not a hero.
-                    if (isHeroStr == "True")
-                    {
-                        isHero = true;
-                    }
-                    else
-                    {
-                        isHero = false;
-                    }
-                    fightTeam.Add(new BattleTeamManagerMemberInfo(memberGid, isHero));
-                }
-            }
-            return fightTeam;
-        }
-        set 
-        {
-            fightTeam = value;
+            _useDemoData = value;
         }
     }
 
     /// <summary>
-    /// 重置战斗队伍数据
+    /// Filled by GameDemo on enable; GetSlugInfo needs it set.
     /// </summary>
-    public void ResetFightTeamInfo()
+    public static DemoSlugData[] DemoSlugData = null;
+    public static bool useLocalConfig
     {
-        BattleTeamId = 0;
-        // Clears only the list the getter has just rebuilt, so outside demo mode the next read of
-        // FightTeam fills it again from Lua.
-        FightTeam.Clear();
+        get
+        {
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// gId is 1-based: gId 1 reads element 0, and gId equal to Length reads the last element; gId
+    /// must be at least 1.
+    /// </summary>
+    public static BagSlugInfo GetSlugInfo(int gId)
+    {
+        if (gId > DemoSlugData.Length || DemoSlugData[gId-1] == null)
+            return null;
+
+        BagSlugInfo slugInfo = new BagSlugInfo();
+
+        slugInfo.gId = gId;
+        slugInfo.configId = DemoSlugData[gId - 1].SlugConfigId;
+		// Fixed values; hp, damage and defence come from the demo entry, and every bonus is zero,
+		// so the stats equal the demo values alone.
+		slugInfo.type = 1;
+		slugInfo.breakLevel = 1;
+		slugInfo.cardId = 1;
+		slugInfo.itemName = string.Empty;
+		slugInfo.goodsDes = string.Empty;
+		slugInfo.stack = 0;
+		slugInfo.expireTime = 0;
+		slugInfo.strengthLevel = 0;
+		slugInfo.refineLevel = 0;
+		slugInfo.refineExp = 0;
+		slugInfo.level = 0;
+		slugInfo.exp = 0;
+		
+		slugInfo.hp = DemoSlugData[gId - 1].SlugHp;
+		slugInfo.damage = DemoSlugData[gId - 1].SlugDamage;
+		slugInfo.defence = DemoSlugData[gId - 1].SlugDefence;
+		slugInfo.crit = 0;
+		slugInfo.critRate = 0;
+		
+		slugInfo.damageAddtion = 0f;
+		slugInfo.damageRedution = 0f;
+		slugInfo.power = 0;
+		
+		slugInfo.talentPointHp = 0;
+		slugInfo.talentPointDamage = 0;
+		slugInfo.talentPointDefence = 0;
+		slugInfo.talentPointCrit = 0;
+		
+		slugInfo.equipAddHp = 0;
+		slugInfo.equipAddDamage = 0;
+		slugInfo.equipAddDefence = 0;
+		slugInfo.equipAddCrit= 0;
+
+        return slugInfo;
     }
 }
