@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Purchase and account jobs: the pay path through SDKManager and the platform SDK stand-in.
+    // Purchases and accounts: the pay path through SDKManager and the platform SDK stand-in.
     public class AccountTests
     {
         [Fact]

@@ -3,9 +3,9 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 30: the arena screen's HP bars follow the fighters, as the host runs --battle=pvp: the
+    // The arena screen's HP bars follow the fighters, as the host runs --battle=pvp: the
     // bundle's UIPopupPVPBattle hooks each fighter's OnSetHP when it enters the floor, so each bar
-    // shows its fighter's share of HP after each hit, down to 0 for the fallen. Issue 35: the player's
+    // shows its fighter's share of HP after each hit, down to 0 for the fallen. The player's
     // slug is of the rival slug's card (the same id on both sides), and each side keeps its own bar.
     public class ArenaHpBarTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 20: the battle start, as the host runs it after entering the game: the demo battle
+    // The battle start, as the host runs it after entering the game: the demo battle
     // scene (BattleScene) loads stage 1-1, the bundle's GamePlay sets the battle going, and the
     // player, on the battle screen only, plays it to the mission's clear.
     public class BattleStartTests

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 27: a boss stage, as the host runs it: the stage loader places the zone of the stage's
+    // A boss stage, as the host runs it: the stage loader places the zone of the stage's
     // boss, the hero walks in, the boss appears with its warning screen and music and fights with
     // its script's patterns and summons until the hero's shots kill it and the mission is cleared.
     public class BossStageTests

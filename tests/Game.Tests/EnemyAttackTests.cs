@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 24: the enemies attack. The bundle's object factory hands each monster its targets (the
+    // The enemies attack. The bundle's object factory hands each monster its targets (the
     // team), the rebels' AI tree moves them into their skill's range and casts it, and the
     // skill rows give the range, the damage and the critical factor.
     public class EnemyAttackTests

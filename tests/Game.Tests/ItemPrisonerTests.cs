@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 26: items that take effect and prisoners that are rescued: the item and prisoner trees
+    // Items that take effect and prisoners that are rescued: the item and prisoner trees
     // (AIItem, AIPrisoner), the items' buffs, the buffs' IsCan* columns, and the survival's
     // prisoner with its reward.
     public class ItemPrisonerTests

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 7: scripts run through LuaScriptMgr on a real Lua 5.1; wraps are bound by LuaBinder on first use.
+    // Scripts run through LuaScriptMgr on a real Lua 5.1; wraps are bound by LuaBinder on first use.
     public class LuaTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Camera and map jobs: the camera follows the hero inside the open sectors, and clearing a
+    // The camera and the map: the camera follows the hero inside the open sectors, and clearing a
     // sector opens the next one.
     public class MapTests
     {

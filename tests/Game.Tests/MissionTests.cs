@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Mission and PvP jobs.
+    // Missions and PvP.
     public class MissionTests
     {
         class CountingSkill : MSSkill

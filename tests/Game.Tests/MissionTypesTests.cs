@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 28: the other mission types, as the host runs them with --battle=1-2 and
+    // The other mission types, as the host runs them with --battle=1-2 and
     // --battle=defence: stage 1-2's missions (the prisoners rescued within the time, the last
     // sector reached) on the clock and the prisoner counter, and the defence scene's
     // enemies-left label counting the wave stage's enemies down.

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 25: the player's side on the battle screen, as the host plays stage 1-1: the slug's AI
+    // The player's side on the battle screen, as the host plays stage 1-1: the slug's AI
     // tree casts its gun when its controller puts it in the Skill state, the battle screen's skill
     // slots get the boarded slug's skills from the bundle's BattleUIManager and cast them with their
     // cool-down, and the hero turned left aims left and hits an enemy on its left; with the fire

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 6: the plug-in stand-ins driven through the game's own components on the frame loop.
+    // The plug-in stand-ins driven through the game's own components on the frame loop.
     public class PluginTests
     {
         static void SetField(object target, string name, object value)

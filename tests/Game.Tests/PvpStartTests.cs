@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 21: the arena's start, as the host runs it with --battle=pvp: the player challenges,
+    // The arena's start, as the host runs it with --battle=pvp: the player challenges,
     // the bundle's PvpPlay hands Util.PVPStart the rival's team and loads the arena scene
     // (PvpScene), whose loader object puts both teams on their floors and starts the count-down;
     // the fighters fight on their own to the first fallen floor and the result.
@@ -36,7 +36,7 @@ namespace Game.Tests
             });
         }
 
-        // Issue 35: the rival's hero reads the rival's defence, as its other stats: at 550 the
+        // The rival's hero reads the rival's defence, as its other stats: at 550 the
         // player's shots on it are halved, while the rival's on the player's hero are not.
         [Fact]
         public void RivalHerosDefenceHalvesThePlayersHitsOnIt()

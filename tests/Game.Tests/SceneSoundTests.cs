@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 29: the scenes' sound. The battle scene's SoundStart makes the game's MasterAudio from
+    // The scenes' sound. The battle scene's SoundStart makes the game's MasterAudio from
     // the prefab Sound/NewMasterAudio; the stage's music, the hero's jump and shots and an enemy's
     // death (the bundle's Data/SoundData) play through its groups and the host tells each one.
     public class SceneSoundTests

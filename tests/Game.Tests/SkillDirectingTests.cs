@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 31: the skill directing and its post effects, through the survival hero's grenade. The
+    // The skill directing and its post effects, through the survival hero's grenade. The
     // hero's MSHeroData row names its grenade skill, which the factory spawns from the "MSSkill"
     // pool; the player presses the HUD's grenade button (MSHeroController.OnPress_SubWeaponFire),
     // HeroSkillState throws the skill's bullet, whose TriggerDirecting turns on the skill row's hit

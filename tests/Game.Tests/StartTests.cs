@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 11: the start on the frame loop, from scene 0 to the parsed server list, through the
+    // The start on the frame loop, from scene 0 to the parsed server list, through the
     // host's scenes and prefabs (StartScene) with the SDK and platform server stand-ins.
     public class StartTests
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 21: the survival's start, as the host runs it after entering the game: the survival
+    // The survival's start, as the host runs it after entering the game: the survival
     // scene (SurvivalScene) loads, the bundle's SurvivalPlay does the data load and sends
     // "SurvivalDataLoad", AliveModeManager makes the first phase's map and the hero, and the
     // player, on the HUD only, plays its waves through the phase change to the clear.

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 21: the wave mode's start, as the host runs it with --battle=wave: the wave scene
+    // The wave mode's start, as the host runs it with --battle=wave: the wave scene
     // (WaveScene, the wave manager and its HUD) with the demo battle of the wave stage added, the
     // bundle's GamePlay sets the battle going, the mission start lets the first wave out and the
     // next follows once it is dead; the player, on the battle screen only, plays it to the change
