@@ -507,10 +507,10 @@ public static class BattleScene
             HeroObject hero = Battle.Instance.MainHero;
             if (hero != null)
             {
-                int h = (int)hero.GetHp();
+                int h = hero.GetHp();
                 MSUnitObject at = Battle.Instance.CurController ?? hero;
-                HeroHit(h, (int)hero.GetMaxHp(), () => Who(hero.DamagedCaster), HpBar);
-                Hero(h, "hero at " + Pos(at) + (at != hero ? " in the slug" : "") + ", HP " + h + "/" + (int)hero.GetMaxHp());
+                HeroHit(h, hero.GetMaxHp(), () => Who(hero.DamagedCaster), HpBar);
+                Hero(h, "hero at " + Pos(at) + (at != hero ? " in the slug" : "") + ", HP " + h + "/" + hero.GetMaxHp());
                 // the hero's shots: its main skill and what it takes off
                 Skill skill = hero.GetMainSkill();
                 if (skill != null && skill.ID != mainSkill)
@@ -531,7 +531,7 @@ public static class BattleScene
                     dead.Remove(m);
                     hp.Remove(m);
                 }
-                int h = (int)m.GetHp();
+                int h = m.GetHp();
                 float from;
                 if (!moving.TryGetValue(m, out from))
                 {

@@ -94,7 +94,7 @@ public static class DefenceScene
             foreach (MonsterObject m in UnityEngine.Object.FindObjectsOfType<MonsterObject>())
             {
                 if (m.GetUnitInfo() == null || dead.Contains(m)) continue;
-                int h = (int)m.GetHp();
+                int h = m.GetHp();
                 UnitHp(m, "enemy " + m.Name + " " + m.ID, h, m.IsDead, () => " comes at " + BattleScene.Pos(m) + ", HP " + h, was => " HP " + was + " -> " + h);
             }
             TellNews();

@@ -147,16 +147,16 @@ public static class WaveScene
                 Label("HUD kill counter", wave.labelEnemyCount);
             }
             HeroObject hero = Battle.Instance.MainHero;
-            if (hero != null) HeroHit((int)hero.GetHp(), (int)hero.GetMaxHp(), () => BattleScene.Who(hero.DamagedCaster), BattleScene.HpBar);
-            if (hero != null && (int)hero.GetHp() != heroHp)
+            if (hero != null) HeroHit(hero.GetHp(), hero.GetMaxHp(), () => BattleScene.Who(hero.DamagedCaster), BattleScene.HpBar);
+            if (hero != null && hero.GetHp() != heroHp)
             {
-                heroHp = (int)hero.GetHp();
-                report("hero HP " + heroHp + "/" + (int)hero.GetMaxHp());
+                heroHp = hero.GetHp();
+                report("hero HP " + heroHp + "/" + hero.GetMaxHp());
             }
             foreach (MonsterObject m in UnityEngine.Object.FindObjectsOfType<MonsterObject>())
             {
                 if (m.GetUnitInfo() == null || dead.Contains(m)) continue;
-                int h = (int)m.GetHp();
+                int h = m.GetHp();
                 UnitHp(m, "enemy " + m.Name + " " + m.ID, h, m.IsDead, () => " comes at " + BattleScene.Pos(m) + ", HP " + h, was => " HP " + was + " -> " + h);
             }
             TellSounds();

@@ -30,7 +30,7 @@ namespace Game.Tests
                         damage.Init(rebel.GetUnitInfo(), hero.GetUnitInfo());
                         damage.Calc(3f);
                         hero.HandleDamage(rebel, damage);
-                        hurt = (int)hero.GetHp();
+                        hurt = hero.GetHp();
                     }
                 });
 
