@@ -723,7 +723,7 @@ public static class BattleScene
     /// </summary>
     static void SlugFight(Action<string> report)
     {
-        SlugObject slug = (SlugObject)Battle.Instance.CurSlug;
+        SlugObject slug = Battle.Instance.CurSlug;
         Stick(1);
         Until(3f, () => TargetAhead(450f), watch.Look);
         Stick(0);
