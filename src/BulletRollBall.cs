@@ -102,10 +102,10 @@ public class BulletRollBall : NewBullet
         }
         // Z is saved and restored so the controller's collision response cannot push the bullet
         // off its depth plane.
-        float t = gameObject.transform.position.z;
+        float savedZ = gameObject.transform.position.z;
         _charController.Move(move * Time.fixedDeltaTime);
         // HACK: z value lead to monster dissappear sometimes.
-        gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, t);
+        gameObject.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, savedZ);
 
         // _startPosition is only set on landing, so this height check runs only after the first
         // floor contact.

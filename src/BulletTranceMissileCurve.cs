@@ -220,13 +220,13 @@ public class BulletTranceMissileCurve : NewBullet
 		for(float i=1;i<=num;i++){
 			Vector3 pathPosition = Vector3.Lerp(_cachedTrans.position,m_targetPosition,i*1/(num+1));
 			
-			Vector3 vector3 = _cachedTrans.up;
-			vector3.y = Mathf.Abs(vector3.y);
+			Vector3 offsetDirection = _cachedTrans.up;
+			offsetDirection.y = Mathf.Abs(offsetDirection.y);
 			if (i % 2 != 0) {						
-				pathPosition += vector3 * offset;
+				pathPosition += offsetDirection * offset;
 			}else{
-				vector3.y = -vector3.y;
-				pathPosition += vector3 * offset;
+				offsetDirection.y = -offsetDirection.y;
+				pathPosition += offsetDirection * offset;
 			}
 			pathPosition.z =_cachedTrans.position.z;
 			moveTurnTarget2.Add(pathPosition);

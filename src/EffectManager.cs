@@ -84,12 +84,12 @@ public class EffectManager : MonoBehaviour
             effectDic.TryGetValue(effectName, out ptr);
             // Spine effects are reinitialized on each spawn so a reused pooled instance restarts
             // from its first frame.
-            Transform sdesfd = effectSpawnPool.Spawn(ptr.prefab, pos, ptr.prefab.rotation);
-            if (sdesfd.GetComponent<SkeletonAnimation>())
+            Transform effectTrans = effectSpawnPool.Spawn(ptr.prefab, pos, ptr.prefab.rotation);
+            if (effectTrans.GetComponent<SkeletonAnimation>())
             {
-                sdesfd.GetComponent<SkeletonAnimation>().Initialize();
+                effectTrans.GetComponent<SkeletonAnimation>().Initialize();
             }
-            return sdesfd;
+            return effectTrans;
         }
         else
         {

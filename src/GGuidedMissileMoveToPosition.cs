@@ -116,9 +116,9 @@ public class GGuidedMissileMoveToPosition : GPositionSetter
             // missile aims straight at it.
             damping += Time.deltaTime;
             float angle = MSUtil.GetAngle(m_cachedTrans.position, nextTaget);
-            Quaternion tmp = Quaternion.Euler(new Vector3(0, 0, angle));
-			Quaternion tmp2 = Quaternion.Slerp(m_cachedTrans.localRotation, tmp, damping);
-			m_cachedTrans.localRotation = tmp2;
+            Quaternion targetRotation = Quaternion.Euler(new Vector3(0, 0, angle));
+			Quaternion slerp = Quaternion.Slerp(m_cachedTrans.localRotation, targetRotation, damping);
+			m_cachedTrans.localRotation = slerp;
         }
     }
 
