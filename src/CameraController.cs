@@ -162,9 +162,9 @@ public class CameraController : MonoBehaviour, IGSectorIDProvider
     private void TryReleaseFloodAttackMode()
     {
         MSGameObject slug = _player.GetComponent<MSGameObject>();
-        BoardSlug gnomeController = slug.ComponentsObject.GetComponent<BoardSlug>();
+        BoardSlug boardSlug = slug.ComponentsObject.GetComponent<BoardSlug>();
 
-        if (gnomeController.enabled == false)
+        if (boardSlug.enabled == false)
         {
             return;
         }

@@ -81,11 +81,11 @@ public class GameStartHelper : MonoBehaviour
         }
         foreach (var data in AssetUpdate.persistentSetting.AssetsList)
         {
-            int strV1 = AssetUpdate.streamingSetting.GetVesion(data.Value.Name);
-            int strV2 = data.Value.Version;
+            int bundledVersion = AssetUpdate.streamingSetting.GetVesion(data.Value.Name);
+            int savedVersion = data.Value.Version;
             // Only a strictly newer saved version wins. With bundled 3 and saved 4 the saved entry
             // is used; equal versions keep the bundled one.
-            if (strV1 < strV2)
+            if (bundledVersion < savedVersion)
             {
                 AssetManager.Instance.SetAssetsInfo(data.Value);
             }

@@ -101,7 +101,7 @@ public class GrowthyController : MonoBehaviour
     }
 
 	public static void BuyMoneyLog(string goodType, string uLV, string mrsn, string mrsn_dtl
-	                                ,int num1,int num2)
+	                                ,int moneyC,int moneyA)
     {
         MoneyLog money = new MoneyLog();
         money.L_TAG = goodType;
@@ -109,8 +109,8 @@ public class GrowthyController : MonoBehaviour
         money.L_MRSN = mrsn;
         money.L_MRSN_DTL = mrsn_dtl;
         money.L_EVT = string.Empty;
-        money.L_PMONEY_C = num1;
-        money.L_PMONEY_A = num2;
+        money.L_PMONEY_C = moneyC;
+        money.L_PMONEY_A = moneyA;
         WriteMoneyLog(money);
     }
 

@@ -7,11 +7,11 @@ public static class Helper{
     /// <summary>
     /// Equal values take the "not less" branch: (5,5,7) returns 2 and (5,5,5) returns 0.
     /// </summary>
-    public static int CompareString(int str0, int str1, int str2)
+    public static int CompareString(int a, int b, int c)
     {
-        int c0 = str0.CompareTo(str1);
-        int c1 = str0.CompareTo(str2);
-        int c2 = str1.CompareTo(str2);
+        int c0 = a.CompareTo(b);
+        int c1 = a.CompareTo(c);
+        int c2 = b.CompareTo(c);
 
         if (c0 < 0)  //a<b
         {
