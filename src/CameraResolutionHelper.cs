@@ -46,10 +46,10 @@ public class CameraResolutionHelper : MonoBehaviour {
             // For a 1136x768 screen at 568x320, dSH is 2.4 and dSW is 2. Height becomes 640 and
             // top becomes 64.
             if (dSH > dSW) {
-                height = (int)((float)(dSW * dstH));
+                height = (int)(dSW * dstH);
                 top = (h - height) / 2;
             } else if (dSH < dSW) {
-                width = (int)((float)(dSH * dstW));
+                width = (int)(dSH * dstW);
                 left = (w - width) / 2;
             }
             pixelRect = new Rect(left, top, w - 2 * left, h - 2 * top);

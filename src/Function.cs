@@ -9,7 +9,7 @@ public static class Function
         // Converts a screen point with origin at bottom-left into one centred on the screen with y
         // growing downward, e.g. on 800x600 the point (500, 100) becomes (100, 200). Screen.width
         // / 2 is integer division, so an odd width drops half a pixel.
-        return new Vector2((float)x - Screen.width / 2, Screen.height / 2 - (float)y);
+        return new Vector2(x - Screen.width / 2, Screen.height / 2 - y);
     }
 
     /* 터치를 시작했다면 true를 반환 */

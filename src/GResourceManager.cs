@@ -52,7 +52,7 @@ public class GResourceManager : GUnitySingleton<GResourceManager> {
         //加载静态资源
         Texture2D tex = LoadTexture2D<Texture2D>("UI/Icon/", texName);
         if (tex != null) {
-            texture.mainTexture = (Texture)tex;
+            texture.mainTexture = tex;
             // Bundled icons are always made pixel perfect. isMakePixelPerfect only applies to the
             // download path.
             texture.MakePixelPerfect();
