@@ -44,7 +44,7 @@ public class DropController : MSComponent
             return;
         }
 
-        if (m_dropInfo.DropType != 1)
+        if (m_dropInfo.DropType != (int)DropType.StrikeNumDrop)
         {
             return;
         }
@@ -67,7 +67,7 @@ public class DropController : MSComponent
         }
 
         // Zero max hp is rejected to avoid dividing by zero in the rate below.
-        if (m_dropInfo.DropType != 2 || m_maxHp == 0)
+        if (m_dropInfo.DropType != (int)DropType.StrikeRatioDrop || m_maxHp == 0)
         {
             return;
         }
@@ -91,7 +91,7 @@ public class DropController : MSComponent
             return;
         }
 
-        if (m_dropInfo.DropType != 3)
+        if (m_dropInfo.DropType != (int)DropType.DieDrop)
         {
             return;
         }
