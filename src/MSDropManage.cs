@@ -111,8 +111,8 @@ public class MSDropManage
 
         m_curNum += reduceHp;
 
-        var jc = (float)m_curNum / m_maxHp * 100;
-        if (jc >= m_dropInfo.DropNum)
+        var rate = (float)m_curNum / m_maxHp * 100;
+        if (rate >= m_dropInfo.DropNum)
         {
             m_curNum = 0;
 
@@ -155,41 +155,41 @@ public class MSDropManage
 
         var rd = UnityEngine.Random.Range(0, 100);
         //分割物品组
-        string[] array = m_dropInfo.DropItem.Split('|');
-        if (array.Length <= 0)
+        string[] itemArray = m_dropInfo.DropItem.Split('|');
+        if (itemArray.Length <= 0)
         {
             return;
         }
 
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < itemArray.Length; i++)
         {
-            string[] array2 = array[i].Split('&');
+            string[] itemInfo = itemArray[i].Split('&');
             // Entries without exactly three fields are skipped. Non-numeric fields make int.Parse
             // throw.
-            if (array2.Length != 3)
+            if (itemInfo.Length != 3)
             {
                 continue;
             }
 
             //物品ID
-            var t1 = int.Parse(array2[0]);
+            var id = int.Parse(itemInfo[0]);
             //物品出现几率最小值
-            var t2 = int.Parse(array2[1]);
+            var min = int.Parse(itemInfo[1]);
             //物品出现几率最大值
-            var t3 = int.Parse(array2[2]);
+            var max = int.Parse(itemInfo[2]);
 
             //物品ID为0不添加物品
-            if (t1 == 0)
+            if (id == 0)
             {
                 continue;
             }
 
-            if (rd < t2 || rd > t3)
+            if (rd < min || rd > max)
             {
                 continue;
             }
 
-            LuaScriptMgr.Instance.CallLuaFunction("StageLoadManager.addDropItem", t1, parent, curSectorId, null, offSetX);
+            LuaScriptMgr.Instance.CallLuaFunction("StageLoadManager.addDropItem", id, parent, curSectorId, null, offSetX);
         }
     }
 }
