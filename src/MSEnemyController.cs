@@ -646,9 +646,9 @@ public abstract class MSEnemyController : MSControllerBase
 	{
 		// Integer HP is cast to float before dividing, so 40 of 100 gives 0.4 rather than 0. MaxHP
 		// of zero gives infinity or NaN and the comparison fails.
-		float m_hp = (float)Owner.GameObjectData.HP / (float)Owner.GameObjectData.MaxHP;
+		float hpRatio = (float)Owner.GameObjectData.HP / (float)Owner.GameObjectData.MaxHP;
 		
-		if ( m_hp < _percent )
+		if ( hpRatio < _percent )
 		{
 			return true;
 		}

@@ -220,18 +220,18 @@ public class PVPSlugController : SlugController
             createList = _listTarget.FindAll(rhs => {return rhs.IsDead == false && rhs.CurrentPVPFloor != Owner.CurrentPVPFloor;});
         }
         
-		float nearestSqr = Mathf.Infinity;
+		float nearestDistanceX = Mathf.Infinity;
 		MSGameObject nearest = null;
         
 		foreach(MSGameObject gObject in createList)
 		{
-			// Despite the name this is the plain horizontal gap, not a squared distance; vertical
+			// This is the plain horizontal gap, not a squared distance; vertical
 			// offset is ignored.
-			float distanceSqr = Mathf.Abs(gObject.CachedTrans.position.x - Owner.CachedTrans.position.x);
-			if( distanceSqr < nearestSqr )
+			float distanceX = Mathf.Abs(gObject.CachedTrans.position.x - Owner.CachedTrans.position.x);
+			if( distanceX < nearestDistanceX )
 			{
 				nearest = gObject;
-				nearestSqr = distanceSqr;
+				nearestDistanceX = distanceX;
 			}
 		}
 		
