@@ -1899,16 +1899,16 @@ public class MSHeroController : MSControllerBase, IUIInputController
 				Owner.DoAction(StateType.Sit);
 			}
 
-			HeroSkillState component = ((Component)Owner).GetComponent<HeroSkillState>();
-			if ((UnityEngine.Object)component == (UnityEngine.Object)null)
+			HeroSkillState heroSkillState = ((Component)Owner).GetComponent<HeroSkillState>();
+			if ((UnityEngine.Object)heroSkillState == (UnityEngine.Object)null)
 				return;
 			int skillIndex = 0;
 			int skillId = m_grenadeSkill.Property.SkillIndex;
-			MSSkill skill = component.GetSkill(skillId);
+			MSSkill skill = heroSkillState.GetSkill(skillId);
 			if ((UnityEngine.Object)skill == (UnityEngine.Object)null)
 				return;
-			component.skillIndex = skillIndex;
-			component.skillID = skillId;
+			heroSkillState.skillIndex = skillIndex;
+			heroSkillState.skillID = skillId;
 
 			Owner.DoAction(StateType.Skill);
 

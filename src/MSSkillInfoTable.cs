@@ -34,9 +34,9 @@ public class MSSkillInfoTable
     /// </summary>
     public static void CallBack( byte[] data )
     {
-        var sw2 = System.Diagnostics.Stopwatch.StartNew();
+        var stopwatch = System.Diagnostics.Stopwatch.StartNew();
         GameDataManager.GetInstance.skillInfos = MSBinaryDataManager<MSSkillInfo>.Deserialize(data);
-        sw2.Stop();
+        stopwatch.Stop();
     }
 
     /// <summary>

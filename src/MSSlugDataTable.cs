@@ -59,9 +59,9 @@ public class MSSlugDataTable
     /// </summary>
     public static void CallBack( byte[] data )
     {
-        var sw2 = System.Diagnostics.Stopwatch.StartNew();
+        var stopwatch = System.Diagnostics.Stopwatch.StartNew();
         GameDataManager.GetInstance.slugInfos = MSBinaryDataManager<MSSlugInfo>.Deserialize(data);
-        sw2.Stop();
+        stopwatch.Stop();
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ public class MSWeaponMain : MSWeapon, IGObserver<MSDirection>
     /// Holds the latest search result. TargetingTransform reads its TargetTrans, so it only has a
     /// value after InitWeapon subscribes to a SearchTarget.
     /// </summary>
-    protected GObserver<SearchTargetParam> ajp = new GObserver<SearchTargetParam>();    //조준할 SearchTarget 데이터를 받기 위한 옵저버
+    protected GObserver<SearchTargetParam> _targetSubscriber = new GObserver<SearchTargetParam>();    //조준할 SearchTarget 데이터를 받기 위한 옵저버
     GAlarm _reloadAlarm = new GAlarm();  //재장전 타이머 
     bool _isDirectHide; //이펙트 숨기기
 
@@ -46,7 +46,7 @@ public class MSWeaponMain : MSWeapon, IGObserver<MSDirection>
     {
         get
         {
-            return ajp.ObserverData.TargetTrans;
+            return _targetSubscriber.ObserverData.TargetTrans;
         }
     }
 
@@ -74,7 +74,7 @@ public class MSWeaponMain : MSWeapon, IGObserver<MSDirection>
             SetDefaultEffect(_state.Owner.gameObject.GetInterface<IGDirectionChangeProvider>());
         if (search != null)
         {
-            ajp.Subscribe(search.SearchTargetProvider);
+            _targetSubscriber.Subscribe(search.SearchTargetProvider);
         }
 
 

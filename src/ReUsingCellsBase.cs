@@ -238,14 +238,14 @@ public class ReUsingCellsBase
         _dataCount = count;
         // A positive difference means cells must be added, a negative one means cells must be
         // removed from the end.
-        int count2 = GetCellCount() - _cells.Count;
-        bool isEnable = count2 > 0? true : false;
-        count2 = System.Math.Abs(count2);
+        int cellCountDiff = GetCellCount() - _cells.Count;
+        bool isEnable = cellCountDiff > 0? true : false;
+        cellCountDiff = System.Math.Abs(cellCountDiff);
 	
 		
-        if( count2 != 0 )
+        if( cellCountDiff != 0 )
         {
-            for (int k = 0; k < count2; k++)
+            for (int k = 0; k < cellCountDiff; k++)
             {
                 if (isEnable)
                 {
