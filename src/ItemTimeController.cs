@@ -90,7 +90,7 @@ public class ItemTimeController : MonoBehaviour
                 float curTime = Time.time - startTime;
                 // Times are compared in whole seconds and checked about once a second, so expiry
                 // can come up to a second late.
-                if (!isValidTime && curTime >= (int)m_validTime)
+                if (!isValidTime && curTime >= m_validTime)
                 {
                     // An item already dying is left alone, and the check repeats on the next tick.
                     if (m_stateController.GetCurrentStateType() != StateType.Die)
@@ -106,7 +106,7 @@ public class ItemTimeController : MonoBehaviour
                     }
                 }
 
-                if (!isWarningTime && curTime >= (int)m_warningTime)
+                if (!isWarningTime && curTime >= m_warningTime)
                 {
                     if (m_stateController.GetCurrentStateType() != StateType.Die
                         && m_stateController.GetCurrentStateType() != StateType.Escape)

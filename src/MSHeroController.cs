@@ -185,7 +185,7 @@ public class MSHeroController : MSControllerBase, IUIInputController
 		// The first MSSkill found under the owner becomes the default grenade skill, once only.
 		if (m_defineGrenadeSkill == null)
 		{
-			MSSkill[] msskillcomponents = ((Component)Owner).gameObject.GetComponentsInChildren<MSSkill>();
+			MSSkill[] msskillcomponents = Owner.gameObject.GetComponentsInChildren<MSSkill>();
 			if (msskillcomponents != null && msskillcomponents.Length > 0)
 			{
 				SetDefineRangedSkill(msskillcomponents[0]);
@@ -422,7 +422,7 @@ public class MSHeroController : MSControllerBase, IUIInputController
 
 	private void SetAttackLineRadius()
 	{
-		CharacterController characterController = ((Component)Owner).GetComponent<CharacterController>();
+		CharacterController characterController = Owner.GetComponent<CharacterController>();
 		CheckAttackLine.s_UpRayInteval = characterController.radius;
 	}
 
@@ -1899,13 +1899,13 @@ public class MSHeroController : MSControllerBase, IUIInputController
 				Owner.DoAction(StateType.Sit);
 			}
 
-			HeroSkillState heroSkillState = ((Component)Owner).GetComponent<HeroSkillState>();
-			if ((UnityEngine.Object)heroSkillState == (UnityEngine.Object)null)
+			HeroSkillState heroSkillState = Owner.GetComponent<HeroSkillState>();
+			if (heroSkillState == null)
 				return;
 			int skillIndex = 0;
 			int skillId = m_grenadeSkill.Property.SkillIndex;
 			MSSkill skill = heroSkillState.GetSkill(skillId);
-			if ((UnityEngine.Object)skill == (UnityEngine.Object)null)
+			if (skill == null)
 				return;
 			heroSkillState.skillIndex = skillIndex;
 			heroSkillState.skillID = skillId;

@@ -26,7 +26,7 @@ public class MSUIObject : MonoBehaviour, IGBehaviourArchive
 		// Children added after Awake are not in the archive, because the list is only filled here.
 		MonoBehaviour[] ary = GetComponentsInChildren<MonoBehaviour>();
 		foreach ( MonoBehaviour curr in ary ) {
-			m_Behaviours.Add((Component)curr);
+			m_Behaviours.Add(curr);
 		}
 	}
 

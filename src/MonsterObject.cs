@@ -189,7 +189,7 @@ public class MonsterObject : MSUnitObject {
             ResDieEffect de = null;
            
             for(int i = 0; i < DieEffectTable.datas.Count; i++){
-                de = (ResDieEffect)DieEffectTable.datas[i];
+                de = DieEffectTable.datas[i];
                 if(de.Effect > 0) {
                    var die = EffectTable.Get(de.Effect);
 			       if(die != null)

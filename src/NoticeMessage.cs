@@ -146,7 +146,7 @@ public class NoticeMessage : MonoBehaviour {
 
         // Elapsed seconds since the last reset, from DateTime ticks (10,000,000 per second), so it
         // keeps running whatever Time.timeScale is.
-        float t = (float)((System.DateTime.Now.Ticks - prevTime) / 10000000.0f);
+        float t = (System.DateTime.Now.Ticks - prevTime) / 10000000.0f;
 
         if (onMoveLabel)
         {

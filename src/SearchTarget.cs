@@ -66,7 +66,7 @@ public class SearchTarget : MonoBehaviour, IGSearchTargetObjectObservable
         {
             for (int i = 0; i < collects.Count; ++i)
             {
-                IGSearchObject searchObject = (IGSearchObject)collects[i];
+                IGSearchObject searchObject = collects[i];
 
                 //可被命中，才有效
                 if (searchObject.State.EnableHit)
@@ -97,7 +97,7 @@ public class SearchTarget : MonoBehaviour, IGSearchTargetObjectObservable
         {
             for (int i = 0; i < collects.Count; ++i)
             {
-                SearchTargetParam searchObject = (SearchTargetParam)collects[i];
+                SearchTargetParam searchObject = collects[i];
 
                 float curDistance = Mathf.Abs((searchObject.TargetTrans.position - position).magnitude);
                 if (curDistance < nearestDistanceSqr)

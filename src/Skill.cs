@@ -880,7 +880,7 @@ public class Skill
                     UpdateWeaponPosition();
                     if (!resBullet.IsFixedPos)
                     {
-                        int skillMaxDistance = (int)GetBaseDistanceMax();
+                        int skillMaxDistance = GetBaseDistanceMax();
                         Vector3 castTargetPos = owner.Unit.transform.position;
                         MSUnitObject monsterTarget = Owner.Unit.Target;
                         if (Owner.Unit.UnitType == UnitType.Monster &&
@@ -897,7 +897,7 @@ public class Skill
                             }
                             else
                             {
-                                skillMaxDistance = diff < 0 ? (int)this.GetBaseDistanceMin() : skillMaxDistance;
+                                skillMaxDistance = diff < 0 ? this.GetBaseDistanceMin() : skillMaxDistance;
                                 castTargetPos.x += Owner.Unit.CurDirection.HasValue(MSDirection.Right) ? skillMaxDistance : -skillMaxDistance;
                             }
                         }

@@ -4,6 +4,6 @@ public class SkillDamageBonus : MonoBehaviour {
 	void OnSetInfo (MSSkill info)
 	{
 		// The skill's state tag is passed on as an EObjectTags value.
-		GMessenger<float,float,float,string,int,EObjectTags>.Broadcast("DamageBonusInit", info.MinDamagePercent, info.MaxDamagePercent, info.KeepAttackTime, info.Property.HitEffectName, info.Property.DebuffPercent, (EObjectTags)info.State.ObjectTag);
+		GMessenger<float,float,float,string,int,EObjectTags>.Broadcast("DamageBonusInit", info.MinDamagePercent, info.MaxDamagePercent, info.KeepAttackTime, info.Property.HitEffectName, info.Property.DebuffPercent, info.State.ObjectTag);
 	}
 }

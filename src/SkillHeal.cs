@@ -11,7 +11,7 @@ public class SkillHeal : MonoBehaviour
     /// <param name="info"></param>
     void OnSetInfo(MSSkill info)
     {
-        // PowerPercent is truncated to an int heal percentage before broadcasting.
-        GMessenger<int, string, IGBuff>.Broadcast("HPUp", (int)info.Property.PowerPercent,info.Property.HitEffectName, info.State as IGBuff);
+        // PowerPercent is broadcast as the heal percentage.
+        GMessenger<int, string, IGBuff>.Broadcast("HPUp", info.Property.PowerPercent,info.Property.HitEffectName, info.State as IGBuff);
     }
 }
