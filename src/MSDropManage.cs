@@ -75,7 +75,7 @@ public class MSDropManage
         }
 
         // DropType 1 counts hits. An item drops every DropNum hits and the counter then restarts.
-        if (m_dropInfo.DropType != 1)
+        if (m_dropInfo.DropType != (int)DropType.StrikeNumDrop)
         {
             return;
         }
@@ -104,7 +104,7 @@ public class MSDropManage
 
         // DropType 2 drops once the damage taken reaches DropNum percent of max HP. For example,
         // with max HP 200 and DropNum 25, an item drops after 50 damage.
-        if (m_dropInfo.DropType != 2 || m_maxHp == 0)
+        if (m_dropInfo.DropType != (int)DropType.StrikeRatioDrop || m_maxHp == 0)
         {
             return;
         }
@@ -133,7 +133,7 @@ public class MSDropManage
         }
 
         // DropType 3 drops only on death.
-        if (m_dropInfo.DropType != 3)
+        if (m_dropInfo.DropType != (int)DropType.DieDrop)
         {
             return;
         }

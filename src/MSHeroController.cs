@@ -169,11 +169,11 @@ public class MSHeroController : MSControllerBase, IUIInputController
 		// If several share a class, the last one wins.
 		for (int weaponIndex = 0; weaponIndex < Owner.Weapons.Length; weaponIndex++)
 		{
-			if (Owner.Weapons[weaponIndex].Property.AttackType == 2)
+			if (Owner.Weapons[weaponIndex].Property.AttackType == (int)MSAttackType.Melee)
 			{
 				m_meleeWeapon = Owner.Weapons[weaponIndex];
 			}
-			else if (Owner.Weapons[weaponIndex].Property.AttackType == 6)
+			else if (Owner.Weapons[weaponIndex].Property.AttackType == (int)MSAttackType.Grenade)
 			{
 				m_grenadeWeapon = Owner.Weapons[weaponIndex];
 			}
