@@ -27,6 +27,6 @@ public class ActionComponent<T> : MonoBehaviour where T : class
             return;
         }
 
-        _actionOwner = (T)GComponentUtil.GetInterface<T>(gameObjData);
+        _actionOwner = GComponentUtil.GetInterface<T>(gameObjData);
 	}
 }

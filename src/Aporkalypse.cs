@@ -158,7 +158,7 @@ public class Aporkalypse : MSBossBase {
 		// deactivated. Pattern 3 only unlocks once every copy is dead or inactive.
 		for(int i=0; i<m_Enemies.Length; ++i) {
 			
-			GameObject oTmp = (GameObject)m_Enemies[i];
+			GameObject oTmp = m_Enemies[i];
 			if( oTmp != null ) {
 				MSGameObject pMSGameObject = oTmp.GetComponent<MSGameObject>();
 				if( pMSGameObject != null ) {
@@ -478,7 +478,7 @@ public class Aporkalypse : MSBossBase {
 		_enemies.Clear();
 		for(int i=0; i<m_Enemies.Length; ++i) {
 			
-			GameObject oTmp = (GameObject)m_Enemies[i];
+			GameObject oTmp = m_Enemies[i];
 			MSGameObject pMSGameObject = oTmp.GetComponent<MSGameObject>();
 			if( pMSGameObject != null ) {
 				GameObject oEnemy = MSObjectGenerator.Instance.GenerateMSEnemy(pMSGameObject.ID, true, true);

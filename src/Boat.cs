@@ -173,7 +173,7 @@ public class Boat : MSBossBase
 	/// </summary>
 	void updateSpawnEnemiesCount(){
 		for (int i = 0; i < SpawnEnemy.Count; i++) {
-			if(((Transform)SpawnEnemy[i].transform).GetComponent<MSGameObject>().IsDead){
+			if(SpawnEnemy[i].transform.GetComponent<MSGameObject>().IsDead){
 				SpawnEnemy.RemoveAt(i);
 			}
 		}
@@ -208,7 +208,7 @@ public class Boat : MSBossBase
 			// The upper bound is exclusive, so passing Count lets any cannon in sm_Enemies be
 			// chosen.
 			int ran = _criticalRandom.Next (0, sm_Enemies.Count);
-			((Transform)sm_Enemies[ran].transform).GetComponent<MSGameObject>().ResumeController (this);
+			sm_Enemies[ran].transform.GetComponent<MSGameObject>().ResumeController (this);
 			CanonFire (sm_Enemies[ran]);
 		} else {
 			stopFire();
@@ -416,7 +416,7 @@ public class Boat : MSBossBase
 		// from it.
 		_firstHp = 0;
 		for (int i = 0; i < m_Enemies.Count; i++) {
-			m_Enemies_ob.Add(((Transform)m_Enemies [i].transform).GetComponent<MSGameObject>());
+			m_Enemies_ob.Add(m_Enemies [i].transform.GetComponent<MSGameObject>());
 			_firstHp += m_Enemies_ob[i].GameObjectData.HP;
 			CanonSand (m_Enemies [i]);
 		}

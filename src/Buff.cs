@@ -302,7 +302,7 @@ public abstract class Buff {
 		// A halo owner applies its actions once; other owners apply them once per recorded stack
 		// of index 0.
 		if (!IsHaloOwner()) {
-			int overlay_count = GetOverlay(ID, (int)0);
+			int overlay_count = GetOverlay(ID, 0);
 			if (overlay_count > 0) {
 				count = overlay_count;
 			}

@@ -41,12 +41,12 @@ public class BuffActionHPRatio : BuffAction {
 		// check if need more layer
 		float hpValue = (float)owner.GetMaxHp() * (float)resBuffAction.percent / 10000.5f;
 		if (hpValue > owner.GetHp()) {
-			if (buff.GetOverlay(buff.Res.ID, (int)0) < buff.Res.MaxLayerCount) {
+			if (buff.GetOverlay(buff.Res.ID, 0) < buff.Res.MaxLayerCount) {
 				int buff_level = resBuffAction.level == -1 ? buff.Level : resBuffAction.level;
 				owner.AddBuff(buff.Res.ID, buff_level, buff.Caster);
 			}
 		} else {
-			if (buff.GetOverlay(buff.Res.ID, (int)0) > 1) {
+			if (buff.GetOverlay(buff.Res.ID, 0) > 1) {
 				OnRemove();
 			}
 		}
