@@ -84,7 +84,7 @@ public class AssetUpdate : MonoBehaviour
 			//已下载完成
 			if(AssetManager.Instance.HasAssetByResNmae(data.Name))
 			{
-				data.Pos = 2;
+				data.Pos = (int)POS.Server;
 				AssetManager.Instance.SetAssetsInfo(data);
 				persistentSetting.SetForUpdate(data);
 				PlayerPrefs.SetString(AppConst.LuaProName,persistentSetting.ToString());
@@ -114,7 +114,7 @@ public class AssetUpdate : MonoBehaviour
 		
 		if(www.error == null)
 		{
-			data.Pos = 2;
+			data.Pos = (int)POS.Server;
 			
             AssetManager.Instance.SetAssetsInfo(data);
 			persistentSetting.SetForUpdate(data);         
@@ -317,7 +317,7 @@ public class AssetUpdate : MonoBehaviour
 			AssetsData cur = new AssetsData();
 			cur.Name = d.Name;
 			cur.Version = d.Version;          
-			cur.Pos = 2;
+			cur.Pos = (int)POS.Server;
 			cur.Size = d.Size;
 			cur.ResUrl = d.ResUrl;
 
@@ -325,7 +325,7 @@ public class AssetUpdate : MonoBehaviour
 			{
 				case 0:	
 				{
-					cur.Pos = 0;
+					cur.Pos = (int)POS.Inside;
 					AssetsData data = streaming.GetData(d.Name);
 					if (data != null)
 					{
@@ -336,7 +336,7 @@ public class AssetUpdate : MonoBehaviour
 				}break;
 	            case 1:
 	            {
-	                cur.Pos = 2;
+	                cur.Pos = (int)POS.Server;
 					AssetsData data = persistent.GetData(d.Name);
 	                if (data != null)
 	                {
@@ -370,7 +370,7 @@ public class AssetUpdate : MonoBehaviour
 			fs.Write(bytes, 0, bytes.Length);
 			fs.Close();
             
-			data.Pos = 1;
+			data.Pos = (int)POS.Cached;
 			AssetManager.Instance.SetAssetsInfo(data);
             savePath.SetForUpdate(data);
 		}
