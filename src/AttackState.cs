@@ -112,7 +112,7 @@ public class AttackState : MSState
 				}				
 				m_weaponLookAtTarget = m_rangedWeapon.GetComponent<GLookAtTrget>();
 			}
-			else if (weapons[i].Property.AttackType == 2)  //近身
+			else if (weapons[i].Property.AttackType == (int)AttackType.Melee)  //近身
 			{
 				m_meleeWeapon = weapons[i];
 				if( (m_meleeWeapon as MSWeaponMain) == null )
