@@ -563,7 +563,7 @@ public class Battle
             return rangeTargets;
         }
 
-        int right = range[0];
+        int radius = range[0];
         int angle1 = 0;
         int angle2 = 0;
 
@@ -608,14 +608,14 @@ public class Battle
             if (span == 0 || span >= 359)
             {
                 // Targets off screen are never hit, even when inside the radius.
-                if (targets[i].IsHit(pos, right) && MSUtil.IsInScreen(targets[i].transform.position))
+                if (targets[i].IsHit(pos, radius) && MSUtil.IsInScreen(targets[i].transform.position))
                 {
                     rangeTargets.Add(targets[i]);
                 }
             }
             else
             {
-                if ((targets[i].IsHitInSector(pos, right, min, max) || (angle2 > 360 && targets[i].IsHitInSector(pos, right, 0, angle2 - 360))) && MSUtil.IsInScreen(targets[i].transform.position))
+                if ((targets[i].IsHitInSector(pos, radius, min, max) || (angle2 > 360 && targets[i].IsHitInSector(pos, radius, 0, angle2 - 360))) && MSUtil.IsInScreen(targets[i].transform.position))
                 {
                     rangeTargets.Add(targets[i]);
                 }
