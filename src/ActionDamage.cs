@@ -359,11 +359,11 @@ public class ActionDamage: ActionComponent<IGBaseicState>
 			
 		}
 		
-		LuaInterface.LuaTable table1 = LuaScriptMgr.Instance.CallLuaFunction ("GameConstants.GetInfoByName", new object[ ]{ "rebel_breakLevel_arg" })[ 0 ] as LuaInterface.LuaTable;
-		float breakLevelArg = float.Parse (table1 ["value"].ToString ());
+		LuaInterface.LuaTable breakLevelArgTable = LuaScriptMgr.Instance.CallLuaFunction ("GameConstants.GetInfoByName", new object[ ]{ "rebel_breakLevel_arg" })[ 0 ] as LuaInterface.LuaTable;
+		float breakLevelArg = float.Parse (breakLevelArgTable ["value"].ToString ());
 		
-		LuaInterface.LuaTable table2 = LuaScriptMgr.Instance.CallLuaFunction ("GameConstants.GetInfoByName", new object[ ]{ "rebel_suddenAttackHarm_arg" })[ 0 ] as LuaInterface.LuaTable;
-		float suddenAttackArg = float.Parse (table2 ["value"].ToString ());
+		LuaInterface.LuaTable suddenAttackArgTable = LuaScriptMgr.Instance.CallLuaFunction ("GameConstants.GetInfoByName", new object[ ]{ "rebel_suddenAttackHarm_arg" })[ 0 ] as LuaInterface.LuaTable;
+		float suddenAttackArg = float.Parse (suddenAttackArgTable ["value"].ToString ());
 		
 		int battleType = 0;
 		object[] array = Util.CallMethod ("CrusadeRebelsInfoManager", "GetCrusadeRebelBattleType", new object[]{ });
