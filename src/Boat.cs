@@ -116,9 +116,9 @@ public class Boat : MSBossBase
 
 			// The first spawn goes 300 units right of the boat and every later one 300 units left,
 			// all 300 units above it.
-			int a = i == 0 ? 1 : -1;
+			int side = i == 0 ? 1 : -1;
 			enemiesContainer.transform.position = 
-								new Vector3 (transform.position.x + a * 300
+								new Vector3 (transform.position.x + side * 300
 										, transform.position.y + 300, 0f);
 			// The sector ID comes from the Lua stage manager so the spawn counts as part of the
 			// current sector.

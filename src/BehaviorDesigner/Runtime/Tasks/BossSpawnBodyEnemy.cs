@@ -28,10 +28,10 @@ namespace BehaviorDesigner.Runtime.Tasks
             // The starting position is irrelevant because the enemy is later placed on a boss
             // bone.
             enemy.transform.position = Vector3.zero;
-            var m = enemy.GetComponent<MonsterObject>();
-            m.SectorID = Unit.SectorID;
+            var monster = enemy.GetComponent<MonsterObject>();
+            monster.SectorID = Unit.SectorID;
 
-            m.Motion.EnableGravity(false);
+            monster.Motion.EnableGravity(false);
 
             enemy.transform.parent = transform.parent;
             // The name loses its "(Clone)" suffix so it matches the prefab name.
