@@ -14,40 +14,40 @@ public class UIBossMode : MonoBehaviour
     static UIBossMode()
     {
         // Maps boss id to a stage index; both tables use the same 202001–202015 keys.
-        Dictionary<int, int> dictionary = new Dictionary<int, int>();
-        dictionary.Add(202001, 101010);
-        dictionary.Add(202002, 102010);
-        dictionary.Add(202003, 103010);
-        dictionary.Add(202004, 104010);
-        dictionary.Add(202005, 105010);
-        dictionary.Add(202006, 101110);
-        dictionary.Add(202007, 102110);
-        dictionary.Add(202008, 103110);
-        dictionary.Add(202009, 104110);
-        dictionary.Add(202010, 105110);
-        dictionary.Add(202011, 101210);
-        dictionary.Add(202012, 102210);
-        dictionary.Add(202013, 103210);
-        dictionary.Add(202014, 104210);
-        dictionary.Add(202015, 105210);
-        BossNeedStageIndex = dictionary;
-        Dictionary<int, string> dictionary2 = new Dictionary<int, string>();
-        dictionary2.Add(202001, "1-10");
-        dictionary2.Add(202002, "2-10");
-        dictionary2.Add(202003, "3-10");
-        dictionary2.Add(202004, "4-10");
-        dictionary2.Add(202005, "5-10");
-        dictionary2.Add(202006, "6-10");
-        dictionary2.Add(202007, "7-10");
-        dictionary2.Add(202008, "8-10");
-        dictionary2.Add(202009, "9-10");
-        dictionary2.Add(202010, "10-10");
-        dictionary2.Add(202011, "11-10");
-        dictionary2.Add(202012, "12-10");
-        dictionary2.Add(202013, "13-10");
-        dictionary2.Add(202014, "14-10");
-        dictionary2.Add(202015, "15-10");
-        MapStageTable = dictionary2;
+        Dictionary<int, int> bossNeedStageIndex = new Dictionary<int, int>();
+        bossNeedStageIndex.Add(202001, 101010);
+        bossNeedStageIndex.Add(202002, 102010);
+        bossNeedStageIndex.Add(202003, 103010);
+        bossNeedStageIndex.Add(202004, 104010);
+        bossNeedStageIndex.Add(202005, 105010);
+        bossNeedStageIndex.Add(202006, 101110);
+        bossNeedStageIndex.Add(202007, 102110);
+        bossNeedStageIndex.Add(202008, 103110);
+        bossNeedStageIndex.Add(202009, 104110);
+        bossNeedStageIndex.Add(202010, 105110);
+        bossNeedStageIndex.Add(202011, 101210);
+        bossNeedStageIndex.Add(202012, 102210);
+        bossNeedStageIndex.Add(202013, 103210);
+        bossNeedStageIndex.Add(202014, 104210);
+        bossNeedStageIndex.Add(202015, 105210);
+        BossNeedStageIndex = bossNeedStageIndex;
+        Dictionary<int, string> mapStageTable = new Dictionary<int, string>();
+        mapStageTable.Add(202001, "1-10");
+        mapStageTable.Add(202002, "2-10");
+        mapStageTable.Add(202003, "3-10");
+        mapStageTable.Add(202004, "4-10");
+        mapStageTable.Add(202005, "5-10");
+        mapStageTable.Add(202006, "6-10");
+        mapStageTable.Add(202007, "7-10");
+        mapStageTable.Add(202008, "8-10");
+        mapStageTable.Add(202009, "9-10");
+        mapStageTable.Add(202010, "10-10");
+        mapStageTable.Add(202011, "11-10");
+        mapStageTable.Add(202012, "12-10");
+        mapStageTable.Add(202013, "13-10");
+        mapStageTable.Add(202014, "14-10");
+        mapStageTable.Add(202015, "15-10");
+        MapStageTable = mapStageTable;
         _bossHP = 0;
     }
 
@@ -93,19 +93,19 @@ public class UIBossMode : MonoBehaviour
     /// </summary>
     public static string GetBossEscapeTime(float LastTime)
     {
-        int num = (int)Mathf.Floor(LastTime / 60f);
-        string str = num.ToString();
-        if (num < 10)
+        int minutes = (int)Mathf.Floor(LastTime / 60f);
+        string minutesText = minutes.ToString();
+        if (minutes < 10)
         {
-            str = "0" + str;
+            minutesText = "0" + minutesText;
         }
-        int num2 = (int)Mathf.Floor(LastTime % 60f);
-        string str2 = num2.ToString();
-        if (num2 < 10)
+        int seconds = (int)Mathf.Floor(LastTime % 60f);
+        string secondsText = seconds.ToString();
+        if (seconds < 10)
         {
-            str2 = "0" + str2;
+            secondsText = "0" + secondsText;
         }
-        string str3 = str + GameDataManager.GetInstance.GetStringTermDBInfo(13503) + " " + str2 + GameDataManager.GetInstance.GetStringTermDBInfo(13504);
+        string str3 = minutesText + GameDataManager.GetInstance.GetStringTermDBInfo(13503) + " " + secondsText + GameDataManager.GetInstance.GetStringTermDBInfo(13504);
         return str3;
     }
 

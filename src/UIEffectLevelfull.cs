@@ -12,28 +12,28 @@ public class UIEffectLevelfull : MonoBehaviour
 
     public void Hide()
     {
-        foreach (GameObject obj2 in this.levelFull)
+        foreach (GameObject effect in this.levelFull)
         {
-            obj2.gameObject.SetActive(false);
+            effect.gameObject.SetActive(false);
         }
     }
 
     public void Show()
     {
-        GameObject obj2 = null;
-        foreach (GameObject obj3 in this.levelFull)
+        GameObject inactiveEffect = null;
+        foreach (GameObject effect in this.levelFull)
         {
-            if (!obj3.activeSelf)
+            if (!effect.activeSelf)
             {
-                obj2 = obj3;
+                inactiveEffect = effect;
                 break;
             }
         }
         // Nothing is shown when delayTime is 0 or every object is already active.
-        if ((this.delayTime > 0f) && obj2)
+        if ((this.delayTime > 0f) && inactiveEffect)
         {
-            obj2.SetActive(true);
-            base.StartCoroutine(this.DelayRemove(obj2));
+            inactiveEffect.SetActive(true);
+            base.StartCoroutine(this.DelayRemove(inactiveEffect));
         }
     }
 

@@ -32,31 +32,31 @@ public class UIRenderQueue : MonoBehaviour
 
     private void ChangeQueue(Renderer renderer)
     {
-        int num = 0;
+        int queue = 0;
         if (this._panel != null)
         {
             // Example: a panel starting at 3000 with priority 5 gives queue 3005; with no panel
             // the priority alone is used.
-            num = this._panel.startingRenderQueue + this.renderPriority;
+            queue = this._panel.startingRenderQueue + this.renderPriority;
         }
         else
         {
-            num = this.renderPriority;
+            queue = this.renderPriority;
         }
         // Setting a shared material changes every object that uses it; otherwise Unity makes a
         // copy of the material for this renderer.
         if (this.isUseSharedMaterial)
         {
-            if ((renderer.sharedMaterial != null) && (renderer.sharedMaterial.renderQueue != num))
+            if ((renderer.sharedMaterial != null) && (renderer.sharedMaterial.renderQueue != queue))
             {
-                renderer.sharedMaterial.renderQueue = num;
+                renderer.sharedMaterial.renderQueue = queue;
             }
         }
-        else if ((renderer.material != null) && (renderer.material.renderQueue != num))
+        else if ((renderer.material != null) && (renderer.material.renderQueue != queue))
         {
-            renderer.material.renderQueue = num;
+            renderer.material.renderQueue = queue;
         }
-        this._curRenderQueue = num;
+        this._curRenderQueue = queue;
     }
 
     private void ChangeRenderQueue()

@@ -7,8 +7,8 @@ public class UIResolution : MonoBehaviour
 {
     private void Awake()
     {
-        int num = Screen.width / 960;
-        int num2 = Screen.height / 640;
-        Vector3 vector = base.transform.localPosition;
+        int widthRatio = Screen.width / 960;
+        int heightRatio = Screen.height / 640;
+        Vector3 localPosition = base.transform.localPosition;
     }
 }
