@@ -15,7 +15,7 @@ using System.Text;
 
 public class Util
 {
-    static Predicate<MSGameObject> mSpredicate = delegate(MSGameObject rhs)
+    static Predicate<MSGameObject> heroPredicate = delegate(MSGameObject rhs)
         {
             return rhs.CompareTag("Hero");
         };
@@ -2894,27 +2894,27 @@ public class Util
 
     public static MSGameObject GetMsHero()
     {
-        MSGameObject hero = CharacterManager.Instance.CharacterList.Find(mSpredicate);
+        MSGameObject hero = CharacterManager.Instance.CharacterList.Find(heroPredicate);
         return hero;
     }
 
     public static MSGameObject GetMsSlug(int slugConfigId)
     {
-        MSGameObject mSGameObject = CharacterManager.Instance.SlugList.Find(delegate(MSGameObject rhs)
+        MSGameObject slug = CharacterManager.Instance.SlugList.Find(delegate(MSGameObject rhs)
          {
              return rhs.ID == slugConfigId;
          });
-        return mSGameObject;
+        return slug;
     }
 
     public static SlugObject GetSlugByID(int slugConfigId)
     {
-        MSUnitObject mSUnitObject = Battle.Instance.ReadySlugs.Find(delegate(MSUnitObject rhs)
+        MSUnitObject slug = Battle.Instance.ReadySlugs.Find(delegate(MSUnitObject rhs)
         {
             return rhs.ID == slugConfigId;
         });
 
-        return mSUnitObject as SlugObject;
+        return slug as SlugObject;
     }
 
     public static MSSlugData ParseMSGameObjectDataToMSSlugData(MSGameObjectData msGoData)
@@ -3546,8 +3546,8 @@ public class Util
     {
         // Type.GetType needs a namespace-qualified name. Short names like "BoxCollider" fall
         // through to a lookup in the UnityEngine assembly.
-        System.Type type2 = System.Type.GetType(type);
-        if (type2 == null)
+        System.Type componentType = System.Type.GetType(type);
+        if (componentType == null)
         {
             if (EngineAssem == null)
             {
@@ -3555,10 +3555,10 @@ public class Util
                 // for later lookups.
                 EngineAssem = Assembly.GetAssembly(typeof(BoxCollider));
             }
-            type2 = EngineAssem.GetType("UnityEngine." + type);
+            componentType = EngineAssem.GetType("UnityEngine." + type);
         }
-        // If neither lookup resolves the name, type2 is null and the engine call throws.
-        var c = _src.GetComponents(type2);
+        // If neither lookup resolves the name, componentType is null and the engine call throws.
+        var c = _src.GetComponents(componentType);
         LuaTable t = LuaScriptMgr.Instance.lua.NewTable();
         for(int i=0; i<c.Length; ++i)
         {
@@ -3570,17 +3570,17 @@ public class Util
 
     public static LuaTable GetComponentsInChildren(GameObject _src, string type)
     {
-        System.Type type2 = System.Type.GetType(type);
-        if (type2 == null)
+        System.Type componentType = System.Type.GetType(type);
+        if (componentType == null)
         {
             if (EngineAssem == null)
             {
                 EngineAssem = Assembly.GetAssembly(typeof(BoxCollider));
             }
-            type2 = EngineAssem.GetType("UnityEngine." + type);
+            componentType = EngineAssem.GetType("UnityEngine." + type);
         }
         // true includes inactive children.
-        var c = _src.GetComponentsInChildren(type2, true);
+        var c = _src.GetComponentsInChildren(componentType, true);
         LuaTable t = LuaScriptMgr.Instance.lua.NewTable();
         for (int i = 0; i < c.Length; ++i)
         {
@@ -3599,16 +3599,16 @@ public class Util
     ///</summary>
     public static object GetComponentInChildren(GameObject _src, string type)
     {
-        System.Type type2 = System.Type.GetType(type);
-        if (type2 == null)
+        System.Type componentType = System.Type.GetType(type);
+        if (componentType == null)
         {
             if (EngineAssem == null)
             {
                 EngineAssem = Assembly.GetAssembly(typeof(BoxCollider));
             }
-            type2 = EngineAssem.GetType("UnityEngine." + type);
+            componentType = EngineAssem.GetType("UnityEngine." + type);
         }
-        var c = _src.GetComponentInChildren(type2);
+        var c = _src.GetComponentInChildren(componentType);
         return c;
     }
 
