@@ -102,7 +102,7 @@ public class TimeUtil
 
     public static long DateTimeToMS(DateTime time)
     {
-        return (long)(time.AddHours(-SERVER_TIMEZONE).Ticks - TIME1970.Ticks) / TimeSpan.TicksPerMillisecond;
+        return (time.AddHours(-SERVER_TIMEZONE).Ticks - TIME1970.Ticks) / TimeSpan.TicksPerMillisecond;
     }
 
     public static int TimeSpanToInt(TimeSpan span)

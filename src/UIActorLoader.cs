@@ -124,8 +124,8 @@ public class UIActorLoader : UITemplate
                         Vector3[] _matrix = mWidget.worldCorners;
                         //计算max/min在屏幕上的坐标
 
- 	                    Vector3 minScreen = (Vector3)_matrix[0] / ScreenNewWindth;
-                        Vector3 maxScreen = (Vector3)_matrix[2] / ScreenNewWindth;
+ 	                    Vector3 minScreen = _matrix[0] / ScreenNewWindth;
+                        Vector3 maxScreen = _matrix[2] / ScreenNewWindth;
 
                         //矫正模型摄像机的rect参数
                         Rect modelRect = Rect.MinMaxRect(minScreen.x / Screen.width * Screen.height, minScreen.y, maxScreen.x / Screen.width * Screen.height, maxScreen.y);

@@ -17,7 +17,7 @@ public class UIGameProgressBar : MonoBehaviour {
 		}
 	
 	public void  SetHp (float hp) {
-			slider1.value = (float)hp;
+			slider1.value = hp;
 		}
 
 	public void SetAttackAmount (int dam) {

@@ -2182,7 +2182,7 @@ public class UILoopDraggablePanel : MonoBehaviour
             GameObject go = items[i];
             // Restores the creation layout: cell i goes to line i / maxPerLine and slot i %
             // maxPerLine, the same as CreateCell.
-            int x = (int)(i / mGrid.maxPerLine);
+            int x = i / mGrid.maxPerLine;
             int y = i % mGrid.maxPerLine;
             if (mGrid.arrangement == UILoopGrid.Arrangement.Vertical)
             {
@@ -2228,7 +2228,7 @@ public class UILoopDraggablePanel : MonoBehaviour
         NGUITools.SetChildLayer(go.transform, gameObject.layer);
         go.name = go.name + "_" + items.Count;
         int index = items.Count;
-        int x = (int)(index / mGrid.maxPerLine);
+        int x = index / mGrid.maxPerLine;
         int y = index % mGrid.maxPerLine;
         if (mGrid.arrangement == UILoopGrid.Arrangement.Vertical)
         {

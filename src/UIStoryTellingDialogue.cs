@@ -656,7 +656,7 @@ public class UIStoryTellingDialogue : MonoBehaviour
 		// screen stays faded without bars.
 		if (InstanceDataManager.GetInstance.SelectInstanceInfo != null &&
 		    0 < InstanceDataManager.GetInstance.SelectInstanceInfo.dialogueIndex2 &&
-			LoadDialogue((int)InstanceDataManager.GetInstance.SelectInstanceInfo.dialogueIndex2))
+			LoadDialogue(InstanceDataManager.GetInstance.SelectInstanceInfo.dialogueIndex2))
 		{
 			StartScreenIn(string.Empty);
 		}

@@ -2439,7 +2439,7 @@ public class Util
 
                     // The HTTP status goes first so the script can branch on it before reading the
                     // body table.
-                    luaFunc.Call((int)request.response.status, responseTable);
+                    luaFunc.Call(request.response.status, responseTable);
                 }
             });
         }
