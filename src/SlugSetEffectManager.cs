@@ -133,8 +133,7 @@ public class SlugSetEffectManager
 
     private int Callback_PvpSlugCount()
     {
-        int cnt = PvpInfoManager.GetInstance.MyTeamCout;
-        return cnt;
+        return PvpInfoManager.GetInstance.MyTeamCout;
     }
     private int Callback_GetPvpSlugIDByIndex(int _index)
     {
@@ -188,8 +187,7 @@ public class SlugSetEffectManager
 
     private int Callback_PvpEnemySlugCount()
     {
-        int cnt = PvpInfoManager.GetInstance.EnemyTeamCout;
-        return cnt;
+        return PvpInfoManager.GetInstance.EnemyTeamCout;
     }
 
     private int Callback_GetEnemyPvpSlugIDByIndex(int _index)

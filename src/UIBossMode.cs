@@ -105,8 +105,7 @@ public class UIBossMode : MonoBehaviour
         {
             secondsText = "0" + secondsText;
         }
-        string str3 = minutesText + GameDataManager.GetInstance.GetStringTermDBInfo(13503) + " " + secondsText + GameDataManager.GetInstance.GetStringTermDBInfo(13504);
-        return str3;
+        return minutesText + GameDataManager.GetInstance.GetStringTermDBInfo(13503) + " " + secondsText + GameDataManager.GetInstance.GetStringTermDBInfo(13504);
     }
 
     public static SkeletonDataAsset BossSkeletonDataAsset()

@@ -1322,8 +1322,7 @@ public class UILoopDraggablePanel : MonoBehaviour
 
     public int getDataIndex(GameObject go)
     {
-        int item = getItemIndex(go);
-        return item;
+        return getItemIndex(go);
     }
 
     public object getData(int index)

@@ -55,8 +55,7 @@ public class UIUtil
 			int tm = enchant -5; 
 			// Example: enchant 7 and weightRate 10 gives t = 2, 100 + (4 + 1) × 10 = 150%.
 			float plusRate = 100.0f + (Mathf.Pow(2, tm )+ (tm-1) )* weightRate ;
-			float ret = hpValue *plusRate  * 0.01f ;
-			return ret;
+			return hpValue *plusRate  * 0.01f ;
 		}
 		
 		return hpValue;

@@ -1950,8 +1950,7 @@ public class Util
     /// <returns></returns>
     public static GameObject ResourcesLoad(string fillName)
     {
-        GameObject instanceObj = Resources.Load(fillName) as GameObject;
-        return instanceObj;
+        return Resources.Load(fillName) as GameObject;
     }
 
     /// <summary>
@@ -2894,8 +2893,7 @@ public class Util
 
     public static MSGameObject GetMsHero()
     {
-        MSGameObject hero = CharacterManager.Instance.CharacterList.Find(heroPredicate);
-        return hero;
+        return CharacterManager.Instance.CharacterList.Find(heroPredicate);
     }
 
     public static MSGameObject GetMsSlug(int slugConfigId)
@@ -2919,26 +2917,22 @@ public class Util
 
     public static MSSlugData ParseMSGameObjectDataToMSSlugData(MSGameObjectData msGoData)
     {
-        MSSlugData msSlugData = msGoData as MSSlugData;
-        return msSlugData;
+        return msGoData as MSSlugData;
     }
 
     public static MSHeroData ParseMSGameObjectDataToMSHeroData(MSGameObjectData msGoData)
     {
-        MSHeroData msHeroData = msGoData as MSHeroData;
-        return msHeroData;
+        return msGoData as MSHeroData;
     }
 
     public static MSEnemyData ParseMSGameObjectDataToMSEnemyData(MSGameObjectData msGoData)
     {
-        MSEnemyData msEnemyData = msGoData as MSEnemyData;
-        return msEnemyData;
+        return msGoData as MSEnemyData;
     }
 
     public static MSGameObject GetMsSlugByIndex(int index)
     {
-        MSGameObject mSGameObject = CharacterManager.Instance.SlugList[index];
-        return mSGameObject;
+        return CharacterManager.Instance.SlugList[index];
     }
 
     public static void RegisterDelegateMsGameObjectSetHP(MSGameObject msGo, LuaFunction luafunc, object data)
@@ -3145,8 +3139,7 @@ public class Util
 
     public static SlugController ParseMsControllerBaseToSlugController(MSControllerBase controllerBase)
     {
-        SlugController sc = controllerBase as SlugController;
-        return sc;
+        return controllerBase as SlugController;
     }
 
     public static void ControlObjectChange(MSGameObject curObject)
@@ -3608,8 +3601,7 @@ public class Util
             }
             componentType = EngineAssem.GetType("UnityEngine." + type);
         }
-        var c = _src.GetComponentInChildren(componentType);
-        return c;
+        return _src.GetComponentInChildren(componentType);
     }
 
     /// <summary>
@@ -4015,8 +4007,7 @@ public class Util
         // learned Skills.
         if (si != null && si.Skills.ContainsKey(si.Res.Skill[index]))
         {
-            Skill skill = si.Skills[si.Res.Skill[index]];
-            return skill;
+            return si.Skills[si.Res.Skill[index]];
         }
         return null;
     }
