@@ -556,13 +556,13 @@ public class SpiderManNew : MSBossBaseNew
         {
             case "Event_Shot1":
                 // Three missiles: one at the closest target, then one 170 units to either side.
-                Transform tmp = GetCloseTarget();
-                skill1.SetCastTargetPos(tmp.position);
+                Transform target = GetCloseTarget();
+                skill1.SetCastTargetPos(target.position);
                 skill1.Trigger(weaponBoneATrans.position);
-                Vector3 pos1 = new Vector3(tmp.position.x + 170, tmp.position.y, tmp.position.z);
+                Vector3 pos1 = new Vector3(target.position.x + 170, target.position.y, target.position.z);
                 skill1.SetCastTargetPos(pos1);
                 skill1.Trigger(weaponBoneATrans.position);
-                Vector3 pos2 = new Vector3(tmp.position.x - 170, tmp.position.y, tmp.position.z);
+                Vector3 pos2 = new Vector3(target.position.x - 170, target.position.y, target.position.z);
                 skill1.SetCastTargetPos(pos2);
                 skill1.Trigger(weaponBoneATrans.position);
                 break;

@@ -2216,9 +2216,9 @@ public class UILoopDraggablePanel : MonoBehaviour
     {
         // The cell template is a child found by PrefabPath. It is deactivated so it never shows
         // itself, and clones are activated after setup.
-        GameObject oo = mTrans.FindChild(PrefabPath).gameObject;//prefab;
-        oo.SetActive(false);
-        GameObject go = NGUITools.AddChild(mGrid.gameObject, oo);
+        GameObject cellTemplate = mTrans.FindChild(PrefabPath).gameObject;//prefab;
+        cellTemplate.SetActive(false);
+        GameObject go = NGUITools.AddChild(mGrid.gameObject, cellTemplate);
         if (go.GetComponent<UILoopDraggablePanelContents>() == null)
         {
             go.AddComponent<UILoopDraggablePanelContents>();
@@ -2468,31 +2468,31 @@ public class UILoopDraggablePanel : MonoBehaviour
     /// </summary>
     public static Vector2 ConstrainRect(Vector2 maxRect, Vector2 maxArea, UILoopGrid.Arrangement dir)
     {
-        Vector2 oo = Vector2.zero;
+        Vector2 offset = Vector2.zero;
         if (dir == UILoopGrid.Arrangement.Horizontal)
         {
             if (maxRect.x > maxArea.x)
             {
-                oo.x -= (maxRect.x - maxArea.x);
+                offset.x -= (maxRect.x - maxArea.x);
             }
             if (maxRect.x < maxArea.x)
             {
-                oo.x += (maxArea.x - maxRect.x);
+                offset.x += (maxArea.x - maxRect.x);
             }
         }
         else
         {
             if (maxRect.y > maxArea.y)
             {
-                oo.y -= (maxRect.y - maxArea.y);
+                offset.y -= (maxRect.y - maxArea.y);
             }
             if (maxRect.y < maxArea.y)
             {
-                oo.y += (maxArea.y - maxRect.y);
+                offset.y += (maxArea.y - maxRect.y);
             }
 
         }
-        return oo;
+        return offset;
     }
 
     //item的显示格子与mPanel差距值，得到offect
