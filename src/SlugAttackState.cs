@@ -93,7 +93,7 @@ public class SlugAttackState : AttackState
 		// A SlugType 2 melee hit also shoves every live enemy within 150 units 50 units onward in
 		// the facing direction over 0.1 s. Their controller and Locomotion stay paused until the
 		// tween ends. Facing left, an enemy at x=200 ends at x=150.
-		if(m_slugData.Info.SlugType == 2)
+		if(m_slugData.Info.SlugType == (int)SlugType1.Shield)
 		{
 			List<MSGameObject> targets = CharacterManager.Instance.SearchRadiusXEnemies(StateController.Owner, 150f);
 			if(targets != null && targets.Count >0)

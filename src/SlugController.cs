@@ -191,7 +191,7 @@ public class SlugController : MSControllerBase, IUIInputController
         {
             // AttackType 2 marks the melee weapon. Every other type becomes the manual ranged
             // weapon.
-            if (Owner.Weapons[count].Property.AttackType == 2)
+            if (Owner.Weapons[count].Property.AttackType == (int)AttackType.Slug_Melee_Knife)
             {
                 m_meleeWeapon = Owner.Weapons[count];
             }
@@ -2566,7 +2566,7 @@ public class SlugController : MSControllerBase, IUIInputController
         }
 
         // Type 8 fires directly and skips the attack animation.
-        if (m_manualWeapon.Property.AttackType == 8)
+        if (m_manualWeapon.Property.AttackType == (int)SlugAttackType.Missile)
         {
             m_manualWeapon.Fire();
             m_manualWeapon.DisableFire();

@@ -532,7 +532,7 @@ public class EnemyDieState : DieState
 			MSUtil.SetOwnerColliderEnabled(m_zombieGameObjComp.gameObject, false, true);
 
 			// 播放僵尸变化资源
-			if (m_enemyData.Info.ZombiesAppearType == 0)
+			if (m_enemyData.Info.ZombiesAppearType == ZombiesAppearType.NormalZombies)
 			{
 				PlayZombieResource();
 			}
