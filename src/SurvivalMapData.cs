@@ -87,7 +87,7 @@ public class SurvivalMapData : MonoBehaviour
                     }
                     if (OB.GetComponent<Ferr2DT_PathTerrain>() != null)
                     {
-	                    Ferr2DT_PathTerrain m_pTerrain = OB.GetComponent<Ferr2DT_PathTerrain>() as Ferr2DT_PathTerrain;
+	                    Ferr2DT_PathTerrain m_pTerrain = OB.GetComponent<Ferr2DT_PathTerrain>();
 	                    if (m_pTerrain.GetComponent<MeshRenderer>() != null)
 	                    {
 		                    // Reading materials, not sharedMaterials, yields renderer-owned
