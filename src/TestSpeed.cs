@@ -16,14 +16,14 @@ public class TestSpeed : MonoBehaviour
     private GameObject m_effect;
     int number;
     /// <summary>
-    /// Indexed by i at 1 or 2, and index 1 is also the fixed time-attack speed, so it needs at
+    /// Indexed by speedIndex at 1 or 2, and index 1 is also the fixed time-attack speed, so it needs at
     /// least three entries.
     /// </summary>
     public float[] timeSpeed;
     /// <summary>
     /// Speed index: 1 is normal and 2 is fast.
     /// </summary>
-    int i = 1;
+    int speedIndex = 1;
 
     [SerializeField]
     private GameObject m_noticeGameObject;
@@ -48,9 +48,9 @@ public class TestSpeed : MonoBehaviour
         GMessenger.RemoveListener("OnTimeAttackMode", OnTimeAttackMode);
         GMessenger.RemoveListener("ReconnectNetwork", ReconnectNetwork);
 
-        // Saves i on disable even when time-attack mode forced the speed, so the last chosen index
+        // Saves speedIndex on disable even when time-attack mode forced the speed, so the last chosen index
         // is kept.
-        PlayerPrefs.SetInt(c_gameSpeed, i);
+        PlayerPrefs.SetInt(c_gameSpeed, speedIndex);
         PlayerPrefs.Save();
     }
 
@@ -77,18 +77,18 @@ public class TestSpeed : MonoBehaviour
             if (m_uiSemiAutoButton != null)
             {
                 // With semi-auto off the saved speed is ignored and normal speed is used.
-                i = (m_uiSemiAutoButton.IsSemiAutoEnabled) ? LoadGameSpeed() : 1;
+                speedIndex = (m_uiSemiAutoButton.IsSemiAutoEnabled) ? LoadGameSpeed() : 1;
             }
             else
             {
-                i = LoadGameSpeed();
+                speedIndex = LoadGameSpeed();
             }
 
-            PlayFocusEffect(i != 1);
+            PlayFocusEffect(speedIndex != 1);
         }
         else
         {
-            i = 1;
+            speedIndex = 1;
         }
 
         SetSpeed();
@@ -108,7 +108,7 @@ public class TestSpeed : MonoBehaviour
 
         m_effect.SetActive(false);
 
-        // Sets timeSpeed[1] directly and leaves i as it was.
+        // Sets timeSpeed[1] directly and leaves speedIndex as it was.
         Time.timeScale = timeSpeed[1];
         GameStatus.instance.TimeScale = Time.timeScale;
 
@@ -195,25 +195,25 @@ public class TestSpeed : MonoBehaviour
             }
 
             // Toggles between 1 and 2.
-            if (i != 2)
+            if (speedIndex != 2)
             {
-                i = 2;
+                speedIndex = 2;
             }
             else
             {
-                i = 1;
+                speedIndex = 1;
             }
         }
         else
         {
-            i = 1;
+            speedIndex = 1;
             ShowNotice(90222);
         }
 
         SetSpeed();
-        PlayFocusEffect(i != 1);
+        PlayFocusEffect(speedIndex != 1);
         // Stored without Save; it is written out by the Save in OnDisable.
-        PlayerPrefs.SetInt(c_gameSpeed, i);
+        PlayerPrefs.SetInt(c_gameSpeed, speedIndex);
     }
 
     private void ShowNotice(int _stringID)
@@ -257,32 +257,32 @@ public class TestSpeed : MonoBehaviour
 
     public void Set1xSpeed()
     {
-        i = 1;
+        speedIndex = 1;
         SetSpeed();
-        PlayFocusEffect(i != 1);
+        PlayFocusEffect(speedIndex != 1);
     }
 
     public void SetSpeed()
     {
-        // In time-attack mode this ignores i and reapplies the locked speed.
+        // In time-attack mode this ignores speedIndex and reapplies the locked speed.
         if (_isTimeAttackMode)
         {
             OnTimeAttackMode();
             return;
         }
 
-        Time.timeScale = timeSpeed[i];
+        Time.timeScale = timeSpeed[speedIndex];
         GameStatus.instance.TimeScale = Time.timeScale;
 
         if (m_speedIcon != null && m_speedIcon.Count > 1)
         {
             // Indices 0 and 1 show the normal icon and 2 and 3 show the fast icon.
-            if (i == 0 || i == 1)
+            if (speedIndex == 0 || speedIndex == 1)
             {
                 m_speedIcon[0].SetActive(true);
                 m_speedIcon[1].SetActive(false);
             }
-            else if (i == 2 || i == 3)
+            else if (speedIndex == 2 || speedIndex == 3)
             {
                 m_speedIcon[0].SetActive(false);
                 m_speedIcon[1].SetActive(true);
