@@ -509,8 +509,8 @@ public class Zgok : MSBossBase
         base.Start_Pattern_4();
         // The move is skipped when already at the target, and Update_Pattern_4 then starts the
         // attack on its next tick because the direction is None.
-        Transform pos = GetCloseTarget();
-        _attackMovePosition = pos.position;
+        Transform target = GetCloseTarget();
+        _attackMovePosition = target.position;
         MoveDirection dir = GetDir(_attackMovePosition);
         if (dir != MoveDirection.None)
         {
