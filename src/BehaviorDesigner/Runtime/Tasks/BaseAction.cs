@@ -38,7 +38,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         protected float waitDuration;
         protected float startTime;
         protected float pauseTime;
-        protected bool abf = true;
+        protected bool loopAnimation = true;
 
         protected TaskStatus status = TaskStatus.Success;
 
@@ -107,7 +107,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         public virtual TaskStatus PlayAnimation()
         {
             // 애니메이션 실행
-            status = ChangeAnimation(0, AnimationName, abf, isForcedToPlay);
+            status = ChangeAnimation(0, AnimationName, loopAnimation, isForcedToPlay);
 
             if (status == TaskStatus.Failure)
             {

@@ -306,7 +306,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
             Unit.SelectSkill(skill);
 
-            abf = false;
+            loopAnimation = false;
             isForcedToPlay = isForcedToPlayAni.Value;
 
             // 타겟 등록

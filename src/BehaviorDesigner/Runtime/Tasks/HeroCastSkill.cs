@@ -258,7 +258,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
             Unit.SelectSkill(skill);
 
-            abf = false;
+            loopAnimation = false;
             this.isForcedToPlay = isForcedToPlayAni.Value;
 
             if (skill.Cast() != Err.Ok)

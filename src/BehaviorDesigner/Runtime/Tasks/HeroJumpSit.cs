@@ -25,12 +25,12 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         public override TaskStatus PlayAnimation()
         {
-            // abf is set to false in OnStart before Play, so this always plays without the flag
-            // that the other tasks pass as true.
-            status = ChangeAnimation(0, AnimationName, abf, isForcedToPlay, skeletonAnimUpper);
+            // loopAnimation is set to false in OnStart before Play, so this always plays the clip once,
+            // where the other tasks loop it.
+            status = ChangeAnimation(0, AnimationName, loopAnimation, isForcedToPlay, skeletonAnimUpper);
             if (status == TaskStatus.Failure)
                 return status;
-            status = ChangeAnimation(0, AnimationName, abf, isForcedToPlay, null);
+            status = ChangeAnimation(0, AnimationName, loopAnimation, isForcedToPlay, null);
             if (status == TaskStatus.Failure)
                 return status;
             // The sound plays only after both skeletons have taken the animation.
@@ -49,7 +49,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
             SetSkeletonActive(true);
 
-            abf = false;
+            loopAnimation = false;
             status = Play();
             if (status == TaskStatus.Failure)
                 return;

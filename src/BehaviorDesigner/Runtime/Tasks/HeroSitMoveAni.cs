@@ -44,7 +44,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             }
             else
             {
-                status = ChangeAnimation(0,AnimationName, abf, isForcedToPlay, skeletonAnimUpper);
+                status = ChangeAnimation(0,AnimationName, loopAnimation, isForcedToPlay, skeletonAnimUpper);
                 if (status == TaskStatus.Failure)
                     return status;
             }

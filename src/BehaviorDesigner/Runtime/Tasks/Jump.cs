@@ -56,9 +56,9 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         public override TaskStatus PlayAnimation()
         {
-            // abf is cleared before playing; JumpSit and Ready also clear it before their first
-            // play.
-            abf = false;
+            // loopAnimation is cleared before playing; JumpSit and Ready also clear it before their
+            // first play.
+            loopAnimation = false;
             status = base.PlayAnimation();
             return status;
         }

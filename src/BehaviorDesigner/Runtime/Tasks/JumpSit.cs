@@ -41,7 +41,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         {
      
             m_skeletonAnim.state.Complete += OnComplete;
-            abf = false;
+            loopAnimation = false;
             status = this.Play();
             if (status == TaskStatus.Failure)
                 return;

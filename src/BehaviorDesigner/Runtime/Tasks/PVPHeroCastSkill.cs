@@ -263,7 +263,7 @@ namespace BehaviorDesigner.Runtime.Tasks
                 return;
             }
             Unit.SelectSkill(skill);
-            abf = false;
+            loopAnimation = false;
             isForcedToPlay = isForcedToPlayAni.Value;
             status = this.Play();
             // The animation starts before Cast, and a failed Cast overrides the status that Play

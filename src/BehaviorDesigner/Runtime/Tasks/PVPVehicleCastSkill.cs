@@ -214,7 +214,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             }
 
             Unit.SelectSkill(_skill);
-            abf = false;
+            loopAnimation = false;
             isForcedToPlay = isForcedToPlayAni.Value;
             status = this.Play();
 

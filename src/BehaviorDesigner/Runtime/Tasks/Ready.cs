@@ -15,7 +15,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         {
             Unit.Controller.DoAction(StateID.Ready);
             m_skeletonAnim.state.Complete += OnComplete;
-            abf = false;
+            loopAnimation = false;
             // Units other than monsters never set status here, so OnUpdate returns whatever status
             // was left from before.
             MonsterObject mob = this.Unit as MonsterObject;

@@ -266,7 +266,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             _durTime = Time.time;
 
             Unit.SelectSkill(_skill);
-            abf = false;
+            loopAnimation = false;
             isForcedToPlay = isForcedToPlayAni.Value;
             status = this.Play();
 
