@@ -38,7 +38,7 @@ public class GGameManager : GLuaBehaviour
         UseStreaming = true;
 		Resource.UseStreaming = UseStreaming;
 		Application.targetFrameRate = 30;
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		//初始化各管理器
 		facade.AddManager("LuaScriptMgr", new LuaScriptMgr());
 		facade.AddManager("GameManager", this);

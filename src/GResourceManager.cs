@@ -83,10 +83,10 @@ public class GResourceManager : GUnitySingleton<GResourceManager> {
     public static T LoadAssetBundle<T>(string path, string name, string extension = "txt") where T : UnityEngine.Object {
         // Built as path + name + "." + extension, e.g. "Data/" + "items" with the default
         // extension gives "Data/items.txt".
-        T result = (T)UnityEngine.Resources.LoadAssetAtPath<T>(path + name + "." + extension);
+        T result = UnityEngine.Resources.LoadAssetAtPath<T>(path + name + "." + extension);
 
         Check(result);
-        return (T)result;
+        return result;
     }
 
     public static void Check(UnityEngine.Object obj) {

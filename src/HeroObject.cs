@@ -79,7 +79,7 @@ public class HeroObject : MSUnitObject
         Level = int.Parse(MSUtil.GetHeroAttrByType("level",false));
 
         Controller = gameObject.GetComponent<HeroController>();
-        ((HeroController)Controller).Unit = this;
+        Controller.Unit = this;
 
         SelectSkill(GetMainSkill());
 

@@ -92,7 +92,7 @@ public class ItemObject : MSUnitObject
         LoadSkeletonAnimation(path, res.SkeletonAnimationPath);
 
         Controller = gameObject.GetComponent<HeroController>();
-        ((HeroController)Controller).Unit = this;
+        Controller.Unit = this;
 
         m_hitObject = null;
         m_startTime = 0;

@@ -864,7 +864,7 @@ public class Skill
     {
         NewBullet newBullet = null;
 
-        switch ((BulletAttackType)resBullet.BulletAttackType)
+        switch (resBullet.BulletAttackType)
         {
             case BulletAttackType.Gun:
                 {
@@ -1210,7 +1210,7 @@ public class Skill
         PlayTriggerSounds();
 
         // A laser keeps one lingering effect instead of spawning a muzzle flash for every shot.
-        if ((BulletAttackType)resBullet.BulletAttackType == BulletAttackType.Laser)
+        if (resBullet.BulletAttackType == BulletAttackType.Laser)
         {
             this.ShowDurationEffect(bullet);
         }

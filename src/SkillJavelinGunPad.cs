@@ -166,11 +166,11 @@ public class SkillJavelinGunPad : SkillInterface
         if (isDirectionSearch && _skill.State != null && _skill.State.Owner != null)
         {
             //搜索依照技能自己设定方向
-            searchObjList = (List<IGSearchObject>)_skill.SearchLeftRightTarget(_skill.State.Owner.CurDirection, 4000, sortTarget);
+            searchObjList = _skill.SearchLeftRightTarget(_skill.State.Owner.CurDirection, 4000, sortTarget);
         }
         else
         {
-            searchObjList = (List<IGSearchObject>)_skill.SearchTarget(distance, sortTarget);
+            searchObjList = _skill.SearchTarget(distance, sortTarget);
         }
 		foreach (var obj in searchObjList) {
 			bool isContainer = false;
