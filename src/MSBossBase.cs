@@ -287,7 +287,7 @@ public class MSBossBase : MonoBehaviour
             EnemyData.Info.Id = info.Index;
 
             // The tag is spelled "Spanwer" and must match the spawner objects exactly.
-            GameObject[] SpawnObjectList = GameObject.FindGameObjectsWithTag("Spanwer") as GameObject[];
+            GameObject[] SpawnObjectList = GameObject.FindGameObjectsWithTag("Spanwer");
             for (int i = 0; i < SpawnObjectList.Length; ++i)
             {
                 GameObject obj = SpawnObjectList[i];
@@ -899,7 +899,7 @@ public class MSBossBase : MonoBehaviour
 
                 // Remaining enemies are forced to die and player characters are frozen standing,
                 // so nothing can act after the clear.
-                GameObject[] EnemyList = GameObject.FindGameObjectsWithTag("Enemy") as GameObject[];
+                GameObject[] EnemyList = GameObject.FindGameObjectsWithTag("Enemy");
                 for (int i = 0; i < EnemyList.Length; ++i)
                 {
                     GameObject EnemyObj = EnemyList[i];
@@ -914,7 +914,7 @@ public class MSBossBase : MonoBehaviour
                     MSUtil.DisableController(msObject);
                 }
 
-                GameObject[] SlugList = GameObject.FindGameObjectsWithTag("Slug") as GameObject[];
+                GameObject[] SlugList = GameObject.FindGameObjectsWithTag("Slug");
                 for (int i = 0; i < SlugList.Length; ++i)
                 {
                     GameObject SlugObj = SlugList[i];

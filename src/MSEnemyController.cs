@@ -321,7 +321,7 @@ public abstract class MSEnemyController : MSControllerBase
 	
 	private void PlayParachuteAnimation()
 	{
-		SkeletonAnimation msSkeleton = Owner.MainModel as SkeletonAnimation;
+		SkeletonAnimation msSkeleton = Owner.MainModel;
 		
 		if ( msSkeleton == null )			return;
 		

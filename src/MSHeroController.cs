@@ -253,7 +253,7 @@ public class MSHeroController : MSControllerBase, IUIInputController
 
 			GameObject weapon = MSObjectGenerator.Instance.AttachWeaponToHero(CharacterManager.Instance.ConnectHeroTarget.transform, _weaponId);
 			MSWeapon msweapon = weapon.GetComponent<MSWeapon>();
-			m_rangedWeapon = msweapon as MSWeapon;
+			m_rangedWeapon = msweapon;
 			m_msHeroAttackState.ChangeCacheWeapons();
 			Owner.updatWeapons();
 		}
@@ -375,7 +375,7 @@ public class MSHeroController : MSControllerBase, IUIInputController
 			GameObject skill = MSObjectGenerator.Instance.AttachSkillToHero(CharacterManager.Instance.ConnectHeroTarget.transform, _skillIndex);
 			MSSkill msskill = skill.GetComponent<MSSkill>();
 			msskill.InitSkill(null);
-			m_grenadeSkill = msskill as MSSkill;
+			m_grenadeSkill = msskill;
 			m_msHeroSkillState.updateSkills();
          }
 		// A swap to the same skill index keeps the object and only resets the timer. An

@@ -339,7 +339,7 @@ public class MSObjectGenerator
     {
 		Transform _trans = CreateGameObject ("UI", "UI/InGame/",_PrefabName);
 		// Throws if the Lua call returns no Transform, because _trans is then null.
-		return _trans.gameObject as GameObject;
+		return _trans.gameObject;
     }
 	
 	private static Transform CreateGameObject(string poolName,

@@ -42,7 +42,7 @@ public class NoticeMessage : MonoBehaviour {
             if (instance == null)
             {
                 GameObject go = new GameObject("NoticeMessage");
-                instance = go.AddComponent<NoticeMessage>() as NoticeMessage;
+                instance = go.AddComponent<NoticeMessage>();
             }
             return instance;
         }

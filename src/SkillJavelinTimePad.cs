@@ -142,7 +142,7 @@ public class SkillJavelinTimePad : SkillInterface
 	{
 		_targetTrans = null;
 
-		List<IGSearchObject> targets = _skill.SearchTarget(700f, true) as List<IGSearchObject>;
+		List<IGSearchObject> targets = _skill.SearchTarget(700f, true);
 
 		foreach (IGSearchObject target in targets)
 		{

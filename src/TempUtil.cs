@@ -71,7 +71,7 @@ public class TempUtil
     {
         // Entries are appended to FightTeam without clearing it first. Call ResetFightTeamInfo
         // beforehand to avoid duplicate members.
-        LuaInterface.LuaTable memberData = data as LuaInterface.LuaTable;
+        LuaInterface.LuaTable memberData = data;
         IDictionaryEnumerator memberItertor = memberData.GetEnumerator();
         memberItertor.Reset();
         while(memberItertor.MoveNext())
