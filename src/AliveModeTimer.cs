@@ -118,17 +118,18 @@ public class AliveModeTimer : MonoBehaviour {
     }
 
     /// <summary>
-    /// Adds or removes seconds on both sides: elapsed drops and the end rises, so +20 with 30 left
-    /// gives 70 left, unless the 125 cap or the floor of zero on elapsed cuts it short.
+    /// Adds or removes seconds: elapsed drops, and the part that would take it below zero raises
+    /// the end instead, so +20 with 30 left gives 50 left, unless the 125 cap cuts it short.
     /// </summary>
     public void TimeDelta(int _time)
     {
         m_ElapsedTime -= _time;
 
         if (m_ElapsedTime < 0)
+        {
+            EndTime -= m_ElapsedTime;
             m_ElapsedTime = 0;
-
-        EndTime += _time;
+        }
 
         if (EndTime > 125)
             EndTime = 125;

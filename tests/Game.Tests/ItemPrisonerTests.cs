@@ -54,13 +54,29 @@ namespace Game.Tests
                 List<string> lines = new List<string>();
                 SurvivalScene.Build();
                 EngineLoop.LoadScene(SurvivalScene.Level);
-                string end = SurvivalScene.Play(60f, lines.Add);
+                // the moment the running clock reaches zero, as it stands at each line and as it
+                // stood in an earlier frame
+                float frame = -1f, timeOver = 0f, timeOverBefore = 0f, added = 0f;
+                string end = SurvivalScene.Play(60f, line =>
+                {
+                    lines.Add(line);
+                    AliveModeTimer timer = AliveModeTimer._instance;
+                    if (timer == null) return;
+                    if (Time.time > frame)
+                    {
+                        timeOverBefore = timeOver;
+                        frame = Time.time;
+                    }
+                    timeOver = Time.time + timer.EndTime - timer.TimeElapsed;
+                    if (line == "time added \"+20\"") added = timeOver - timeOverBefore;
+                });
 
                 string log = string.Join("\n", lines) + "\n" + string.Join("\n", EngineLoop.LoggedErrors);
                 Assert.True(end == SurvivalScene.Won, log);
                 // the reward AddTime puts 20 s on the clock
                 BattleStartTests.InOrder(lines, log, "prisoner Prisoner at (600, 1)", "prisoner Prisoner released, reward AddTime",
                     "time added \"+20\"", "survival cleared");
+                Assert.Equal(20.0, added, 1);
             });
         }
 
