@@ -125,9 +125,8 @@ public class ResBuff
         set
         {
             haloTargetTypeString = value;
-            // Split always returns at least one element, so this early return never fires, and an
-            // empty string reaches Enum.Parse and throws.
-            string[] typeStrings = haloTargetTypeString.Split(new char[] { '|' });
+            // Empty pieces are dropped, so an empty cell (a buff without a halo) returns here.
+            string[] typeStrings = haloTargetTypeString.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
             if (typeStrings.Length == 0)
                 return;
 

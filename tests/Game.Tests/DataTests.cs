@@ -98,6 +98,16 @@ namespace Game.Tests
             BuffTable.Clear();
         }
 
+        [Fact]
+        public void ABuffTableWithAnEmptyHaloTargetCellLoadsEveryBuff()
+        {
+            BuffTable.Clear();
+            BuffTable.Load("ID,Name,DurationString,IntervalString,HaloRangeString,HaloTargetType,BuffActions\r\n1,A,1000,,,,\r\n2,Halo,1000,,300,Enemy|Hero,\r\n");
+            Assert.Equal((TargetType)0, BuffTable.Get(1).haloTargetType);
+            Assert.Equal(TargetType.Enemy | TargetType.Hero, BuffTable.Get(2).haloTargetType);
+            BuffTable.Clear();
+        }
+
         // A unit as the game wires it: its AI tree on a child, a HeroController, a main model.
         private class Caster : MSUnitObject
         {
