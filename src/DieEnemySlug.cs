@@ -71,8 +71,6 @@ public class DieEnemySlug : DieState
 		
 		LuaScriptMgr.Instance.CallLuaFunction("ViewEvent.Brocast","EnemyDie");
 		
-		GMessenger<MSGameObject>.Broadcast("OnDied", StateController.Owner);
-		
 		
 		if (m_enemyData != null)
 		{

@@ -140,5 +140,36 @@ namespace Game.Tests
                 lua.Destroy();
             }
         }
+
+        [Fact]
+        public void EnemySlugDeathSendsOnDiedOnce()
+        {
+            // A grounded enemy slug shot dead tells the OnDied listeners once.
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            lua.Start();
+            int died = 0;
+            GCallback<MSGameObject> onDied = delegate { died++; };
+            GMessenger<MSGameObject>.AddListener("OnDied", onDied);
+            try
+            {
+                new GameObject("Sound").AddComponent<SoundController>();
+                new GameObject("Ignore").AddComponent<IgnoreGameObjectManger>();
+                MSGameObject enemy = MakeOlderEnemy<DieEnemySlug>("Stand_Front_", "Die");
+                enemy.gameObject.AddComponent<UpdateFlyHeight>().enabled = false;
+                enemy.InitializeAfterLoadData();
+
+                enemy.DoAction(StateType.Die);
+                EngineLoop.Run(1);
+                Assert.Equal("Die", enemy.MainModel.animationName);
+                Assert.Equal(1, died);
+                Assert.Empty(EngineLoop.LoggedErrors);
+            }
+            finally
+            {
+                GMessenger<MSGameObject>.RemoveListener("OnDied", onDied);
+                lua.Destroy();
+            }
+        }
     }
 }
