@@ -120,10 +120,9 @@ public static class EObjectTagsExtensions
         return input.HasValue(_mask);
     }
     /// <summary>
-    /// Enums are passed by value, so the change is visible only inside this method and the caller's
-    /// value stays the same.
+    /// Sets or clears the mask's bits in the caller's variable, which is passed by reference.
     /// </summary>
-    public static void SetValue(this EObjectTags input, EObjectTags mask, bool val)
+    public static void SetValue(this ref EObjectTags input, EObjectTags mask, bool val)
     {
         if (val == true)
         {
@@ -315,7 +314,7 @@ public static class EObjectTagsExtensions
     }
 
 
-    public static void SetValue(this EObjectHitTags input, EObjectHitTags mask, bool val)
+    public static void SetValue(this ref EObjectHitTags input, EObjectHitTags mask, bool val)
     {
         if (val == true)
         {

@@ -67,6 +67,19 @@ namespace Game.Tests
             Assert.Same(floor.transform, hit);
         }
 
+        [Fact]
+        public void SetValueSetsAndClearsTheCallersTags()
+        {
+            EObjectTags tags = EObjectTags.Hero;
+            tags.SetValue(EObjectTags.BlueTeam, true);
+            tags.SetValue(EObjectTags.Hero, false);
+            Assert.Equal(EObjectTags.BlueTeam, tags);
+
+            EObjectHitTags hitTags = EObjectHitTags.NULL;
+            hitTags.SetValue(EObjectHitTags.Ground, true);
+            Assert.Equal(EObjectHitTags.Ground, hitTags);
+        }
+
         private class BuffHolder : MSUnitObject
         {
             public void Setup(MSUnitInfo info) { Init(info); }
