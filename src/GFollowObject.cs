@@ -4,7 +4,7 @@ using UnityEngine;
 /// Drives a Locomotion toward TargetTrans on the x axis and stops it within ApproachDistance of the
 /// target.
 /// </summary>
-public class GFollowObject
+public class GFollowObject : MonoBehaviour
 {
 
     public Transform TargetTrans = null;
@@ -20,6 +20,7 @@ public class GFollowObject
 
     void Awake()
     {
+        _loco = MSUtil.FindComponentInChildren_Parent<Locomotion>(gameObject);
     }
 
     void Update()

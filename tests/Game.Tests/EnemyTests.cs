@@ -115,6 +115,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FollowerWalksToItsTargetAndStopsAtTheApproachDistance()
+        {
+            // The follower walks its unit at the unit's data speed and, with the default
+            // ApproachDistance of -100, stops it 100 to 110 short of a target on its right.
+            EngineLoop.Reset();
+            MSGameObject enemy = MakeOlderEnemy<EnemyRepeatActionState>("Stand_Front_");
+            enemy.InitializeAfterLoadData();
+            enemy.GetComponent<MSEnemyData>().Info.MoveSpeed = 100;
+            GFollowObject follow = enemy.gameObject.AddComponent<GFollowObject>();
+            follow.CenterTrans = enemy.transform;
+            follow.TargetTrans = new GameObject("Target").transform;
+            follow.TargetTrans.position = new Vector3(300, 0, 0);
+
+            EngineLoop.RunSeconds(5f);
+            Assert.InRange(enemy.transform.position.x, 190f, 200f);
+            Assert.Empty(EngineLoop.LoggedErrors);
+        }
+
+        [Fact]
         public void EnemyWithOneGunDeathClipPlaysItAndFinishesDying()
         {
             // Shot dead, an enemy whose skeleton holds a single gun death clip, "Gun_Die1", plays it
