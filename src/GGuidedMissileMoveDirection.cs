@@ -32,7 +32,7 @@ public class GGuidedMissileMoveDirection : GPositionSetter
             Vector3 moveDir = Direction;
             if (IsShootOutRotation)
             {
-                if (_move.StartRotation.z > 0.0f)
+                if (_move.StartRotation.z > 0.0f || _move.StartRotation.y > 0.0f)
                 {
                     moveDir.x *= -1;
                 }

@@ -44,8 +44,8 @@ public class GMoveToTarget : GPositionSetter
             Vector3 dir = m_targetPosition - m_startPosition;
 
             // When the target is behind the launch facing, the shot first climbs 100 units before
-            // turning.
-            if ((move.StartRotation.z == 0 && dir.x < 0) || (move.StartRotation.z == 1 && dir.x > 0))
+            // turning. A shot facing left is turned 180 degrees about z or about y.
+            if ((move.StartRotation.z == 0 && move.StartRotation.y == 0 && dir.x < 0) || ((move.StartRotation.z == 1 || move.StartRotation.y == 1) && dir.x > 0))
             {
                 isMoveUp = true;
             }

@@ -57,6 +57,25 @@ namespace Game.Tests
             return missile;
         }
 
+        // The highest point of a missile fired by a skill facing left (turned 180 degrees about y),
+        // as GPositionSetter places it, over its first two seconds.
+        static float HighestPointFiredLeft(float targetX)
+        {
+            EngineLoop.Reset();
+            MSSkill skill = MakeSkill(MakeTarget(new Vector3(targetX, 0, 0), 10), 300);
+            skill.transform.rotation = Quaternion.Euler(0, 180, 0);
+            GameObject missile = new GameObject("Missile");
+            missile.AddComponent<GMoveToTarget>();
+            GPositionSetter.SetPosition(missile, skill, Vector3.zero, skill.StartRotation);
+            float top = 0;
+            for (int i = 0; i < 120; i++)
+            {
+                EngineLoop.Step();
+                top = Mathf.Max(top, missile.transform.position.y);
+            }
+            return top;
+        }
+
         [Fact]
         public void MissileTurnsBackOnlyForATargetThatCanBeHit()
         {
@@ -72,6 +91,33 @@ namespace Game.Tests
             missile = Launch(MakeTarget(new Vector3(-400, 0, 0), 0));
             EngineLoop.Run(60);
             Assert.True(missile.transform.position.x > 100);
+        }
+
+        [Fact]
+        public void MissileFiredLeftClimbsFirstOnlyForATargetBehindIt()
+        {
+            // The missile climbs 100 units before turning back to a target on the right, and flies
+            // level at one on the left.
+            Assert.True(HighestPointFiredLeft(400) > 90);
+            Assert.True(HighestPointFiredLeft(-400) < 60);
+        }
+
+        [Fact]
+        public void GuidedMissileFiredLeftShootsOutToTheLeft()
+        {
+            // A skill on a unit facing left is turned 180 degrees about y, so the shoot-out up and
+            // forward is mirrored to the left.
+            EngineLoop.Reset();
+            MSSkill skill = MakeSkill(null, 300);
+            skill.transform.rotation = Quaternion.Euler(0, 180, 0);
+            GameObject missile = new GameObject("Missile");
+            GGuidedMissileMoveDirection guided = missile.AddComponent<GGuidedMissileMoveDirection>();
+            guided.IsShootOutRotation = true;
+            guided.Distance = 100;
+            guided.Direction = new Vector3(1, 1, 0);
+            GPositionSetter.SetPosition(missile, skill, Vector3.zero, skill.StartRotation);
+            EngineLoop.RunSeconds(1f);
+            Assert.InRange(missile.transform.position.x, -110f, -90f);
         }
 
         [Fact]
