@@ -20,6 +20,7 @@ public class IWeaponAttack_Group : BaseAction
     {
         // Set true at start whatever the outcome below.
         testBool.Value = true;
+            status = TaskStatus.Success;
             if (Unit.Motion.IsMoving())
             {
                 status = TaskStatus.Failure;
@@ -45,7 +46,7 @@ public class IWeaponAttack_Group : BaseAction
     }
 
     /// <summary>
-    /// Succeeds on the first tick whenever the unit is valid; status does not change the result.
+    /// Ends on the first tick with the status OnStart left: failure when the unit was moving.
     /// </summary>
     public override TaskStatus OnUpdate()
     {
@@ -60,7 +61,7 @@ public class IWeaponAttack_Group : BaseAction
         }
 
 
-        return TaskStatus.Success;
+        return status;
       
 
     }

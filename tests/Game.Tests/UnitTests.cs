@@ -91,6 +91,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GroupWeaponAttackTaskFailsWhileTheUnitMoves()
+        {
+            EngineLoop.Reset();
+            SkillTable.Clear();
+            Walker unit = MakeWalker(new IWeaponAttack_Group());
+            unit.Motion.Move(MSDirection.Right);
+            EngineLoop.Run(2);
+            Assert.Equal(TaskStatus.Failure, unit.AITree.ExecutionStatus);
+            SkillTable.Clear();
+        }
+
+        [Fact]
         public void GameObjectDataLoadLetsItsUnitJumpThroughTheFloorAbove()
         {
             // IgnoreCollision under an MSGameObject hears the data load and then lets the unit pass
