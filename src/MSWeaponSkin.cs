@@ -25,6 +25,7 @@ public class MSWeaponSkin : MSWeaponMain
         // the owner has none.
         SkeletonAnimation skel = _state.Owner.GetComponentsInChildren<SkeletonAnimation>(true)[0];
         _bone = skel.skeleton.FindBone(_firePointBoneName);
+        m_objectAniDetail = GetComponent<GObjectAniDetail>();
     }
 
 

@@ -105,6 +105,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SkinWeaponSetsTheRestingAngleOfItsLookAt()
+        {
+            // The skin weapon under an enemy, with its animation detail and the look-at that aims it.
+            EngineLoop.Reset();
+            GameObject enemy = new GameObject("Enemy");
+            enemy.tag = "Enemy";
+            enemy.AddComponent<MSEnemyData>();
+            enemy.AddComponent<MSGameObject>();
+            GameObject model = new GameObject("Model");
+            model.transform.parent = enemy.transform;
+            model.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            GameObject go = new GameObject("Weapon");
+            go.transform.parent = enemy.transform;
+            go.AddComponent<GObjectAniDetail>();
+            GObjectLookAtTargetDetail lookAt = go.AddComponent<GObjectLookAtTargetDetail>();
+            MSWeaponSkin weapon = go.AddComponent<MSWeaponSkin>();
+            typeof(MSWeaponSkin).GetField("_firePointBoneName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(weapon, "FirePoint");
+            weapon.Property = new MSWeaponInfo();
+            Assert.True(EngineLoop.RunUntil(() => weapon.IsInit, 20));
+            Assert.Empty(EngineLoop.LoggedErrors);
+
+            weapon.Set(-40f);
+            Assert.Equal(-40f, lookAt.DefaultAngle);
+        }
+
+        [Fact]
         public void EnemyGunEnabledTakesFireRateAndRadiusFromItsTableRow()
         {
             EngineLoop.Reset();
