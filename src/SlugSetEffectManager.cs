@@ -83,11 +83,9 @@ public class SlugSetEffectManager
         m_slugSetTypeSetEffect.Update(out damageAdded, out defenceAdded, out hpAdded, _teamIndex);
         AddTotalIncreasePercent(damageAdded, defenceAdded, hpAdded);
 
-        // Listeners receive this broadcast before m_isPvp is set below, so during it the count map
-        // and applied list properties still follow the previous mode.
-        GMessenger.Broadcast("OnUpdateSlugSetEffect");
-
         m_isPvp = false;
+
+        GMessenger.Broadcast("OnUpdateSlugSetEffect");
     }
 
 
@@ -126,9 +124,9 @@ public class SlugSetEffectManager
         m_pvpSlugSetTypeSetEffect.Update(out damageAdded, out defenceAdded, out hpAdded, -1);
         AddTotalIncreasePercent(damageAdded, defenceAdded, hpAdded);
 
-        GMessenger.Broadcast("OnUpdateSlugSetEffect");
-
         m_isPvp = true;
+
+        GMessenger.Broadcast("OnUpdateSlugSetEffect");
     }
 
     private int Callback_PvpSlugCount()

@@ -36,6 +36,35 @@ namespace Game.Tests
             });
         }
 
+        // The slug set bonuses of the player's arena team and of the normal team: a listener of
+        // "OnUpdateSlugSetEffect" reads the applied sets of the update that tells it.
+        [Fact]
+        public void SetEffectListenersReadTheSetsOfTheUpdateThatTellsThem()
+        {
+            List<MSSlugInfo> slugs = GameDataManager.GetInstance.slugInfos;
+            List<SlugSetEffectInfo> sets = GameDataManager.GetInstance.slugSetEffectList;
+            GameDataManager.GetInstance.slugInfos = new List<MSSlugInfo> { new MSSlugInfo { SlugIndex = 102001, Quality = 3 } };
+            GameDataManager.GetInstance.slugSetEffectList = new List<SlugSetEffectInfo> { new SlugSetEffectInfo { SetIndex = 1, SlugGrade = 3, SetNeedCount = 1, BuffType1 = 2, BuffAmount1 = 10 } };
+            PvpInfoManager.GetInstance.ListPVPTeam.Add(new PvpTeamInfo { SlugInfo = new BagSlugInfo { configId = 102001 } });
+            List<int> applied = new List<int>();
+            GCallback onUpdate = () => applied.Add(SlugSetEffectManager.Instance.AppliedSlugGradeSetEffectList.Count);
+            GMessenger.AddListener("OnUpdateSlugSetEffect", onUpdate);
+            try
+            {
+                // The arena team's grade-3 slug makes set 1; the normal team has no slug.
+                SlugSetEffectManager.Instance.UpdatePVPSlugSetEffect();
+                SlugSetEffectManager.Instance.UpdateSlugSetEffect(0);
+                Assert.Equal(new List<int> { 1, 0 }, applied);
+            }
+            finally
+            {
+                GMessenger.RemoveListener("OnUpdateSlugSetEffect", onUpdate);
+                PvpInfoManager.GetInstance.ListPVPTeam.Clear();
+                GameDataManager.GetInstance.slugInfos = slugs;
+                GameDataManager.GetInstance.slugSetEffectList = sets;
+            }
+        }
+
         // The rival's hero reads the rival's defence, as its other stats: at 550 the
         // player's shots on it are halved, while the rival's on the player's hero are not.
         [Fact]
