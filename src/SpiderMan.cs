@@ -55,7 +55,7 @@ public class SpiderMan : MSBossBase {
 	private List<GLerpChaseTarget> chaseList = new List<GLerpChaseTarget>();
 	private bool is_down_state = false;
 	private bool is_under_position = false;
-	private float attack_rate;
+	private float attack_rate = 1f;
 	private int change_count = 0;
 	private int down_attack_time = 0;
 	private int attack1_times = 0;

@@ -56,7 +56,7 @@ public class SpiderManNew : MSBossBaseNew
     bool is_down_state = false;
 
     bool is_under_position = false;
-    float attack_rate;
+    float attack_rate = 1f;
     int change_count = 0;
     int down_attack_time = 0;
     int attack1_times;
@@ -198,7 +198,7 @@ public class SpiderManNew : MSBossBaseNew
 
     IEnumerator randomSkill()
     {
-        // attack_rate is never set in the code shown, so the delay starts at zero.
+        // attack_rate starts at one second and shortens as health falls (changeRandomRate).
         yield return new WaitForSeconds(attack_rate);
         int ran = UnityEngine.Random.Range(0, 100);
         getRandomPercent();
