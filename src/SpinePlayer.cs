@@ -143,11 +143,11 @@ public class SpinePlayer : MonoBehaviour
 
         if (_skeletonAni != null && _skeletonAni.Length > 0)
         {
+            AniInfo ani = _aniNames[_currentAnimation++];
             for (int i = 0; i < _skeletonAni.Length; i++)
             {
                 if (_skeletonAni[i] != null && _skeletonAni[i].state != null)
                 {
-                    AniInfo ani = _aniNames[_currentAnimation++];
                     _skeletonAni[i].state.SetAnimation(0, ani.aniName, ani.IsLoop);
                 }
             }

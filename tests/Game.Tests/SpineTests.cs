@@ -63,5 +63,40 @@ namespace Game.Tests
             EngineLoop.RunSeconds(3f);
             Assert.Null(skel.animationName);
         }
+
+        [Fact]
+        public void EffectWithTwoSkeletonsStepsBothToTheNextListedAnimationOnComplete()
+        {
+            EngineLoop.Reset();
+            SkeletonDataAsset asset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            SkeletonData data = asset.GetSkeletonData(true);
+            data.AddAnimation(new Spine.Animation("Start", new List<Timeline>(), 1f));
+            data.AddAnimation(new Spine.Animation("Loop", new List<Timeline>(), 1f));
+
+            GameObject go = new GameObject("Effect");
+            go.SetActive(false);
+            SkeletonAnimation[] skels = new SkeletonAnimation[2];
+            for (int i = 0; i < skels.Length; i++)
+            {
+                skels[i] = new GameObject("Skeleton" + i).AddComponent<SkeletonAnimation>();
+                skels[i].transform.parent = go.transform;
+                skels[i].skeletonDataAsset = asset;
+            }
+            SpinePlayer player = go.AddComponent<SpinePlayer>();
+            player._aniNames = new[]
+            {
+                new SpinePlayer.AniInfo { aniName = "Start", IsLoop = false },
+                new SpinePlayer.AniInfo { aniName = "Loop", IsLoop = true },
+            };
+            go.SetActive(true);
+            Assert.Equal("Start", skels[0].animationName);
+            Assert.Equal("Start", skels[1].animationName);
+
+            // When "Start" completes, both skeletons go on to the list's next entry together.
+            EngineLoop.RunSeconds(1.2f);
+            Assert.Equal("Loop", skels[0].animationName);
+            Assert.Equal("Loop", skels[1].animationName);
+            Assert.Empty(EngineLoop.LoggedErrors);
+        }
     }
 }
