@@ -91,7 +91,7 @@ public class GameDataManager
                         break;
 
                     case Langue.US:
-                        val = data.String_chs;
+                        val = data.String_en;
                         break;
 				}
                 return val.Replace("\\n", "\n");

@@ -22,14 +22,14 @@ public class StringTable
             return string.Empty;
         }
 
-        // Both listed languages return the same column; any other value returns null.
+        // Each listed language returns its own column; any other value returns null.
         switch (GameDataManager.GetInstance.lan)
         {
             case GameDataManager.Langue.CHS:
                 return _Info.String_chs;
                 
             case GameDataManager.Langue.US:
-                return _Info.String_chs;
+                return _Info.String_en;
             
         }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using Csv.Serialization;
@@ -216,6 +217,24 @@ namespace Game.Tests
             RandomSurnameTable.Load(RandomSurnameTable.CSVText);
             Assert.Equal("Alex", RandomNameTable.datas[1].Value);
             Assert.Equal("Kim", RandomSurnameTable.datas[1].Value);
+        }
+
+        [Fact]
+        public void AnEnglishGameReadsTheEnglishColumnOfTheStringTable()
+        {
+            GameDataManager data = GameDataManager.GetInstance;
+            data.lan = GameDataManager.Langue.US;
+            data.listStringDBInfo = new List<StringDBInfo> { new StringDBInfo { StringIndex = 1, String_chs = "chs", String_en = "en" } };
+            try
+            {
+                Assert.Equal("en", StringTable.Get(1));
+                Assert.Equal("en", data.GetStringDBInfo(1));
+            }
+            finally
+            {
+                data.lan = GameDataManager.Langue.CHS;
+                data.listStringDBInfo = new List<StringDBInfo>();
+            }
         }
 
         [Fact]

@@ -24,8 +24,8 @@ local function load()
 	end
 end
 
--- The text numbered id, "" when the table has none; both languages read the String_chs column and
--- a written "\n" becomes a line break, as in the C# GetStringDBInfo.
+-- The text numbered id, "" when the table has none; it reads the String_chs column, the one the C#
+-- GetStringDBInfo reads for the game's default language, and a written "\n" becomes a line break.
 function GameDataManager.GetStringDBInfo(id)
 	if strings == nil then load() end
 	return (string.gsub(strings[id] or "", "\\n", "\n"))
