@@ -49,7 +49,7 @@ public class BossTriggerBox : TriggerBox
                     }
                 }
 
-                if (EnterCol[1])
+                if (EnterCol.Length > 1 && EnterCol[1])
                 {
                     GameObject[] Slugs = GameObject.FindGameObjectsWithTag("Slug");
                     if (Slugs.Length <= 0)

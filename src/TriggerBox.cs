@@ -93,9 +93,9 @@ public class TriggerBox : MonoBehaviour
             m_lastTime = Time.time;
             currentTime = m_lastTime;
 
-            // Index 1 is read as the slug slot, so tagNames needs at least two entries in that
-            // order.
-            if (EnterCol.Length > 0 && EnterCol[1])
+            // Index 1 is read as the slug slot, so the check runs only when tagNames has at least
+            // two entries in that order.
+            if (EnterCol.Length > 1 && EnterCol[1])
             {
                 GameObject[] slug =
                     GameObject.FindGameObjectsWithTag("Slug");

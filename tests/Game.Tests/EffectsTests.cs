@@ -374,6 +374,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TriggerBoxesWatchingTheHeroAloneRunTheirChecksWithoutError()
+        {
+            EngineLoop.Reset();
+            GameObject go = new GameObject("Box");
+            go.SetActive(false);
+            go.AddComponent<TriggerBox>().tagNames = new[] { Tags.Hero };
+            GameObject bossGo = new GameObject("BossBox");
+            bossGo.SetActive(false);
+            bossGo.AddComponent<BossTriggerBox>().tagNames = new[] { Tags.Hero };
+            go.SetActive(true);
+            bossGo.SetActive(true);
+            // The slug slot is checked every three seconds, and these boxes have none.
+            EngineLoop.RunSeconds(3.5f);
+            Assert.Empty(EngineLoop.LoggedErrors);
+        }
+
+        [Fact]
         public void TraceMissileWeavesAboveThenBelowItsHeading()
         {
             EngineLoop.Reset();
