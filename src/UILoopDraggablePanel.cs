@@ -606,7 +606,7 @@ public class UILoopDraggablePanel : MonoBehaviour
     {
         if (scrollDir == UILoopGrid.Arrangement.Vertical)
         {
-            SetPanelOffestRelative(false, new Vector3(0, mPanel.clipOffset.y - value));
+            SetPanelOffestRelative(false, new Vector3(0, mPanel.clipOffset.y + value));
         }
         else
         {
@@ -2432,11 +2432,11 @@ public class UILoopDraggablePanel : MonoBehaviour
         {
             if (offest.y > 0)
             {
-                SetPanelOffestRelative(false, new Vector3(0, mPanel.clipOffset.y - Mathf.Ceil(mPanel.clipOffset.y / mGrid.cellHeight) * mGrid.cellHeight));
+                SetPanelOffestRelative(false, new Vector3(0, mPanel.clipOffset.y - Mathf.Floor(mPanel.clipOffset.y / mGrid.cellHeight) * mGrid.cellHeight));
             }
             else
             {
-                SetPanelOffestRelative(false, new Vector3(0, mPanel.clipOffset.y - Mathf.Floor(mPanel.clipOffset.y / mGrid.cellHeight) * mGrid.cellHeight));
+                SetPanelOffestRelative(false, new Vector3(0, mPanel.clipOffset.y - Mathf.Ceil(mPanel.clipOffset.y / mGrid.cellHeight) * mGrid.cellHeight));
             }
         }
         mMomentum = Vector3.zero;

@@ -9,8 +9,7 @@ public class UITabBase : MonoBehaviour {
     public UILabel tabLabel;
 
     /// <summary>
-    /// One selection is shared by every tab. Disabling any tab clears it, even when another tab was
-    /// the one selected.
+    /// One selection is shared by every tab. Disabling the selected tab clears it.
     /// </summary>
     public static UITabBase selectTab = null;
 
@@ -55,7 +54,8 @@ public class UITabBase : MonoBehaviour {
     protected virtual void OnDisable()
     {
         ResetTabItem();
-        selectTab = null;
+        if (selectTab == this)
+            selectTab = null;
     }
 
     public virtual void OnTabItemClick()

@@ -131,6 +131,81 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void VerticalListReleasedMidCellAfterAnUpwardDragSnapsToTheNextCell()
+        {
+            EngineLoop.Reset();
+            GameObject go = new GameObject("List");
+            go.SetActive(false);
+            UIPanel panel = go.AddComponent<UIPanel>();
+            panel.clipping = UIDrawCall.Clipping.SoftClip;
+            panel.baseClipRegion = new Vector4(0f, 0f, 300f, 200f);
+            UILoopGrid grid = AddChild(go.transform, "Grid").AddComponent<UILoopGrid>();
+            grid.cellNum = 4;
+            grid.cellHeight = 100f;
+            UILoopDraggablePanel list = go.AddComponent<UILoopDraggablePanel>();
+            list.scale = Vector3.up;
+            list.dragEffect = UILoopDraggablePanel.DragEffect.None;
+            list.needConstrainToNextCell = true;
+            go.SetActive(true);
+            for (int i = 0; i < 10; i++)
+                list.addData(i);
+            // Dragged up by a cell and a half, the list is let go between its second and third cells.
+            UICamera.lastHit = new RaycastHit();
+            list.Press(true);
+            list.MoveRelative(new Vector3(0f, 150f, 0f), false);
+            UICamera.lastHit.point = new Vector3(0f, 150f, 0f);
+            list.Press(false);
+            Assert.Equal(-200f, panel.clipOffset.y);
+        }
+
+        [Fact]
+        public void VerticalListScrolledToAnIndexShowsThatLineAtTheTop()
+        {
+            EngineLoop.Reset();
+            GameObject go = new GameObject("List");
+            go.SetActive(false);
+            UIPanel panel = go.AddComponent<UIPanel>();
+            panel.clipping = UIDrawCall.Clipping.SoftClip;
+            panel.baseClipRegion = new Vector4(0f, 0f, 300f, 200f);
+            UILoopGrid grid = AddChild(go.transform, "Grid").AddComponent<UILoopGrid>();
+            grid.cellNum = 4;
+            grid.cellHeight = 100f;
+            AddChild(go.transform, "Cell");
+            UILoopDraggablePanel list = go.AddComponent<UILoopDraggablePanel>();
+            list.scale = Vector3.up;
+            list.PrefabPath = "Cell";
+            go.SetActive(true);
+            for (int i = 0; i < 10; i++)
+                list.addData(i);
+            EngineLoop.Run(2);
+            Util.SetListScrollToIndex(go, 3);
+            EngineLoop.RunSeconds(2f);
+            Assert.Equal(-300f, panel.clipOffset.y);
+            Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
+        }
+
+        [Fact]
+        public void HidingAnUnselectedTabLeavesOnlyTheNextClickedTabSelected()
+        {
+            EngineLoop.Reset();
+            UITabBase.selectTab = null;
+            UITabBase[] tabs = new UITabBase[3];
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                GameObject go = new GameObject("Tab" + i);
+                tabs[i] = go.AddComponent<UITabBase>();
+                tabs[i].tabNormalSprite = AddChild(go.transform, "Normal").AddComponent<UISprite>();
+                tabs[i].tabSelectSprite = AddChild(go.transform, "Select").AddComponent<UISprite>();
+            }
+            tabs[0].DoSelect();
+            // The third tab is hidden, then the second is clicked.
+            tabs[2].gameObject.SetActive(false);
+            tabs[1].DoSelect();
+            Assert.False(tabs[0].tabSelectSprite.gameObject.activeSelf);
+            Assert.True(tabs[1].tabSelectSprite.gameObject.activeSelf);
+        }
+
+        [Fact]
         public void ServerPickerSelectsItsFirstTabEachTimeItOpens()
         {
             EngineLoop.Reset();
