@@ -25,6 +25,23 @@ namespace Game.Tests
             return root.AddComponent<UICounter>();
         }
 
+        // An inactive vertical loop list: a 200-high clipped panel and a grid of 100-high cells.
+        static UILoopDraggablePanel NewVerticalList(out GameObject go, out UIPanel panel)
+        {
+            EngineLoop.Reset();
+            go = new GameObject("List");
+            go.SetActive(false);
+            panel = go.AddComponent<UIPanel>();
+            panel.clipping = UIDrawCall.Clipping.SoftClip;
+            panel.baseClipRegion = new Vector4(0f, 0f, 300f, 200f);
+            UILoopGrid grid = AddChild(go.transform, "Grid").AddComponent<UILoopGrid>();
+            grid.cellNum = 4;
+            grid.cellHeight = 100f;
+            UILoopDraggablePanel list = go.AddComponent<UILoopDraggablePanel>();
+            list.scale = Vector3.up;
+            return list;
+        }
+
         static void Click(UICounter counter, string button)
         {
             UICamera.Notify(counter.transform.Find(button).gameObject, "OnClick", null);
@@ -133,17 +150,7 @@ namespace Game.Tests
         [Fact]
         public void VerticalListReleasedMidCellAfterAnUpwardDragSnapsToTheNextCell()
         {
-            EngineLoop.Reset();
-            GameObject go = new GameObject("List");
-            go.SetActive(false);
-            UIPanel panel = go.AddComponent<UIPanel>();
-            panel.clipping = UIDrawCall.Clipping.SoftClip;
-            panel.baseClipRegion = new Vector4(0f, 0f, 300f, 200f);
-            UILoopGrid grid = AddChild(go.transform, "Grid").AddComponent<UILoopGrid>();
-            grid.cellNum = 4;
-            grid.cellHeight = 100f;
-            UILoopDraggablePanel list = go.AddComponent<UILoopDraggablePanel>();
-            list.scale = Vector3.up;
+            UILoopDraggablePanel list = NewVerticalList(out GameObject go, out UIPanel panel);
             list.dragEffect = UILoopDraggablePanel.DragEffect.None;
             list.needConstrainToNextCell = true;
             go.SetActive(true);
@@ -161,18 +168,8 @@ namespace Game.Tests
         [Fact]
         public void VerticalListScrolledToAnIndexShowsThatLineAtTheTop()
         {
-            EngineLoop.Reset();
-            GameObject go = new GameObject("List");
-            go.SetActive(false);
-            UIPanel panel = go.AddComponent<UIPanel>();
-            panel.clipping = UIDrawCall.Clipping.SoftClip;
-            panel.baseClipRegion = new Vector4(0f, 0f, 300f, 200f);
-            UILoopGrid grid = AddChild(go.transform, "Grid").AddComponent<UILoopGrid>();
-            grid.cellNum = 4;
-            grid.cellHeight = 100f;
+            UILoopDraggablePanel list = NewVerticalList(out GameObject go, out UIPanel panel);
             AddChild(go.transform, "Cell");
-            UILoopDraggablePanel list = go.AddComponent<UILoopDraggablePanel>();
-            list.scale = Vector3.up;
             list.PrefabPath = "Cell";
             go.SetActive(true);
             for (int i = 0; i < 10; i++)
