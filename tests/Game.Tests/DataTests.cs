@@ -122,8 +122,13 @@ namespace Game.Tests
             BuffTable.Clear();
         }
 
+        private interface ICaster
+        {
+            void Setup(MSUnitInfo info, GameObject ai);
+        }
+
         // A unit as the game wires it: its AI tree on a child, a HeroController, a main model.
-        private class Caster : MSUnitObject
+        private class Caster : MSUnitObject, ICaster
         {
             public void Setup(MSUnitInfo info, GameObject ai)
             {
@@ -188,6 +193,117 @@ namespace Game.Tests
             EngineLoop.Run(2);
             Assert.Equal(TaskStatus.Failure, tree.ExecutionStatus);
             Assert.Equal(Err.Ok, bomb.CheckCD());
+            SkillTable.Clear();
+        }
+
+        private class SlugCasterInfo : SlugInfo
+        {
+            public override double GetBaseMaxHp() { return 100; }
+        }
+
+        private class AssistantCaster : AssistantObject, ICaster
+        {
+            public void Setup(MSUnitInfo info, GameObject ai)
+            {
+                Init(info);
+                Controller = GetComponent<HeroController>();
+                Controller.Unit = this;
+                behaviorAI = ai;
+                BaseInitAI();
+                StartAI();
+            }
+        }
+
+        // A caster off screen, under a camera, with its models (on a skeleton holding the hero's
+        // shot clip "Shot_Front_Rifle") and its AI tree of the one task.
+        private static T MakeOffScreenCaster<T>(MSUnitInfo info, Task cast, params string[] models) where T : MSUnitObject, ICaster
+        {
+            EngineLoop.Reset();
+            GameObject cam = new GameObject("Camera");
+            cam.tag = "MainCamera";
+            cam.AddComponent<Camera>().orthographic = true;
+            cam.transform.position = new Vector3(0, 0, -10);
+            EngineLoop.Run(2);
+
+            SkeletonDataAsset skeleton = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            skeleton.GetSkeletonData(true).AddAnimation(new Spine.Animation("Shot_Front_Rifle", new List<Spine.Timeline>(), 0.3f));
+            GameObject go = new GameObject("Unit");
+            new GameObject("Center").transform.parent = go.transform;
+            new GameObject("SkillDirection").transform.parent = go.transform;
+            foreach (string tag in models)
+            {
+                GameObject model = new GameObject(tag);
+                model.tag = tag;
+                model.transform.parent = go.transform;
+                model.AddComponent<SkeletonAnimation>().skeletonDataAsset = skeleton;
+            }
+            go.AddComponent<HeroController>();
+            go.transform.position = new Vector3(10000, 0, 0);
+            GameObject ai = new GameObject("AI");
+            BehaviorTree tree = ai.AddComponent<BehaviorTree>();
+            tree.SetRootTasks(cast);
+            T unit = go.AddComponent<T>();
+            Transform upper = go.transform.Find("UpperModel");
+            unit.UpperModel = upper != null ? upper.GetComponent<SkeletonAnimation>() : null;
+            unit.Setup(info, ai);
+            tree.RestartWhenComplete = false;
+            return unit;
+        }
+
+        [Fact]
+        public void HeroCastSkillTaskOffScreenPlaysNoShot()
+        {
+            SkillTable.Clear();
+            HeroCastSkill cast = new HeroCastSkill();
+            cast.isUseSkillID = true;
+            cast.skillID = 104;
+            CasterInfo info = new CasterInfo();
+            info.Init(null, UnitType.Hero, AttrUnit.Instance.kAttrs, new ResAttrData());
+            info.SetSkill(104);
+            Caster unit = MakeOffScreenCaster<Caster>(info, cast, "MainModel", "UpperModel");
+
+            EngineLoop.Run(3);
+            // The refused cast (Err.OutScreen) leaves the shot clip unplayed.
+            Assert.NotEqual("Shot_Front_Rifle", unit.UpperModel.AnimationName);
+            Assert.Empty(EngineLoop.LoggedErrors);
+            SkillTable.Clear();
+        }
+
+        [Fact]
+        public void PvpVehicleCastSkillTaskOffScreenFailsWithoutFiring()
+        {
+            SkillTable.Clear();
+            PVPVehicleCastSkill cast = new PVPVehicleCastSkill();
+            cast.isUseSkillID = true;
+            cast.skillID = 102; // Bomb: no cast animation, so it would fire at once
+            SlugCasterInfo info = new SlugCasterInfo();
+            info.Res = new ResSlug { Skill = new[] { 102 } };
+            info.Init(null, UnitType.Slug, AttrUnit.Instance.kAttrs, new ResAttrData());
+            Skill bomb = info.SetSkill(102);
+            Caster unit = MakeOffScreenCaster<Caster>(info, cast, "MainModel");
+
+            EngineLoop.Run(3);
+            Assert.Equal(TaskStatus.Failure, unit.AITree.ExecutionStatus);
+            Assert.Equal(Err.Ok, bomb.CheckCD());
+            Assert.Empty(EngineLoop.LoggedErrors);
+            SkillTable.Clear();
+        }
+
+        [Fact]
+        public void AssistantCastSkillTaskOffScreenDoesNotFire()
+        {
+            SkillTable.Clear();
+            AssistantInfo info = new AssistantInfo();
+            info.Res = new ResAssistant { HP = 100 };
+            info.Init(null, UnitType.Monster, AttrUnit.Instance.kAttrs, new ResAttrData());
+            info.FactionType = FactionType.A;
+            Skill bomb = info.SetSkill(102);
+            AssistantCaster unit = MakeOffScreenCaster<AssistantCaster>(info, new AssistantCastSkill { CheckTarget = false }, "MainModel");
+            unit.SelectSkill(bomb);
+
+            EngineLoop.Run(3);
+            Assert.Equal(Err.Ok, bomb.CheckCD());
+            Assert.Empty(EngineLoop.LoggedErrors);
             SkillTable.Clear();
         }
 

@@ -46,7 +46,10 @@ namespace BehaviorDesigner.Runtime.Tasks
             Unit.SelectSkill(_skill);
 
             if (_skill.Cast() != Err.Ok)
+            {
                 status = TaskStatus.Failure;
+                return;
+            }
 
             // Aligning the skill origin with the fire point makes the skill leave from the aimed
             // muzzle rather than the unit's own transform.

@@ -264,9 +264,9 @@ namespace BehaviorDesigner.Runtime.Tasks
             if (skill.Cast() != Err.Ok)
             {
                 status = TaskStatus.Failure;
+                return;
             }
 
-            // Play runs even after a failed Cast, and its result overwrites the Failure status.
             this.status = this.Play();
         }
 

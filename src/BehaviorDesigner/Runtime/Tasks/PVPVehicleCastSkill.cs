@@ -221,6 +221,7 @@ namespace BehaviorDesigner.Runtime.Tasks
             if (_skill.Cast() != Err.Ok)
             {
                 status = TaskStatus.Failure;
+                return;
             }
             // Non-action skills fire here and clear CastingSkill, so OnUpdate returns status on
             // the next tick.
