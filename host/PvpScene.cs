@@ -44,8 +44,8 @@ public static class PvpScene
 
         // the arena's trees: a fighter stands until the count-down ends, then casts its skill,
         // shooting ahead along its floor, and dies when it is killed
-        BattlePrefabs.AITree("AIHeroPVP", new Selector(new Sequence(new IsPVPStart(), new Stand()), new PVPHeroCastSkill(), new Stand(), new Die()));
-        BattlePrefabs.AITree("AISlugPVP", new Selector(new Sequence(new IsPVPStart(), new Stand()), new PVPVehicleCastSkill(), new Stand(), new Die()));
+        BattlePrefabs.AITree("AIHeroPVP", new Selector(new Sequence(new Inverter(new IsPVPStart()), new Stand()), new PVPHeroCastSkill(), new Stand(), new Die()));
+        BattlePrefabs.AITree("AISlugPVP", new Selector(new Sequence(new Inverter(new IsPVPStart()), new Stand()), new PVPVehicleCastSkill(), new Stand(), new Die()));
 
         EngineLoop.RegisterScene(Level, Name, BuildScene);
     }

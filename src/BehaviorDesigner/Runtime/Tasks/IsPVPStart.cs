@@ -17,8 +17,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         public override TaskStatus OnUpdate()
         {
             bool isStart = PVPFloorManager.Instance.IsPVPStart;
-            // Inverted. Succeeds only while the match has not started, despite the class name.
-            return isStart ? TaskStatus.Failure : TaskStatus.Success;
+            return isStart ? TaskStatus.Success : TaskStatus.Failure;
         }
     }
 }
