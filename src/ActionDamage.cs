@@ -62,11 +62,11 @@ public class ActionDamage: ActionComponent<IGBaseicState>
                 return;
             }
 
-            // While a damage block is active the raw damage, before defence, is sent to the shield
-            // through the "DamageBlockHp" message and the unit itself takes nothing.
+            // While a damage block is active the raw damage, before defence, is sent to this unit's
+            // shield through the "DamageBlockHp" message and the unit itself takes nothing.
             if (_actionOwner.Owner != null && _actionOwner.Owner.GameObjectData.IsDamageBlock)
             {
-                GMessenger<float>.Broadcast("DamageBlockHp", damage);
+                GMessenger<float, IGBaseicState>.Broadcast("DamageBlockHp", damage, _actionOwner);
                 return;
             }
 
@@ -343,7 +343,7 @@ public class ActionDamage: ActionComponent<IGBaseicState>
 	//双倍乐逼军团模式计算伤害
 	private float CalculateCrusadeRebelHarm(IGBaseicState _sourceObject, float doDamage)
 	{
-		float harm = 0;
+		float harm = doDamage;
 		int breakLevel = 0;
 		// Break level stays 0 for attackers tagged neither Hero nor Slug, so the multiplier
 		// becomes breakLevelArg alone.
@@ -369,9 +369,8 @@ public class ActionDamage: ActionComponent<IGBaseicState>
 		object[] array = Util.CallMethod ("CrusadeRebelsInfoManager", "GetCrusadeRebelBattleType", new object[]{ });
 		battleType = int.Parse(array[0].ToString());
 		
-		// Battle type 2, and any unlisted value, leaves harm at 0, so frontal hits in this mode
-		// deal no damage. For example, break level 2 with arg 1.5 triples the damage from behind
-		// to 4.5 times.
+		// Battle type 2, and any unlisted value, leaves the damage as it is. For example, break
+		// level 2 with arg 1.5 triples the damage from behind to 4.5 times.
 		switch (battleType) {
 			
 		case 0://从背后伤害

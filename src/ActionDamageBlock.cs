@@ -24,12 +24,12 @@ public class ActionDamageBlock : ActionComponent<IGBaseicState> ,IGInvincible
     
     void OnEnable()
     {
-        GMessenger<float>.AddListener("DamageBlockHp", DamageBlockHp);
+        GMessenger<float, IGBaseicState>.AddListener("DamageBlockHp", DamageBlockHp);
     }
 
     void OnDisable()
     {
-        GMessenger<float>.RemoveListener("DamageBlockHp", DamageBlockHp);
+        GMessenger<float, IGBaseicState>.RemoveListener("DamageBlockHp", DamageBlockHp);
     }
 
     public void Buff(float maxHp, float time, Transform ordinaryEffect, Transform specialEffect)
@@ -52,9 +52,9 @@ public class ActionDamageBlock : ActionComponent<IGBaseicState> ,IGInvincible
         }
     }
 
-    private void DamageBlockHp(float damage)
+    private void DamageBlockHp(float damage, IGBaseicState target)
     {
-        if (false == _active)
+        if (false == _active || this._actionOwner != target)
         {
             return;
         }

@@ -115,6 +115,83 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void HitOnAShieldedEnemyWearsDownOnlyItsOwnShield()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = NewLua();
+            try
+            {
+                EnemyData hit = MakeEnemy(new Vector3(300, 0, 0));
+                EnemyData other = MakeEnemy(new Vector3(600, 0, 0));
+                hit.Owner.ComponentsObject.AddComponent<ActionPassiveBuff>();
+                other.Owner.ComponentsObject.AddComponent<ActionPassiveBuff>();
+                // What SkillDamageBlock sends for a shield of its own size: 500 on one, 300 on the other.
+                GMessenger<bool, float, float, Transform, Transform, IGBuff>.Broadcast("DamageBlock", true, 500f, 30f, null, null, hit);
+                GMessenger<bool, float, float, Transform, Transform, IGBuff>.Broadcast("DamageBlock", true, 300f, 30f, null, null, other);
+
+                GameObject bullet = new GameObject("Bullet");
+                bullet.AddComponent<BoxCollider>().isTrigger = true;
+                bullet.AddComponent<GObjectDespawner>();
+                bullet.AddComponent<GOneTargetHitter>();
+                GPositionSetter.SetPosition(bullet, new HitInfo { Damage = 400 }, Vector3.zero, Quaternion.identity);
+                EngineLoop.Run(2);
+                bullet.transform.position = new Vector3(300, 0, 0);
+                EngineLoop.Run(3);
+                Assert.Equal(1000, hit.HP);
+                Assert.True(hit.IsDamageBlock);
+                Assert.True(other.IsDamageBlock);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+
+        [Fact]
+        public void CrusadeRebelHitFromTheFrontTakesTheBulletsDamage()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = NewLua();
+            GFacade.Instance.AddManager("LuaScriptMgr", lua);
+            try
+            {
+                // A rebel fight taken on face to face, and the crusade's game play told of each hit.
+                lua.DoString(@"CrusadeRebelsInfoManager.battleInfo = { battleType = 2 }
+                    RebelPlay = {}
+                    function RebelPlay:OnEnemyDamaged(id, hp, tag) self.damaged = hp end");
+                GameObject play = new GameObject("LuaGamePlay");
+                play.SetActive(false);
+                LuaGameObject luaObject = play.AddComponent<LuaGameObject>();
+                luaObject.LuaObjectName = "RebelPlay";
+                play.SetActive(true);
+                InstanceManager.GetInstance.GameState = GameStateType.GameCrusadeRebel;
+                EnemyData enemy = MakeEnemy(new Vector3(300, 0, 0));
+                GameObject hero = new GameObject("Hero");
+                hero.tag = "Hero";
+                MSHeroData heroData = hero.AddComponent<MSHeroData>();
+                hero.AddComponent<MSGameObject>();
+
+                GameObject bullet = new GameObject("Bullet");
+                bullet.AddComponent<BoxCollider>().isTrigger = true;
+                bullet.AddComponent<GObjectDespawner>();
+                bullet.AddComponent<GOneTargetHitter>();
+                GPositionSetter.SetPosition(bullet, new HitInfo { Damage = 400, SourceObject = heroData }, Vector3.zero, Quaternion.identity);
+                EngineLoop.Run(2);
+                bullet.transform.position = new Vector3(300, 0, 0);
+                EngineLoop.Run(3);
+                Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
+                Assert.Equal(700, enemy.HP);
+                Assert.Equal(300.0, luaObject.LuaObject["damaged"]);
+            }
+            finally
+            {
+                InstanceManager.GetInstance.GameState = GameStateType.None;
+                GFacade.Instance.AddManager("LuaScriptMgr", null);
+                lua.Destroy();
+            }
+        }
+
+        [Fact]
         public void AreaHitsAnEnemyOnlyOnceWhenItPassesOverItTwice()
         {
             EngineLoop.Reset();
