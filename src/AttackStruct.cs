@@ -273,16 +273,16 @@ public class ResBuffAction
             case BuffActionID.Attr:
                 // Expected format: "Attr <name> <value> <valueAdd>".
                 attrName = actions[1];
-                value = System.Convert.ToDouble(actions[2]);
-                valueAdd = System.Convert.ToDouble(actions[3]);
+                value = System.Convert.ToDouble(actions[2], System.Globalization.CultureInfo.InvariantCulture);
+                valueAdd = System.Convert.ToDouble(actions[3], System.Globalization.CultureInfo.InvariantCulture);
                 break;
             case BuffActionID.HP:
-                value = System.Convert.ToDouble(actions[1]);
-                valueAdd = System.Convert.ToDouble(actions[2]);
+                value = System.Convert.ToDouble(actions[1], System.Globalization.CultureInfo.InvariantCulture);
+                valueAdd = System.Convert.ToDouble(actions[2], System.Globalization.CultureInfo.InvariantCulture);
                 break;
             case BuffActionID.HPRatio:
-                value = System.Convert.ToDouble(actions[1]);
-                valueAdd = System.Convert.ToDouble(actions[2]);
+                value = System.Convert.ToDouble(actions[1], System.Globalization.CultureInfo.InvariantCulture);
+                valueAdd = System.Convert.ToDouble(actions[2], System.Globalization.CultureInfo.InvariantCulture);
                 // The fourth token is an integer percent, unlike the two double values before it.
                 percent = System.Convert.ToInt32(actions[3]);
                 break;

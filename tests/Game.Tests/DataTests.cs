@@ -122,6 +122,32 @@ namespace Game.Tests
             BuffTable.Clear();
         }
 
+        [Fact]
+        public void ABuffsDecimalValuesReadTheSameUnderACommaLocale()
+        {
+            EngineLoop.Reset();
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            BuffTable.Clear();
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                BuffTable.Load("ID,Name,DurationString,IntervalString,HaloRangeString,BuffActions\r\n1,Might,1000,,,Attr ap_a 12.5 0.5\r\n");
+                CasterInfo info = new CasterInfo();
+                info.Init(null, UnitType.Hero, AttrUnit.Instance.kAttrs, new ResAttrData());
+                BuffHolder unit = new GameObject("Unit").AddComponent<BuffHolder>();
+                unit.Setup(info);
+                double before = unit.GetAttr("ap_a");
+                // Level 2: 12.5 + 0.5.
+                Assert.Equal(Err.Ok, unit.AddBuff(1, 2, null));
+                Assert.Equal(before + 13, unit.GetAttr("ap_a"));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+                BuffTable.Clear();
+            }
+        }
+
         private interface ICaster
         {
             void Setup(MSUnitInfo info, GameObject ai);
