@@ -43,9 +43,8 @@ public class FallDownTrap : GObjectTrap, IAttackable
             GameObject hitObject = hitInfo.collider.gameObject;
             if (hitObject.layer == LayerMask.NameToLayer("DetectRayGround") && hitObject.tag == "Ground")
             {
-                // Gap from the trap center to the ground's top face, found by subtracting the
-                // ground's half height from the ray distance.
-                m_trapToFloorDistance = hitInfo.distance - hitInfo.collider.bounds.extents.y;
+                // Gap from the trap center to the ground's top face, where the ray ends.
+                m_trapToFloorDistance = hitInfo.distance;
             }
         }
     }

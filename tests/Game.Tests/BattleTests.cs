@@ -70,20 +70,22 @@ namespace Game.Tests
             public EObjectTags SourceTargetTags { get { return EObjectTags.Hero; } }
         }
 
-        [Fact]
-        public void FallDownTrapFallsOntoTheGroundBelowWhenShotDown()
+        [Theory]
+        [InlineData(20)]
+        [InlineData(600)] // thicker than twice the gap
+        public void FallDownTrapFallsOntoTheGroundBelowWhenShotDown(float groundHeight)
         {
             EngineLoop.Reset();
             MSTrapData row = new MSTrapData();
             row.TrapIndex = 7;
             row.HP = 150;
             GameDataManager.GetInstance.TrapDataList = new System.Collections.Generic.List<MSTrapData> { row };
-            // Ground top at y -490, trap center 200 above it (below the world origin).
+            // Ground top at y -490, thin or thick, trap center 200 above it (below the world origin).
             GameObject ground = new GameObject("Ground");
             ground.tag = "Ground";
             ground.layer = LayerMask.NameToLayer("DetectRayGround");
-            ground.AddComponent<BoxCollider>().size = new Vector3(2000, 20, 10);
-            ground.transform.position = new Vector3(0, -500, 0);
+            ground.AddComponent<BoxCollider>().size = new Vector3(2000, groundHeight, 10);
+            ground.transform.position = new Vector3(0, -490 - groundHeight / 2, 0);
             GameObject go = new GameObject("Trap");
             go.transform.position = new Vector3(0, -290, 0);
             go.AddComponent<BoxCollider>().size = new Vector3(40, 40, 10);
