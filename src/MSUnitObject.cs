@@ -1748,11 +1748,12 @@ public class MSUnitObject : MonoBehaviour
     }
 
     /// <summary>
-    /// OR-ing keeps the existing direction bits, so Left takes priority over Right once both are
-    /// set.
+    /// A new Left or Right replaces the old one; OR-ing keeps the other direction bits.
     /// </summary>
     public virtual void SetModelDirection(MSDirection dir)
     {
+        if (MSDirectionExtensions.HasValue(dir, MSDirection.Left | MSDirection.Right))
+            CurDirection = CurDirection & ~(MSDirection.Left | MSDirection.Right);
         CurDirection = CurDirection | dir;
         if (MSDirectionExtensions.HasValue(CurDirection, MSDirection.Left))
         {
@@ -2213,8 +2214,7 @@ public class MSUnitObject : MonoBehaviour
     }
 
     /// <summary>
-    /// Every model is searched with no early exit, so the result comes from the last model that has
-    /// a skeleton, and it can be null even if an earlier model had the bone.
+    /// The models are searched in order; the first one whose skeleton has the bone gives it.
     /// </summary>
     public Bone FindBone(string boneName, List<SkeletonAnimation> AnimList)
     {
@@ -2224,7 +2224,7 @@ public class MSUnitObject : MonoBehaviour
         {
             for (int i = 0; i < AnimList.Count; i++)
             {
-                if (AnimList[i].skeleton != null)
+                if (bone == null && AnimList[i].skeleton != null)
                 {
                    bone = AnimList[i].skeleton.FindBone(boneName);
                 }

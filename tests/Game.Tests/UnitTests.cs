@@ -91,6 +91,36 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void UnitTurnedLeftTurnsRightAgain()
+        {
+            EngineLoop.Reset();
+            SkillTable.Clear();
+            Walker unit = MakeWalker();
+            unit.SetModelDirection(MSDirection.Left);
+            Assert.True(unit.MainModel.skeleton.FlipX);
+            unit.SetModelDirection(MSDirection.Right);
+            Assert.False(unit.MainModel.skeleton.FlipX);
+            Assert.Equal(MSDirection.Right, unit.CurDirection);
+            SkillTable.Clear();
+        }
+
+        [Fact]
+        public void BoneOfAnEarlierModelIsFoundPastALaterOneWithout()
+        {
+            EngineLoop.Reset();
+            SkillTable.Clear();
+            Walker unit = MakeWalker();
+            SkeletonDataAsset withBone = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            withBone.GetSkeletonData(true).AddBone(new Spine.BoneData("Weapon_Point2", null));
+            SkeletonAnimation upper = new GameObject("Upper").AddComponent<SkeletonAnimation>();
+            upper.skeletonDataAsset = withBone;
+            upper.Initialize();
+            List<SkeletonAnimation> models = new List<SkeletonAnimation> { upper, unit.MainModel };
+            Assert.NotNull(unit.FindBone("Weapon_Point2", models));
+            SkillTable.Clear();
+        }
+
+        [Fact]
         public void GroupWeaponAttackTaskFailsWhileTheUnitMoves()
         {
             EngineLoop.Reset();
