@@ -347,12 +347,12 @@ public class RedPantherMK2 : MSBossBase
 	{
 		if (this.GetHeroTrans() != null)
 		{
-			// The ray starts 50 units above the hero and reaches down as far as y+50 units, so
-			// ground below the hero is found only on the DetectRayGround layer.
+			// The ray starts 50 units above the hero and reaches down without limit, so the first
+			// ground below the hero is found on the DetectRayGround layer at any height.
 			Vector3 vec = new Vector3(this.GetHeroTrans().position.x, this.GetHeroTrans().position.y + 50, this.GetHeroTrans().position.z);
 			Ray ray = new Ray(vec, Vector3.down);
 			RaycastHit hit;
-			if (Physics.Raycast(ray.origin, ray.direction, out hit, ray.origin.y + 50, 1 << LayerMask.NameToLayer("DetectRayGround")))
+			if (Physics.Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity, 1 << LayerMask.NameToLayer("DetectRayGround")))
 			{
 				if(hit.collider.CompareTag("Ground"))
 				{

@@ -268,7 +268,7 @@ public class RedPantherMK2New : MSBossBaseNew {
 			Vector3 heroTrans = new Vector3( GetHeroTrans().position.x, GetHeroTrans().position.y + 50, GetHeroTrans().position.z);
 			Ray ray1 = new Ray(heroTrans, Vector3.down);
 			RaycastHit infoH;
-			if ( Physics.Raycast(ray1.origin, ray1.direction, out infoH, ray1.origin.y + 50, 1 << LayerMask.NameToLayer("DetectRayGround")) )
+			if ( Physics.Raycast(ray1.origin, ray1.direction, out infoH, Mathf.Infinity, 1 << LayerMask.NameToLayer("DetectRayGround")) )
 			{
 				if (infoH.collider.CompareTag("Ground"))
 				{

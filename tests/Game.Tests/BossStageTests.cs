@@ -121,6 +121,26 @@ namespace Game.Tests
             });
         }
 
+        [Fact]
+        public void RedPanthersBlastMarksTheGroundOfAHeroFarBelow()
+        {
+            BattleStartTests.InGame(() =>
+            {
+                RedPantherMK2New boss = ShownBoss<RedPantherMK2New>("2-10");
+                // the hero stands on ground whose top is at y -300, below the arena's
+                Transform hero = Battle.Instance.MainHero.transform;
+                GameObject ground = new GameObject("LowGround");
+                ground.tag = "Ground";
+                ground.layer = LayerMask.NameToLayer("DetectRayGround");
+                ground.AddComponent<BoxCollider>().size = new Vector3(2000, 20, 100);
+                ground.transform.position = new Vector3(hero.position.x, -310f, hero.position.z);
+                hero.position = new Vector3(hero.position.x, -299f, hero.position.z);
+                StartPattern(boss, "Start_Pattern_2");
+                Assert.True(boss.m_EffectTargeting.gameObject.activeSelf);
+                Assert.Equal(-300f, boss.m_EffectTargeting.transform.position.y, 3);
+            });
+        }
+
         // The boss of a boss stage, shown as its trigger shows it, once it stands or searches.
         private static T ShownBoss<T>(string stage) where T : MSBossBaseNew
         {
