@@ -32,6 +32,9 @@ public class Util
 
     static Assembly EngineAssem = null;
 
+    // Each wave-change listener added, under the spawner, function and data it was added for.
+    static List<KeyValuePair<object[], SpawnType.WaveChange>> waveChangeListeners = new List<KeyValuePair<object[], SpawnType.WaveChange>>();
+
     ///<summary>
     /// 转int
     ///</summary>
@@ -3028,10 +3031,12 @@ public class Util
         if (type == null)
             return;
         // Uses +=, so every call adds another listener to the spawner.
-        type.OnWaveChange += delegate()
+        SpawnType.WaveChange listener = delegate()
         {
             luafunc.Call(data);
         };
+        waveChangeListeners.Add(new KeyValuePair<object[], SpawnType.WaveChange>(new object[] { type, luafunc, data }, listener));
+        type.OnWaveChange += listener;
     }
 
     public static void RegisterDelegateSectorChange(LuaFunction luafunc, object data)
@@ -3047,10 +3052,16 @@ public class Util
     {
         if (type == null)
             return;
-        type.OnWaveChange -= delegate()
+        // Takes off the listener that RegisterDelegateWaveChange added for the same spawner,
+        // function and data.
+        int index = waveChangeListeners.FindIndex(delegate(KeyValuePair<object[], SpawnType.WaveChange> l)
         {
-            luafunc.Call(data);
-        };
+            return l.Key[0] == (object)type && object.Equals(l.Key[1], luafunc) && object.Equals(l.Key[2], data);
+        });
+        if (index < 0)
+            return;
+        type.OnWaveChange -= waveChangeListeners[index].Value;
+        waveChangeListeners.RemoveAt(index);
     }
 
     public static void StartBlink(GameObject go)

@@ -133,6 +133,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void WaveChangeListenerRemovedByTheScriptIsNoLongerCalled()
+        {
+            EngineLoop.Reset();
+            var mgr = new LuaScriptMgr();
+            try
+            {
+                SpawnType spawner = new GameObject("SpawnType").AddComponent<SpawnType>();
+                spawner.SpawnEnemyIndex = new int[0];
+                spawner.TriggerBox = new GameObject("TriggerBox");
+                var listen = (LuaInterface.LuaFunction)mgr.DoString(@"heard = {}
+                    function onWave(n) table.insert(heard, n) end
+                    return function(s)
+                        Util.RegisterDelegateWaveChange(s, onWave, 1)
+                        Util.RegisterDelegateWaveChange(s, onWave, 2)
+                        Util.RemoveDelegateWaveChange(s, onWave, 1)
+                    end")[0];
+                listen.Call(spawner);
+                spawner.DelaySp();
+                Assert.Equal(new object[] { 1.0, 2.0 }, mgr.DoString("return #heard, heard[1]"));
+            }
+            finally
+            {
+                mgr.Destroy();
+            }
+        }
+
+        [Fact]
         public void LuaGameObjectMakesAnInstanceOfItsLuaClassAndCallsItsMethodsByName()
         {
             EngineLoop.Reset();
