@@ -50,8 +50,9 @@ public class GCameraZoom : GDirecting
 
     public override void Init(GameObject rootGo)
     {
-        // Init skips base.Init, so _rootObject is whatever it held before; the follow target falls
-        // back to this transform.
+        base.Init(rootGo);
+
+        // Without a root object the follow target stays as it was, or is this transform.
         if (_rootObject != null)
             _followTrans = _rootObject.transform;
 

@@ -26,6 +26,14 @@ public class GDirectingCameraFade : GDirecting
         _blindTweener = _blindObject.GetComponent<TweenColor>();
     }
 
+    /// <summary>
+    /// On enables the component, which starts the fade.
+    /// </summary>
+    private void OnEnable()
+    {
+        DoOn();
+    }
+
     protected override void DoOn()
     {
         if (_blindTweener != null)

@@ -83,6 +83,54 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void CameraZoomFollowsTheRootItIsGiven()
+        {
+            EngineLoop.Reset();
+            var cam = new GameObject("Cam");
+            cam.transform.SetParent(new GameObject("CamRoot").transform);
+            cam.AddComponent<Camera>();
+            var go = new GameObject("Zoom");
+            go.SetActive(false);
+            var zoom = go.AddComponent<GCameraZoom>();
+            SetField(zoom, "_zoom", cam.AddComponent<CameraZoom>());
+            SetField(zoom, "_camUtil", cam.AddComponent<FromCameraPositionUtil>());
+            zoom.InDelayTime = 0f;
+            var hero = new GameObject("Hero");
+            hero.transform.position = new Vector3(70f, 20f, 0f);
+            zoom.Init(hero);
+            zoom.On();
+            go.SetActive(true);
+
+            EngineLoop.RunSeconds(0.5f);
+            Assert.Equal(new Vector3(70f, 0f, 0f), cam.transform.localPosition);
+        }
+
+        [Fact]
+        public void CameraFadeOnFadesTheBlindOutThenTurnsOff()
+        {
+            EngineLoop.Reset();
+            var blind = new GameObject("Blind");
+            blind.AddComponent<UIWidget>();
+            blind.AddComponent<TweenColor>().enabled = false;
+            var go = new GameObject("Fade");
+            go.SetActive(false);
+            var fade = go.AddComponent<GDirectingCameraFade>();
+            fade.enabled = false;
+            go.SetActive(true);
+            SetField(fade, "_blindObject", blind);
+            SetField(fade, "_defaultColor", Color.black);
+            fade.FadeOutTime = 0.5f;
+            fade.Init(null);
+            fade.On();
+
+            EngineLoop.RunSeconds(0.3f);
+            Assert.True(fade.IsOn);
+            EngineLoop.RunSeconds(0.3f);
+            Assert.Equal(new Color(0f, 0f, 0f, 0f), blind.GetComponent<UIWidget>().color);
+            Assert.False(fade.IsOn);
+        }
+
+        [Fact]
         public void UIGeneratorSpawnsFromPoolAndReusesRecycledInstance()
         {
             EngineLoop.Reset();
