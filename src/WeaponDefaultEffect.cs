@@ -83,8 +83,10 @@ public class WeaponDefaultEffect : MonoBehaviour
             StartCoroutine(AssetManager.Instance.Down("Effects/" + name, (u) =>
             {
 
-                // Each call replaces EffectObject with a new instance; the previous instance is
-                // not destroyed here.
+                // Each call replaces EffectObject with a new instance; the previous instance goes
+                // back to its pool.
+                if (EffectObject != null)
+                    SpawnManager.Despawn(EPoolTypes.MSEffect, EffectObject.transform);
                 EffectObject = MSObjectGenerator.Instance.GenerateEffect(name);
                 if (EffectObject != null)
                 {

@@ -139,6 +139,8 @@ public class WeaponLaserEffect : MonoBehaviour
             StartCoroutine(AssetManager.Instance.Down("Effects/" + name, (u) =>
             {
 
+                if (EffectObject != null)
+                    SpawnManager.Despawn(EPoolTypes.MSEffect, EffectObject.transform);
                 EffectObject = MSObjectGenerator.Instance.GenerateEffect(name);
                 if (EffectObject != null)
                 {

@@ -420,6 +420,29 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void WeaponEffectSetAgainSendsTheOldOneBackToItsPool()
+        {
+            EngineLoop.Reset();
+            LuaScriptMgr lua = new LuaScriptMgr();
+            try
+            {
+                lua.Start();
+                Resources.NewPrefab("Effect/MuzzleFlash");
+                Resources.NewPrefab("Effect/MuzzleFire");
+                WeaponDefaultEffect weapon = new GameObject("Weapon").AddComponent<WeaponDefaultEffect>();
+                weapon.SetEffect("MuzzleFlash");
+                GameObject first = weapon.EffectObject;
+                weapon.SetEffect("MuzzleFire");
+                Assert.True(SpawnManager.IsDespawn(EPoolTypes.MSEffect, first.transform));
+                Assert.Same(weapon.transform, weapon.EffectObject.transform.parent);
+            }
+            finally
+            {
+                lua.Destroy();
+            }
+        }
+
+        [Fact]
         public void DelayedStrikeEffectHidesAgainAfterItsDuration()
         {
             // Hidden on layer 9 for its 0.3 s delay, shown, then hidden again once its 1 s has run.
