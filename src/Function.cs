@@ -83,9 +83,10 @@ public static class Function
         {
             //트렌스폼 계승
             Transform tDefault = obj.transform.parent;
-            // Copies the object's old parent scale onto the new parent before reparenting; throws
-            // if obj has no parent.
-            transform.localScale = tDefault.localScale;
+            // Copies the object's old parent scale onto the new parent before reparenting; an
+            // object at the scene root has none to copy.
+            if (tDefault != null)
+                transform.localScale = tDefault.localScale;
 
             //캐릭터 위치시키기
             obj.transform.parent = transform;

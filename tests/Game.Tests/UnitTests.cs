@@ -177,6 +177,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ActorMadeAtTheSceneRootMovesUnderItsAnchor()
+        {
+            EngineLoop.Reset();
+            GameObject actor = new GameObject("Actor");
+            actor.transform.position = new Vector3(5f, 5f, 0f);
+            Transform anchor = new GameObject("Anchor").transform;
+            anchor.localScale = new Vector3(2f, 2f, 1f);
+            Function.MoveActorChindren(actor, anchor);
+            Assert.Same(anchor, actor.transform.parent);
+            Assert.Equal(anchor.position, actor.transform.position);
+            Assert.Equal(new Vector3(2f, 2f, 1f), anchor.localScale);
+        }
+
+        [Fact]
         public void ShotAimedDownHitsTheUnitAheadAndNotTheOneAbove()
         {
             // The shot's sector (SkillData 101: radius 120, 0 to 40 degrees) turned 20 degrees down
