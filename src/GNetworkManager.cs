@@ -22,6 +22,7 @@ public class GNetworkManager : MonoBehaviour
     MemoryStream memStream;
     BinaryReader reader;
     int dataLen = 0;
+    string disMsg = null;
 
     byte[] byteBuffer = new byte[MAX_READ];
 
@@ -202,9 +203,9 @@ public class GNetworkManager : MonoBehaviour
     }
 
     /// <summary>
-    /// OnRead only records a count on the socket thread, while parsing and Lua callbacks happen
-    /// here on the main thread. The next read starts only after the buffer is consumed, so
-    /// byteBuffer is never refilled while it is being parsed.
+    /// OnRead only records a count, or why the connection ended, on the socket thread, while
+    /// parsing, closing and Lua callbacks happen here on the main thread. The next read starts only
+    /// after the buffer is consumed, so byteBuffer is never refilled while it is being parsed.
     /// </summary>
     void Update()
     {
@@ -214,6 +215,12 @@ public class GNetworkManager : MonoBehaviour
             System.Array.Clear(byteBuffer, 0, byteBuffer.Length);
             dataLen = 0;
             client.GetStream().BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), null);
+        }
+        if (disMsg != null)
+        {
+            Close();   //关掉客户端链接
+            DisConnCallback(disMsg);
+            disMsg = null;
         }
     }
 
@@ -281,8 +288,7 @@ public class GNetworkManager : MonoBehaviour
 
     void OnDisconnected(DisType dis, string msg)
     {
-        Close();   //关掉客户端链接
-        DisConnCallback(msg);        
+        disMsg = msg;   // Update closes the client and tells Lua
     }
 
     long RemainingBytes()

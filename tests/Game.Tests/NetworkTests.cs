@@ -44,7 +44,7 @@ ViewEvent.AddListener('Network.RecvCallback', function(buffer, msg) got.recv = b
             return lua.DoString("return got." + key)[0];
         }
 
-        // Connect and disconnect are heard on the socket's thread: the test waits for the socket, not Lua
+        // Connect is heard on the socket's thread, disconnect in the next frame: the test waits for the socket, not Lua
         static void Wait(Func<bool> done)
         {
             for (int i = 0; i < 200 && !done(); i++)
@@ -74,6 +74,20 @@ ViewEvent.AddListener('Network.RecvCallback', function(buffer, msg) got.recv = b
 
             server.Dispose();
             Wait(() => !net.IsConnected);
+            Assert.Equal("bytesRead < 1", Got("disconnect"));
+        }
+
+        // The server going away is told to Lua on the main thread, in the frame after it is read
+        [Fact]
+        public void ServerGoingAwayIsToldToLuaInTheNextFrame()
+        {
+            GameServer server = GameServer.Start(0);
+            net.Connect("127.0.0.1", server.Port);
+            Wait(() => net.IsConnected);
+            server.Dispose();
+            Thread.Sleep(500);
+            Assert.Null(Got("disconnect"));
+            EngineLoop.Step();
             Assert.Equal("bytesRead < 1", Got("disconnect"));
         }
 
