@@ -100,8 +100,8 @@ public class MapManager : MonoBehaviour {
 				if(YMove == true)
 				{
 					// Inverts the parallax formula to get an anchor x, then zeroes firstPos; a
-					// Speed of 0 divides by zero.
-					float temp =  Background[i].obTran.position.x / Background[i].Speed / 0.01F + CameraPos.position.x;
+					// layer with Speed 0 keeps its anchor, as its x does not follow the camera.
+					float temp =  Background[i].Speed == 0 ? Background[i].firstPos.x : Background[i].obTran.position.x / Background[i].Speed / 0.01F + CameraPos.position.x;
 					Background[i].obTran.position = new Vector3(temp  ,CameraPos.transform.position.y,
   					Background[i].obTran.position.z);
 					Background[i].firstPos = new Vector3(0,0,0);
@@ -109,7 +109,7 @@ public class MapManager : MonoBehaviour {
 				}
 				else
 				{
-					float temp =  Background[i].obTran.position.x / Background[i].Speed / 0.01F + CameraPos.position.x;
+					float temp =  Background[i].Speed == 0 ? Background[i].firstPos.x : Background[i].obTran.position.x / Background[i].Speed / 0.01F + CameraPos.position.x;
 					Background[i].obTran.position = new Vector3(temp  ,Background[i].obTran.position.y,
   					Background[i].obTran.position.z);
 					Background[i].firstPos = new Vector3(0,0,0);

@@ -325,5 +325,23 @@ namespace Game.Tests
             float gap = Mathf.Abs(layer.ob2.transform.position.x - layer.ob1.transform.position.x);
             Assert.InRange(gap, 99.9f, 100.1f);
         }
+
+        [Fact]
+        public void MapEditorSavesEachBackgroundLayerAtItsAnchor()
+        {
+            EngineLoop.Reset();
+            // The editor's map: a layer at half the camera's speed, anchored at 300, and a static one (Speed 0) at 200.
+            GameObject map = new GameObject("MapManager");
+            map.SetActive(false);
+            TempUtil.InitMapManager(map, false, 2);
+            TempUtil.AddMapManagerBg(map, 0, Anchor(map, "Far", 300f, 0f).transform, 300f, 0f, 0f, 50f);
+            TempUtil.AddMapManagerBg(map, 1, Anchor(map, "Sky", 200f, 0f).transform, 200f, 0f, 0f, 0f);
+            MapManager manager = map.GetComponent<MapManager>();
+            manager.MapEditorInit(Anchor(map, "EditorCamera", 100f, 0f).transform);
+            manager.MapEditorUpdate();
+            manager.MapEditorSave();
+            Assert.Equal(300f, manager.Background[0].obTran.position.x, 3);
+            Assert.Equal(200f, manager.Background[1].obTran.position.x, 3);
+        }
     }
 }
