@@ -42,12 +42,12 @@ public class UITabBase : MonoBehaviour {
     }
 
     /// <summary>
-    /// Resets this tab first, then selects it. If it is already selected, only the reset happens
-    /// and the tab is left looking unselected.
+    /// Resets this tab first, then selects it. A tab already selected is left as it is.
     /// </summary>
     public virtual void DoSelect()
     {
-        ResetTabItem();
+        if (selectTab != this)
+            ResetTabItem();
         OnTabItemClick();
     }
 

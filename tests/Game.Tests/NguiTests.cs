@@ -203,6 +203,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ClickingTheSelectedTabAgainKeepsItSelected()
+        {
+            EngineLoop.Reset();
+            UITabBase.selectTab = null;
+            GameObject go = new GameObject("Tab");
+            UITabBase tab = go.AddComponent<UITabBase>();
+            tab.tabNormalSprite = AddChild(go.transform, "Normal").AddComponent<UISprite>();
+            tab.tabSelectSprite = AddChild(go.transform, "Select").AddComponent<UISprite>();
+            tab.DoSelect();
+            tab.DoSelect();
+            Assert.True(tab.tabSelectSprite.gameObject.activeSelf);
+            Assert.False(tab.tabNormalSprite.gameObject.activeSelf);
+        }
+
+        [Fact]
         public void ServerPickerSelectsItsFirstTabEachTimeItOpens()
         {
             EngineLoop.Reset();
