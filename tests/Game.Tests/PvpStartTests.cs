@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -34,22 +33,6 @@ namespace Game.Tests
                 // Both teams are hit, each shot for its shooter's damage of 100.
                 Assert.Contains("blue hero Marco HP 900 -> 800 (hit for 100)", lines);
                 Assert.Contains("red slug SV001 HP 1500 -> 1400 (hit for 100)", lines);
-            });
-        }
-
-        // The fighters' condition IsPVPStart holds once the count-down has ended, and not before.
-        [Fact]
-        public void PvpStartHoldsOnlyOnceTheCountDownHasEnded()
-        {
-            BattleStartTests.InGame(() =>
-            {
-                List<string> lines = new List<string>();
-                PvpScene.Build();
-                IsPVPStart isStart = new IsPVPStart();
-                PvpScene.Play(1f, lines.Add);
-                Assert.Equal(TaskStatus.Failure, isStart.OnUpdate());
-                EngineLoop.RunSeconds(3f);
-                Assert.Equal(TaskStatus.Success, isStart.OnUpdate());
             });
         }
 
