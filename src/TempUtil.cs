@@ -941,7 +941,7 @@ public class TempUtil
             spawn.SpawnEnemyTime = new float[enmeys.Length];
             for (int i = 0; i < enmeys.Length; i++)
             {
-                spawn.SpawnEnemyTime[i] = Convert.ToSingle(enmeys[i]);
+                spawn.SpawnEnemyTime[i] = Convert.ToSingle(enmeys[i], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
         if (!string.IsNullOrEmpty(EnemyList))
@@ -993,7 +993,7 @@ public class TempUtil
             spawn.SpawnEnemyTime = new float[enmeys.Length];
             for (int i = 0; i < enmeys.Length; i++)
             {
-                spawn.SpawnEnemyTime[i] = Convert.ToSingle(enmeys[i]);
+                spawn.SpawnEnemyTime[i] = Convert.ToSingle(enmeys[i], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
         if (!string.IsNullOrEmpty(EnemyList))

@@ -140,6 +140,11 @@ namespace Game.Tests
                 // Level 2: 12.5 + 0.5.
                 Assert.Equal(Err.Ok, unit.AddBuff(1, 2, null));
                 Assert.Equal(before + 13, unit.GetAttr("ap_a"));
+                // A stage's spawn times, "0 0.5" as the stage data writes them.
+                SpawnType spawner = new GameObject("SpawnType").AddComponent<SpawnType>();
+                spawner.TriggerBox = new GameObject("TriggerBox");
+                TempUtil.InitSpanwer(spawner.gameObject, 1, 0, "", "0 0.5", "", 0, 0, "SpawnType1", false, 0, 0, 0, 0, 0, 0);
+                Assert.Equal(new[] { 0f, 0.5f }, spawner.SpawnEnemyTime);
             }
             finally
             {
