@@ -85,6 +85,19 @@ namespace Game.Tests
             return lua;
         }
 
+        // A bullet set going at the origin with the hit, then moved onto the point it strikes.
+        static void FireBulletAt(HitInfo hit, Vector3 at)
+        {
+            GameObject bullet = new GameObject("Bullet");
+            bullet.AddComponent<BoxCollider>().isTrigger = true;
+            bullet.AddComponent<GObjectDespawner>();
+            bullet.AddComponent<GOneTargetHitter>();
+            GPositionSetter.SetPosition(bullet, hit, Vector3.zero, Quaternion.identity);
+            EngineLoop.Run(2);
+            bullet.transform.position = at;
+            EngineLoop.Run(3);
+        }
+
         [Fact]
         public void BulletTakesTheComputedDamageOffTheEnemy()
         {
@@ -129,14 +142,7 @@ namespace Game.Tests
                 GMessenger<bool, float, float, Transform, Transform, IGBuff>.Broadcast("DamageBlock", true, 500f, 30f, null, null, hit);
                 GMessenger<bool, float, float, Transform, Transform, IGBuff>.Broadcast("DamageBlock", true, 300f, 30f, null, null, other);
 
-                GameObject bullet = new GameObject("Bullet");
-                bullet.AddComponent<BoxCollider>().isTrigger = true;
-                bullet.AddComponent<GObjectDespawner>();
-                bullet.AddComponent<GOneTargetHitter>();
-                GPositionSetter.SetPosition(bullet, new HitInfo { Damage = 400 }, Vector3.zero, Quaternion.identity);
-                EngineLoop.Run(2);
-                bullet.transform.position = new Vector3(300, 0, 0);
-                EngineLoop.Run(3);
+                FireBulletAt(new HitInfo { Damage = 400 }, new Vector3(300, 0, 0));
                 Assert.Equal(1000, hit.HP);
                 Assert.True(hit.IsDamageBlock);
                 Assert.True(other.IsDamageBlock);
@@ -171,14 +177,7 @@ namespace Game.Tests
                 MSHeroData heroData = hero.AddComponent<MSHeroData>();
                 hero.AddComponent<MSGameObject>();
 
-                GameObject bullet = new GameObject("Bullet");
-                bullet.AddComponent<BoxCollider>().isTrigger = true;
-                bullet.AddComponent<GObjectDespawner>();
-                bullet.AddComponent<GOneTargetHitter>();
-                GPositionSetter.SetPosition(bullet, new HitInfo { Damage = 400, SourceObject = heroData }, Vector3.zero, Quaternion.identity);
-                EngineLoop.Run(2);
-                bullet.transform.position = new Vector3(300, 0, 0);
-                EngineLoop.Run(3);
+                FireBulletAt(new HitInfo { Damage = 400, SourceObject = heroData }, new Vector3(300, 0, 0));
                 Assert.True(EngineLoop.LoggedErrors.Count == 0, string.Join("\n", EngineLoop.LoggedErrors));
                 Assert.Equal(700, enemy.HP);
                 Assert.Equal(300.0, luaObject.LuaObject["damaged"]);
