@@ -3,11 +3,14 @@ using UnityEngine;
 public class TriggerBlur : TriggerDirecting
 {
 	/// <summary>
-	/// Turns Directing on with no null check, after the base has possibly already turned it on.
+	/// Turns Directing on, if the skill handed one, after the base has possibly already turned it on.
 	/// </summary>
 	public override void DoAction(Transform other)
 	{
 		base.DoAction(other);
-        Directing.On();
+        if(Directing != null)
+        {
+            Directing.On();
+        }
 	}
 }

@@ -247,6 +247,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void BlurTriggerOfABulletWhoseSkillHasNoDirectingHitsWithoutError()
+        {
+            EngineLoop.Reset();
+            // A skill whose row names no directing hands none to its bullet.
+            TriggerBlur trigger = new GameObject("Bullet").AddComponent<TriggerBlur>();
+            trigger.DoAction(MakeTarget(Vector3.zero));
+            Assert.True(trigger.IsExecuted);
+        }
+
+        [Fact]
         public void ChargeNumberCountsUpToItsValue()
         {
             EngineLoop.Reset();
