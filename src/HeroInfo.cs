@@ -65,12 +65,12 @@ public class HeroInfo : MSUnitInfo
         if (InstanceManager.GetInstance.GameState == GameStateType.GamePVP)
         {
             // In PVP the stored HP is scaled, for example 1000 with HP_RATE 1.5 gives 1500.
-            float hp = float.Parse(MSUtil.GetHeroAttrByType("hp",this.FactionType == FactionType.B));
+            float hp = float.Parse(MSUtil.GetHeroAttrByType("hp",this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
             return hp * PVPFloorManager.Instance.HP_RATE;
         }
 
         // Stats are parsed as text; a value that is not a number throws FormatException.
-        return float.Parse(MSUtil.GetHeroAttrByType("hp", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetHeroAttrByType("hp", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseRadius()
@@ -80,32 +80,32 @@ public class HeroInfo : MSUnitInfo
 
     public override double GetBaseAttack()
     {
-        return float.Parse(MSUtil.GetHeroAttrByType("damage", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetHeroAttrByType("damage", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override double GetBaseArmor()
     {
-        return float.Parse(MSUtil.GetHeroAttrByType("defence", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetHeroAttrByType("defence", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseCrit()
     {
-        return float.Parse(MSUtil.GetHeroAttrByType("crit", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetHeroAttrByType("crit", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseCritPro()
     {
-        return float.Parse(MSUtil.GetHeroAttrByType("critRate", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetHeroAttrByType("critRate", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseAddRation()
     {
-        return float.Parse(MSUtil.GetHeroAttrByType("damageAddition", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetHeroAttrByType("damageAddition", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseReduRation()
     {
-        return float.Parse(MSUtil.GetHeroAttrByType("damageDerate", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetHeroAttrByType("damageDerate", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override void InitSkills()

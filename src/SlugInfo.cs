@@ -94,27 +94,27 @@ public class SlugInfo : MSUnitInfo {
 
     public override double GetBaseAttack() {
         // The last argument selects the enemy-side values when the faction is B.
-        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "damage", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "damage", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override double GetBaseArmor() {
-        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "defence", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "defence", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseCrit() {
-        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "crit", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "crit", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseCritPro() {
-        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "critRate", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "critRate", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseAddRation() {
-        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "damageAddition", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "damageAddition", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseReduRation() {
-        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "damageDerate", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "damageDerate", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override double GetBaseMoveSpeed() {
@@ -124,10 +124,10 @@ public class SlugInfo : MSUnitInfo {
     public override double GetBaseMaxHp() {
         // In PVP the base HP is scaled by HP_RATE. For example, 1000 at a rate of 2 gives 2000.
         if(InstanceManager.GetInstance.GameState == GameStateType.GamePVP) {
-            float hp = float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "hp", this.FactionType == FactionType.B));
+            float hp = float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex, "hp", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
             return hp * PVPFloorManager.Instance.HP_RATE;
         }
-        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex,"hp", this.FactionType == FactionType.B));
+        return float.Parse(MSUtil.GetSlugAttrByType(this.Res.SlugIndex,"hp", this.FactionType == FactionType.B), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override float GetBaseRadius() {

@@ -81,5 +81,26 @@ namespace Game.Tests
                 Assert.Contains("blue hero Marco HP 900 -> 800 (hit for 100)", lines);
             });
         }
+
+        // The rival's card stats come as invariant text ("40.5"); a comma decimal device reads
+        // them the same, not as 405.
+        [Fact]
+        public void RivalCardsDecimalStatsReadTheSameUnderACommaLocale()
+        {
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                PvpInfoManager.GetInstance.ListPVPEnemy.Add(new PvpTeamInfo { SlugInfo = new BagSlugInfo { configId = 102001, damage = 40.5f } });
+                PvpInfoManager.GetInstance.ListPVPEnemy.Add(new PvpTeamInfo { IsHero = true, HeroInfo = new BagHeroInfo { crit = 1.5f } });
+                Assert.Equal(40.5, new SlugInfo { Res = new ResSlug { SlugIndex = 102001 }, FactionType = FactionType.B }.GetBaseAttack());
+                Assert.Equal(1.5f, new HeroInfo { FactionType = FactionType.B }.GetBaseCrit());
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+                PvpInfoManager.GetInstance.ListPVPEnemy.Clear();
+            }
+        }
     }
 }
