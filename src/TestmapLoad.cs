@@ -261,14 +261,15 @@ public class TestmapLoad : MonoBehaviour
                 {
                     EnemyStageInfo.Stage temp = stageInfo.StageList[i];
 
-                    // MissionClearTypeList, TargetClearList and ForceMoveList are dereferenced
-                    // without null checks. If one is null the exception is swallowed below and the
-                    // shifted data is not stored.
+                    // XmlSerializer gives an empty list for an absent list element, so the lists
+                    // are never null. A target without MissionClearTargetIDs has null IDs, which the
+                    // mission conditions accept, so it is skipped here.
                     for (int j = 0; j < temp.MissionClearTypeList.Count; j++)
                     {
                         EnemyStageInfo.MissionClearType missionClearTypeTemp = temp.MissionClearTypeList[j];
                         foreach (EnemyStageInfo.MissionClearTarget cn in missionClearTypeTemp.TargetClearList)
                         {
+                            if (cn.IDs == null) continue;
                             for (int k = 0; k < cn.IDs.Count(); k++)
                             {
                                 cn.IDs[k] += numCorrection;

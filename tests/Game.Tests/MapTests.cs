@@ -261,6 +261,7 @@ namespace Game.Tests
                 Resources.RegisterPrefab("Dummy/Sector", MakeSector(0, 0f, 1000f).gameObject);
                 GameObject spawner = Resources.NewPrefab("Dummy/SpawnType", typeof(SpawnType));
                 spawner.GetComponent<SpawnType>().TriggerBox = Anchor(spawner, "TriggerBox", 0f, 0f);
+                Resources.NewPrefab("MissionClear/Rescue", typeof(MissionClearConditionManager), typeof(MissionClearNPCCounter));
                 // a monster of the battle already placed in sector 1, among which the spawner picks
                 GameObject placed = new GameObject("Placed");
                 placed.tag = "Enemy";
@@ -276,7 +277,9 @@ namespace Game.Tests
                 RegisterXml("StageXmlData/StageInfo/2-3", new TestmapLoad.StageInfo { StageList = new List<TestmapLoad.StageInfo.Stage> { level } });
                 var enemies = new EnemyStageInfo.Stage
                 {
-                    Level = "2-3", MissionClearTypeList = new List<EnemyStageInfo.MissionClearType>(),
+                    // The rescue counts any prisoner released: its target names the counter but no ids.
+                    Level = "2-3", MissionClearTypeList = new List<EnemyStageInfo.MissionClearType> { new EnemyStageInfo.MissionClearType { Name = "Rescue",
+                        TargetClearList = new List<EnemyStageInfo.MissionClearTarget> { new EnemyStageInfo.MissionClearTarget { ConditionName = "MissionClearNPCCounter" } } } },
                     ForceMoveList = new List<EnemyStageInfo.ForceMove>(),
                     SetList = new List<EnemyStageInfo.Set> { EnemySet("Sector", 0, "S1"), EnemySet("Enemy", 1000123, ""), EnemySet("Enemy", 1000456, ""),
                         new EnemyStageInfo.Set { TagName = "Spanwer", sector = 1, ObName = "SpawnType1", SpawnList = new[] { 1000789 }, EnemyList = new[] { 1000123 } } },
@@ -298,6 +301,7 @@ namespace Game.Tests
                 Assert.True(loader.Enemys[1].activeSelf);
                 // The spawner is prepared in its sector, among the monsters it may hold back.
                 Assert.Same(GameObject.Find("S1").transform, GameObject.Find("SpawnType1").transform.parent);
+                Assert.NotNull(GameObject.Find("Rescue"));
             }
             finally
             {
