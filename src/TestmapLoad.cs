@@ -75,7 +75,7 @@ public class TestmapLoad : MonoBehaviour
 
     private List<StageInfo.Set> setList = new List<StageInfo.Set>();
     private string m_strStage = string.Empty;
-    private GameObject mapEditor = new GameObject();
+    private GameObject mapEditor;
     private StageInfo m_StageInfo;
     private EnemyStageInfo enemyStageInfo;
     // LoadObject
@@ -102,6 +102,11 @@ public class TestmapLoad : MonoBehaviour
 
     private Dictionary<string, GameObject> BackgroundObjectDic = new Dictionary<string, GameObject>();
     private Quaternion rotation = Quaternion.identity;
+
+    private void Awake()
+    {
+        mapEditor = new GameObject();
+    }
 
     /// <summary>
     /// Entry point: resolves the stage key into m_strStage, then loads the stage XML, the enemy

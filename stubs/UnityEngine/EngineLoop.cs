@@ -485,6 +485,16 @@ namespace UnityEngine
 			}
 		}
 
+		// a script's constructor and field initializers may not make GameObjects, as in the engine
+		static int s_ScriptsBuilding;
+		internal static bool IsBuildingScript { get { return s_ScriptsBuilding > 0; } }
+		internal static Component NewComponent(Type type)
+		{
+			s_ScriptsBuilding++;
+			try { return (Component)Activator.CreateInstance(type, true); }
+			finally { s_ScriptsBuilding--; }
+		}
+
 		internal static Type FindType(string name)
 		{
 			Type t;

@@ -30,6 +30,8 @@ namespace UnityEngine
 		}
 		internal GameObject(string name, bool building)
 		{
+			if (EngineLoop.IsBuildingScript)
+				throw new UnityException("Internal_CreateGameObject is not allowed to be called from a MonoBehaviour constructor (or instance field initializer), call it in Awake or Start instead.");
 			this.name = name;
 			m_Building = building;
 			m_Transform = new Transform();
@@ -108,7 +110,7 @@ namespace UnityEngine
 				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
 					if (req != null && GetComponent(req) == null) AddComponent(req);
 			}
-			Component c = (Component)Activator.CreateInstance(componentType, true);
+			Component c = EngineLoop.NewComponent(componentType);
 			AttachComponent(c);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null) EngineLoop.RefreshBehaviour(mb);

@@ -197,7 +197,7 @@ namespace UnityEngine
 			foreach (Component c in src.m_Components)
 			{
 				if (c is Transform || c.m_Destroyed) continue;
-				Component nc = (Component)Activator.CreateInstance(c.GetType(), true);
+				Component nc = EngineLoop.NewComponent(c.GetType());
 				go.AttachComponent(nc);
 				map[c] = nc;
 			}
